@@ -1,0 +1,10 @@
+namespace Zaldazo.Droid.Core;
+
+public enum SearchType
+{
+    /// <summary>
+    /// Search is zero, so an unset search type is a plain search.
+    /// </summary>
+    Search = 0,
+    AdvancedSearch = 1,
+}

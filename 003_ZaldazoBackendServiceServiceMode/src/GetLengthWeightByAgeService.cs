@@ -1,0 +1,6 @@
+using ServiceStack;
+using Zaldazo.Backend.Service.ServiceModel.Shared;
+
+namespace Zaldazo.Backend.Service.ServiceModel
+{
+}

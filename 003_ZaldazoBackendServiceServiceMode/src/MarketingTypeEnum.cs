@@ -1,0 +1,16 @@
+namespace Zaldazo.Backend.Service.ServiceModel
+{
+    /// <summary>
+    /// Values are implicit, so reordering changes their stored numbers.
+    /// </summary>
+    public enum MarketingTypeEnum
+    {
+        InstantConsultation,
+        GenericSpecializedConsultation,
+        SpecificSpecializedConsultation,
+        MembershipBenefits,
+        FollowUpConsultation,
+        Bundles,
+        TabbyPromo
+    }
+}

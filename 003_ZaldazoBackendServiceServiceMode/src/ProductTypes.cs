@@ -1,0 +1,13 @@
+namespace Zaldazo.Backend.Service.ServiceModel
+{
+    /// <summary>
+    /// FullConsultation is the first member and the default.
+    /// </summary>
+    public enum ProductTypes
+    {
+        FullConsultation,
+        ExtendedConsultation,
+        FollowUpConsultation,
+        Subscription
+    }
+}

@@ -1,0 +1,13 @@
+namespace Zaldazo.Backend.Service.ServiceModel
+{
+    /// <summary>
+    /// Pending is the first member and the default.
+    /// </summary>
+    public enum ReservationStatus
+    {
+        Pending,
+        Accepted,
+        Rejected,
+        Timedout
+    }
+}

@@ -1,0 +1,17 @@
+namespace Zaldazo.Backend.Service.ServiceModel.Types
+{
+    /// <summary>
+    /// All is 0 and the default value.
+    /// </summary>
+    public enum ConsultationTypeFilter
+    {
+        All,
+        Wellness,
+        Instant,
+        Specialized,
+        Insurance,
+        Others,
+        AppointmentBookingConsult,
+        AppointmentConsult
+    }
+}

@@ -1,0 +1,12 @@
+namespace Zaldazo.Mobile.Foundation.CommonModels
+{
+    /// <summary>
+    /// Adds no fields to the base card model.
+    /// </summary>
+    public class ForYouItemVM : SectionItemViewModel
+    {
+        public ForYouItemVM()
+        {
+        }
+    }
+}

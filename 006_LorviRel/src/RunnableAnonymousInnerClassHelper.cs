@@ -1,0 +1,55 @@
+using System;
+
+namespace LorviRel
+{
+    /// <summary>
+    /// Marks the sent message delivered, then appends a simulated reply and refreshes the list on
+    /// the UI thread.
+    /// </summary>
+    public class RunnableAnonymousInnerClassHelper : Java.Lang.Object, Java.Lang.IRunnable
+    {
+        private readonly ChatBaseActivity outerInstance;
+
+        private string messageText;
+        private ChatMessageBubble message;
+
+        public RunnableAnonymousInnerClassHelper(ChatBaseActivity outerInstance, string messageText, ChatMessageBubble message)
+        {
+            this.outerInstance = outerInstance;
+
+            this.messageText = messageText;
+            this.message = message;
+        }
+
+        public new void Dispose()
+        {
+        }
+
+        /// <summary>
+        /// Hides the base Handle and always returns IntPtr.Zero, so this object exposes no Java
+        /// peer through this property.
+        /// </summary>
+        public new IntPtr Handle
+        {
+            get { return IntPtr.Zero; }
+        }
+
+        public void Run()
+        {
+            message.Status = DeliveryStatusType.Delivered;
+            ChatMessageBubble incomingMessage = new ChatMessageBubble();
+            incomingMessage.Status = DeliveryStatusType.Sent;
+            incomingMessage.Text = messageText;
+            incomingMessage.Destination = DestinationType.Outgoing;
+            incomingMessage.Date = DateTime.Now;
+            // The list is changed off the UI thread; the adapter is told only afterwards, through
+            // RunOnUiThread.
+            outerInstance.Messages.Add(incomingMessage);
+
+            outerInstance.RunOnUiThread(() =>
+            {
+                outerInstance.listAdapter.NotifyDataSetChanged();
+            });
+        }
+    }
+}
