@@ -25,7 +25,7 @@ namespace Zaldazo.Droid.Core
     /// </summary>
     public static class BLL
     {
-        public static string HostUri = "https://api.telehealth.example";
+        public static string HostUri = System.Environment.GetEnvironmentVariable("ZALDAZO_BACKEND_URL") ?? "https://api.telehealth.example";
 
         public static string DoctorAdminDashboardUri = "https://admin.telehealth.example";
 

@@ -19,7 +19,7 @@ namespace Zaldazo.Droid.Core
 {
 	public static class PaymentBLL
 	{
-        public static string HostUri = "https://payment.zaldazo.example/api";
+        public static string HostUri = System.Environment.GetEnvironmentVariable("ZALDAZO_PAYMENT_URL") ?? "https://payment.zaldazo.example/api";
         public static string HostDomain = "payment.zaldazo.example";
         public static string PaymentProcessorUrl = "https://payment.zaldazo.example/PaymentProcessor";
         public static string InsuranceEligibilityCheckUrl = "https://payment.zaldazo.example/InsuranceEligibility";
