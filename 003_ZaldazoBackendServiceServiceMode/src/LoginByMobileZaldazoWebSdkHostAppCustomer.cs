@@ -8,7 +8,7 @@ namespace Zaldazo.Backend.Service.ServiceModel
     /// be tried.
     /// </summary>
     [Route("/TryLoginByMobileZaldazoWebSdkHostAppCustomer/", "POST")]
-    [RequestThrottle(limit: 200, perSecond: 60)]
+    [RequestThrottle(requestLimit: 200, minutes: 1)]
     public class LoginByMobileZaldazoWebSdkHostAppCustomer
     {
         public string MobileNumber { get; set; }

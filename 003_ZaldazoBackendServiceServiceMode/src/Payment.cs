@@ -4,7 +4,6 @@ using ServiceStack;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.PaymentGateway.SMSPayment;
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Backend.Service.ServiceModel.Types.CCType;
 
 namespace Zaldazo.Backend.Service.ServiceModel
 {
@@ -170,7 +169,7 @@ namespace Zaldazo.Backend.Service.ServiceModel
         /// Non-nullable, so a consultation with no parent comes through as 0.
         /// </summary>
         public int ParentConsultationId { get; set; }
-        public Types.ProductTypes ProductType { get; set; }
+        public ProductTypes ProductType { get; set; }
         public float ProductPrice { get; set; }
         public string DoctorTenant { get; set; }
         public string DoctorCountry { get; set; }

@@ -161,7 +161,7 @@ namespace Zaldazo.Backend.Service.ServiceModel
     /// <summary>
     /// Allows at most 50 attempts within a 60 second window.
     /// </summary>
-    [RequestThrottle(attempts: 50, expirySeconds: 60)]
+    [RequestThrottle(requestLimit: 50, minutes: 1)]
     [Route("/UserAccount/ResetPassword", "POST")]
     public class ResetPasswordRequest : IReturn<PasswordResetResponse>, IHasReCaptchaValidator
     {

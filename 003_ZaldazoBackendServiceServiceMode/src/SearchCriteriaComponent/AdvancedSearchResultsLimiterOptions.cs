@@ -1,5 +1,4 @@
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Backend.Service.ServiceModel.Types.Criteria;
 using System.Collections.Generic;
 
 namespace Zaldazo.Backend.Service.ServiceModel.SearchCriteriaComponent
@@ -11,7 +10,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.SearchCriteriaComponent
     {
         public AdvancedSearchResultsLimiterOptions()
         {
-            Options = new List<Types.DoctorBrowserFilterOption>
+            Options = new List<DoctorBrowserFilterOption>
             {
                 new DoctorBrowserFilterOption{Title_Ar="الأطباء", Title_En="Doctors",Title_Tr="Doctors",Id=AdvancedSearchResultsLimiter.Doctors},
                 new DoctorBrowserFilterOption{Title_Ar="برامج عناية صحية ونفسية", Title_En="Wellness Programs",Title_Tr="Wellness Programs", Id=AdvancedSearchResultsLimiter.WellnessPrograms},

@@ -1,5 +1,4 @@
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Backend.Service.ServiceModel.Types.Criteria;
 using System.Collections.Generic;
 
 namespace Zaldazo.Backend.Service.ServiceModel.SearchCriteriaComponent

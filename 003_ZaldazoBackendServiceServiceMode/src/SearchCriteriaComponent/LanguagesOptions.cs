@@ -1,5 +1,4 @@
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Backend.Service.ServiceModel.Types.Criteria;
 using System.Collections.Generic;
 
 namespace Zaldazo.Backend.Service.ServiceModel.SearchCriteriaComponent
@@ -15,7 +14,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.SearchCriteriaComponent
             // Each Id is a LanguagesBrowserFilter value that LanguageSeachText.getSeachText can
             // expand into search terms. A language added here needs a matching case there, or it
             // finds no terms.
-            Options = new List<Types.DoctorBrowserFilterOption>
+            Options = new List<DoctorBrowserFilterOption>
             {
                 new DoctorBrowserFilterOption{
                  // Title_Tr repeats the English text for every entry. Only Title_Ar is translated.

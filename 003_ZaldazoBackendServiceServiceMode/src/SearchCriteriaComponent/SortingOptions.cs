@@ -1,5 +1,4 @@
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Backend.Service.ServiceModel.Types.Criteria;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -13,7 +12,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.SearchCriteriaComponent
         public SortingOptions()
         {
             // Titles are text for display only. Sorting must key off the SortingOption Id.
-            Options = new List<Types.DoctorBrowserFilterOption>
+            Options = new List<DoctorBrowserFilterOption>
             {
                 new DoctorBrowserFilterOption{Title_Ar="افضل النتائج", Title_En="Best Results",Title_Tr="Best Results", Id=SortingOption.BestResults},
                 new DoctorBrowserFilterOption{Title_Ar="الأعلى تقييما", Title_En="Most Rated",Title_Tr="Most Rated", Id=SortingOption.TheHighestRated},

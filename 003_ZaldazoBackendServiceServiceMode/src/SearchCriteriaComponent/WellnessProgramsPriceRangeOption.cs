@@ -1,5 +1,4 @@
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Backend.Service.ServiceModel.Types.Criteria;
 
 namespace Zaldazo.Backend.Service.ServiceModel.SearchCriteriaComponent
 {

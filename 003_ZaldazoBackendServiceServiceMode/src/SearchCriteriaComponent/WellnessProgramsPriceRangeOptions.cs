@@ -1,5 +1,4 @@
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Backend.Service.ServiceModel.Types.Criteria;
 using System.Collections.Generic;
 
 namespace Zaldazo.Backend.Service.ServiceModel.SearchCriteriaComponent
@@ -16,7 +15,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.SearchCriteriaComponent
         {
             if (countryId == 23)
             {
-                Options = new List<Types.DoctorBrowserFilterOption>
+                Options = new List<DoctorBrowserFilterOption>
             {
                 new WellnessProgramsPriceRangeOption{Title_Ar="< 20 د.ب", Title_En="< 20 BHD",Title_Tr="< 20 BHD", Min= 0, Max=20},
                 new WellnessProgramsPriceRangeOption{Title_Ar="20 - 50 د.ب", Title_En="20 - 50 BHD",Title_Tr="20 - 50 BHD", Min=20,Max=50 },
@@ -26,7 +25,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.SearchCriteriaComponent
             }
             else
             {
-                Options = new List<Types.DoctorBrowserFilterOption>
+                Options = new List<DoctorBrowserFilterOption>
             {
                 new WellnessProgramsPriceRangeOption{Title_Ar="< 200 ر.س", Title_En="< 200 SAR",Title_Tr="< 200 SAR", Min= 0, Max=200},
                 new WellnessProgramsPriceRangeOption{Title_Ar="200 - 500 ر.س", Title_En="200 - 500 SAR",Title_Tr="200 - 500 SAR", Min=200,Max=500 },

@@ -5,19 +5,6 @@ using System.Threading;
 namespace Zaldazo.Backend.Service.ServiceModel.Types
 {
     /// <summary>
-    /// Tells the client how to resolve a section Slug into a link or search.
-    /// </summary>
-    public enum SlugRenderType
-    {
-        DeeplinkAdvancedSearchSlug,
-        DeeplinkSingleSpecialtyBySpecialtyIdSlug,
-        DeeplinkAdvancedSearchSectionSlug,
-        DeeplinkAdvancedSearchSectionsSlug,
-        DeeplinkAdvancedSearchSectionsBySpecialtySlug,
-        GivvyDoctorListingSlug
-    }
-
-    /// <summary>
     /// One browse section on the home screen with its ordered items and localized titles.
     /// </summary>
     public class BrowserSectionDto

@@ -1,4 +1,3 @@
-using ServiceStack.Data;
 
 namespace Zaldazo.Backend.Service.ServiceModel.Types
 {

@@ -1,5 +1,3 @@
-using ServiceStack.ServiceHost;
-using ServiceStack.ServiceInterface.ServiceModel;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using Zaldazo.Backend.Service.ServiceModel.Types.Lookups;
 using System.Collections.Generic;
 
 namespace Zaldazo.Backend.Service.ServiceModel.Types

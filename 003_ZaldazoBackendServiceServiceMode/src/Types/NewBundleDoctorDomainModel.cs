@@ -1,4 +1,3 @@
-using ServiceStack.ServiceInterface;
 
 namespace Zaldazo.Backend.Service.ServiceModel.Types
 {

@@ -1,4 +1,3 @@
-using Zaldazo.Backend.Service.ServiceModel.Types.Lookups;
 using System;
 
 namespace Zaldazo.Backend.Service.ServiceModel.Types

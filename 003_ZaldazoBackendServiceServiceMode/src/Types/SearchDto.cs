@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ServiceStack.ServiceInterface;
 
 namespace Zaldazo.Backend.Service.ServiceModel.Types
 {

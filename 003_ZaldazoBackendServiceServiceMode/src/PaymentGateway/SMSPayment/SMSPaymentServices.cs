@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using ServiceStack;
-using Zaldazo.Backend.Common;
 
 namespace Zaldazo.Backend.Service.ServiceModel.PaymentGateway.SMSPayment
 {

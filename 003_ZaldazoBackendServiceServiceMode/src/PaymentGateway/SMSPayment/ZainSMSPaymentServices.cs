@@ -1,6 +1,5 @@
 using System.ComponentModel.DataAnnotations;
 using ServiceStack;
-using Zaldazo.Backend.Common;
 
 namespace Zaldazo.Backend.Service.ServiceModel.PaymentGateway.SMSPayment
 {
