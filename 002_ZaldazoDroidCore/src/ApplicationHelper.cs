@@ -3,8 +3,6 @@ using System.Linq;
 
 using AndroidX.AppCompat.App;
 
-using Zaldazo.Common.Constants;
-using Zaldazo.Common.Models.API;
 
 using Plugin.CurrentActivity;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Com.Appsflyer;
-using Zaldazo.Common.Messaging;
-using Zaldazo.Common.Constants;
-using Zaldazo.Common.Models.API;
 
 namespace Zaldazo.Droid.Core
 {

@@ -9,12 +9,9 @@ using ServiceStack.Text;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using System.Net;
 using Android.Content;
-using Zaldazo.Core.Droid;
+using Zaldazo.Droid.Core;
 using System.Net.Http.Headers;
 using Java.Util;
-using Zaldazo.Core.ShippingModel;
-using Zaldazo.Backend.Service.ServiceModel.ShippingApi.Request;
-using Zaldazo.Backend.Service.ServiceModel.ShippingApi.Response;
 using PaymentOrderDto = Zaldazo.Backend.Service.ServiceModel.PaymentOrderDto;
 
 namespace Zaldazo.Droid.Core

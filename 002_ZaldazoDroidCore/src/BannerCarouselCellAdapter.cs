@@ -7,7 +7,6 @@ using Zaldazo.Mobile.Foundation.CommonModels;
 using Square.Picasso;
 using System.Collections.Generic;
 using System.Linq;
-using Zaldazo.Mobile.Foundation.Common.Analytics;
 
 namespace Zaldazo.Droid.Core
 {

@@ -4,7 +4,6 @@ using AndroidX.CardView.Widget;
 using AndroidX.RecyclerView.Widget;
 using Zaldazo.Mobile.Foundation.CommonModels;
 using Square.Picasso;
-using Zaldazo.Mobile.Foundation.Common.Analytics;
 
 namespace Zaldazo.Droid.Core
 {

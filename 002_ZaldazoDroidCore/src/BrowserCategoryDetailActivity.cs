@@ -10,7 +10,6 @@ using AndroidX.AppCompat.App;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.SwipeRefreshLayout.Widget;
 using Zaldazo.Backend.Service.ServiceModel;
-using Zaldazo.Backend.Service.ServiceModel.Enums;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Droid.Core;
 using Zaldazo.Mobile.Foundation.CommonModels;

@@ -13,7 +13,6 @@ using AndroidX.SwipeRefreshLayout.Widget;
 using AndroidX.AppCompat.App;
 using Android.Graphics;
 using AndroidX.RecyclerView.Widget;
-using Zaldazo.Mobile.Foundation.Session;
 using System.Linq;
 using Zaldazo.Mobile.Foundation.Helpers;
 using Zaldazo.Backend.Service.ServiceModel.Types;

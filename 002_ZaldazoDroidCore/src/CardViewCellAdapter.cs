@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Zaldazo.Mobile.Foundation;
 using Zaldazo.Mobile.Foundation.CommonModels;
-using Zaldazo.Mobile.Foundation.Enums;
 using Zaldazo.Mobile.Foundation.Helpers;
 using Square.Picasso;
 

@@ -1,5 +1,4 @@
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Foundation;
 using LorviRel;
 using System;
 using System.Collections.Generic;

@@ -16,7 +16,6 @@ using AndroidX.AppCompat.Widget;
 using AndroidX.Core.App;
 using AndroidX.Work;
 using Zaldazo.Backend.Service.ServiceModel;
-using Zaldazo.Droid.Core.Helpers.Viewers;
 using Zaldazo.Mobile.Foundation.Helpers;
 using LorviRel;
 using com.refractored.components.stickylistheaders;

@@ -1,4 +1,5 @@
 using System;
+using AndroidMediaPicker.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
@@ -552,7 +553,7 @@ namespace Zaldazo.Droid.Core
                             var uri = MediaHelpers.SaveAndGetVideoPathUri(this, data);
                             if (uri != null)
                             {
-                                string path = PathHelper.GetPath(this, uri);
+                                string path = PathHelper.getPath(this, uri);
 
                                 OnGalleryVideoSelected(this, path);
                             }
@@ -562,7 +563,7 @@ namespace Zaldazo.Droid.Core
                             Android.Net.Uri uri = VideoIntentChooser.GetImageFromResult(this, (int)resultCode, data);
                             if (uri != null)
                             {
-                                string path = PathHelper.GetPath(this, uri);
+                                string path = PathHelper.getPath(this, uri);
 
                                 OnGalleryVideoSelected(this, path);
                             }
@@ -576,7 +577,7 @@ namespace Zaldazo.Droid.Core
 
                         if (uri != null)
                         {
-                            string path = PathHelper.GetPath(this, uri);
+                            string path = PathHelper.getPath(this, uri);
 
                             OnGalleryImageSelected(this, path);
                         }
@@ -592,7 +593,7 @@ namespace Zaldazo.Droid.Core
                         var uri = MediaHelpers.SaveAndGetVideoPathUri(this, data);
                         if (uri != null)
                         {
-                            string path = PathHelper.GetPath(this, uri);
+                            string path = PathHelper.getPath(this, uri);
 
                             OnGalleryVideoSelected(this, path);
                         }
@@ -602,7 +603,7 @@ namespace Zaldazo.Droid.Core
                         Android.Net.Uri uri = VideoIntentChooser.GetImageFromResult(this, (int)resultCode, data);
                         if (uri != null)
                         {
-                            string path = PathHelper.GetPath(this, uri);
+                            string path = PathHelper.getPath(this, uri);
 
                             OnGalleryVideoSelected(this, path);
                         }

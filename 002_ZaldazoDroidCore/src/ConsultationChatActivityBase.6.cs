@@ -3,17 +3,14 @@ using Android.App;
 using Android.Util;
 using Android.Widget;
 using Android.Content;
-using Zaldazo.Backend.Service.ServiceModel.Operations;
 using Newtonsoft.Json;
 using Firebase.Messaging;
 using LorviRel;
-using Zaldazo.Common.Analytics;
 using Android.Graphics.Drawables;
 using Android.Graphics;
 using Android.Views;
 using System;
 using Zaldazo.Backend.Service.ServiceModel;
-using Zaldazo.Common.Organization;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using System.Collections.Generic;
 using Amazon.S3;
@@ -27,7 +24,6 @@ using Android.OS;
 using Java.Lang;
 using uk.co.deanwild.materialshowcaseview;
 using Intercom;
-using Zaldazo.Common.Constants;
 
 namespace Zaldazo.Droid.Core
 {

@@ -11,7 +11,6 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 
-using DeliveryStatusType = Zaldazo.Data.Models.DeliveryStatusType;
 using PubNubMessaging.Core;
 using System.Text.RegularExpressions;
 using Java.Util;
@@ -25,9 +24,6 @@ using LorviRel;
 using Android.Provider;
 using Java.Util.Concurrent;
 using Android.Graphics;
-using LorviRel.Protobuf;
-using DestinationType = Zaldazo.Data.Models.DestinationType;
-using MessageType = Zaldazo.Data.Models.MessageType;
 using Android.Net;
 using Java.IO;
 using Android.Media;

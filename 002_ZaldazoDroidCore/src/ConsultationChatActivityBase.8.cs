@@ -28,7 +28,6 @@ using System.ComponentModel;
 using Com.Pubnub.Api;
 using Android.Animation;
 using Android.Views.Animations;
-using MediaPicker;
 using Humanizer;
 
 namespace Zaldazo.Droid.Core

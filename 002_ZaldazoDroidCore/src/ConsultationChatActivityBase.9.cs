@@ -1,4 +1,5 @@
 using System;
+using AndroidMediaPicker.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
@@ -11,13 +12,10 @@ using Android.Widget;
 using Android.OS;
 using AndroidX.Core.Content;
 using AndroidX.RecyclerView.Widget;
-using Zaldazo.Backend.Service.ServiceModel.Extensions;
-using Zaldazo.Backend.Service.ServiceModel.Requests;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Droid.Core.Common;
 using Zaldazo.Droid.Core.Helpers;
 using Zaldazo.Droid.Core.Helpers.FilePreview;
-using Zaldazo.Droid.Core.Manager;
 using LorviRel;
 using Newtonsoft.Json;
 using Plugin.CurrentActivity;
@@ -525,7 +523,7 @@ namespace Zaldazo.Droid.Core
                                     {
                                         var filePath = photoItem.FileURL.Path;
                                         var newUri = MediaHelpers.SaveAndGetImagePathUri(this, new Java.IO.File(photoItem.FileURL.Path));
-                                        var pathFromUri = PathHelper.GetPath(this, newUri);
+                                        var pathFromUri = PathHelper.getPath(this, newUri);
                                         photoItem.FileURL = Android.Net.Uri.Parse(pathFromUri);
 
                                         var cMessage = ChatMessageRepository.GetChatMessage(message.Id);
@@ -561,7 +559,7 @@ namespace Zaldazo.Droid.Core
                                 {
                                     var filePath = videoItem.FileURL.Path;
                                     var newUri = MediaHelpers.SaveAndGetVideoPathUri(this, null, new Java.IO.File(videoItem.FileURL.Path));
-                                    var pathFromUri = PathHelper.GetPath(this, newUri);
+                                    var pathFromUri = PathHelper.getPath(this, newUri);
                                     videoItem.FileURL = Android.Net.Uri.Parse(pathFromUri);
 
                                     var cMessage = ChatMessageRepository.GetChatMessage(message.Id);

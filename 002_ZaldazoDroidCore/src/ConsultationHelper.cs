@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using static Zaldazo.Backend.Service.ServiceModel.Operations;
 using Xamarin;
 using Android.Content;
 using AndroidX.Fragment.App;

@@ -16,11 +16,8 @@ using Android.Views;
 using static Android.Views.View;
 using Android.Widget;
 using Zaldazo.Backend.Service.ServiceModel;
-using Zaldazo.Backend.SDK.BLL;
 using Zaldazo.Mobile.Foundation.CommonModels;
-using Zaldazo.Mobile.Foundation.Constants;
 using Zaldazo.Mobile.Foundation.Helpers;
-using Zaldazo.Mobile.Service.ServiceModel.Types;
 
 namespace Zaldazo.Droid.Core
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Droid.Controls;
 using Zaldazo.Mobile.Foundation.CommonModels;
 using Zaldazo.Mobile.Foundation.Helpers;
 using AndroidX.AppCompat.Widget;

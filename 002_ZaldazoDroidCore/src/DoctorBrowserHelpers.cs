@@ -7,16 +7,13 @@ using AndroidX.AppCompat.App;
 using AndroidX.RecyclerView.Widget;
 using Com.Appsflyer;
 using Zaldazo.Backend.Service.ServiceModel;
-using Zaldazo.Backend.Service.ServiceModel.Models;
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Mobile.Foundation.BiaMobile.Common;
 using Zaldazo.Mobile.Foundation.CommonModels;
 using ServiceStack.Text;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static Zaldazo.Backend.Service.ServiceModel.Types.GenericEnums;
 
 namespace Zaldazo.Droid.Core
 {

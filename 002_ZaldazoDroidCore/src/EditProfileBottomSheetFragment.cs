@@ -11,7 +11,7 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using AndroidX.Fragment.App;
 using Com.Appsflyer;
-using Zaldazo.Android.Core;
+using Zaldazo.Droid.Core;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Google.Android.Material.BottomSheet;

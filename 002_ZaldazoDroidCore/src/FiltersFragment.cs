@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using AndroidX.Fragment.App;
 using AndroidX.RecyclerView.Widget;
-using Zaldazo.Backend.Service.ServiceModel.Utils;
 using ServiceStack;
 using SearchView = AndroidX.AppCompat.Widget.SearchView;
 

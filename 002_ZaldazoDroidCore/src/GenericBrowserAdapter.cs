@@ -4,24 +4,19 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Zaldazo.Android.Extensions;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Mobile.Foundation.CommonModels;
-using Zaldazo.Mobile.Foundation.Helpers.Doctor;
 using System.Collections.Generic;
 using Android.Graphics;
 using Android.Text.Style;
 using System.Linq;
-using Zaldazo.Android.Core;
+using Zaldazo.Droid.Core;
 using AndroidX.AppCompat.View.Menu;
 using System;
-using Zaldazo.Android.Core.Resources.Strings;
-using Zaldazo.Android.Core.Helpers;
-using Zaldazo.Mobile.Foundation.Utils;
+using Zaldazo.Droid.Core.Helpers;
 using Com.Appsflyer;
 using Java.Lang;
 using Android.Text.Method;
-using Zaldazo.Mobile.Foundation.CommonModels.ConsultationSlots;
 using Android.Content;
 
 namespace Zaldazo.Droid.Core
@@ -196,7 +191,7 @@ namespace Zaldazo.Droid.Core
                     else
                     {
                         genericBrowserViewHolder.SeeAllButton.Visibility = ViewStates.Visible;
-                        genericBrowserViewHolder.SeeAllButton.Text = Zaldazo.Android.Core.Resources.Strings.Globalization.LocalizedString("SeeAll");
+                        genericBrowserViewHolder.SeeAllButton.Text = Zaldazo.Droid.Core.Globalization.LocalizedString("SeeAll");
                     }
 
                     // The inner horizontal list is rebound on every bind because recycled holders

@@ -589,7 +589,7 @@ namespace Zaldazo.Droid.Core
             PullToRefresh.Refreshing = true;
             // The launcher is hidden while loading and shown again afterwards only if the fragment
             // is resumed.
-            Zaldazo.Mobile.Foundation.CommonModels.IntercomDelegate.ShowIntercomLauncherOnRefresh(false);
+            IntercomDelegate.ShowIntercomLauncherOnRefresh(false);
 
             BLL.GetBrowserDataV2(requestedCountryId).Success(q =>
             {
@@ -647,7 +647,7 @@ namespace Zaldazo.Droid.Core
                     // late response does not show it on a hidden screen.
                     if (Lifecycle.CurrentState.IsAtLeast(Lifecycle.State.Resumed))
                     {
-                        Zaldazo.Mobile.Foundation.CommonModels.IntercomDelegate.ShowIntercomLauncherOnRefresh(true);
+                        IntercomDelegate.ShowIntercomLauncherOnRefresh(true);
                     }
                     dismissProgressHud?.Invoke();
                 }

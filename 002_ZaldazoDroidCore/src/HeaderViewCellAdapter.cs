@@ -8,7 +8,6 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using Zaldazo.Mobile.Foundation;
 using Zaldazo.Mobile.Foundation.CommonModels;
-using Zaldazo.Mobile.Foundation.Enums;
 using Zaldazo.Mobile.Foundation.Helpers;
 using Square.Picasso;
 

@@ -14,7 +14,6 @@ using AndroidX.Core.App;
 using AndroidX.Core.Content;
 using AndroidX.Fragment.App;
 using AndroidX.ViewPager.Widget;
-using Zaldazo.Droid.App;
 using Zaldazo.Droid.Core.Helpers;
 using Zaldazo.Mobile.Foundation;
 using Google.Android.Material.BottomNavigation;

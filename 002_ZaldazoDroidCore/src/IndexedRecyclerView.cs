@@ -7,7 +7,6 @@ using Android.Util;
 using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using Java.IO;
-using Zaldazo.Mobile.Foundation.Constants;
 using Zaldazo.Mobile.Foundation.Helpers;
 
 namespace Zaldazo.Droid.Core

@@ -3,7 +3,6 @@ using Android.Content;
 using Android.Graphics;
 using AndroidX.Core.Content;
 using AndroidX.RecyclerView.Widget;
-using Zaldazo.Mobile.Foundation.Constants;
 using Zaldazo.Mobile.Foundation.Helpers;
 
 namespace Zaldazo.Droid.Core

@@ -8,7 +8,6 @@ using Android.Widget;
 using AndroidX.RecyclerView.Widget;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Mobile.Foundation.CommonModels;
-using Zaldazo.Mobile.Foundation.Common.Analytics;
 
 namespace Zaldazo.Droid.Core
 {

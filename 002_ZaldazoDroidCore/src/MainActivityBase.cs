@@ -26,7 +26,6 @@ using Context = Android.Content.Context;
 using Intent = Android.Content.Intent;
 using Uri = Android.Net.Uri;
 using Android.Net;
-using static Zaldazo.Droid.Core.Helpers.FilePreview.FileIOUtils.FileType;
 using Console = System.Console;
 using Zaldazo.Droid.Core.Helpers;
 

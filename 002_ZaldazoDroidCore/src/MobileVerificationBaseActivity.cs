@@ -12,7 +12,6 @@ using Android.Content;
 using ServiceStack;
 using AndroidX.Annotations;
 using Zaldazo.Backend.Service.ServiceModel;
-using static Zaldazo.Backend.Service.ServiceModel.Operations;
 using Xamarin;
 
 namespace Zaldazo.Droid.Core

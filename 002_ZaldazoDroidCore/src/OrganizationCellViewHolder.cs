@@ -5,7 +5,6 @@ using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Mobile.Foundation.CommonModels;
 using Square.Picasso;
 using System;
-using Zaldazo.Mobile.Foundation.Common.Analytics;
 
 namespace Zaldazo.Droid.Core
 {

@@ -7,7 +7,6 @@ using Android.Widget;
 using AndroidX.ViewPager.Widget;
 using Android.Views;
 using Android.App;
-using Zaldazo.iOS.Core;
 
 namespace Zaldazo.Droid.Core
 {

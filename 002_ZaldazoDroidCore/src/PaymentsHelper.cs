@@ -252,15 +252,15 @@ namespace Zaldazo.Droid.Core
                 // without a wire transfer method the URL stays empty.
                 if (productInfoViewModel.UserPaymentMethods?.WireTransferMethod != null)
                 {
-                    if (Zaldazo.Mobile.Foundation.Globalization.ActiveLocaleId == Zaldazo.Mobile.Foundation.Globalization.ArabicLocaleId)
+                    if (Zaldazo.Droid.Core.Globalization.ActiveLocaleId == Zaldazo.Droid.Core.Globalization.ArabicLocaleId)
                         webUrl = productInfoViewModel.UserPaymentMethods?.WireTransferMethod.WebUrl_ar;
-                    else if (Zaldazo.Mobile.Foundation.Globalization.ActiveLocaleId == Zaldazo.Mobile.Foundation.Globalization.TurkishLocaleId)
+                    else if (Zaldazo.Droid.Core.Globalization.ActiveLocaleId == Zaldazo.Droid.Core.Globalization.TurkishLocaleId)
                         webUrl = productInfoViewModel.UserPaymentMethods?.WireTransferMethod.WebUrl_tr;
                     else
                         webUrl = productInfoViewModel.UserPaymentMethods?.WireTransferMethod.WebUrl_en;
                 }
 
-                var modalTitle = Zaldazo.Mobile.Foundation.Globalization.LocalizedString("WireTransferMethod");
+                var modalTitle = Zaldazo.Droid.Core.Globalization.LocalizedString("WireTransferMethod");
                 // Falls back to the localized default title when the method has no title of its
                 // own.
                 if (productInfoViewModel.UserPaymentMethods?.WireTransferMethod?.Title.IsNullOrEmpty() == false)
@@ -291,9 +291,9 @@ namespace Zaldazo.Droid.Core
                 string webUrl = "";
                 if (productInfoViewModel.UserPaymentMethods?.BalanceRechargeMethod != null)
                 {
-                    if (Zaldazo.Mobile.Foundation.Globalization.ActiveLocaleId == Zaldazo.Mobile.Foundation.Globalization.ArabicLocaleId)
+                    if (Zaldazo.Droid.Core.Globalization.ActiveLocaleId == Zaldazo.Droid.Core.Globalization.ArabicLocaleId)
                         webUrl = productInfoViewModel.UserPaymentMethods?.BalanceRechargeMethod.WebUrl_ar;
-                    else if (Zaldazo.Mobile.Foundation.Globalization.ActiveLocaleId == Zaldazo.Mobile.Foundation.Globalization.TurkishLocaleId)
+                    else if (Zaldazo.Droid.Core.Globalization.ActiveLocaleId == Zaldazo.Droid.Core.Globalization.TurkishLocaleId)
                         webUrl = productInfoViewModel.UserPaymentMethods?.BalanceRechargeMethod.WebUrl_tr;
                     else
                         webUrl = productInfoViewModel.UserPaymentMethods?.BalanceRechargeMethod.WebUrl_en;
@@ -327,9 +327,9 @@ namespace Zaldazo.Droid.Core
                 string webUrl = "";
                 if (paymentMethods?.ZaldazoCreditTopUpPaymentMethod != null)
                 {
-                    if (Zaldazo.Mobile.Foundation.Globalization.ActiveLocaleId == Zaldazo.Mobile.Foundation.Globalization.ArabicLocaleId)
+                    if (Zaldazo.Droid.Core.Globalization.ActiveLocaleId == Zaldazo.Droid.Core.Globalization.ArabicLocaleId)
                         webUrl = paymentMethods?.ZaldazoCreditTopUpPaymentMethod.WebUrl_ar;
-                    else if (Zaldazo.Mobile.Foundation.Globalization.ActiveLocaleId == Zaldazo.Mobile.Foundation.Globalization.TurkishLocaleId)
+                    else if (Zaldazo.Droid.Core.Globalization.ActiveLocaleId == Zaldazo.Droid.Core.Globalization.TurkishLocaleId)
                         webUrl = paymentMethods?.ZaldazoCreditTopUpPaymentMethod.WebUrl_tr;
                     else
                         webUrl = paymentMethods?.ZaldazoCreditTopUpPaymentMethod.WebUrl_en;

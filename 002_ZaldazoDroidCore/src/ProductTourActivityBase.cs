@@ -12,7 +12,6 @@ using Java.Lang;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Mobile.Foundation;
 using Java.Util;
-using MixpanelDroid;
 using ServiceStack;
 using System;
 using System.Collections.Generic;

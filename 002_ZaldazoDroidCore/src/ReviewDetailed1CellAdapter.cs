@@ -13,7 +13,6 @@ using AndroidX.AppCompat.Widget;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Mobile.Foundation;
 using Zaldazo.Mobile.Foundation.CommonModels;
-using Zaldazo.Mobile.Foundation.Enums;
 using Zaldazo.Mobile.Foundation.Helpers;
 using Humanizer;
 using Square.Picasso;

@@ -8,7 +8,7 @@ using Zaldazo.Mobile.Foundation.CommonModels;
 
 using Humanizer;
 
-using static Zaldazo.Mobile.Auth.Analytics;
+using static Zaldazo.Droid.Core.Analytics;
 
 namespace Zaldazo.Droid.Core
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
-using Zaldazo.Mobile.Foundation.Constants;
 using Com.Syrelin.Core;
 using Com.Syrelin.Core.Analytics;
 using Com.Syrelin.Core.Config;
@@ -54,7 +53,7 @@ namespace Zaldazo.Droid.Core
             }
             catch(Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
             }
             
         }
@@ -71,7 +70,7 @@ namespace Zaldazo.Droid.Core
             }
             catch(Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
             }
         }
 
@@ -83,7 +82,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
             }
         }
 
@@ -95,7 +94,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
             }
         }
 
@@ -107,7 +106,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
             }
         }
 
@@ -142,7 +141,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
             }
         }
 
@@ -154,7 +153,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
             }
         }
         
@@ -169,7 +168,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
             }
         }
 
@@ -185,7 +184,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
                 return false;
             }
         }
@@ -199,7 +198,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
             }
         }
 
@@ -215,7 +214,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (Exception ex)
             {
-                Mobile.Foundation.Constants.Logger.LogException(ex);
+                Logger.LogException(ex);
             }
         }
     }

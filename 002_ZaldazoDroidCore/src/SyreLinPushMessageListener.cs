@@ -1,6 +1,5 @@
 using Android.Content;
 using Android.OS;
-using Zaldazo.Mobile.Foundation.Constants;
 using Com.Syrelin.Pushbase.Push;
 using Android.App;
 

@@ -11,7 +11,6 @@ using Android.Widget;
 
 using AndroidX.RecyclerView.Widget;
 
-using Zaldazo.Mobile.Auth;
 using Zaldazo.Mobile.Foundation.CommonModels;
 using Zaldazo.Mobile.Foundation.Helpers;
 

@@ -12,8 +12,6 @@ using AndroidX.Core.Content;
 using Timer = System.Timers.Timer;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Backend.Service.ServiceModel;
-using Zaldazo.Backend.Service.Http.Clients;
-using Zaldazo.Backend.Service.ServiceInterface;
 
 using Com.Opentok.Android;
 using ServiceStack;
@@ -24,12 +22,9 @@ using Android.Util;
 using Java.Interop;
 using Android.Content.PM;
 using Plugin.Permissions;
-using static Zaldazo.Backend.Service.ServiceModel.Menu;
 using Results = Android.Content.Res.Resources;
 using Text = System.Text.RegularExpressions;
-using Zaldazo.Types;
 using Android.Graphics.Drawables;
-using static Zaldazo.Backend.Service.ServiceModel.AppFeatureHelper;
 using Zaldazo.Mobile.Foundation;
 
 using Humanizer;

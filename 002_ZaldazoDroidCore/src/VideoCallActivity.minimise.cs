@@ -10,7 +10,6 @@ using Android.Views;
 using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using Zaldazo.Mobile.Foundation;
-using static Zaldazo.Backend.Service.ServiceModel.AppFeatureHelper;
 
 namespace Zaldazo.Droid.Core
 {

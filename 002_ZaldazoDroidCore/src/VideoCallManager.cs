@@ -16,7 +16,7 @@ using Xamarin.Android.ChatInputView.Lib;
 using static Zaldazo.Droid.Core.OpenTokManager;
 using AndroidX.Core.App;
 using AndroidX.Work;
-using Zaldazo.Android.Core;
+using Zaldazo.Droid.Core;
 using AndroidX.Core.Content;
 using AndroidX.RecyclerView.Widget;
 using AndroidX.Lifecycle;

@@ -6,9 +6,6 @@ using Android.Net;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Zaldazo.Mobile.Foundation.Constants;
-using Zaldazo.Mobile.Service.ServiceModel.Cms;
-using Zaldazo.Mobile.Service.ServiceModel.Types;
 using Java.IO;
 
 namespace Zaldazo.Droid.Core

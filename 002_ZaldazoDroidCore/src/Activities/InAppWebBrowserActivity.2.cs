@@ -4,7 +4,6 @@ using Android.Net;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
-using Zaldazo.Backend.Service.ServiceModel.Operations;
 
 namespace Zaldazo.Droid.Core.Activities
 {

@@ -5,7 +5,6 @@ using Android.Graphics;
 using Android.Runtime;
 using Android.Widget;
 using AndroidX.RecyclerView.Widget;
-using Zaldazo.Backend.Service.ServiceModel.Types.DataModel.ModelView.Chat;
 using Android.Views;
 
 namespace Zaldazo.Droid.Core.Common
@@ -16,12 +15,12 @@ namespace Zaldazo.Droid.Core.Common
     /// </summary>
     public class PopupAdapter : RecyclerView.Adapter
     {
-        public System.Action<Zaldazo.Backend.Service.ServiceModel.Types.DataModel.ModelView.Chat.MenuItem> MenuClicked;
-        private IList<Zaldazo.Backend.Service.ServiceModel.Types.DataModel.ModelView.Chat.MenuItem> list;
+        public System.Action<MenuItem> MenuClicked;
+        private IList<MenuItem> list;
         Context context;
         private int RowIndex = -1;
 
-        public PopupAdapter(IList<Zaldazo.Backend.Service.ServiceModel.Types.DataModel.ModelView.Chat.MenuItem> list, Context context)
+        public PopupAdapter(IList<MenuItem> list, Context context)
         {
             this.list = list;
             this.context = context;
@@ -68,7 +67,7 @@ namespace Zaldazo.Droid.Core.Common
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
         {
             return new PopupViewHolder(LayoutInflater.From(parent.Context)
-                .Inflate(Resource.Layout.popup_menu_item, parent, false), (Zaldazo.Backend.Service.ServiceModel.Types.DataModel.ModelView.Chat.MenuItem item) =>
+                .Inflate(Resource.Layout.popup_menu_item, parent, false), (MenuItem item) =>
                 {
                     RowIndex = list.IndexOf(item);
                     // Throws if no MenuClicked handler has been set.
@@ -82,10 +81,10 @@ namespace Zaldazo.Droid.Core.Common
         public ImageView Image { get; private set; }
         public TextView MessageText { get; private set; }
 
-        private System.Action<Zaldazo.Backend.Service.ServiceModel.Types.DataModel.ModelView.Chat.MenuItem> MenuClicked;
-        private IList<Zaldazo.Backend.Service.ServiceModel.Types.DataModel.ModelView.Chat.MenuItem> menuList;
+        private System.Action<MenuItem> MenuClicked;
+        private IList<MenuItem> menuList;
 
-        public PopupViewHolder(View itemView, System.Action<Zaldazo.Backend.Service.ServiceModel.Types.DataModel.ModelView.Chat.MenuItem> action, IList<Zaldazo.Backend.Service.ServiceModel.Types.DataModel.ModelView.Chat.MenuItem> list) : base(itemView)
+        public PopupViewHolder(View itemView, System.Action<MenuItem> action, IList<MenuItem> list) : base(itemView)
         {
             try
             {

@@ -2,7 +2,6 @@ using System;
 using Android.App;
 using Android.Views;
 using Android.Views.InputMethods;
-using Zaldazo.Core.Model.Common;
 using Com.Google.Android.Play.Core.Review;
 using Com.Google.Android.Play.Core.Review.Testing;
 using Com.Google.Android.Play.Core.Tasks;

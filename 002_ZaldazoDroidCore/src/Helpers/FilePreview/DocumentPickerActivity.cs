@@ -6,7 +6,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Provider;
 using Android.Runtime;
-using Zaldazo.Core.Model.Common;
 
 namespace Zaldazo.Droid.Core.Helpers.FilePreview
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Android.Content;
-using Zaldazo.Common.Helpers;
-using Zaldazo.Core.Model.Common;
 
 namespace Zaldazo.Droid.Core.Helpers.FilePreview
 {

@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Webkit;
 using Android.Widget;
 using AndroidX.Core.Content;
-using Zaldazo.Core.Model.Common;
 
 namespace Zaldazo.Droid.Core.Helpers.FilePreview
 {

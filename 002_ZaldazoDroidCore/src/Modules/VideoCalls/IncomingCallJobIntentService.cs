@@ -4,7 +4,6 @@ using Android.Content;
 using Android.OS;
 using Android.Util;
 using AndroidX.Core.App;
-using Zaldazo.Core.Model.Common;
 using Java.Lang;
 using Invariables = Zaldazo.Common.Constants.Invariables;
 

@@ -7,7 +7,6 @@ using Invariables = Zaldazo.Common.Constants.Invariables;
 using Android.Util;
 using AndroidX.Work;
 using AndroidX.Core.App;
-using Zaldazo.Core.Model.Common;
 
 namespace Zaldazo.Droid.Core.Modules.VideoCalls
 {

@@ -1,0 +1,62 @@
+using System;
+using System.Threading.Tasks;
+using Android.Content;
+using AndroidX.AppCompat.App;
+
+namespace Zaldazo.Droid.Core
+{
+    /// <summary>
+    /// Base of the app's screens: shows them in the active app language and offers the shared
+    /// refresh-user-meta step that ends every sign-in path.
+    /// </summary>
+    public class BaseActivity : AppCompatActivity
+    {
+        public Java.Lang.Class HomeTabBarActivityClass { get; set; }
+        public Java.Lang.Class ProductTourActivityClass { get; set; }
+
+        protected override void AttachBaseContext(Context @base)
+        {
+            var context = Globalization.ChangeLang(this, @base, Globalization.ActiveLocaleId);
+            base.AttachBaseContext(context);
+        }
+
+        /// <summary>
+        /// Reloads the signed-in user's meta, then opens the home screen and closes this one.
+        /// A failure is shown as an error alert and the screen stays.
+        /// </summary>
+        public async void TriggerRefreshUserMeta()
+        {
+            var dialog = ProgressHud.Show(this, null, Globalization.LocalizedString("Loading"), true, false);
+            try
+            {
+                var response = await BLL.RefreshUserMeta();
+                CurrentUser.Init(response?.Meta);
+                dialog?.Dismiss();
+                StartActivity(new Intent(this, HomeTabBarActivityClass));
+                Finish();
+            }
+            catch (Exception ex)
+            {
+                dialog?.Dismiss();
+                DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex));
+            }
+        }
+
+        /// <summary>
+        /// Runs the call and hands its result or its exception to the matching callback on the UI thread.
+        /// </summary>
+        public async void CallSevrice<T>(Func<Task<T>> call, Action<T> onSuccess, Action<Exception> onError)
+        {
+            try
+            {
+                var result = await call();
+                RunOnUiThread(() => onSuccess?.Invoke(result));
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex);
+                RunOnUiThread(() => onError?.Invoke(ex));
+            }
+        }
+    }
+}
