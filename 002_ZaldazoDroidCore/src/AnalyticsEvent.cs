@@ -177,5 +177,23 @@ public enum AnalyticsEvent
     DismissedTabbyRotatorPopup,
     
     [Description("Viewed Tabby Learn More Landing Page")]
-    ViewedTabbyLearnMoreLandingPage
+    ViewedTabbyLearnMoreLandingPage,
+
+    [Description("In Payment Tabby Promo Page Tapped")]
+    InPaymentTabbyPromoPageTapped,
+
+    [Description("In Tabby Promo Learn More")]
+    InTabbyPromoLearnMore,
+
+    [Description("ban_click")]
+    ban_click,
+
+    [Description("Viewed Advanced Search")]
+    VIEWED_ADVANCEDSEARCH,
+
+    [Description("Home Search Tapped")]
+    HomeSearchTapped,
+
+    [Description("Pubnub Connectivity Issues In Chat")]
+    PubnubConnectivityIssuesInChat
 }

@@ -110,7 +110,7 @@ namespace Zaldazo.Droid.Core
                     Logger.LogException(exception);
                 }
 
-                Analytics.Track(nameof(AnalyticEvents.PubnubConnectivityIssuesInChat), properties);
+                Analytics.Track(nameof(AnalyticsEvent.PubnubConnectivityIssuesInChat), properties);
             }
             catch(System.Exception exception)
             {

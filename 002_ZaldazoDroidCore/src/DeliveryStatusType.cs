@@ -13,4 +13,6 @@ public enum DeliveryStatusType
     DownloadFailed,
     UploadFailed,
     UploadBackgroundDone,
+    Received,
+    Sending,
 }

@@ -45,9 +45,22 @@ namespace Zaldazo.Droid.Core
 		DoctorProfilePersonalView = 33,
 		DoctorProfilePersonalEdit = 34,
 		UseCasesManagement = 35,
+		ChangeStatus = 36,
+		com_zaldazo_inapp_clinics_list = 37,
+		QitafLinkPageOnLaunch = 38,
+		InsuranceRedeemCodeVCOnLaunch = 39,
+		DiscardChat = 40,
+		ShowDoctorProfilePage = 41,
+		EditCreditCards = 42,
+		UserEditProfilePage = 43,
+		ProductMarketingActivity = 44,
+		SubscriptionProducts = 45,
+		PaymentPageVisited = 46,
+		TransHistory = 47,
+		FavoriteDr = 48,
 		/// <summary>
-		/// Give a new context the next free number, 37.
+		/// Give a new context the next free number, 50.
 		/// </summary>
-		ChangeStatus = 36
+		UserWireTransferPaymentInstructionsPage = 49
 	}
 }

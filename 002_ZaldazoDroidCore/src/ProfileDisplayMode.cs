@@ -8,5 +8,9 @@ public enum ProfileDisplayMode
     CustomerViewMode = 0,
     ColleageViewMode = 1,
     PersonalViewMode = 2,
-    PersonalEditMode = 3
+    PersonalEditMode = 3,
+    /// <summary>
+    /// A doctor profile seen by a customer.
+    /// </summary>
+    DoctorProfileAsCustomer = CustomerViewMode
 }

@@ -43,7 +43,9 @@ namespace Zaldazo.Droid.Core
             [Description("From top use cases")]
             Fromtopusecases,
             [Description("Free text keyword")]
-            Freetextkeyword
+            Freetextkeyword,
+            [Description("Standard search")]
+            SearchTypeStandard
         }
 
         #endregion

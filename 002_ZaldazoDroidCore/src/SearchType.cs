@@ -7,4 +7,9 @@ public enum SearchType
     /// </summary>
     Search = 0,
     AdvancedSearch = 1,
+    /// <summary>
+    /// The plain search over everything, as named by the search screens.
+    /// </summary>
+    SearchAll = Search,
+    All = Search,
 }

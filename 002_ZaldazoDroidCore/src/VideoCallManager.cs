@@ -45,6 +45,11 @@ namespace Zaldazo.Droid.Core
         public static Dictionary<int, CallDetails> NotificationInteractionDict = new Dictionary<int, CallDetails>();
 
         public static Session RunningOpenTokSession;
+        /// <summary>
+        /// The consultation whose chat is open and the one the current call belongs to; their names
+        /// are also the keys of the call intents' extras.
+        /// </summary>
+        public static string openedConsultationId, consultationId;
 
         public static string
             ACTION_ACCEPT = "ACTION_ACCEPT",

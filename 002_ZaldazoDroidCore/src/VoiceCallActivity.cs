@@ -471,7 +471,7 @@ namespace Zaldazo.Droid.Core
 
                 // Refuses a second call while a video or voice call is active. IsUserInVoiceCall
                 // is only set true by accepting or by starting an outgoing call.
-                if (VideoCallManager.IsUserInVideoCall || VoIPManager.IsUserInVoiceCall)
+                if (VideoCallManager.IsUserInCall || VoIPManager.IsUserInVoiceCall)
                 {
                     DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("TwoActiveCallsError"));
                     return;
