@@ -1,0 +1,50 @@
+// Stand-in for Android: small namespaces — Android.Preferences (PreferenceManager), Android.Icu.Text
+// (ListFormatter) and the namespaces the code names without using a type from them (Android.Annotation,
+// Android.Locations, Android.Nfc, Android.Print, Android.Service.Media, Android.Systems, Android.Telephony).
+using Android.Content;
+
+namespace Android.Preferences
+{
+    public static class PreferenceManager
+    {
+        /// <summary>The app's default preferences: the store named "&lt;package&gt;_preferences".</summary>
+        public static ISharedPreferences GetDefaultSharedPreferences(Context context)
+            => context.GetSharedPreferences(context.PackageName + "_preferences", FileCreationMode.Private);
+    }
+}
+
+namespace Android.Icu.Text
+{
+    public sealed class ListFormatter : Java.Lang.Object
+    {
+        private ListFormatter() { }
+    }
+}
+
+namespace Android.Annotation
+{
+}
+
+namespace Android.Locations
+{
+}
+
+namespace Android.Nfc
+{
+}
+
+namespace Android.Print
+{
+}
+
+namespace Android.Service.Media
+{
+}
+
+namespace Android.Systems
+{
+}
+
+namespace Android.Telephony
+{
+}

@@ -1,0 +1,78 @@
+// Stand-in for Android: Android.Provider (MediaStore column names and content URIs). InsertImage saves the bitmap
+// as a file under the app's data folder (mapped to content://media/...) and returns that URI.
+using Android.Content;
+
+namespace Android.Provider
+{
+    public sealed class MediaStore : Java.Lang.Object
+    {
+        public const string Authority = "media";
+
+        private static Android.Net.Uri ContentUri(string volume, string kind) => Android.Net.Uri.Parse("content://media/" + volume + "/" + kind + "/media");
+
+        public static class MediaColumns
+        {
+            public const string Data = "_data";
+            public const string DateAdded = "date_added";
+            public const string DateTaken = "datetaken";
+            public const string DisplayName = "_display_name";
+            public const string IsPending = "is_pending";
+            public const string MimeType = "mime_type";
+            public const string RelativePath = "relative_path";
+            public const string Size = "_size";
+        }
+
+        public static class Images
+        {
+            public static class ImageColumns
+            {
+                public const string Data = MediaColumns.Data;
+                public const string IsPending = MediaColumns.IsPending;
+                public const string MimeType = MediaColumns.MimeType;
+            }
+
+            public static class Media
+            {
+                public static Android.Net.Uri ExternalContentUri => ContentUri("external", "images");
+                public static Android.Net.Uri GetContentUri(string volumeName) => ContentUri(volumeName, "images");
+
+                public static string InsertImage(ContentResolver cr, Android.Graphics.Bitmap source, string title, string description)
+                {
+                    var uri = cr.Insert(ExternalContentUri, new ContentValues());
+                    using (var stream = cr.OpenOutputStream(uri))
+                        source?.Compress(Android.Graphics.Bitmap.CompressFormat.Jpeg, 50, stream);
+                    return uri.ToString();
+                }
+
+                public static class InterfaceConsts
+                {
+                    public const string Data = MediaColumns.Data;
+                    public const string DisplayName = MediaColumns.DisplayName;
+                    public const string MimeType = MediaColumns.MimeType;
+                }
+            }
+        }
+
+        public static class Video
+        {
+            public static class VideoColumns
+            {
+                public const string MimeType = MediaColumns.MimeType;
+            }
+
+            public static class Media
+            {
+                public static Android.Net.Uri ExternalContentUri => ContentUri("external", "video");
+                public static Android.Net.Uri GetContentUri(string volumeName) => ContentUri(volumeName, "video");
+            }
+        }
+
+        public static class Audio
+        {
+            public static class Media
+            {
+                public static Android.Net.Uri ExternalContentUri => ContentUri("external", "audio");
+            }
+        }
+    }
+}

@@ -1,0 +1,175 @@
+// Stand-in for Android: Java.IO (File over System.IO, RandomAccessFile, the IO exceptions, ISerializable,
+// FileDescriptor).
+using System;
+using System.IO;
+using System.Linq;
+using Android.Runtime;
+
+namespace Java.IO
+{
+    public interface ISerializable : IJavaObject, IDisposable
+    {
+    }
+
+    public interface ICloseable
+    {
+        void Close();
+    }
+
+    public sealed class FileDescriptor : Java.Lang.Object
+    {
+        public bool Valid() => true;
+    }
+
+    /// <summary>A path on disk, with Java's File operations done through System.IO.</summary>
+    public class File : Java.Lang.Object, ISerializable
+    {
+        public static readonly string Separator = System.IO.Path.DirectorySeparatorChar.ToString();
+        public static readonly char SeparatorChar = System.IO.Path.DirectorySeparatorChar;
+        public static readonly string PathSeparator = System.IO.Path.PathSeparator.ToString();
+
+        public File(string pathname) { Path = pathname ?? throw new Java.Lang.NullPointerException(); }
+        public File(string parent, string child) : this(parent == null ? child : System.IO.Path.Combine(parent, child)) { }
+        public File(File parent, string child) : this(parent?.Path, child) { }
+        protected File(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        public string Path { get; }
+        public string Name => System.IO.Path.GetFileName(Path.TrimEnd(System.IO.Path.DirectorySeparatorChar));
+        public string AbsolutePath => System.IO.Path.GetFullPath(Path);
+        public File AbsoluteFile => new File(AbsolutePath);
+        public string CanonicalPath => AbsolutePath;
+        public string Parent => System.IO.Path.GetDirectoryName(Path.TrimEnd(System.IO.Path.DirectorySeparatorChar));
+        public File ParentFile => Parent == null ? null : new File(Parent);
+        public bool IsDirectory => Directory.Exists(Path);
+        public bool IsFile => System.IO.File.Exists(Path);
+        public bool IsAbsolute => System.IO.Path.IsPathRooted(Path);
+
+        public bool Exists() => System.IO.File.Exists(Path) || Directory.Exists(Path);
+        public bool CanRead() => Exists();
+        public bool CanWrite() => Exists();
+        public long Length() => System.IO.File.Exists(Path) ? new FileInfo(Path).Length : 0;
+        public long LastModified() => Exists() ? new DateTimeOffset(System.IO.File.GetLastWriteTimeUtc(Path)).ToUnixTimeMilliseconds() : 0;
+
+        public bool Mkdir()
+        {
+            if (Exists() || ParentFile == null || !ParentFile.Exists()) return false;
+            Directory.CreateDirectory(Path);
+            return true;
+        }
+
+        public bool Mkdirs()
+        {
+            if (Exists()) return false;
+            Directory.CreateDirectory(Path);
+            return true;
+        }
+
+        public bool CreateNewFile()
+        {
+            if (Exists()) return false;
+            using (new FileStream(Path, FileMode.CreateNew)) { }
+            return true;
+        }
+
+        public bool Delete()
+        {
+            try
+            {
+                if (System.IO.File.Exists(Path)) { System.IO.File.Delete(Path); return true; }
+                if (Directory.Exists(Path) && !Directory.EnumerateFileSystemEntries(Path).Any()) { Directory.Delete(Path); return true; }
+            }
+            catch (System.IO.IOException) { }
+            catch (UnauthorizedAccessException) { }
+            return false;
+        }
+
+        public bool RenameTo(File dest)
+        {
+            try
+            {
+                if (System.IO.File.Exists(Path)) { System.IO.File.Move(Path, dest.Path, true); return true; }
+                if (Directory.Exists(Path)) { Directory.Move(Path, dest.Path); return true; }
+            }
+            catch (System.IO.IOException) { }
+            return false;
+        }
+
+        public File[] ListFiles() => IsDirectory ? Directory.GetFileSystemEntries(Path).Select(p => new File(p)).ToArray() : null;
+        public string[] List() => IsDirectory ? Directory.GetFileSystemEntries(Path).Select(System.IO.Path.GetFileName).ToArray() : null;
+
+        public static File CreateTempFile(string prefix, string suffix) => CreateTempFile(prefix, suffix, null);
+        public static File CreateTempFile(string prefix, string suffix, File directory)
+        {
+            if (prefix == null || prefix.Length < 3) throw new Java.Lang.IllegalArgumentException("Prefix string too short");
+            var dir = directory?.Path ?? System.IO.Path.GetTempPath();
+            Directory.CreateDirectory(dir);
+            string path;
+            do path = System.IO.Path.Combine(dir, prefix + Random.Shared.NextInt64(long.MaxValue) + (suffix ?? ".tmp"));
+            while (System.IO.File.Exists(path));
+            using (new FileStream(path, FileMode.CreateNew)) { }
+            return new File(path);
+        }
+
+        public override string ToString() => Path;
+        public override bool Equals(object obj) => obj is File f && f.Path == Path;
+        public override int GetHashCode() => Path.GetHashCode();
+    }
+
+    public class RandomAccessFile : Java.Lang.Object, ICloseable
+    {
+        private readonly FileStream stream;
+
+        public RandomAccessFile(File file, string mode) : this(file.Path, mode) { }
+        public RandomAccessFile(string name, string mode)
+        {
+            if (mode == "r" && !System.IO.File.Exists(name)) throw new FileNotFoundException(name + " (No such file or directory)");
+            stream = new FileStream(name, mode == "r" ? FileMode.Open : FileMode.OpenOrCreate, mode == "r" ? FileAccess.Read : FileAccess.ReadWrite);
+        }
+
+        public long Length() => stream.Length;
+        public long FilePointer => stream.Position;
+        public void Seek(long pos) => stream.Position = pos;
+        public int Read() => stream.ReadByte();
+        public int Read(byte[] b) { var n = stream.Read(b, 0, b.Length); return n == 0 && b.Length > 0 ? -1 : n; }
+        public int Read(byte[] b, int off, int len) { var n = stream.Read(b, off, len); return n == 0 && len > 0 ? -1 : n; }
+        public void ReadFully(byte[] b) => ReadFully(b, 0, b.Length);
+        public void ReadFully(byte[] b, int off, int len)
+        {
+            var done = 0;
+            while (done < len)
+            {
+                var n = stream.Read(b, off + done, len - done);
+                if (n <= 0) throw new EOFException();
+                done += n;
+            }
+        }
+        public void Write(byte[] b) => stream.Write(b, 0, b.Length);
+        public void Close() => stream.Dispose();
+    }
+
+    public class IOException : Java.Lang.Exception
+    {
+        public IOException() { }
+        public IOException(string message) : base(message) { }
+        protected IOException(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+
+    public class FileNotFoundException : IOException
+    {
+        public FileNotFoundException() { }
+        public FileNotFoundException(string message) : base(message) { }
+    }
+
+    public class EOFException : IOException
+    {
+        public EOFException() { }
+        public EOFException(string message) : base(message) { }
+    }
+
+    public class UnsupportedEncodingException : IOException
+    {
+        public UnsupportedEncodingException() { }
+        public UnsupportedEncodingException(string message) : base(message) { }
+        protected UnsupportedEncodingException(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+    }
+}
