@@ -1,0 +1,196 @@
+// Stand-in back end: consultations (create, list, state, rating) and notifications.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ServiceStack;
+using Zaldazo.Backend.Service.ServiceModel;
+using Zaldazo.Backend.Service.ServiceModel.Types;
+
+namespace Zaldazo.Backend.StandIn
+{
+    public partial class Api
+    {
+        static readonly string[] ClosedStates = { "Closed", "Completed", "Rejected", "Cancelled", "Expired" };
+
+        void RegisterConsultations()
+        {
+            On<ConsultationSession>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                if (!int.TryParse(req.SubscriberDocId, out var docId) || store.Doctor(docId) is not Doctor doctor)
+                    throw new ApiError(404, "NotFound", "Doctor not found");
+                if (!doctor.AcceptsNewConsults)
+                    throw new ApiError(400, "DoctorNotAcceptingConsultations", "The doctor is not accepting new consultations");
+                int.TryParse(req.SessionType, out var sessionType);
+                var consultation = NewConsultation(user, doctor, sessionType, doctor.ConsultationProductId);
+                return new ConsultationSessionResponse { Result = ToDto(consultation) };
+            });
+
+            On<ConsultationSessionFinder>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                var mine = store.Consultations.Where(c => c.CustomerId == user.Id)
+                    .Where(c => req.ConsultationId == 0 || c.Id == req.ConsultationId)
+                    .Where(c => string.IsNullOrEmpty(req.SubscriberDocId) || c.DoctorId.ToString() == req.SubscriberDocId)
+                    .Where(c => string.IsNullOrEmpty(req.Status) || string.Equals(req.Status, "All", StringComparison.OrdinalIgnoreCase)
+                        || (string.Equals(req.Status, "Open", StringComparison.OrdinalIgnoreCase) && !ClosedStates.Contains(c.LastState))
+                        || (string.Equals(req.Status, "Closed", StringComparison.OrdinalIgnoreCase) && ClosedStates.Contains(c.LastState))
+                        || string.Equals(req.Status, c.LastState, StringComparison.OrdinalIgnoreCase))
+                    .OrderByDescending(c => c.Modified);
+                return new ConsultationSessionsResponse { Result = mine.Select(ToDto).ToList() };
+            });
+
+            On<ConsultationSessionState>((req, call) =>
+            {
+                var c = OwnConsultation(call, req.Id);
+                return new ConsultationSessionStateResponse
+                {
+                    Result = new ConsultationSessionStateDto
+                    {
+                        Id = c.Id.ToString(),
+                        LastState = c.LastState,
+                        CompletionPercentage = c.CompletionPercentage,
+                        DidRate = c.DidRate,
+                        Rating = c.Rating,
+                        Review = c.Review,
+                        RejectionReason = c.RejectionReason,
+                        Created = c.Created,
+                        PreviousStates = c.PreviousStates.Select(p => new ConsultationPreviousStatesDto { ConsultationId = c.Id, LastState = p.State, Created = p.Date, Modified = p.Date }).ToList(),
+                        UserExtendAllowed = new ConsultationUserExtendInfo { IsAllowed = !ClosedStates.Contains(c.LastState) }
+                    }
+                };
+            });
+
+            On<ConsultationSessionUpdate>((req, call) =>
+            {
+                var c = OwnConsultation(call, req.Id);
+                if (!string.IsNullOrEmpty(req.Rating))
+                {
+                    if (!int.TryParse(req.Rating, out var stars) || stars < 1 || stars > 5)
+                        throw new ApiError(400, "InvalidRating", "The rating must be 1 to 5");
+                    var doctor = store.Doctor(c.DoctorId);
+                    if (doctor != null && c.DidRate != true)
+                    {
+                        doctor.Rating = (doctor.Rating * doctor.ReviewCount + stars) / (doctor.ReviewCount + 1);
+                        doctor.ReviewCount++;
+                    }
+                    c.Rating = req.Rating;
+                    c.Review = req.Review;
+                    c.DidRate = true;
+                }
+                else if (req.DidRate.HasValue)
+                    c.DidRate = req.DidRate;
+                if (!string.IsNullOrEmpty(req.LastState) && req.LastState != c.LastState)
+                {
+                    c.PreviousStates.Add((c.LastState, c.Modified));
+                    c.LastState = req.LastState;
+                }
+                c.CompletionPercentage = Math.Max(c.CompletionPercentage, Math.Clamp(req.CompletionPercentage, 0, 100));
+                c.RejectionReason = req.RejectionReason ?? c.RejectionReason;
+                c.Modified = DateTime.UtcNow;
+                return new ConsultationSessionUpdateResponse();
+            });
+
+            On<SendNotificationRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                if (req.StoreInDB)
+                    store.Notifications.Add(new Notification
+                    {
+                        ReceiverId = req.ReceiverId, SenderId = user.Id, Message = req.DbMsg, EntityType = req.EntityType, EntityId = req.EntityId, Date = DateTime.UtcNow
+                    });
+                if (req.SendPush)
+                    log.LogPush(req.ReceiverId, req.PushMsg);
+                return new SendNotificationResponse();
+            });
+
+            On<GetUserNotificationRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                var mine = store.Notifications.Where(n => n.ReceiverId == user.Id).OrderByDescending(n => n.Date)
+                    .Select(n => new UserNotificationDto
+                    {
+                        Message = n.Message, SenderId = n.SenderId, ReceiverId = n.ReceiverId, NotificationDate = n.Date, EntityType = n.EntityType, EntityId = n.EntityId, Read = n.Read
+                    });
+                return new GetUserNotificationResponse { Results = (req.MaxResults > 0 ? mine.Take(req.MaxResults) : mine).ToList() };
+            });
+
+            On<UpdateUserNotificationStatusRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                foreach (var n in store.Notifications.Where(n => n.ReceiverId == user.Id))
+                    n.Read = req.Read != 0;
+                return new UpdateUserNotificationStatusResponse();
+            });
+        }
+
+        Consultation NewConsultation(User user, Doctor doctor, int sessionType, int productId)
+        {
+            var now = DateTime.UtcNow;
+            var consultation = new Consultation
+            {
+                Id = store.NewId(), DoctorId = doctor.Id, CustomerId = user.Id, SessionType = sessionType, ProductId = productId, Created = now, Modified = now
+            };
+            store.Consultations.Add(consultation);
+            store.Notifications.Add(new Notification
+            {
+                ReceiverId = user.Id, SenderId = doctor.Id, Date = now, EntityType = "chat", EntityId = consultation.Id.ToString(),
+                Message = $"Your consultation with Dr. {doctor.FirstName} {doctor.LastName} has started"
+            });
+            return consultation;
+        }
+
+        Consultation OwnConsultation(Call call, int id)
+        {
+            var user = call.RequireUser(store);
+            return store.Consultations.FirstOrDefault(c => c.Id == id && c.CustomerId == user.Id)
+                ?? throw new ApiError(404, "NotFound", "Consultation not found");
+        }
+
+        ConsultationSessionDto ToDto(Consultation c)
+        {
+            var doctor = store.Doctor(c.DoctorId);
+            var user = store.Users.FirstOrDefault(u => u.Id == c.CustomerId);
+            var specialty = doctor == null ? null : store.Specialty(doctor.SpecialtyId);
+            return new ConsultationSessionDto
+            {
+                ConsultationId = c.Id,
+                SubscriberDocId = c.DoctorId,
+                SubscriberCustomerId = c.CustomerId,
+                SessionType = c.SessionType,
+                ChannelName = $"consultation_{c.Id}",
+                isActive = !ClosedStates.Contains(c.LastState),
+                Created = c.Created,
+                ConsultationModified = c.Modified,
+                LastState = c.LastState,
+                CustomerFirstName = user?.FirstName,
+                CustomerLastName = user?.LastName,
+                CustomerUserName = user?.UserName,
+                DoctorFirstName = doctor?.FirstName,
+                DoctorLastName = doctor?.LastName,
+                DoctorFirstName_ar = doctor?.FirstName_ar,
+                DoctorLastName_ar = doctor?.LastName_ar,
+                DoctorUserName = doctor?.UserName,
+                DoctorGender = doctor?.Gender,
+                PrimarySpecialtyId = doctor?.SpecialtyId ?? 0,
+                SpecialtyTitle_en = specialty?.Title_en,
+                SpecialtyTitle_ar = specialty?.Title_ar,
+                ConsultationProdutId = c.ProductId,
+                FollowupProductId = doctor?.FollowupProductId ?? 0,
+                IsFollowUpEnabled = doctor?.FollowupProductId > 0,
+                AvailabilityAcceptsNewConsults = doctor?.AcceptsNewConsults ?? false,
+                DesignateAsDoctor = true,
+                TotalConsultationsCount = store.Consultations.Count(x => x.CustomerId == c.CustomerId && x.DoctorId == c.DoctorId),
+                OpenConsultationsCount = store.Consultations.Count(x => x.CustomerId == c.CustomerId && x.DoctorId == c.DoctorId && !ClosedStates.Contains(x.LastState)),
+                RatingStars = doctor?.Rating ?? 0,
+                DoctorReviewCount = doctor?.ReviewCount ?? 0
+            };
+        }
+    }
+
+    static class LogExtensions
+    {
+        public static void LogPush(this Microsoft.Extensions.Logging.ILogger log, int receiverId, string message) =>
+            Microsoft.Extensions.Logging.LoggerExtensions.LogInformation(log, "Push to user {ReceiverId}: {Message}", receiverId, message);
+    }
+}

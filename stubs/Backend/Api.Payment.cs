@@ -1,0 +1,321 @@
+// Stand-in back end: product info, pricing, promo codes, purchase paid from the user's credit, vouchers, transaction
+// history, saved cards, wire transfer. Card, SMS carrier, Qitaf, Tabby and processor-page payments are billing
+// services: they answer unpaid unless a test has set Store.BillingApproves through the test-only route below.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ServiceStack;
+using Zaldazo.Backend.Service.ServiceModel;
+using Zaldazo.Backend.Service.ServiceModel.PaymentGateway.SMSPayment;
+using Zaldazo.Backend.Service.ServiceModel.Types;
+
+namespace Zaldazo.Backend.StandIn
+{
+    /// <summary>Test-only switch of the billing services; nothing in the app sends it.</summary>
+    [Route("/test-only/billing", "POST")]
+    public class TestBillingRequest
+    {
+        public bool Approve { get; set; }
+    }
+
+    public partial class Api
+    {
+        const string BillingDeclined = "This payment service is not available";
+
+        void RegisterPayment()
+        {
+            On<TestBillingRequest>((req, call) => store.BillingApproves = req.Approve);
+
+            On<ProductInfoRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                var product = store.Product(req.ProductId) ?? throw new ApiError(404, "NotFound", "Product not found");
+                return new ProductInfoResponse
+                {
+                    UserAuthId = user.Id,
+                    ProductInfo = ToProductInfo(product, user, req.ProductSellerUserAuthId),
+                    UserPaymentMethods = req.FetchBasicProductInfoOnly ? null : PaymentMethodsOf(user)
+                };
+            });
+
+            On<FeaturePricingRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                var product = store.Products.FirstOrDefault(p => p.IsSubscription) ?? throw new ApiError(404, "NotFound", "No membership product");
+                var price = FinalPrice(product, user, null, false, out var country);
+                return new FeaturePricingResponse
+                {
+                    FeaturesList = new List<FeatureList> { new FeatureList { Title = product.Title_en, LeftDescLabel = product.Description_en } },
+                    FeaturesList2 = new List<FeatureList>(),
+                    SubscriptionPriceAmount = price.ToString("0.##"),
+                    SubscriptionPriceCurrency = country?.Currency_en,
+                    SubscriptionPriceForDisplay = $"{price:0.##} {country?.Currency_en}"
+                };
+            });
+
+            On<ApplyPromoCodeRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                var result = ValidatePromo(req.PromoCode, user, req.ProductId);
+                return new ApplyPromoCodeResponse { Result = result };
+            });
+
+            On<ProductPurchaseRequest>((req, call) => Purchase(req, call.RequireUser(store)));
+
+            On<CreditCardListingRequest>((req, call) =>
+                new UserPaymentMethodListingResponse { Result = PaymentMethodsOf(call.RequireUser(store)) });
+
+            On<DeleteCreditCardRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                var removed = user.Cards.RemoveAll(c => c.Id == req.CardId) > 0;
+                return new DeleteCreditCardResponse { Result = removed, Message = removed ? "The card was deleted" : "Card not found" };
+            });
+
+            On<TransactionHistoryRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                return new TransactionHistoryResponse
+                {
+                    Result = store.Transactions.Where(t => t.UserId == user.Id).OrderByDescending(t => t.Created).Select(t => new TransactionHistoryDto
+                    {
+                        UserAuthId = t.UserId,
+                        IntegratorShortId = "T" + t.Id,
+                        Amount = t.Amount,
+                        Code_en = t.Description,
+                        Result = t.Result,
+                        CreatedDate = t.Created,
+                        CardHolder = t.Card?.CardHolder,
+                        CardBin = t.Card?.CardBin,
+                        CardLast4Digits = t.Card?.Last4,
+                        CardExpiryMonth = t.Card?.ExpiryMonth,
+                        CardExpiryYear = t.Card?.ExpiryYear
+                    }).ToList()
+                };
+            });
+
+            On<VoucherCodeRedemptionRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                var voucher = store.Vouchers.FirstOrDefault(v => string.Equals(v.Code, req.VoucherCode?.Trim(), StringComparison.OrdinalIgnoreCase));
+                if (voucher == null)
+                    return new VoucherCodeRedemptionResponse { Result = false, ErrorMsg = "Invalid voucher code" };
+                if (voucher.RedeemedByUserId != null)
+                    return new VoucherCodeRedemptionResponse { Result = false, ErrorMsg = "This voucher code was already used", VoucherId = voucher.Id };
+                voucher.RedeemedByUserId = user.Id;
+                user.CreditBalance += voucher.Amount;
+                AddTransaction(user, voucher.Amount, $"Voucher {voucher.Code}", 0, null);
+                var currency = store.Country(user.CountryId)?.Currency_en;
+                return new VoucherCodeRedemptionResponse { Result = true, VoucherId = voucher.Id, SuccessMsg = $"{voucher.Amount:0.##} {currency} was added to your credit" };
+            });
+
+            On<WireTransferSenderInfoSaveRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                if (string.IsNullOrWhiteSpace(req.SenderFullName) || string.IsNullOrWhiteSpace(req.SenderBankName))
+                    throw new ApiError(400, "ValidationException", "The sender's name and bank are required");
+                if (req.ProductId != 0 && store.Product(req.ProductId) == null)
+                    throw new ApiError(404, "NotFound", "Product not found");
+                store.WireTransferSenders.Add(new WireTransferSender
+                {
+                    UserId = user.Id, ProductId = req.ProductId, SenderFullName = req.SenderFullName, SenderBankName = req.SenderBankName, Created = DateTime.UtcNow
+                });
+                return new WireTransferSenderInfoSaveResponse { Result = true };
+            });
+
+            On<SubscriptionCancellationRequest>((req, call) =>
+            {
+                call.RequireUser(store);
+                return new SubscriptionCancellationResponse { SubscriptionId = req.SubscriptionId, SubscriptionCancelled = false, ResponseStatus = new ResponseStatus("NoSubscription", "There is no active subscription") };
+            });
+
+            // Carrier billing and Qitaf: unpaid unless a test approved billing.
+            On<DirectSMSPaymentInitRequest>((req, call) => Billing(call, new DirectSMSPaymentInitResponse(), r => r.TransactionId = Store.Token(),
+                (r, m) => { r.SmsPaymentError = true; r.FriendlyErrorMessage = m; }));
+            On<SMSPaymentSubscriptionInitRequest>((req, call) => Billing(call, new SMSPaymentSubscriptionInitResponse(), r => { r.TransactionId = Store.Token(); r.SubscriptionContractId = Store.Token(); },
+                (r, m) => { r.SmsPaymentError = true; r.FriendlyErrorMessage = m; }));
+            On<ResendVerificationPinRequest>((req, call) => Billing(call, new ResendVerificationPinResponse(), r => { },
+                (r, m) => { r.SmsPaymentError = true; r.FriendlyErrorMessage = m; }));
+            On<ZainSMSDirectPaymentInitRequest>((req, call) => Billing(call, new ZainSMSDirectPaymentInitResponse(), r => r.TransactionId = Store.Token(),
+                (r, m) => { r.SmsPaymentError = true; r.FriendlyErrorMessage = m; }));
+            On<ZainSMSPaymentSubscriptionInitWithPinRequest>((req, call) => Billing(call, new ZainSMSPaymentSubscriptionInitWithPinResponse(), r => r.Zaldazo_SubscriptionLogId = Store.Token(),
+                (r, m) => { r.SmsPaymentError = true; r.FriendlyErrorMessage = m; }));
+            On<QitafPointsInitRequest>((req, call) => Billing(call, new QitafPointsInitResponse(), r => r.ZaldazoPaymentTransactionId = store.NewId(),
+                (r, m) => { r.SmsPaymentError = true; r.ResponseText = m; }));
+        }
+
+        T Billing<T>(Call call, T response, Action<T> approve, Action<T, string> decline)
+        {
+            call.RequireUser(store);
+            if (store.BillingApproves)
+                approve(response);
+            else
+                decline(response, BillingDeclined);
+            return response;
+        }
+
+        ProductPurchaseResponse Purchase(ProductPurchaseRequest req, User user)
+        {
+            var product = store.Product(req.ProductId) ?? throw new ApiError(404, "NotFound", "Product not found");
+            PromoCodeValidationResult promo = null;
+            if (req.PromoCodeApplied && !string.IsNullOrEmpty(req.PromoCode))
+            {
+                promo = ValidatePromo(req.PromoCode, user, product.Id);
+                if (!promo.isValidPromoCode)
+                    return Declined(promo.ErrorMsg, false);
+            }
+            var total = FinalPrice(product, user, promo, req.IgnoreProductPromotion, out _);
+            if (Math.Abs(total - req.TotalCalculatedPrice) > 0.01f)
+                return Declined($"The price has changed to {total:0.##}; please review your order", false);
+
+            Card card = null;
+            var useCredit = req.UseZaldazoCredit || total == 0;
+            if (useCredit)
+            {
+                if (user.CreditBalance + 0.001f < total)
+                    return Declined("Your credit is not enough for this purchase", true);
+                user.CreditBalance -= total;
+            }
+            else
+            {
+                // Every other method is a billing service.
+                card = req.UseCreditCard ? user.Cards.FirstOrDefault(c => c.Id == req.CreditCardId) : null;
+                if (req.UseCreditCard && card == null)
+                    return Declined("Card not found", true);
+                if (!store.BillingApproves)
+                {
+                    AddTransaction(user, total, product.Title_en, product.Id, card, "Declined");
+                    var declined = Declined(BillingDeclined, true);
+                    declined.SmsPaymentError = req.UseSMSPayment;
+                    return declined;
+                }
+            }
+
+            if (promo != null)
+                store.PromoCodes.First(p => p.Id == promo.PromotionId).RedeemedByUserIds.Add(user.Id);
+            AddTransaction(user, useCredit ? -total : total, product.Title_en, product.Id, card);
+
+            var response = new ProductPurchaseResponse { Result = true, isPurchaseRequestValid = true, OrderId = store.NewId(), ResponseStatus = new ResponseStatus("OK", "Thank you for your purchase") };
+            response.OrderItemId = response.OrderId;
+            var doctor = store.Doctor(req.SellerUserAuthId ?? 0);
+            if (!product.IsSubscription && doctor != null)
+                response.ConsultationProduct = ToDto(NewConsultation(user, doctor, 0, product.Id));
+            return response;
+        }
+
+        static ProductPurchaseResponse Declined(string message, bool valid) => new ProductPurchaseResponse
+        {
+            Result = false, isPurchaseRequestValid = valid, UserMsg = message, ResponseStatus = new ResponseStatus("PaymentDeclined", message)
+        };
+
+        void AddTransaction(User user, float amount, string description, int productId, Card card, string result = "Succeeded") =>
+            store.Transactions.Add(new Transaction
+            {
+                Id = store.NewId(), UserId = user.Id, Amount = amount, Description = description, ProductId = productId, Card = card, Result = result, Created = DateTime.UtcNow
+            });
+
+        /// <summary>The price the buyer pays: the country price less the product promotion (unless ignored) and the promo code.</summary>
+        float FinalPrice(Product product, User user, PromoCodeValidationResult promo, bool ignorePromotion, out Country country)
+        {
+            var price = store.PriceOf(product, user.CountryId) ?? throw new ApiError(400, "NoPrice", "The product has no price");
+            country = store.Country(price.CountryId);
+            var discount = ignorePromotion ? 0 : product.PromotionDiscountPercentage;
+            if (promo?.isValidPromoCode == true)
+                discount = Math.Max(discount, promo.PromotionDiscountPercentage);
+            return (float)Math.Round(price.Amount * (100 - discount) / 100, 2);
+        }
+
+        PromoCodeValidationResult ValidatePromo(string code, User user, int? productId)
+        {
+            var promo = store.PromoCodes.FirstOrDefault(p => string.Equals(p.Code, code?.Trim(), StringComparison.OrdinalIgnoreCase));
+            var result = new PromoCodeValidationResult { PromoCode = code, BuyerUserAuthId = user.Id, ProductId = productId, PromotionType = PromotionType.Product };
+            result.ErrorMsg = promo == null ? "Invalid promo code"
+                : promo.ExpiresUtc < DateTime.UtcNow ? "This promo code has expired"
+                : promo.ProductIds.Count > 0 && !promo.ProductIds.Contains(productId ?? 0) ? "This promo code does not apply to this product"
+                : promo.RedeemedByUserIds.Contains(user.Id) ? "You have already used this promo code"
+                : null;
+            result.isValidPromoCode = result.ErrorMsg == null;
+            if (promo != null)
+            {
+                result.PromotionId = promo.Id;
+                result.PromotionRedeemCount = promo.RedeemedByUserIds.Count;
+                if (result.isValidPromoCode)
+                    result.PromotionDiscountPercentage = promo.DiscountPercentage;
+            }
+            return result;
+        }
+
+        ProductInfo ToProductInfo(Product product, User user, int? sellerId)
+        {
+            var price = store.PriceOf(product, user.CountryId);
+            var final = FinalPrice(product, user, null, false, out var country);
+            var productTypeOk = Enum.TryParse<ProductTypes>(product.Type, out var productType);
+            return new ProductInfo
+            {
+                ProductId = product.Id,
+                ProductCode = product.Code,
+                ProductTitle = product.Title_en,
+                ProductTitle_ar = product.Title_ar,
+                ProductDescription = product.Description_en,
+                ProductType = productTypeOk ? productType : ProductTypes.FullConsultation,
+                isSubscriptionProudct = product.IsSubscription,
+                ProductSellerId = sellerId ?? 0,
+                ProductPrice = price?.Amount ?? 0,
+                ProductInPromotion = product.PromotionDiscountPercentage > 0,
+                PromotionDiscountPercentage = product.PromotionDiscountPercentage,
+                PromotionTitle = product.PromotionTitle,
+                ProductFinalPrice = final,
+                TenantInfo = new TenantInfoDto
+                {
+                    ProductCountryID = price?.CountryId ?? 0,
+                    BuyerCountryID = user.CountryId,
+                    ProductCurrencyID = country?.CurrencyId ?? 0,
+                    PresentationCurrencyID = country?.CurrencyId ?? 0,
+                    PresentationCurrencyShortName = country?.Currency_en,
+                    PresentationCurrencyLongName = country?.Currency_en,
+                    PresentationCurrencyISOCode_en = country?.CurrencyISOCode,
+                    ProductCountryISOCode = country?.ISOCode,
+                    VATPercentage = country?.VATPercentage,
+                    VATValue = country == null ? null : (float)Math.Round(final - final / (1 + country.VATPercentage / 100), 2),
+                    CurrencyCode_En = country?.Currency_en,
+                    CurrencyCode_Ar = country?.Currency_ar,
+                    SellerCountry = country?.Name_en
+                }
+            };
+        }
+
+        UserPaymentMethods PaymentMethodsOf(User user)
+        {
+            var country = store.Country(user.CountryId);
+            var card = user.Cards.FirstOrDefault();
+            return new UserPaymentMethods
+            {
+                ZaldazoCreditBalance = user.CreditBalance,
+                ZaldazoBalance = new ZaldazoBalance
+                {
+                    isEnabled = true,
+                    ZaldazoCreditBalance = user.CreditBalance,
+                    ZaldazoBalanceInCurrencyId = country?.CurrencyId ?? 0,
+                    ZaldazoBalanceInCurrencyShortName = country?.Currency_en
+                },
+                CreditCard = card == null ? null : new Zaldazo.Backend.Service.ServiceModel.CreditCard
+                {
+                    isEnabled = true,
+                    CardDetails = new CreditCardDto
+                    {
+                        Id = card.Id, UserAuthId = user.Id, CardHolder = card.CardHolder, CardBin = card.CardBin, CardLast4Digits = card.Last4,
+                        CardExpiryMonth = card.ExpiryMonth, CardExpiryYear = card.ExpiryYear, CardBrand = card.Brand
+                    }
+                },
+                WireTransferMethod = store.WireTransfer == null ? null : new WireTransferPaymentMethod
+                {
+                    isEnabled = true,
+                    isPaymentMehodEnabled = true,
+                    Title = store.WireTransfer.Title,
+                    SubTitle = store.WireTransfer.SubTitle,
+                    CompanyWireTransferInfoHTML = store.WireTransfer.InfoHtml
+                }
+            };
+        }
+    }
+}

@@ -1,0 +1,292 @@
+// Stand-in back end: the in-memory store, loaded from seed.json and changed by the handlers.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ServiceStack;
+
+namespace Zaldazo.Backend.StandIn
+{
+    public class Store
+    {
+        public int DefaultCountryId { get; set; }
+        public List<Country> Countries { get; set; } = new List<Country>();
+        public List<Specialty> Specialties { get; set; } = new List<Specialty>();
+        public List<Clinic> Clinics { get; set; } = new List<Clinic>();
+        public List<Doctor> Doctors { get; set; } = new List<Doctor>();
+        public List<Product> Products { get; set; } = new List<Product>();
+        public List<PromoCode> PromoCodes { get; set; } = new List<PromoCode>();
+        public List<Voucher> Vouchers { get; set; } = new List<Voucher>();
+        public List<InsuranceProvider> InsuranceProviders { get; set; } = new List<InsuranceProvider>();
+        public List<User> Users { get; set; } = new List<User>();
+        public WireTransferInfo WireTransfer { get; set; }
+
+        // Run-time state (fields, so they are not read from the seed).
+        public Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
+        public Dictionary<string, PendingCode> Codes = new Dictionary<string, PendingCode>();
+        public List<Consultation> Consultations = new List<Consultation>();
+        public List<Transaction> Transactions = new List<Transaction>();
+        public List<Notification> Notifications = new List<Notification>();
+        public List<WireTransferSender> WireTransferSenders = new List<WireTransferSender>();
+        /// <summary>Card, SMS carrier, Qitaf, Tabby and processor-page billing: unpaid unless a test sets it.</summary>
+        public bool BillingApproves;
+        int nextId = 1000;
+
+        public static Store Load(string path) => File.ReadAllText(path).FromJson<Store>();
+
+        public int NewId() => ++nextId;
+
+        public Country Country(int id) => Countries.FirstOrDefault(c => c.Id == id);
+        public Specialty Specialty(int id) => Specialties.FirstOrDefault(s => s.Id == id);
+        public Doctor Doctor(int id) => Doctors.FirstOrDefault(d => d.Id == id);
+        public Product Product(int id) => Products.FirstOrDefault(p => p.Id == id);
+
+        public static string Digits(string mobile) => new string((mobile ?? "").Where(char.IsDigit).ToArray()).TrimStart('0');
+
+        public User UserByMobile(string mobile) =>
+            Users.FirstOrDefault(u => !u.Deleted && Digits(u.MobileNumber) == Digits(mobile) && Digits(mobile).Length > 0);
+
+        /// <summary>The price of a product for a buyer's country, else its first price.</summary>
+        public ProductPrice PriceOf(Product product, int countryId) =>
+            product.Prices.FirstOrDefault(p => p.CountryId == countryId) ?? product.Prices.FirstOrDefault();
+
+        public Session NewSession(User user)
+        {
+            var session = new Session { Id = Token(), PermId = Token(), BearerToken = Token(), UserId = user.Id, Created = DateTime.UtcNow };
+            Sessions[session.Id] = Sessions[session.PermId] = Sessions[session.BearerToken] = session;
+            return session;
+        }
+
+        public void EndSession(Session session)
+        {
+            foreach (var key in Sessions.Where(kv => kv.Value == session).Select(kv => kv.Key).ToList())
+                Sessions.Remove(key);
+        }
+
+        public static string Token() => Convert.ToBase64String(System.Security.Cryptography.RandomNumberGenerator.GetBytes(18)).Replace('+', '-').Replace('/', '_');
+    }
+
+    public class Country
+    {
+        public int Id { get; set; }
+        public string Name_en { get; set; }
+        public string Name_ar { get; set; }
+        public string ISOCode { get; set; }
+        public string InternationalDialCode { get; set; }
+        public string CultureName { get; set; }
+        public int CurrencyId { get; set; }
+        public string Currency_en { get; set; }
+        public string Currency_ar { get; set; }
+        public string CurrencyISOCode { get; set; }
+        public float VATPercentage { get; set; }
+    }
+
+    public class Specialty
+    {
+        public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string Title_en { get; set; }
+        public string Title_ar { get; set; }
+    }
+
+    public class Clinic
+    {
+        public int Id { get; set; }
+        public string Name_en { get; set; }
+        public string Name_ar { get; set; }
+        public int CountryId { get; set; }
+        public string City { get; set; }
+    }
+
+    public class Doctor
+    {
+        public int Id { get; set; }
+        public string UserName { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string FirstName_ar { get; set; }
+        public string LastName_ar { get; set; }
+        public string Gender { get; set; }
+        public int CountryId { get; set; }
+        public int SpecialtyId { get; set; }
+        public int ClinicId { get; set; }
+        public string Designation { get; set; }
+        public string Bio_en { get; set; }
+        public string Bio_ar { get; set; }
+        public List<string> Languages { get; set; } = new List<string>();
+        public List<string> Tags { get; set; } = new List<string>();
+        public float Rating { get; set; }
+        public int ReviewCount { get; set; }
+        public int YearsOfExperience { get; set; }
+        public bool Online { get; set; }
+        public bool AcceptsNewConsults { get; set; }
+        public int ConsultationProductId { get; set; }
+        public int FollowupProductId { get; set; }
+        public List<int> InsuranceProviderIds { get; set; } = new List<int>();
+        public List<AvailabilitySlot> Availability { get; set; } = new List<AvailabilitySlot>();
+    }
+
+    public class AvailabilitySlot
+    {
+        public DayOfWeek Day { get; set; }
+        public string From { get; set; }
+        public string To { get; set; }
+    }
+
+    public class Product
+    {
+        public int Id { get; set; }
+        public string Code { get; set; }
+        public string Title_en { get; set; }
+        public string Title_ar { get; set; }
+        public string Description_en { get; set; }
+        public string Type { get; set; }
+        public bool IsSubscription { get; set; }
+        public string PromotionTitle { get; set; }
+        public float PromotionDiscountPercentage { get; set; }
+        public List<ProductPrice> Prices { get; set; } = new List<ProductPrice>();
+    }
+
+    public class ProductPrice
+    {
+        public int CountryId { get; set; }
+        public float Amount { get; set; }
+    }
+
+    public class PromoCode
+    {
+        public int Id { get; set; }
+        public string Code { get; set; }
+        public float DiscountPercentage { get; set; }
+        public List<int> ProductIds { get; set; } = new List<int>();
+        public DateTime? ExpiresUtc { get; set; }
+        public List<int> RedeemedByUserIds { get; set; } = new List<int>();
+    }
+
+    public class Voucher
+    {
+        public int Id { get; set; }
+        public string Code { get; set; }
+        public float Amount { get; set; }
+        public int? RedeemedByUserId { get; set; }
+    }
+
+    public class InsuranceProvider
+    {
+        public int Id { get; set; }
+        public string Name_en { get; set; }
+        public string Name_ar { get; set; }
+        public int CountryId { get; set; }
+    }
+
+    public class User
+    {
+        public int Id { get; set; }
+        public string UserName { get; set; }
+        public string Email { get; set; }
+        public string Password { get; set; }
+        public string MobileNumber { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string Gender { get; set; }
+        public DateTime? Birthdate { get; set; }
+        public int CountryId { get; set; }
+        public string City { get; set; }
+        public int OrganizationId { get; set; }
+        public float CreditBalance { get; set; }
+        public bool Deleted { get; set; }
+        public DateTime Created { get; set; }
+        public DateTime? Modified { get; set; }
+        public List<Card> Cards { get; set; } = new List<Card>();
+        public List<int> FavouriteDoctorIds { get; set; } = new List<int>();
+        public string FullName => $"{FirstName} {LastName}".Trim();
+    }
+
+    public class Card
+    {
+        public int Id { get; set; }
+        public string CardHolder { get; set; }
+        public string CardBin { get; set; }
+        public string Last4 { get; set; }
+        public string ExpiryMonth { get; set; }
+        public string ExpiryYear { get; set; }
+        public string Brand { get; set; }
+    }
+
+    public class WireTransferInfo
+    {
+        public string Title { get; set; }
+        public string SubTitle { get; set; }
+        public string InfoHtml { get; set; }
+    }
+
+    public class Session
+    {
+        public string Id;
+        public string PermId;
+        public string BearerToken;
+        public int UserId;
+        public DateTime Created;
+    }
+
+    public class PendingCode
+    {
+        public string RequestId;
+        public string Mobile;
+        public string IsoCode;
+        public string Code;
+        public DateTime Expires;
+        public bool Verified;
+        public string Email;
+    }
+
+    public class Consultation
+    {
+        public int Id;
+        public int DoctorId;
+        public int CustomerId;
+        public int SessionType;
+        public int ProductId;
+        public string LastState = "New";
+        public int CompletionPercentage;
+        public bool? DidRate;
+        public string Rating;
+        public string Review;
+        public string RejectionReason;
+        public DateTime Created;
+        public DateTime Modified;
+        public List<(string State, DateTime Date)> PreviousStates = new List<(string, DateTime)>();
+    }
+
+    public class Transaction
+    {
+        public int Id;
+        public int UserId;
+        public float Amount;
+        public string Description;
+        public string Result;
+        public int ProductId;
+        public DateTime Created;
+        public Card Card;
+    }
+
+    public class Notification
+    {
+        public int ReceiverId;
+        public int SenderId;
+        public string Message;
+        public string EntityType;
+        public string EntityId;
+        public DateTime Date;
+        public bool Read;
+    }
+
+    public class WireTransferSender
+    {
+        public int UserId;
+        public int ProductId;
+        public string SenderFullName;
+        public string SenderBankName;
+        public DateTime Created;
+    }
+}
