@@ -379,12 +379,44 @@ namespace Android.Runtime
             }
         }
 
+        /// <summary>
+        /// Reads a static reference field. As a class initializer would, the first read of a field that holds
+        /// an instance of its own class (an enum constant, which gets its name), a Kotlin object's INSTANCE or a Companion makes
+        /// that object; any other field holds what was stored in it, else null.
+        /// </summary>
+        public static IntPtr GetStaticObjectField (string className, string fieldName, string signature)
+        {
+            var classHandle = ClassHandle (className);
+            var instance = Get (classHandle)!;
+            string key = fieldName + "." + signature;
+            lock (instance.Fields) {
+                if (instance.Fields.TryGetValue (key, out var v) && v is IntPtr stored)
+                    return NewLocalRef (stored);
+                if (!signature.StartsWith ("L", StringComparison.Ordinal) || !signature.EndsWith (";", StringComparison.Ordinal))
+                    return IntPtr.Zero;
+                string fieldClass = signature.Substring (1, signature.Length - 2);
+                if (fieldClass != className && fieldName != "INSTANCE" && fieldName != "Companion")
+                    return IntPtr.Zero;
+                var made = NewObject (fieldClass);
+                if (fieldClass == className)
+                    Get (made)!.Fields ["name.Ljava/lang/String;"] = fieldName;
+                var global = NewGlobalRef (made);
+                refs [global].Owned = true;
+                DeleteRef (made);
+                instance.Fields [key] = global;
+                return NewLocalRef (global);
+            }
+        }
+
         public static IntPtr MethodId (IntPtr kls, string name, string signature, bool isStatic)
         {
             var id = (IntPtr) Interlocked.Increment (ref nextId);
             methods [id] = new Method (ClassNameOf (kls), name, signature, isStatic);
             return id;
         }
+
+        public static (string className, string name, string signature)? FieldOf (IntPtr id) =>
+            methods.TryGetValue (id, out var m) ? (m.ClassName, m.Name, m.Signature) : null;
 
         public static unsafe void RecordCall (string kind, IntPtr jmethod, JValue* parms)
         {
@@ -450,35 +482,36 @@ namespace Android.Runtime
         public static unsafe IntPtr GetStaticObjectField (IntPtr jclass, IntPtr jfieldID)
         {
             JniHandles.RecordCall ("get static", jfieldID, null);
-            return JniHandles.NewLocalRef (JniHandles.GetField<IntPtr> (jclass, "field:" + jfieldID));
+            var field = JniHandles.FieldOf (jfieldID);
+            return field == null ? IntPtr.Zero : JniHandles.GetStaticObjectField (field.Value.className, field.Value.name, field.Value.signature);
         }
 
         public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => JniHandles.RecordCall ("virtual", jmethod, parms);
         public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod) => CallVoidMethod (jobject, jmethod, (JValue*) null);
-        public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue [] parms) { fixed (JValue* p = parms) CallVoidMethod (jobject, jmethod, p); }
+        public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { fixed (JValue* p = parms) CallVoidMethod (jobject, jmethod, p); }
 
         public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("virtual", jmethod, parms); return IntPtr.Zero; }
         public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod) => CallObjectMethod (jobject, jmethod, (JValue*) null);
-        public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue [] parms) { fixed (JValue* p = parms) return CallObjectMethod (jobject, jmethod, p); }
+        public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { fixed (JValue* p = parms) return CallObjectMethod (jobject, jmethod, p); }
 
         public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("virtual", jmethod, parms); return default; }
         public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod) => CallBooleanMethod (jobject, jmethod, (JValue*) null);
-        public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue [] parms) { fixed (JValue* p = parms) return CallBooleanMethod (jobject, jmethod, p); }
+        public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { fixed (JValue* p = parms) return CallBooleanMethod (jobject, jmethod, p); }
 
         public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("virtual", jmethod, parms); return default; }
         public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod) => CallIntMethod (jobject, jmethod, (JValue*) null);
-        public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue [] parms) { fixed (JValue* p = parms) return CallIntMethod (jobject, jmethod, p); }
+        public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { fixed (JValue* p = parms) return CallIntMethod (jobject, jmethod, p); }
 
         public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("virtual", jmethod, parms); return default; }
         public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod) => CallLongMethod (jobject, jmethod, (JValue*) null);
-        public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue [] parms) { fixed (JValue* p = parms) return CallLongMethod (jobject, jmethod, p); }
+        public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { fixed (JValue* p = parms) return CallLongMethod (jobject, jmethod, p); }
 
         public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("nonvirtual", jmethod, parms); return default; }
         public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => CallNonvirtualIntMethod (jobject, jclass, jmethod, (JValue*) null);
 
         public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("static", jmethod, parms); return IntPtr.Zero; }
         public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod) => CallStaticObjectMethod (jclass, jmethod, (JValue*) null);
-        public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue [] parms) { fixed (JValue* p = parms) return CallStaticObjectMethod (jclass, jmethod, p); }
+        public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { fixed (JValue* p = parms) return CallStaticObjectMethod (jclass, jmethod, p); }
 
         public static unsafe IntPtr StartCreateInstance (IntPtr jclass, string constructorSignature, JValue* constructorParameters)
         {

@@ -362,7 +362,13 @@ namespace Java.Interop
             public long GetInt64Value (string encodedMember) => Get<long> (encodedMember);
             public float GetSingleValue (string encodedMember) => Get<float> (encodedMember);
             public double GetDoubleValue (string encodedMember) => Get<double> (encodedMember);
-            public JniObjectReference GetObjectValue (string encodedMember) => new JniObjectReference (JniHandles.NewLocalRef (Get<IntPtr> (encodedMember)), JniObjectReferenceType.Local);
+            public JniObjectReference GetObjectValue (string encodedMember)
+            {
+                unsafe { members.Record ("get static", encodedMember, null); }
+                int dot = encodedMember.IndexOf ('.');
+                var h = JniHandles.GetStaticObjectField (members.JniPeerTypeName, encodedMember.Substring (0, dot), encodedMember.Substring (dot + 1));
+                return new JniObjectReference (h, JniObjectReferenceType.Local);
+            }
 
             public void SetValue (string encodedMember, bool value) => Set (encodedMember, value);
             public void SetValue (string encodedMember, sbyte value) => Set (encodedMember, value);

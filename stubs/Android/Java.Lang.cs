@@ -293,6 +293,15 @@ namespace Java.Lang
         protected IllegalArgumentException (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
     }
 
+    [Register ("java/lang/IndexOutOfBoundsException", DoNotGenerateAcw = true)]
+    public partial class IndexOutOfBoundsException : RuntimeException
+    {
+        public IndexOutOfBoundsException () { }
+        public IndexOutOfBoundsException (string? message) : base (message) { }
+        public IndexOutOfBoundsException (int index) : base ("Index out of range: " + index) { }
+        protected IndexOutOfBoundsException (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+    }
+
     [Register ("java/lang/NullPointerException", DoNotGenerateAcw = true)]
     public partial class NullPointerException : RuntimeException
     {
