@@ -325,6 +325,14 @@ namespace Java.Lang
         int CompareTo (Object? o);
     }
 
+    [Register ("java/lang/Appendable", "", "Java.Lang.IAppendableInvoker")]
+    public partial interface IAppendable : IJavaObject, IJavaPeerable
+    {
+        IAppendable? Append (char c);
+        IAppendable? Append (ICharSequence? csq);
+        IAppendable? Append (ICharSequence? csq, int start, int end);
+    }
+
     [Register ("java/lang/Runnable", "", "Java.Lang.IRunnableInvoker")]
     public partial interface IRunnable : IJavaObject, IJavaPeerable
     {
