@@ -8,6 +8,9 @@ namespace Zaldazo.Backend.Service.ServiceModel
         Offline, 
         Idle,
         Busy,
-        Reserved
+        Reserved,
+        LoggedInOnCall,
+        LoggedInFree,
+        Available
     }
 }

@@ -22,7 +22,12 @@ namespace Zaldazo.Backend.Service.ServiceModel
         AppointmentBookingConsult,//"Consultation to book an Appointment"
         AppointmentConsult,//"Consultation of type appointment"
         PrePaidInstantConsult,
-        WellnessConsult//"A consult of a wellness Type"
+        WellnessConsult, //"A consult of a wellness Type"
+        SECONDOPINION,
+        CURAANYTIME,
+        GENERALCONSULTATION,
+        Consult,
+        Session
     }
 
 

@@ -9,6 +9,7 @@ namespace Zaldazo.Backend.Service.ServiceModel
         SessionExtensionErrorInvalidState,
         SessionExtensionErrorAlreadyExtended,
         SessionExtensionErrorAlreadyExtendedBydoctor,
-        SessionExtensionErrorPastThreeDays
+        SessionExtensionErrorPastThreeDays,
+        MaxTotalTime
     }
 }

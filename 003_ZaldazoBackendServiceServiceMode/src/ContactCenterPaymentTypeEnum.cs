@@ -8,6 +8,8 @@ namespace Zaldazo.Backend.Service.ServiceModel
         None,
         Subscription,
         PrePaid,
-        PostPaid
+        PostPaid,
+        Oneoff,
+        Consumable
     }
 }

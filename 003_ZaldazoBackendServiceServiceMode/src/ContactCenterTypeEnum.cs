@@ -7,6 +7,8 @@ namespace Zaldazo.Backend.Service.ServiceModel
     {
         Default,
         PrePaid,
-        Appointment
+        Appointment,
+        Paid,
+        Subscription
     }
 }

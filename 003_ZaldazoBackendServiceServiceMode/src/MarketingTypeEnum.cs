@@ -11,6 +11,24 @@ namespace Zaldazo.Backend.Service.ServiceModel
         MembershipBenefits,
         FollowUpConsultation,
         Bundles,
-        TabbyPromo
+        TabbyPromo,
+        UpgradeMembershipViaPrimaryCta,
+        FreeConsultation,
+        BrowseDoctors,
+        SpecializedConsultation,
+        Instant,
+        FullConsultation,
+        Subscription,
+        DoctorBrowserSegue,
+        NewFollowUp,
+        Standard,
+        ProductFeatures,
+        Settings,
+        RequestedFollowup,
+        DoctorConsultation,
+        Specialized,
+        Renew,
+        Comparison,
+        ExistingOrder
     }
 }

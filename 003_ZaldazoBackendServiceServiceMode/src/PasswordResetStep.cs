@@ -7,6 +7,9 @@ namespace Zaldazo.Backend.Service.ServiceModel
     {
         Step1,
         Step2,
-        Step3
+        Step3,
+        Second,
+        One = Step1,
+        Two = Step2
     }
 }

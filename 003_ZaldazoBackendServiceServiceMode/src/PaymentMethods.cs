@@ -24,6 +24,8 @@ namespace Zaldazo.Backend.Service.ServiceModel
         BalanceRecharge = 15, //Its added An As A Service To Save Payment Method Of The User 
         CreditTopUp = 16,
         ExternalPaymentGateway = 17,
-        Tabby = 18
+        Tabby = 18,
+        TradeCard,
+        none = None
     }
 }

@@ -34,6 +34,11 @@ namespace Zaldazo.Backend.Service.ServiceModel
         BalanceRecharge = 17, //Its added As A Service To Save Payment Method Of The User!
         CreditTopUp = 18,
         AlDawaaGateway = 19,
-        Tabby = 20
+        Tabby = 20,
+        NBE,
+        ZAIN,
+        z,
+        SellValuTechServices_QitafPoints,
+        SellValuTechServices_STCPay
     }
 }

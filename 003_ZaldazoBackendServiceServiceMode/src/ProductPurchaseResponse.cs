@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using ServiceStack;
 
@@ -31,7 +32,25 @@ namespace Zaldazo.Backend.Service.ServiceModel
         public CheckOutResultReturnDataTypeEnum checkOutResultReturnDataTypeEnum { get; set; }
         public ConsultationCheckOutPayLoad consultationCheckOutPayLoad { get; set; }
 
+        /// <summary>
+        /// Loyalty-points note to show the buyer after a purchase paid with Qitaf points.
+        /// </summary>
+        public string QitafMessage { get; set; }
+        /// <summary>
+        /// Null when the server made no quantity check.
+        /// </summary>
+        public bool? ProductsPreReachedMinThresholdQuantity { get; set; }
+        public List<ProductRemainingQuantityDto> ProductsReachToMaxQuantityAndRemainingHaveQuantity { get; set; }
 
+
+    }
+
+    /// <summary>
+    /// A product of the order that reached its maximum quantity while others remain.
+    /// </summary>
+    public class ProductRemainingQuantityDto
+    {
+        public string Name { get; set; }
     }
 
     /// <summary>

@@ -8,6 +8,14 @@ namespace Zaldazo.Backend.Service.ServiceModel
         FullConsultation,
         ExtendedConsultation,
         FollowUpConsultation,
-        Subscription
+        Subscription,
+        Followup,
+        Consultation,
+        FollowUp,
+        FirstTimeConsult,
+        Bundle,
+        BundleSubscription,
+        SubscriptionSlot,
+        WalkInClinic
     }
 }

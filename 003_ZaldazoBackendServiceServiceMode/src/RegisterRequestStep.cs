@@ -8,6 +8,9 @@ namespace Zaldazo.Backend.Service.ServiceModel
         ValidateMobileNumber,
         ValidateOtp,
         ValidateEmail,
-        GenerateUserAuth
+        GenerateUserAuth,
+        LastStep,
+        Second,
+        VerifyOtp = ValidateOtp
     }
 }

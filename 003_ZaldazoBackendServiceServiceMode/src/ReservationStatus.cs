@@ -8,6 +8,8 @@ namespace Zaldazo.Backend.Service.ServiceModel
         Pending,
         Accepted,
         Rejected,
-        Timedout
+        Timedout,
+        rejected = Rejected,
+        accepted = Accepted
     }
 }

@@ -8,6 +8,7 @@ namespace Zaldazo.Backend.Service.ServiceModel
     public enum VerificationMethod
     {
         Email,
-        MobileNumber
+        MobileNumber,
+        Mobile = MobileNumber
     }
 }

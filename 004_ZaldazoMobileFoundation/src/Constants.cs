@@ -7,5 +7,10 @@ namespace Zaldazo.Mobile.Foundation
         /// replace it.
         /// </summary>
         public static string HttpRequestSigningSecret = "<HTTP_REQUEST_SIGNING_SECRET>";
+
+        /// <summary>
+        /// Preference key under which the signed-in user's id is stored.
+        /// </summary>
+        public const string UserId = "UserId";
     }
 }

@@ -66,10 +66,3 @@ namespace ServiceStack.Web
         System.Collections.Specialized.NameValueCollection Headers { get; }
     }
 }
-
-// Legacy namespaces that files name in usings and take no type from.
-namespace ServiceStack.ServiceInterface { }
-namespace ServiceStack.ServiceInterface.ServiceModel { }
-namespace ServiceStack.ServiceHost { }
-namespace ServiceStack.Data { }
-namespace ServiceStack.Logging { }

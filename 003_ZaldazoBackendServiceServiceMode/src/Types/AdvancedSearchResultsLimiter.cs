@@ -8,6 +8,11 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         Doctors,
         WellnessPrograms,
         HomeServices,
-        Bundles
+        Bundles,
+        Labs,
+        Doctor,
+        Wellness,
+        Labtest,
+        HomeArea
     }
 }

@@ -7,6 +7,9 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
     {
         Bundle=1,
         HomeLab=2,
-        WellnessProgram=3
+        WellnessProgram=3,
+        Curabot,
+        WellnessPrograms,
+        QualityPoll
     }
 }

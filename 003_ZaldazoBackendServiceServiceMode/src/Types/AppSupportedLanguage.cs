@@ -7,6 +7,8 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
     {
         Arabic,
         Turkish, 
-        English
+        English,
+        Ar = Arabic,
+        Tr = Turkish
     }
 }

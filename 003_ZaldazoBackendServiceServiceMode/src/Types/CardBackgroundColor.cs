@@ -13,6 +13,10 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         DarkBlue,
         White,
         Green,
-        None
+        None,
+        Red,
+        Blue,
+        Grey,
+        Background
     }
 }

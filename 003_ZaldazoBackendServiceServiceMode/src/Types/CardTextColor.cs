@@ -12,6 +12,11 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         Green,
         Orange,
         White,
-        None
+        None,
+        FourthText,
+        ContrastColor,
+        PrimaryColor,
+        SecondaryColor,
+        Grey = Gray
     }
 }

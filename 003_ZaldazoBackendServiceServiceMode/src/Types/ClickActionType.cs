@@ -15,6 +15,17 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         SearchItemType,
         SearchDetailViewType,
         InAppNavigationType,
-        HomeViewType
+        HomeViewType,
+        DoNothing,
+        ExternalOutAppWebLink,
+        ExternalInAppWebLink,
+        ExternalInAppMedicalCategory,
+        ExternalInAppVideo,
+        ExternalInAppFullScreenVideo,
+        InAppDoctorProfile,
+        InAppSearchTag,
+        InAppSearchUsecase,
+        InAppNavigatable,
+        NavigateSLug
     }
 }

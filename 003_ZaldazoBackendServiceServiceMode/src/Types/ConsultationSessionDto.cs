@@ -30,6 +30,10 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         #region customer info
         public string CustomerFirstName { get; set; }
         public string CustomerLastName { get; set; }
+        /// <summary>
+        /// The customer's full name, first and last name joined by a space.
+        /// </summary>
+        public string CustomerName => $"{CustomerFirstName} {CustomerLastName}".Trim();
         public DateTime CustomerBirthdate { get; set; }
         public string CustomerProfilePic { get; set; }
         public string CustomerProfilePicThumbnail { get; set; }

@@ -8,6 +8,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         All,
         New,
         Open,
-        Closed
+        Closed,
+        NewAndOpen
     }
 }

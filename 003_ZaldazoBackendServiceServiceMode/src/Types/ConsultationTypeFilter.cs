@@ -12,6 +12,8 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         Insurance,
         Others,
         AppointmentBookingConsult,
-        AppointmentConsult
+        AppointmentConsult,
+        WellnessAndSInstant,
+        Other = Others
     }
 }

@@ -27,6 +27,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         UsecasesDiseases,
         UsecasesSymptomps,
         UsecasesServices,
-        MyServices
+        MyServices,
+        Attachments
     }
 }

@@ -7,6 +7,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
     {
         Male,
         Female,
-        NotAvailable
+        NotAvailable,
+        Notspec = NotAvailable
     }
 }

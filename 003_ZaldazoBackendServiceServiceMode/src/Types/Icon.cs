@@ -17,6 +17,10 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         PsychologicalConsultation,
         Puzzle,
         WellnessProgramsViewAll,
-        None
+        None,
+        Bolt,
+        ChevronDown,
+        NoIcon = None,
+        none = None
     }
 }

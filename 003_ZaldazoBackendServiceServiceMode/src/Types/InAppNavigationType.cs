@@ -20,6 +20,16 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         InvalidNavigation, //NOT USED
         FreeConsultation,
         CareTypeSerivces,
-        MyConsultations
+        MyConsultations,
+        IndividualConsultation,
+        HelplineDialer,
+        ConsultationDetail,
+        InAppConsultation,
+        MessagingConsultation,
+        BundleConsultation,
+        FAQScreen,
+        AnyTimeConsultation,
+        Intermediary,
+        Subscription
     }
 }

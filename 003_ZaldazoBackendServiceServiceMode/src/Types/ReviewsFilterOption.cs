@@ -10,6 +10,11 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         Between150To250Reviews,
         Between250To350Reviews,
         Betwen350To450Reviews,
-        MoreThan450Reviews
+        MoreThan450Reviews,
+        From0To50,
+        From51To150,
+        From151To250,
+        From251To350,
+        From351To450
     }
 }

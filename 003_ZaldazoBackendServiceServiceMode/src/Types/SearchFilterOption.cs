@@ -19,6 +19,18 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         DoctorLanguages,
         Gender,
         DoctorsTitle,
-        HomeArea
+        HomeArea,
+        Price,
+        ServicesType,
+        Specialty,
+        Home4Areas,
+        Insurance,
+        Ratings,
+        Language,
+        DoctorTitles,
+        Availability,
+        ExperinceRange,
+        Sex,
+        CategoryInfo
     }
 }

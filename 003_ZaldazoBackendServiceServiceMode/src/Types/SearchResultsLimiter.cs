@@ -7,6 +7,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
     {
         None,
         Doctors,
-        Bundles
+        Bundles,
+        SearchAll
     }
 }

@@ -8,6 +8,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         BestResults,
         TheHighestRated,
         PriceLowToHigh,
-        PriceHighToLow
+        PriceHighToLow,
+        BestMatchingResults
     }
 }

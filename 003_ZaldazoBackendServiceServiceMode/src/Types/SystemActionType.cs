@@ -9,6 +9,8 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         RequestLegalPatientInfo = 1,
         LegalPatientInfoUpdated = 2,
         VoiceCallRequest = 3,
-        VideoCallRequest = 4
+        VideoCallRequest = 4,
+        LEGAL_PA_INFO_REQ,
+        RequestLegalPatientInfoUpdate
     }
 }

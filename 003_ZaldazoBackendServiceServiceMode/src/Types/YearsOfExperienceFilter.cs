@@ -11,6 +11,13 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         FifteenToTwentyYears,
         TwentyToTwentyFiveYears,
         TwentyFiveToThirtyYears,
-        PlusThirtyYears
+        PlusThirtyYears,
+        From1To5,
+        From6To10,
+        From11To15,
+        From16To20,
+        From21To25,
+        From26To30,
+        Above30To50
     }
 }
