@@ -175,6 +175,28 @@ namespace Zaldazo.Backend.StandIn
                 };
             });
 
+            // ServiceStack's built-in registration by user name, e-mail and password.
+            On<Register>((req, call) =>
+            {
+                if (string.IsNullOrWhiteSpace(req.UserName) && string.IsNullOrWhiteSpace(req.Email))
+                    throw new ApiError(400, "ValidationException", "A user name or e-mail is required");
+                if (string.IsNullOrEmpty(req.Password))
+                    throw new ApiError(400, "ValidationException", "A password is required");
+                if (store.Users.Any(u => !u.Deleted && ((req.UserName != null && string.Equals(u.UserName, req.UserName, StringComparison.OrdinalIgnoreCase))
+                    || (req.Email != null && string.Equals(u.Email, req.Email, StringComparison.OrdinalIgnoreCase)))))
+                    throw new ApiError(409, "AlreadyExists", "The user name or e-mail is already registered");
+                var user = new User
+                {
+                    Id = store.NewId(), UserName = req.UserName ?? req.Email, Email = req.Email, Password = req.Password,
+                    FirstName = req.FirstName ?? req.DisplayName, LastName = req.LastName, CountryId = store.DefaultCountryId, Created = DateTime.UtcNow
+                };
+                store.Users.Add(user);
+                var response = new RegisterResponse { UserId = user.Id.ToString(), UserName = user.UserName };
+                if (req.AutoLogin == true)
+                    response.SessionId = SignIn(call, user, false).Id;
+                return response;
+            });
+
             On<ConvertSessionToToken>((req, call) =>
             {
                 call.RequireUser(store);

@@ -74,6 +74,13 @@ namespace Zaldazo.Backend.StandIn
             // Home feed: categories, the best rated doctors and the doctors available now in the requested country.
             On<BrowserDataV2>((req, call) => Feed(req.RequestedCountryId ?? 0, req.InsuranceFilterId));
             On<BrowserData>((req, call) => Feed(req.RequestedCountryId ?? 0, req.InsuranceFilterId));
+            On<BrowserDataRender>((req, call) => Feed(req.RequestedCountryId ?? 0, req.InsuranceFilterId));
+
+            On<ZaldazoAnyTimeServiceRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                return new ZaldazoAnyTimeServiceResponse { IsServiceAvailableForUserCountry = store.Country(user.CountryId)?.AnyTimeServiceEnabled ?? false };
+            });
 
             // A category page, by its slug.
             On<BrowserDataRenderV2>((req, call) =>

@@ -10,7 +10,10 @@ namespace Zaldazo.Backend.StandIn
 {
     public partial class Api
     {
-        static readonly string[] ClosedStates = { "Closed", "Completed", "Rejected", "Cancelled", "Expired" };
+        static readonly string[] EndStates = { "Rejected", "reject", "cancel", "complete", "Terminated", "TimedOut", "Lapsed", "SessionRejected", "SessionRejectedByProvider", "ConsultationTimeIsOver", "UserClosedSession" };
+
+        /// <summary>A consultation is closed once its last state is a closing, ending or rejecting one.</summary>
+        static bool IsClosed(string state) => state != null && (state.Contains("Closed") || state.Contains("Ended") || EndStates.Contains(state));
 
         void RegisterConsultations()
         {
@@ -33,8 +36,8 @@ namespace Zaldazo.Backend.StandIn
                     .Where(c => req.ConsultationId == 0 || c.Id == req.ConsultationId)
                     .Where(c => string.IsNullOrEmpty(req.SubscriberDocId) || c.DoctorId.ToString() == req.SubscriberDocId)
                     .Where(c => string.IsNullOrEmpty(req.Status) || string.Equals(req.Status, "All", StringComparison.OrdinalIgnoreCase)
-                        || (string.Equals(req.Status, "Open", StringComparison.OrdinalIgnoreCase) && !ClosedStates.Contains(c.LastState))
-                        || (string.Equals(req.Status, "Closed", StringComparison.OrdinalIgnoreCase) && ClosedStates.Contains(c.LastState))
+                        || (string.Equals(req.Status, "Open", StringComparison.OrdinalIgnoreCase) && !IsClosed(c.LastState) && c.LastState != "New")
+                        || (string.Equals(req.Status, "Closed", StringComparison.OrdinalIgnoreCase) && IsClosed(c.LastState))
                         || string.Equals(req.Status, c.LastState, StringComparison.OrdinalIgnoreCase))
                     .OrderByDescending(c => c.Modified);
                 return new ConsultationSessionsResponse { Result = mine.Select(ToDto).ToList() };
@@ -56,7 +59,8 @@ namespace Zaldazo.Backend.StandIn
                         RejectionReason = c.RejectionReason,
                         Created = c.Created,
                         PreviousStates = c.PreviousStates.Select(p => new ConsultationPreviousStatesDto { ConsultationId = c.Id, LastState = p.State, Created = p.Date, Modified = p.Date }).ToList(),
-                        UserExtendAllowed = new ConsultationUserExtendInfo { IsAllowed = !ClosedStates.Contains(c.LastState) }
+                        UserExtendAllowed = new ConsultationUserExtendInfo { IsAllowed = !IsClosed(c.LastState) },
+                        IsLegalPatientInfoRejectedByUser = c.LegalPatientInfoRejected
                     }
                 };
             });
@@ -89,6 +93,71 @@ namespace Zaldazo.Backend.StandIn
                 c.RejectionReason = req.RejectionReason ?? c.RejectionReason;
                 c.Modified = DateTime.UtcNow;
                 return new ConsultationSessionUpdateResponse();
+            });
+
+            // The patient's consultations as a browser section, filtered by state.
+            On<ConsultationData>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                var mine = store.Consultations.Where(c => c.CustomerId == user.Id && (req.PatientId == 0 || req.PatientId == user.Id))
+                    .Where(c => req.StateFilter switch
+                    {
+                        ConsultationStateFilter.New => c.LastState == "New",
+                        ConsultationStateFilter.Open => !IsClosed(c.LastState) && c.LastState != "New",
+                        ConsultationStateFilter.NewAndOpen => !IsClosed(c.LastState),
+                        ConsultationStateFilter.Closed => IsClosed(c.LastState),
+                        _ => true
+                    })
+                    .OrderByDescending(c => c.Modified).ToList();
+                return new SectionsDataResponse
+                {
+                    Results = new List<BrowserSectionDto>
+                    {
+                        new BrowserSectionDto
+                        {
+                            Id = user.Id, Title_En = "My consultations", Title_Ar = "استشاراتي", LayoutType = ItemLayoutType.SimpleConsultation, TotalCount = mine.Count,
+                            Items = mine.Select((c, n) =>
+                            {
+                                var doctor = store.Doctor(c.DoctorId);
+                                return new BrowserSectionItemDto
+                                {
+                                    Id = c.Id, PrimaryEntityId = c.DoctorId, SecondaryId = c.DoctorId, Order = n,
+                                    Title_En = doctor == null ? null : $"Dr. {doctor.FirstName} {doctor.LastName}",
+                                    Title_Ar = doctor == null ? null : $"د. {doctor.FirstName_ar} {doctor.LastName_ar}",
+                                    Subtitle_En = c.LastState, Info_En = c.Created.ToString("yyyy-MM-dd"), DocUserName = doctor?.UserName,
+                                    ClickActionType = EnumOr("InAppNavigatable", ClickActionType.InAppNavigationType),
+                                    InAppNavigationLink = InAppNavigationType.IndividualConsultation
+                                };
+                            }).ToList()
+                        }
+                    }
+                };
+            });
+
+            // No bundle benefits are kept by this store, so a bundle has no consultations.
+            On<BundleConsultationData>((req, call) =>
+            {
+                call.RequireUser(store);
+                return new SectionsDataResponse { Results = new List<BrowserSectionDto>() };
+            });
+
+            On<SubmitFeedbackRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                if (string.IsNullOrWhiteSpace(req.Details) && string.IsNullOrWhiteSpace(req.Title))
+                    throw new ApiError(400, "ValidationException", "The feedback is empty");
+                if (req.ConsultationId != 0)
+                    OwnConsultation(call, req.ConsultationId);
+                store.Feedback.Add(new Feedback { UserId = user.Id, ConsultationId = req.ConsultationId, DoctorId = req.DocId, Type = req.FeedbackType, Title = req.Title, Details = req.Details, Created = DateTime.UtcNow });
+                return new SubmitFeedbackResponse();
+            });
+
+            On<RejectLegalPatienInfoRequest>((req, call) =>
+            {
+                var c = OwnConsultation(call, req.ConsultationId);
+                c.LegalPatientInfoRejected = true;
+                c.Modified = DateTime.UtcNow;
+                return new RejectLegalPatienInfoResponse { Result = true };
             });
 
             On<SendNotificationRequest>((req, call) =>
@@ -159,7 +228,7 @@ namespace Zaldazo.Backend.StandIn
                 SubscriberCustomerId = c.CustomerId,
                 SessionType = c.SessionType,
                 ChannelName = $"consultation_{c.Id}",
-                isActive = !ClosedStates.Contains(c.LastState),
+                isActive = !IsClosed(c.LastState),
                 Created = c.Created,
                 ConsultationModified = c.Modified,
                 LastState = c.LastState,
@@ -181,7 +250,7 @@ namespace Zaldazo.Backend.StandIn
                 AvailabilityAcceptsNewConsults = doctor?.AcceptsNewConsults ?? false,
                 DesignateAsDoctor = true,
                 TotalConsultationsCount = store.Consultations.Count(x => x.CustomerId == c.CustomerId && x.DoctorId == c.DoctorId),
-                OpenConsultationsCount = store.Consultations.Count(x => x.CustomerId == c.CustomerId && x.DoctorId == c.DoctorId && !ClosedStates.Contains(x.LastState)),
+                OpenConsultationsCount = store.Consultations.Count(x => x.CustomerId == c.CustomerId && x.DoctorId == c.DoctorId && !IsClosed(x.LastState)),
                 RatingStars = doctor?.Rating ?? 0,
                 DoctorReviewCount = doctor?.ReviewCount ?? 0
             };

@@ -28,6 +28,7 @@ namespace Zaldazo.Backend.StandIn
         public List<Transaction> Transactions = new List<Transaction>();
         public List<Notification> Notifications = new List<Notification>();
         public List<WireTransferSender> WireTransferSenders = new List<WireTransferSender>();
+        public List<Feedback> Feedback = new List<Feedback>();
         /// <summary>Card, SMS carrier, Qitaf, Tabby and processor-page billing: unpaid unless a test sets it.</summary>
         public bool BillingApproves;
         int nextId = 1000;
@@ -79,6 +80,7 @@ namespace Zaldazo.Backend.StandIn
         public string Currency_ar { get; set; }
         public string CurrencyISOCode { get; set; }
         public float VATPercentage { get; set; }
+        public bool AnyTimeServiceEnabled { get; set; }
     }
 
     public class Specialty
@@ -253,6 +255,7 @@ namespace Zaldazo.Backend.StandIn
         public string Rating;
         public string Review;
         public string RejectionReason;
+        public bool LegalPatientInfoRejected;
         public DateTime Created;
         public DateTime Modified;
         public List<(string State, DateTime Date)> PreviousStates = new List<(string, DateTime)>();
@@ -287,6 +290,17 @@ namespace Zaldazo.Backend.StandIn
         public int ProductId;
         public string SenderFullName;
         public string SenderBankName;
+        public DateTime Created;
+    }
+
+    public class Feedback
+    {
+        public int UserId;
+        public int ConsultationId;
+        public int DoctorId;
+        public string Type;
+        public string Title;
+        public string Details;
         public DateTime Created;
     }
 }
