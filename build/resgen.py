@@ -87,13 +87,12 @@ def main():
 
     parts = parts_with_resources(root)
     apps = [p for p in parts if os.path.isfile(os.path.join(root, p, "Properties", "AndroidManifest.xml"))]
-    if apps:
-        manifest = os.path.join(root, apps[0], "Properties", "AndroidManifest.xml")
-    else:
-        manifest = os.path.join(work, "AndroidManifest.xml")
-        with open(manifest, "w", encoding="utf-8") as f:
-            f.write('<manifest xmlns:android="http://schemas.android.com/apk/res/android" package="%s" />\n'
-                    % namespace.lower())
+    # A part alone (a library) gets a bare manifest: the app's one names resources of other parts.
+    bare = os.path.join(work, "AndroidManifest.xml")
+    with open(bare, "w", encoding="utf-8") as f:
+        f.write('<manifest xmlns:android="http://schemas.android.com/apk/res/android" package="%s" />\n'
+                % namespace.lower())
+    manifest = os.path.join(root, apps[0], "Properties", "AndroidManifest.xml") if apps else bare
     order = apps + [p for p in parts if p not in apps]
     original = {}
     for p in order:
@@ -102,7 +101,8 @@ def main():
     values = {(t, n): (jt, v) for jt, t, n, v in aapt(os.path.join(work, "all"), manifest,
                                                       [os.path.join(work, "res", p) for p in order])}
     seen = [p for p in references(root, part) if p in parts]
-    names = aapt(os.path.join(work, "own"), manifest, [os.path.join(work, "res", p) for p in seen])
+    names = aapt(os.path.join(work, "own"), manifest if part in apps else bare,
+                 [os.path.join(work, "res", p) for p in seen])
 
     classes = {}
     for _, t, n, _ in names:
