@@ -13,6 +13,7 @@ namespace Zaldazo.Droid.Core
     public class WebViewFragment : RefreshableFragmentBase
     {
         WebView mWebView;
+        View view;
         private bool mIsWebViewAvailable;
 
         protected bool isModallyPresented = false;
