@@ -60,6 +60,8 @@ def lower_copy(src, dst, original):
 
 
 def aapt(work, manifest, resdirs):
+    if not shutil.which("aapt") or not os.path.isfile(FRAMEWORK):
+        sys.exit("resgen: needs Debian's aapt and android-framework-res (apt-get install aapt android-framework-res)")
     os.makedirs(work)
     cmd = ["aapt", "package", "-f", "-m", "-J", work, "-M", manifest, "-I", FRAMEWORK,
            "--auto-add-overlay", "--output-text-symbols", work]
