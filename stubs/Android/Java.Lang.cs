@@ -492,6 +492,13 @@ namespace Java.Lang
         public override string? ToString () => "class " + Name;
     }
 
+    [Register ("java/lang/ClassLoader", DoNotGenerateAcw = true)]
+    public abstract partial class ClassLoader : Object
+    {
+        protected ClassLoader () { }
+        protected ClassLoader (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+    }
+
     [Register ("java/lang/Number", DoNotGenerateAcw = true)]
     public abstract partial class Number : Object
     {
