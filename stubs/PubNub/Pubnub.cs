@@ -59,9 +59,9 @@ namespace PubNubMessaging.Core
 
         public string SessionUUID { get; set; }
         public PubnubProxy Proxy { get; set; }
-        public int NetworkCheckMaxRetries { get; set; } = 50;
-        public int NetworkCheckRetryInterval { get; set; } = 10;
-        public bool EnableResumeOnReconnect { get; set; } = true;
+        public int NetworkCheckMaxRetries { get; set; }
+        public int NetworkCheckRetryInterval { get; set; }
+        public bool EnableResumeOnReconnect { get; set; }
 
         /// <summary>
         /// A timetoken counts 100-nanosecond units since the Unix epoch.
