@@ -21,7 +21,13 @@ namespace Zaldazo.Backend.StandIn
 {
     public static class Program
     {
-        public static void Main(string[] args)
+        public static void Main(string[] args) => Build(args).Run();
+
+        /// <summary>
+        /// The server, not yet started: settings "port" (default 5080, or ZALDAZO_BACKEND_PORT) and "seed" (default
+        /// seed.json beside the program), from the command line (--port 5081) or the environment.
+        /// </summary>
+        public static WebApplication Build(string[] args)
         {
             var builder = WebApplication.CreateBuilder(args);
             var port = builder.Configuration["port"] ?? Environment.GetEnvironmentVariable("ZALDAZO_BACKEND_PORT") ?? "5080";
@@ -36,7 +42,7 @@ namespace Zaldazo.Backend.StandIn
             var seedPath = builder.Configuration["seed"] ?? Path.Combine(AppContext.BaseDirectory, "seed.json");
             var api = new Api(Store.Load(seedPath), app.Logger);
             app.Map("/{**path}", api.Handle);
-            app.Run();
+            return app;
         }
     }
 
