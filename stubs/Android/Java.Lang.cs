@@ -161,7 +161,7 @@ namespace Java.Lang
     }
 
     [Register ("java/lang/Throwable", DoNotGenerateAcw = true)]
-    public partial class Throwable : System.Exception, IJavaObject, IJavaPeerable
+    public partial class Throwable : System.Exception, IJavaObject, IJavaPeerable, Java.IO.ISerializable
     {
         static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Throwable", typeof (Throwable));
 
@@ -395,7 +395,7 @@ namespace Java.Lang
     }
 
     [Register ("java/lang/String", DoNotGenerateAcw = true)]
-    public sealed partial class String : Object, ICharSequence, IComparable
+    public sealed partial class String : Object, ICharSequence, IComparable, Java.IO.ISerializable
     {
         public String () : this ("") { }
 
@@ -428,7 +428,7 @@ namespace Java.Lang
     }
 
     [Register ("java/lang/Enum", DoNotGenerateAcw = true)]
-    public abstract partial class Enum : Object, IComparable
+    public abstract partial class Enum : Object, IComparable, Java.IO.ISerializable
     {
         static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Enum", typeof (Enum));
 
