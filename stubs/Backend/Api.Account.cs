@@ -197,6 +197,38 @@ namespace Zaldazo.Backend.StandIn
                 return response;
             });
 
+            // The older customer sign-up: an account from the full profile at once.
+            On<RegisterCustomer>((req, call) =>
+            {
+                if (string.IsNullOrEmpty(req.Password) || (string.IsNullOrWhiteSpace(req.Email) && string.IsNullOrWhiteSpace(req.MobileNumber)))
+                    return new RegisterCustomerResponse { Result = false, ResponseStatus = new ResponseStatus("ValidationException", "An e-mail or mobile number and a password are required") };
+                if ((!string.IsNullOrWhiteSpace(req.MobileNumber) && store.UserByMobile(req.MobileNumber) != null)
+                    || store.Users.Any(u => !u.Deleted && req.Email != null && string.Equals(u.Email, req.Email, StringComparison.OrdinalIgnoreCase)))
+                    return new RegisterCustomerResponse { Result = false, ResponseStatus = new ResponseStatus("AlreadyExists", "The e-mail or mobile number is already registered") };
+                var country = store.Country(req.LocationCountryId) ?? store.Country(store.DefaultCountryId);
+                var user = new User
+                {
+                    Id = store.NewId(), UserName = req.UserName ?? req.Email, Email = req.Email, Password = req.Password, MobileNumber = req.MobileNumber,
+                    FirstName = req.FirstName ?? req.DisplayName, LastName = req.LastName, Gender = req.Gender,
+                    Birthdate = req.Birthdate == default ? null : req.Birthdate, CountryId = country?.Id ?? 0, Created = DateTime.UtcNow
+                };
+                store.Users.Add(user);
+                return new RegisterCustomerResponse { Result = true, UserId = user.Id.ToString(), CountryName_en = country?.Name_en, TenantName_en = country?.Name_en, OrganizationId = "0" };
+            });
+
+            // The mobile number a user earns Qitaf points with.
+            On<UpdateCustomerMobileNumberForEarnRequest>((req, call) =>
+            {
+                var user = call.RequireUser(store);
+                if (!req.IsRemoved && Store.Digits(req.MobileNumber).Length < 6)
+                    return new UpdateCustomerMobileNumberForEarnResponse { Result = false, ErrorMsg = "Invalid mobile number" };
+                user.QitafMobileNumber = req.IsRemoved ? null : "+" + Store.Digits(req.MobileNumber);
+                return new UpdateCustomerMobileNumberForEarnResponse { Result = true };
+            });
+
+            On<QitafPointsSubscriberMobileNumberRequest>((req, call) =>
+                new QitafPointsSubscriberMobileNumberResponse { MobileNumber = call.RequireUser(store).QitafMobileNumber });
+
             On<ConvertSessionToToken>((req, call) =>
             {
                 call.RequireUser(store);

@@ -196,6 +196,7 @@ namespace Zaldazo.Backend.StandIn
         public string City { get; set; }
         public int OrganizationId { get; set; }
         public float CreditBalance { get; set; }
+        public string QitafMobileNumber { get; set; }
         public bool Deleted { get; set; }
         public DateTime Created { get; set; }
         public DateTime? Modified { get; set; }
