@@ -489,6 +489,8 @@ namespace Java.Lang
 
         public Reflect.Field GetDeclaredField (string name) => new Reflect.Field (name);
 
+        public bool IsInstance (Object? obj) => obj != null && JniHandles.IsInstanceOf (obj.Handle, JniName);
+
         public override string? ToString () => "class " + Name;
     }
 
