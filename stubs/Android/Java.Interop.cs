@@ -482,14 +482,14 @@ namespace Java.Interop
         /// <summary>
         /// Removes a handler; when the Implementor has none left, it is taken off the Java side and disposed.
         /// </summary>
-        public static void RemoveEventHandler<TInterface, TImplementor> (ref WeakReference? implementor, Func<TImplementor, bool> empty, Action<TInterface?> unsetListener, Action<TImplementor> remove)
+        public static void RemoveEventHandler<TInterface, TImplementor> (ref WeakReference? implementor, Func<TImplementor, bool> empty, Action<TInterface> unsetListener, Action<TImplementor> remove)
             where TImplementor : Java.Lang.Object, TInterface
         {
             if (implementor == null || !TryGet (implementor, out TImplementor? impl))
                 return;
             remove (impl!);
             if (empty (impl!)) {
-                unsetListener (default);
+                unsetListener (impl!);
                 impl!.Dispose ();
                 implementor = null;
             }
