@@ -31,7 +31,7 @@ namespace Zaldazo.Droid.Core
         private int[] m_SectionIndices;
         public String[] m_SectionHeaders;
         private Java.Lang.Object[] m_SectionLettersLang;
-        private int SelectedCountryId;
+        protected int SelectedCountryId;
 
         /// <summary>
         /// The empty constructor leaves CategoryId and SelectedCountryId at 0 and CategoryTitle

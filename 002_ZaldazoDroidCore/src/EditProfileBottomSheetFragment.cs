@@ -251,8 +251,8 @@ namespace Zaldazo.Droid.Core
                 SpinnerAdapter<String> spinnerAdapter = new SpinnerAdapter<string>(ctx,
                     Resource.Layout.spinner_center_item, spinnerItems);
                 spinnerGender.Adapter = spinnerAdapter;
-                // Count is 3, one past the last index 2. The selection lands on "GenderItemEmpty"
-                // or is ignored, so no gender is preselected.
+                // Count leaves out the last item, the empty placeholder, so selecting index Count
+                // shows "GenderItemEmpty" and no gender is preselected.
                 spinnerGender.SetSelection(spinnerAdapter.Count);
             }
             catch (Exception ex)
