@@ -899,7 +899,7 @@ namespace Zaldazo.Droid.Core
 
         public static async Task<GetUserNotificationResponse> GetUserNotifications(int UserId)
         {
-            var request = new GetUserNotificationRequest();
+            var request = new GetUserNotificationRequest { ReceiverId = UserId };
 
             SignRequest(request.ToGetUrl(), request.ToStringDictionary());
             var response = await ServiceClient.GetAsync(request);
