@@ -414,12 +414,20 @@ namespace Zaldazo.Backend.StandIn
                 ["Tenant_en"] = country?.Name_en,
                 ["IsDefaultTenantUser"] = user.CountryId == store.DefaultCountryId ? "1" : "0",
                 ["OrganizationId"] = user.OrganizationId.ToString(),
-                ["isSubscriber"] = "0",
-                ["isSubscriptionActive"] = "0",
-                ["CanUseSubscriptionBenefits"] = "0",
+                ["isSubscriber"] = user.Subscription != null ? "1" : "0",
+                ["isSubscriptionActive"] = user.Subscription?.IsActive(DateTime.UtcNow) == true ? "1" : "0",
+                ["CanUseSubscriptionBenefits"] = user.Subscription?.IsActive(DateTime.UtcNow) == true ? "1" : "0",
+                ["DidUserConsumeAFreeTrialBefore"] = "0",
+                ["ZaldazoPremiumSubscriptionProductId"] = (store.Products.FirstOrDefault(p => p.IsSubscription)?.Id ?? 0).ToString(),
                 ["isZaldazoAnyTimeServiceEnabledForUser"] = "0",
                 ["isWellnessProgramsServiceEnabledForUser"] = "0"
             };
+            if (user.Subscription != null)
+            {
+                meta["SubscriptionStatus"] = user.Subscription.Status;
+                meta["NextBillingDate"] = user.Subscription.NextBillingDate.Ticks.ToString();
+                meta["SubscriptionType"] = store.Product(user.Subscription.ProductId)?.Code;
+            }
             if (user.Birthdate.HasValue)
                 meta["DOB"] = user.Birthdate.Value.ToUniversalTime().Ticks.ToString();
             return meta;

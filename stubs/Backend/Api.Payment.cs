@@ -63,7 +63,10 @@ namespace Zaldazo.Backend.StandIn
             On<ProductPurchaseRequest>((req, call) => Purchase(req, call.RequireUser(store)));
 
             On<CreditCardListingRequest>((req, call) =>
-                new UserPaymentMethodListingResponse { Result = PaymentMethodsOf(call.RequireUser(store)) });
+            {
+                var user = call.RequireUser(store);
+                return new UserPaymentMethodListingResponse { Result = PaymentMethodsOf(user), SubscriptionPlan = ToSubscriptionDto(user) };
+            });
 
             On<DeleteCreditCardRequest>((req, call) =>
             {
@@ -125,8 +128,16 @@ namespace Zaldazo.Backend.StandIn
 
             On<SubscriptionCancellationRequest>((req, call) =>
             {
-                call.RequireUser(store);
-                return new SubscriptionCancellationResponse { SubscriptionId = req.SubscriptionId, SubscriptionCancelled = false, ResponseStatus = new ResponseStatus("NoSubscription", "There is no active subscription") };
+                var user = call.RequireUser(store);
+                var sub = user.Subscription;
+                if (sub == null || sub.Status != "Active" || (req.SubscriptionId != 0 && req.SubscriptionId != sub.Id))
+                    return new SubscriptionCancellationResponse
+                    {
+                        SubscriptionId = req.SubscriptionId, SubscriptionCancelled = false, ErrorMessage = "There is no active subscription to cancel",
+                        LastSubscripitonStatus = ToSubscriptionDto(user)
+                    };
+                sub.Status = "Cancelled";
+                return new SubscriptionCancellationResponse { SubscriptionId = sub.Id, SubscriptionCancelled = true, LastSubscripitonStatus = ToSubscriptionDto(user) };
             });
 
             // Carrier billing and Qitaf: unpaid unless a test approved billing.
@@ -164,6 +175,8 @@ namespace Zaldazo.Backend.StandIn
                 if (!promo.isValidPromoCode)
                     return Declined(promo.ErrorMsg, false);
             }
+            if (product.IsSubscription && user.Subscription?.IsActive(DateTime.UtcNow) == true)
+                return Declined("You already have an active membership", false);
             var total = FinalPrice(product, user, promo, req.IgnoreProductPromotion, out _);
             if (Math.Abs(total - req.TotalCalculatedPrice) > 0.01f)
                 return Declined($"The price has changed to {total:0.##}; please review your order", false);
@@ -197,10 +210,39 @@ namespace Zaldazo.Backend.StandIn
 
             var response = new ProductPurchaseResponse { Result = true, isPurchaseRequestValid = true, OrderId = store.NewId(), ResponseStatus = new ResponseStatus("OK", "Thank you for your purchase") };
             response.OrderItemId = response.OrderId;
+            if (product.IsSubscription)
+            {
+                var now = DateTime.UtcNow;
+                user.Subscription = new Subscription
+                {
+                    Id = store.NewId(), ProductId = product.Id, Status = "Active", Started = now, NextBillingDate = now.AddMonths(1),
+                    PaymentMethod = useCredit ? PaymentMethods.ZaldazoCredit.ToString() : req.PaymentMethod.ToString()
+                };
+                response.SubscriptionResult = ToSubscriptionDto(user);
+            }
             var doctor = store.Doctor(req.SellerUserAuthId ?? 0);
             if (!product.IsSubscription && doctor != null)
                 response.ConsultationProduct = ToDto(NewConsultation(user, doctor, 0, product.Id));
             return response;
+        }
+
+        static UserSubscriptionDto ToSubscriptionDto(User user)
+        {
+            var sub = user.Subscription;
+            var active = sub?.IsActive(DateTime.UtcNow) == true;
+            return new UserSubscriptionDto
+            {
+                UserAuthId = user.Id,
+                isSubscriber = sub != null,
+                SubscriptionId = sub?.Id ?? 0,
+                SubscriptionStatus = sub?.Status,
+                isSubscriptionActive = active,
+                CanUseSubscriptionBenefits = active,
+                PaymentMethod = sub?.PaymentMethod,
+                SubscriptionDate = sub?.Started ?? default,
+                LastBillingDate = sub?.Started ?? default,
+                NextBillingDate = sub?.NextBillingDate ?? default
+            };
         }
 
         static ProductPurchaseResponse Declined(string message, bool valid) => new ProductPurchaseResponse

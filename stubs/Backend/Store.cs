@@ -197,6 +197,7 @@ namespace Zaldazo.Backend.StandIn
         public int OrganizationId { get; set; }
         public float CreditBalance { get; set; }
         public string QitafMobileNumber { get; set; }
+        public Subscription Subscription { get; set; }
         public bool Deleted { get; set; }
         public DateTime Created { get; set; }
         public DateTime? Modified { get; set; }
@@ -303,5 +304,18 @@ namespace Zaldazo.Backend.StandIn
         public string Title;
         public string Details;
         public DateTime Created;
+    }
+
+    public class Subscription
+    {
+        public int Id { get; set; }
+        public int ProductId { get; set; }
+        public string Status { get; set; }
+        public string PaymentMethod { get; set; }
+        public DateTime Started { get; set; }
+        public DateTime NextBillingDate { get; set; }
+
+        /// <summary>Paid time lasts to the next billing date, also after a cancellation.</summary>
+        public bool IsActive(DateTime now) => NextBillingDate > now && (Status == "Active" || Status == "Cancelled");
     }
 }
