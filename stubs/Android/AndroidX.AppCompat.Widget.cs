@@ -1,0 +1,632 @@
+// Stand-in for Android: AndroidX.AppCompat.Widget (Toolbar, SearchView, SwitchCompat, AppCompat views,
+// ActionBarOverlayLayout, PopupMenu), with only the members the project calls. Views keep their title,
+// query, checked state and listeners.
+using System;
+using Android.Content;
+using Android.Graphics;
+using Android.Graphics.Drawables;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+
+namespace AndroidX.AppCompat.Widget
+{
+    using View = Android.Views.View;
+
+    [Register("androidx/appcompat/widget/Toolbar", DoNotGenerateAcw = true)]
+    public class Toolbar : ViewGroup
+    {
+        IOnMenuItemClickListener _menuItemClickListener;
+        IMenu _menu;
+
+        public Toolbar(Context context) : base(context)
+        {
+        }
+
+        public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public Toolbar(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected Toolbar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public virtual Java.Lang.ICharSequence TitleFormatted { get; set; }
+
+        public string Title
+        {
+            get => TitleFormatted?.ToString();
+            set => TitleFormatted = value == null ? null : new Java.Lang.String(value);
+        }
+
+        public virtual void SetTitle(int resId) => Title = Context?.Resources?.GetString(resId);
+
+        public virtual Java.Lang.ICharSequence SubtitleFormatted { get; set; }
+
+        public string Subtitle
+        {
+            get => SubtitleFormatted?.ToString();
+            set => SubtitleFormatted = value == null ? null : new Java.Lang.String(value);
+        }
+
+        public virtual void SetTitleTextColor(Color color)
+        {
+        }
+
+        public virtual void SetSubtitleTextColor(Color color)
+        {
+        }
+
+        public virtual void SetTitleTextAppearance(Context context, int resId)
+        {
+        }
+
+        public virtual Drawable NavigationIcon { get; set; }
+
+        public virtual void SetNavigationIcon(int resId) => NavigationIcon = resId == 0 ? null : new ResourceDrawable(resId);
+
+        public virtual Drawable OverflowIcon { get; set; }
+        public virtual Drawable Logo { get; set; }
+
+        public virtual void SetLogo(int resId) => Logo = resId == 0 ? null : new ResourceDrawable(resId);
+
+        public virtual void SetContentInsetsAbsolute(int contentInsetLeft, int contentInsetRight)
+        {
+        }
+
+        public virtual void SetContentInsetsRelative(int contentInsetStart, int contentInsetEnd)
+        {
+        }
+
+        public virtual int ContentInsetStartWithNavigation { get; set; }
+
+        public virtual void SetPadding(int left, int top, int right, int bottom, bool unused)
+        {
+        }
+
+        public virtual IMenu Menu => _menu ??= new MenuStandIn();
+
+        public virtual void InflateMenu(int resId) => new MenuInflater(Context).Inflate(resId, Menu);
+
+        public virtual void SetOnMenuItemClickListener(IOnMenuItemClickListener listener) => _menuItemClickListener = listener;
+
+        public event EventHandler NavigationClick;
+        public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
+
+        View.IOnClickListener _navigationListener;
+
+        public virtual void SetNavigationOnClickListener(View.IOnClickListener listener) => _navigationListener = listener;
+
+        /// <summary>Taps the navigation (up) button.</summary>
+        public virtual void PerformNavigationClick()
+        {
+            _navigationListener?.OnClick(this);
+            NavigationClick?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Taps a menu item of this toolbar.</summary>
+        public virtual bool PerformMenuItemClick(IMenuItem item)
+        {
+            if (item is MenuItemStandIn standIn && standIn.InvokeClickListener())
+                return true;
+            if (_menuItemClickListener != null && _menuItemClickListener.OnMenuItemClick(item))
+                return true;
+            if (MenuItemClick != null)
+            {
+                var args = new MenuItemClickEventArgs(true, item);
+                MenuItemClick(this, args);
+                return args.Handled;
+            }
+            return false;
+        }
+
+        [Register("androidx/appcompat/widget/Toolbar$OnMenuItemClickListener", "", "AndroidX.AppCompat.Widget.Toolbar/IOnMenuItemClickListenerInvoker")]
+        public interface IOnMenuItemClickListener : IJavaObject, IDisposable
+        {
+            bool OnMenuItemClick(IMenuItem item);
+        }
+
+        public class MenuItemClickEventArgs : EventArgs
+        {
+            public MenuItemClickEventArgs(bool handled, IMenuItem item)
+            {
+                Handled = handled;
+                Item = item;
+            }
+
+            public bool Handled { get; set; }
+            public IMenuItem Item { get; }
+        }
+
+        [Register("androidx/appcompat/widget/Toolbar$LayoutParams", DoNotGenerateAcw = true)]
+        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public LayoutParams(int width, int height, int gravity) : base(width, height)
+            {
+                Gravity = gravity;
+            }
+
+            public LayoutParams(ViewGroup.LayoutParams source) : base(source)
+            {
+            }
+
+            public int Gravity { get; set; }
+        }
+    }
+
+    // The search field keeps its query; setting it tells the query listeners, submitting runs QueryTextSubmit.
+    [Register("androidx/appcompat/widget/SearchView", DoNotGenerateAcw = true)]
+    public class SearchView : LinearLayout
+    {
+        string _query = "";
+        IOnQueryTextListener _queryTextListener;
+        IOnCloseListener _closeListener;
+        readonly EditText _searchSrcText;
+
+        public SearchView(Context context) : base(context)
+        {
+            _searchSrcText = new AutoCompleteTextView(context);
+            AddView(_searchSrcText);
+        }
+
+        public SearchView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            _searchSrcText = new AutoCompleteTextView(context);
+            AddView(_searchSrcText);
+        }
+
+        protected SearchView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public virtual string Query => _query;
+
+        public virtual Java.Lang.ICharSequence QueryFormatted => new Java.Lang.String(_query);
+
+        public virtual void SetQuery(string query, bool submit) => SetQuery(new Java.Lang.String(query ?? ""), submit);
+
+        public virtual void SetQuery(Java.Lang.ICharSequence query, bool submit)
+        {
+            var text = query?.ToString() ?? "";
+            if (text != _query)
+            {
+                _query = text;
+                if (_searchSrcText != null)
+                    _searchSrcText.Text = text;
+                OnQueryTextChanged(text);
+            }
+            if (submit)
+                Submit();
+        }
+
+        void OnQueryTextChanged(string text)
+        {
+            bool handled = _queryTextListener != null && _queryTextListener.OnQueryTextChange(text);
+            if (!handled && QueryTextChange != null)
+                QueryTextChange(this, new QueryTextChangeEventArgs(true, text));
+        }
+
+        /// <summary>Submits the current query, as the keyboard's search key does.</summary>
+        public virtual void Submit()
+        {
+            bool handled = _queryTextListener != null && _queryTextListener.OnQueryTextSubmit(_query);
+            if (!handled && QueryTextSubmit != null)
+                QueryTextSubmit(this, new QueryTextSubmitEventArgs(true, _query));
+        }
+
+        public virtual Java.Lang.ICharSequence QueryHintFormatted { get; set; }
+
+        public string QueryHint
+        {
+            get => QueryHintFormatted?.ToString();
+            set => QueryHintFormatted = value == null ? null : new Java.Lang.String(value);
+        }
+
+        public virtual bool Iconified { get; set; } = true;
+
+        public virtual bool IconifiedByDefault { get; set; } = true;
+
+        public virtual void SetIconifiedByDefault(bool iconified) => IconifiedByDefault = iconified;
+
+        public virtual bool SubmitButtonEnabled { get; set; }
+
+        public virtual void SetSubmitButtonEnabled(bool enabled) => SubmitButtonEnabled = enabled;
+
+        public virtual int MaxWidth { get; set; }
+
+        public virtual void SetMaxWidth(int maxpixels) => MaxWidth = maxpixels;
+
+        public virtual Android.Views.InputMethods.ImeAction ImeOptions { get; set; }
+
+        public virtual Android.Text.InputTypes InputType { get; set; }
+
+        public virtual void OnActionViewExpanded() => Iconified = false;
+
+        public virtual void OnActionViewCollapsed()
+        {
+            SetQuery("", false);
+            Iconified = true;
+        }
+
+        public virtual void SetOnQueryTextListener(IOnQueryTextListener listener) => _queryTextListener = listener;
+
+        public virtual void SetOnCloseListener(IOnCloseListener listener) => _closeListener = listener;
+
+        public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
+        public event EventHandler<QueryTextSubmitEventArgs> QueryTextSubmit;
+        public event EventHandler<CloseEventArgs> Close;
+
+        [Register("androidx/appcompat/widget/SearchView$OnQueryTextListener", "", "AndroidX.AppCompat.Widget.SearchView/IOnQueryTextListenerInvoker")]
+        public interface IOnQueryTextListener : IJavaObject, IDisposable
+        {
+            bool OnQueryTextChange(string newText);
+            bool OnQueryTextSubmit(string query);
+        }
+
+        [Register("androidx/appcompat/widget/SearchView$OnCloseListener", "", "AndroidX.AppCompat.Widget.SearchView/IOnCloseListenerInvoker")]
+        public interface IOnCloseListener : IJavaObject, IDisposable
+        {
+            bool OnClose();
+        }
+
+        public class QueryTextChangeEventArgs : EventArgs
+        {
+            public QueryTextChangeEventArgs(bool handled, string newText)
+            {
+                Handled = handled;
+                NewText = newText;
+            }
+
+            public bool Handled { get; set; }
+            public string NewText { get; }
+        }
+
+        public class QueryTextSubmitEventArgs : EventArgs
+        {
+            public QueryTextSubmitEventArgs(bool handled, string query)
+            {
+                Handled = handled;
+                Query = query;
+            }
+
+            public bool Handled { get; set; }
+            public string Query { get; }
+        }
+
+        public class CloseEventArgs : EventArgs
+        {
+            public CloseEventArgs(bool handled)
+            {
+                Handled = handled;
+            }
+
+            public bool Handled { get; set; }
+        }
+    }
+
+    [Register("androidx/appcompat/widget/SwitchCompat", DoNotGenerateAcw = true)]
+    public class SwitchCompat : CompoundButton
+    {
+        public SwitchCompat(Context context) : base(context)
+        {
+        }
+
+        public SwitchCompat(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public SwitchCompat(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected SwitchCompat(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public virtual Android.Content.Res.ColorStateList ThumbTintList { get; set; }
+        public virtual Android.Content.Res.ColorStateList TrackTintList { get; set; }
+        public virtual Drawable ThumbDrawable { get; set; }
+        public virtual Drawable TrackDrawable { get; set; }
+        public virtual bool ShowText { get; set; }
+        public virtual string TextOn { get; set; }
+        public virtual string TextOff { get; set; }
+    }
+
+    [Register("androidx/appcompat/widget/AppCompatRatingBar", DoNotGenerateAcw = true)]
+    public class AppCompatRatingBar : RatingBar
+    {
+        public AppCompatRatingBar(Context context) : base(context)
+        {
+        }
+
+        public AppCompatRatingBar(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public AppCompatRatingBar(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected AppCompatRatingBar(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+    }
+
+    [Register("androidx/appcompat/widget/AppCompatTextView", DoNotGenerateAcw = true)]
+    public class AppCompatTextView : TextView
+    {
+        public AppCompatTextView(Context context) : base(context)
+        {
+        }
+
+        public AppCompatTextView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public AppCompatTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected AppCompatTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+    }
+
+    [Register("androidx/appcompat/widget/AppCompatEditText", DoNotGenerateAcw = true)]
+    public class AppCompatEditText : EditText
+    {
+        public AppCompatEditText(Context context) : base(context)
+        {
+        }
+
+        public AppCompatEditText(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public AppCompatEditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected AppCompatEditText(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+    }
+
+    [Register("androidx/appcompat/widget/AppCompatButton", DoNotGenerateAcw = true)]
+    public class AppCompatButton : Button
+    {
+        public AppCompatButton(Context context) : base(context)
+        {
+        }
+
+        public AppCompatButton(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public AppCompatButton(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected AppCompatButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+    }
+
+    [Register("androidx/appcompat/widget/AppCompatImageView", DoNotGenerateAcw = true)]
+    public class AppCompatImageView : ImageView
+    {
+        public AppCompatImageView(Context context) : base(context)
+        {
+        }
+
+        public AppCompatImageView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public AppCompatImageView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected AppCompatImageView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+    }
+
+    [Register("androidx/appcompat/widget/AppCompatImageButton", DoNotGenerateAcw = true)]
+    public class AppCompatImageButton : ImageButton
+    {
+        public AppCompatImageButton(Context context) : base(context)
+        {
+        }
+
+        public AppCompatImageButton(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        protected AppCompatImageButton(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+    }
+
+    [Register("androidx/appcompat/widget/AppCompatCheckBox", DoNotGenerateAcw = true)]
+    public class AppCompatCheckBox : CheckBox
+    {
+        public AppCompatCheckBox(Context context) : base(context)
+        {
+        }
+
+        public AppCompatCheckBox(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    [Register("androidx/appcompat/widget/AppCompatRadioButton", DoNotGenerateAcw = true)]
+    public class AppCompatRadioButton : RadioButton
+    {
+        public AppCompatRadioButton(Context context) : base(context)
+        {
+        }
+
+        public AppCompatRadioButton(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    [Register("androidx/appcompat/widget/AppCompatSpinner", DoNotGenerateAcw = true)]
+    public class AppCompatSpinner : Spinner
+    {
+        public AppCompatSpinner(Context context) : base(context)
+        {
+        }
+
+        public AppCompatSpinner(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    [Register("androidx/appcompat/widget/LinearLayoutCompat", DoNotGenerateAcw = true)]
+    public class LinearLayoutCompat : LinearLayout
+    {
+        public LinearLayoutCompat(Context context) : base(context)
+        {
+        }
+
+        public LinearLayoutCompat(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+    }
+
+    [Register("androidx/appcompat/widget/ActionBarOverlayLayout", DoNotGenerateAcw = true)]
+    public class ActionBarOverlayLayout : ViewGroup
+    {
+        public ActionBarOverlayLayout(Context context) : base(context)
+        {
+        }
+
+        public ActionBarOverlayLayout(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        [Register("androidx/appcompat/widget/ActionBarOverlayLayout$LayoutParams", DoNotGenerateAcw = true)]
+        public new class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public LayoutParams(ViewGroup.LayoutParams source) : base(source)
+            {
+            }
+
+            public LayoutParams(ViewGroup.MarginLayoutParams source) : base(source)
+            {
+            }
+
+            public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs)
+            {
+            }
+        }
+    }
+
+    // Same behaviour as Android.Widget.PopupMenu: keeps its menu and tells the click listener of a tapped item.
+    [Register("androidx/appcompat/widget/PopupMenu", DoNotGenerateAcw = true)]
+    public class PopupMenu : Java.Lang.Object
+    {
+        readonly Context _context;
+        IOnMenuItemClickListener _listener;
+        IOnDismissListener _dismissListener;
+
+        public PopupMenu(Context context, View anchor)
+        {
+            _context = context;
+            Anchor = anchor;
+        }
+
+        public PopupMenu(Context context, View anchor, int gravity) : this(context, anchor)
+        {
+        }
+
+        /// <summary>The popup menu showing now (the host prints it).</summary>
+        public static PopupMenu Showing { get; private set; }
+
+        public View Anchor { get; }
+
+        public virtual IMenu Menu { get; } = new MenuStandIn();
+
+        public virtual MenuInflater MenuInflater => new MenuInflater(_context);
+
+        public virtual void Inflate(int menuRes) => MenuInflater.Inflate(menuRes, Menu);
+
+        public virtual void Show() => Showing = this;
+
+        public virtual void Dismiss()
+        {
+            if (Showing == this)
+                Showing = null;
+            _dismissListener?.OnDismiss(this);
+            DismissEvent?.Invoke(this, new DismissEventArgs(this));
+        }
+
+        public virtual void SetOnMenuItemClickListener(IOnMenuItemClickListener listener) => _listener = listener;
+
+        public virtual void SetOnDismissListener(IOnDismissListener listener) => _dismissListener = listener;
+
+        public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
+        public event EventHandler<DismissEventArgs> DismissEvent;
+
+        /// <summary>Taps a menu item: the listener and MenuItemClick handlers run, then the menu closes.</summary>
+        public virtual bool PerformItemClick(IMenuItem item)
+        {
+            bool handled = item is MenuItemStandIn standIn && standIn.InvokeClickListener();
+            if (!handled && _listener != null)
+                handled = _listener.OnMenuItemClick(item);
+            if (!handled && MenuItemClick != null)
+            {
+                var args = new MenuItemClickEventArgs(true, item);
+                MenuItemClick(this, args);
+                handled = args.Handled;
+            }
+            Dismiss();
+            return handled;
+        }
+
+        [Register("androidx/appcompat/widget/PopupMenu$OnMenuItemClickListener", "", "AndroidX.AppCompat.Widget.PopupMenu/IOnMenuItemClickListenerInvoker")]
+        public interface IOnMenuItemClickListener : IJavaObject, IDisposable
+        {
+            bool OnMenuItemClick(IMenuItem item);
+        }
+
+        [Register("androidx/appcompat/widget/PopupMenu$OnDismissListener", "", "AndroidX.AppCompat.Widget.PopupMenu/IOnDismissListenerInvoker")]
+        public interface IOnDismissListener : IJavaObject, IDisposable
+        {
+            void OnDismiss(PopupMenu menu);
+        }
+
+        public class MenuItemClickEventArgs : EventArgs
+        {
+            public MenuItemClickEventArgs(bool handled, IMenuItem item)
+            {
+                Handled = handled;
+                Item = item;
+            }
+
+            public bool Handled { get; set; }
+            public IMenuItem Item { get; }
+        }
+
+        public class DismissEventArgs : EventArgs
+        {
+            public DismissEventArgs(PopupMenu menu) => Menu = menu;
+            public PopupMenu Menu { get; }
+        }
+    }
+}
