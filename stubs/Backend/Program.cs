@@ -25,11 +25,13 @@ namespace Zaldazo.Backend.StandIn
 
         /// <summary>
         /// The server, not yet started: settings "port" (default 5080, or ZALDAZO_BACKEND_PORT) and "seed" (default
-        /// seed.json beside the program), from the command line (--port 5081) or the environment.
+        /// seed.json beside the program), from the command line (--port 5081) or the environment. A caller may add
+        /// log providers, e.g. to read the one-time codes that go to the log.
         /// </summary>
-        public static WebApplication Build(string[] args)
+        public static WebApplication Build(string[] args, Action<ILoggingBuilder> logging = null)
         {
             var builder = WebApplication.CreateBuilder(args);
+            logging?.Invoke(builder.Logging);
             var port = builder.Configuration["port"] ?? Environment.GetEnvironmentVariable("ZALDAZO_BACKEND_PORT") ?? "5080";
             builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
             var app = builder.Build();
