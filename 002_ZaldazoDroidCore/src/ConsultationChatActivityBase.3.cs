@@ -24,7 +24,6 @@ using PubNubMessaging.Core;
 using ServiceStack;
 using Square.Picasso;
 using uk.co.deanwild.materialshowcaseview;
-using PickerPermissionHelper = Zaldazo.Droid.Core.Helpers.PickerPermissionHelper;
 
 namespace Zaldazo.Droid.Core
 {
@@ -138,7 +137,7 @@ namespace Zaldazo.Droid.Core
             {
                 // The instance is created on first use on the background thread and reused
                 // afterwards.
-                this.PubNub = this.PubNub ?? PubNubFactory.CreatePubNubInstance();
+                this.PubNub = this.PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
                 this.PubNub.RegisterDeviceForPush(channelName,
                                                   PushTypeService.APNS,
                                                   deviceToken,
@@ -161,7 +160,7 @@ namespace Zaldazo.Droid.Core
             BackgroundWorker.InvokeInBackground(() =>
             {
                 ThreadingHelper.ForceEnLocaleOnRunningThread();
-                PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
+                PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
                 PubNub.Subscribe(channelName,
                                  ReceivedMessagesCallback,
                                  DisplayConnectStatusMessage,
@@ -245,7 +244,7 @@ namespace Zaldazo.Droid.Core
             try
             {
 
-                PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
+                PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
                 var msg = new ChatMessageDto()
                 {
                     ChatMessageType = MessageType.SystemText,
@@ -338,7 +337,7 @@ namespace Zaldazo.Droid.Core
                 BackgroundWorker.InvokeInBackground(() =>
                 {
                     ThreadingHelper.ForceEnLocaleOnRunningThread();
-                    PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
+                    PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
                     if (PubNub != null)
                     {
                         PubNub.Publish(ViewModel.ChannelName, msg, true,
@@ -496,7 +495,7 @@ namespace Zaldazo.Droid.Core
             BackgroundWorker.InvokeInBackground(() =>
             {
                 ThreadingHelper.ForceEnLocaleOnRunningThread();
-                PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
+                PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
                 PubNub.DetailedHistory(channelName,
                                        start,
                                        ReceivedMessagesCallback,
@@ -811,12 +810,158 @@ namespace Zaldazo.Droid.Core
             }
         }
         #endregion
+
+        /// <summary>
+        /// Set false once the doctor has answered the new-case request.
+        /// </summary>
+        public bool ShowActions { get; set; }
+
+        /// <summary>
+        /// The doctor's rejection reason, entered in the confirmation shown by
+        /// ShowRejectionConfirmationScreenView.
+        /// </summary>
+        protected EditText etRejectionReason;
+
+        /// <summary>
+        /// Removes the last system action bubble.
+        /// </summary>
+        public Task LastMessageRemove()
+        {
+            DeleteLastSystemActionMsg();
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// Asks the doctor to confirm the rejection and give a reason; confirming rejects the case.
+        /// </summary>
+        void ShowRejectionConfirmationScreenView()
+        {
+            etRejectionReason = new EditText(this) { Hint = Globalization.LocalizedString("RejectionReasonHint") };
+            new Android.App.AlertDialog.Builder(this)
+                .SetTitle(Globalization.LocalizedString("Confirm"))
+                .SetMessage(Globalization.LocalizedString("ChatSystemMsgRejectCaseConfirm"))
+                .SetView(etRejectionReason)
+                .SetPositiveButton(Android.Resource.String.Ok, (s, e) => RejectConsultationRequest())
+                .SetNegativeButton(Android.Resource.String.Cancel, (s, e) => { })
+                .Show();
+        }
+
+        async void RejectConsultationRequest() {
+            try {
+                var progress = ProgressHud.Show(this);
+
+                // The case state is fetched fresh instead of relying on the cached value, so a
+                // case closed elsewhere is caught before the reject request goes out.
+                var lastState = await BLL.GetConsultationLastState(ViewModel.ConsultationId);
+
+                progress?.Dismiss();
+
+                LastConsultationState = lastState.Result;
+
+                if (LastConsultationState != null) {
+                    // Accepted, cancelled, completed or payment-failed cases cannot be rejected; a
+                    // null state lets the rejection continue.
+                    if (LastConsultationState.LastState == ConsultationState.accept.ToFriendlyString()
+                        || LastConsultationState.LastState == ConsultationState.cancel.ToFriendlyString()
+                        || LastConsultationState.LastState == ConsultationState.complete.ToFriendlyString()
+                        || LastConsultationState.LastState == ConsultationState.EPSPaymentFailed.ToFriendlyString()) {
+                        RunOnUiThread(() => {
+                            DialogHelper.ShowAlert(this, Globalization.LocalizedString("Error"), Globalization.LocalizedString("RejectConsultationWhenIsAlreadyClosed"));
+                        });
+                        return;
+                    }
+                }
+
+                // English locale is forced on this thread before the state strings and timer
+                // values are formatted for the server.
+                ThreadingHelper.ForceEnLocaleOnRunningThread();
+
+                await DisplayMessageWithDelay(Globalization.LocalizedString("ChatSystemMsgCaseRejected1"), 500);
+
+                if (etRejectionReason != null) {
+                    rejection = etRejectionReason.Text.Trim();
+                    if (!string.IsNullOrEmpty(rejection)) {
+                        // The limit mirrors the HTML maxlength of 255; anything 255 or longer is
+                        // cut to 254 characters.
+                        if (rejection.Length >= 255) { //Hard Coded Must be same as UI Constraint in Html = maxlength=255
+                            rejection = rejection.Substring(0, 254);
+                        }
+                    }
+                }
+
+                // The session timer progress is divided by 10 before being sent; integer division
+                // drops the remainder, so 127 sends 12.
+                BLL.UpdateConsultationState(ViewModel.ConsultationId, ConsultationState.reject.ToFriendlyString(), sessionTimer.Progress / 10, false, null, null, rejection)
+                .Success(res => {
+                    try {
+                        ShowActions = false;
+                        // Clearing the reason after success keeps it from being reused in a later
+                        // rejection.
+                        rejection = null;
+
+                        // Notification failure is only logged, so the rejection stays in effect
+                        // even if the patient is not told.
+                        BLL.Notify(ReceiverId,
+                            Globalization.LocalizedString("DoctorConsultationRejectionNotificationMsg").Fmt(SenderDisplayName), "Chat", ViewModel.ConsultationId.ToString())
+                        .Error(ex => Logger.LogException(ex));
+
+                        // Publishing the state as a system event informs the other party on the
+                        // live channel.
+                        Publish(MessageType.SystemEvent, ConsultationState.reject.ToFriendlyString(), DateTime.UtcNow);
+
+                        DeleteLastSystemActionMsg();
+                    } catch (Exception ex) {
+                        DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
+                    }
+
+                }).Error(ex => {
+                    DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
+                });
+            } catch (Exception ex) {
+                Logger.HandleExceptionAndGetErrorMsg(ex);
+            }
+        }
+
+        async void AcceptConsultationRequest() {
+            try {
+
+                var progress = ProgressHud.Show(this);
+
+                var lastState = await BLL.GetConsultationLastState(ViewModel.ConsultationId);
+
+                progress?.Dismiss();
+
+                LastConsultationState = lastState.Result;
+
+                if (LastConsultationState != null) {
+                    // The accept path blocks the same closed states as rejection, including an
+                    // already accepted case.
+                    if (LastConsultationState.LastState == ConsultationState.accept.ToFriendlyString()
+                        || LastConsultationState.LastState == ConsultationState.cancel.ToFriendlyString()
+                        || LastConsultationState.LastState == ConsultationState.complete.ToFriendlyString()
+                        || LastConsultationState.LastState == ConsultationState.EPSPaymentFailed.ToFriendlyString()) {
+                        DialogHelper.ShowAlert(this, Globalization.LocalizedString("Error"), Globalization.LocalizedString("AcceptConsultationWhenIsAlreadyClosed"));
+                        return;
+                    }
+                }
+
+                ThreadingHelper.ForceEnLocaleOnRunningThread();
+
+                // No rejection reason is passed, so the optional arguments keep their defaults.
+                BLL.UpdateConsultationState(ViewModel.ConsultationId, ConsultationState.accept.ToFriendlyString(), sessionTimer.Progress / 10)
+                .Success(res => {
+                    ShowActions = false;
+
+                    Publish(MessageType.SystemEvent, ConsultationState.accept.ToFriendlyString(), DateTime.UtcNow);
+
+                    DeleteLastSystemActionMsg();
+
+                }).Error(ex => {
+                    DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
+                });
+            } catch (Exception ex) {
+                Logger.HandleExceptionAndGetErrorMsg(ex);
+            }
+        }
     }
-
-
-
-
-
-
-
 }

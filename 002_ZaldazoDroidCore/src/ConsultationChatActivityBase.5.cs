@@ -897,7 +897,7 @@ namespace Zaldazo.Droid.Core
             ChooseVideoFormGallery();
         }
 
-        protected override void SendMessage(string messageText, LorviRel.UserType userType, MessageType MsgType = default)
+        protected override void SendMessage(string messageText, LorviRel.UserType userType, Xamarin.Android.ChatInputView.Lib.AudioRecordView.AudioRecordView.MessageType MsgType = default)
         {
             base.SendMessage(messageText, userType);
 

@@ -254,7 +254,7 @@ namespace Zaldazo.Droid.Core
             }
             // The PubNub client must exist before Setup subscribes to the channel or fetches
             // history.
-            this.PubNub = PubNubFactory.CreatePubNubInstance();
+            this.PubNub = Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
             this.AddTimer();
             InitializeContextMenuOptions();
             HookKeyboardDismiess(chatLayout);
@@ -340,6 +340,85 @@ namespace Zaldazo.Droid.Core
                 this.ReceiverDisplayName = Intent.GetStringExtra(ServiceNotificationKeys.ConsultationIdKey);
             }
             base.OnResume();
+
+            // An id of 0 means no consultation is loaded, so chat notifications are muted only for
+            // a real case.
+            if (ViewModel != null && ViewModel.ConsultationId != 0) {
+                ApplicationHelper.DisableInAppNotificationFor("Chat", ViewModel.ConsultationId.ToString());
+            }
+
+            try {
+                // Modify Original AppBar Gravity
+                var supportActionBar = FindViewById<AndroidX.AppCompat.Widget.Toolbar>(Resource.Id.action_bar);
+                ((FrameLayout.LayoutParams)supportActionBar.LayoutParameters).Gravity = GravityFlags.Bottom;
+
+                // Top wrapper - Toolbar wrapper parent
+                FrameLayout actionBarOverlay = (FrameLayout)supportActionBar.Parent;
+
+                // While a call is active the toolbar wrapper grows by the banner height so the
+                // banner fits above the toolbar.
+                if (VideoCallManager.IsUserInCall) {
+                    actionBarOverlay.LayoutParameters = new AndroidX.AppCompat.Widget.ActionBarOverlayLayout.LayoutParams(ActionBar.LayoutParams.MatchParent, supportActionBar.Height + VideoCallManager.ActiveCallBannerHeight);
+                } else {
+                    actionBarOverlay.LayoutParameters = new AndroidX.AppCompat.Widget.ActionBarOverlayLayout.LayoutParams(ActionBar.LayoutParams.MatchParent, supportActionBar.Height);
+                }
+
+                VideoCallManager.ShowActiveCallBanner(this, actionBarOverlay);
+
+            }
+            catch (Exception ex) {
+                Logger.LogException(ex);
+            }
+
+            try {
+                //Subscribe Pubnub channel if pubnub is null
+                if (PubNub == null || didUnSubscribe) {
+                    if (ViewModel?.ChannelName?.IsNullOrEmpty() == false) {
+                        // An existing client is reused; a new one is created only when none
+                        // exists.
+                        PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+                        chatRoom = ChatRoomRepository.GetChatRoom(ViewModel?.ChannelName);
+                        if (chatRoom != null) {
+                            // History is fetched from the last unsubscribe time token before
+                            // subscribing, so messages missed while away are loaded first.
+                            long timetoken = Convert.ToInt64(chatRoom.LastUnsubscribtionTimeToken);
+                            Logger.Log("DetailedHistory ({0}, {1})", ViewModel?.ChannelName, timetoken);
+                            DetailedHistory(ViewModel?.ChannelName, timetoken);
+                            Subscribe(ViewModel?.ChannelName);
+                        }
+
+                    }
+                }
+            } catch (Exception ex) {
+                Logger.LogException(ex);
+            }
+
+            SyreLinDelegate.SetInAppContext(InAppContextEnum.ConsultationChat.ToString());
+            SyreLinDelegate.ShowInAppMessage(this);
+        }
+
+        /// <summary>
+        /// Stops a voice note being recorded, if any.
+        /// </summary>
+        public void StopRecording()
+        {
+            mVoiceRecordManager?.StopRecording();
+        }
+
+        /// <summary>
+        /// Starts an outgoing voice call in this consultation (the retry of a failed attempt).
+        /// </summary>
+        public void StartVoipCall(Context context)
+        {
+            MakeVoiceCall(true, true, false);
+        }
+
+        /// <summary>
+        /// Starts an outgoing video call in this consultation (the retry of a failed attempt).
+        /// </summary>
+        public void StartVideoCall(Context context)
+        {
+            MakeVideoCall(true, false);
         }
         protected override void OnPause()
         {
