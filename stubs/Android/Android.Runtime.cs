@@ -104,22 +104,35 @@ namespace Android.Runtime
     {
         public static JValue Zero = new JValue (IntPtr.Zero);
 
-        readonly object? value;
+        // The raw 64-bit JNI jvalue and the JNI type letter it was made from (Z B C S I J F D L).
+        readonly long value;
+        readonly char kind;
 
-        public JValue (bool value) { this.value = value; }
-        public JValue (sbyte value) { this.value = value; }
-        public JValue (char value) { this.value = value; }
-        public JValue (short value) { this.value = value; }
-        public JValue (int value) { this.value = value; }
-        public JValue (long value) { this.value = value; }
-        public JValue (float value) { this.value = value; }
-        public JValue (double value) { this.value = value; }
-        public JValue (IntPtr value) { this.value = value; }
-        public JValue (IJavaObject? value) { this.value = value == null ? IntPtr.Zero : value.Handle; }
+        public JValue (bool value) { this.value = value ? 1 : 0; kind = 'Z'; }
+        public JValue (sbyte value) { this.value = value; kind = 'B'; }
+        public JValue (char value) { this.value = value; kind = 'C'; }
+        public JValue (short value) { this.value = value; kind = 'S'; }
+        public JValue (int value) { this.value = value; kind = 'I'; }
+        public JValue (long value) { this.value = value; kind = 'J'; }
+        public JValue (float value) { this.value = BitConverter.SingleToInt32Bits (value); kind = 'F'; }
+        public JValue (double value) { this.value = BitConverter.DoubleToInt64Bits (value); kind = 'D'; }
+        public JValue (IntPtr value) { this.value = (long) value; kind = 'L'; }
+        public JValue (IJavaObject? value) { this.value = value == null ? 0 : (long) value.Handle; kind = 'L'; }
 
-        internal object? Value => value;
+        internal object? Value => kind switch {
+            'Z' => value != 0,
+            'B' => (sbyte) value,
+            'C' => (char) value,
+            'S' => (short) value,
+            'I' => (int) value,
+            'J' => value,
+            'F' => BitConverter.Int32BitsToSingle ((int) value),
+            'D' => BitConverter.Int64BitsToDouble (value),
+            'L' => (IntPtr) value,
+            _ => null,
+        };
 
-        public override string ToString () => $"JValue({value})";
+        public override string ToString () => $"JValue({Value})";
     }
 
     public static class Extensions

@@ -47,25 +47,41 @@ namespace Java.Interop
 
     public struct JniArgumentValue
     {
-        // The raw 64-bit JNI jvalue, kept as it was given.
+        // The raw 64-bit JNI jvalue and the JNI type letter it was made from (Z B C S I J F D L).
         readonly long value;
-        readonly object? boxed;
+        readonly char kind;
 
-        public JniArgumentValue (bool value) { this.value = value ? 1 : 0; boxed = value; }
-        public JniArgumentValue (sbyte value) { this.value = value; boxed = value; }
-        public JniArgumentValue (char value) { this.value = value; boxed = value; }
-        public JniArgumentValue (short value) { this.value = value; boxed = value; }
-        public JniArgumentValue (int value) { this.value = value; boxed = value; }
-        public JniArgumentValue (long value) { this.value = value; boxed = value; }
-        public JniArgumentValue (float value) { this.value = BitConverter.SingleToInt32Bits (value); boxed = value; }
-        public JniArgumentValue (double value) { this.value = BitConverter.DoubleToInt64Bits (value); boxed = value; }
-        public JniArgumentValue (IntPtr value) { this.value = (long) value; boxed = value; }
-        public JniArgumentValue (JniObjectReference value) { this.value = (long) value.Handle; boxed = value.Handle; }
-        public JniArgumentValue (IJavaPeerable? value) { this.value = value == null ? 0 : (long) value.PeerReference.Handle; boxed = (IntPtr) this.value; }
+        public JniArgumentValue (bool value) { this.value = value ? 1 : 0; kind = 'Z'; }
+        public JniArgumentValue (sbyte value) { this.value = value; kind = 'B'; }
+        public JniArgumentValue (char value) { this.value = value; kind = 'C'; }
+        public JniArgumentValue (short value) { this.value = value; kind = 'S'; }
+        public JniArgumentValue (int value) { this.value = value; kind = 'I'; }
+        public JniArgumentValue (long value) { this.value = value; kind = 'J'; }
+        public JniArgumentValue (float value) { this.value = BitConverter.SingleToInt32Bits (value); kind = 'F'; }
+        public JniArgumentValue (double value) { this.value = BitConverter.DoubleToInt64Bits (value); kind = 'D'; }
+        public JniArgumentValue (IntPtr value) { this.value = (long) value; kind = 'L'; }
+        public JniArgumentValue (JniObjectReference value) { this.value = (long) value.Handle; kind = 'L'; }
+        public JniArgumentValue (IJavaPeerable? value) { this.value = value == null ? 0 : (long) value.PeerReference.Handle; kind = 'L'; }
 
-        public override string ToString () => $"JniArgumentValue({boxed ?? value})";
+        public override string ToString () => $"JniArgumentValue({Value})";
 
-        internal object? Value => boxed;
+        internal object? Value => JniValues.Box (value, kind);
+    }
+
+    static class JniValues
+    {
+        internal static object? Box (long value, char kind) => kind switch {
+            'Z' => value != 0,
+            'B' => (sbyte) value,
+            'C' => (char) value,
+            'S' => (short) value,
+            'I' => (int) value,
+            'J' => value,
+            'F' => BitConverter.Int32BitsToSingle ((int) value),
+            'D' => BitConverter.Int64BitsToDouble (value),
+            'L' => (IntPtr) value,
+            _ => null,
+        };
     }
 
     public interface IJavaPeerable : IDisposable
