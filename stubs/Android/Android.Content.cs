@@ -572,7 +572,7 @@ namespace Android.Content
 
         public virtual Context BaseContext => baseContext;
 
-        protected virtual void AttachBaseContext(Context @base) { baseContext = @base; }
+        protected internal virtual void AttachBaseContext(Context @base) { baseContext = @base; }
     }
 
     public interface IDialogInterface
@@ -950,13 +950,14 @@ namespace Android.Content.Res
         {
             if (format == null || args == null || args.Length == 0) return format;
             var next = 0;
-            return System.Text.RegularExpressions.Regex.Replace(format, @"%(?:(\d+)\$)?[-#+ 0,(]*\d*(?:\.\d+)?([sdfSxX%])", m =>
+            return global::System.Text.RegularExpressions.Regex.Replace(format, @"%(?:(\d+)\$)?[-#+ 0,(]*\d*(?:\.\d+)?([sdfSxX%])", m =>
             {
                 if (m.Groups[2].Value == "%") return "%";
                 var index = m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : next++;
-                return index >= 0 && index < args.Length ? Convert.ToString(args[index], System.Globalization.CultureInfo.InvariantCulture) : m.Value;
+                return index >= 0 && index < args.Length ? Convert.ToString(args[index], global::System.Globalization.CultureInfo.InvariantCulture) : m.Value;
             });
         }
+
         public Java.Lang.ICharSequence GetText(int id) => new Java.Lang.String(GetString(id));
         public string[] GetStringArray(int id) => Source?.GetStringArray(id) ?? new string[0];
         public int[] GetIntArray(int id) => new int[0];

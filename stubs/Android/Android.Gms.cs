@@ -44,6 +44,10 @@ namespace Android.Gms.Iid
 
 namespace Android.Gms.Tasks
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }
 
 namespace Android.Gms.Maps.Model

@@ -191,4 +191,8 @@ namespace Android.Net
 
 namespace Android.Net.Http
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }

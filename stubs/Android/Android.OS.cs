@@ -336,14 +336,35 @@ namespace Android.OS
         ReadWrite = 805306368,
     }
 
+    /// <summary>An open file: Fd is the real descriptor of the opened file.</summary>
     public class ParcelFileDescriptor : Java.Lang.Object
     {
-        public ParcelFileDescriptor(string path) { Path = path; }
+        private readonly System.IO.FileStream stream;
+
+        internal ParcelFileDescriptor(string path, bool write = false)
+        {
+            Path = path;
+            stream = new System.IO.FileStream(path, write ? System.IO.FileMode.OpenOrCreate : System.IO.FileMode.Open, write ? System.IO.FileAccess.ReadWrite : System.IO.FileAccess.Read);
+        }
+
         internal string Path { get; }
-        public static ParcelFileDescriptor Open(Java.IO.File file, ParcelFileMode mode) => new ParcelFileDescriptor(file.AbsolutePath);
+
+        public static ParcelFileDescriptor Open(Java.IO.File file, ParcelFileMode mode)
+        {
+            if (!file.Exists() && mode == ParcelFileMode.ReadOnly) throw new Java.IO.FileNotFoundException(file.AbsolutePath);
+            return new ParcelFileDescriptor(file.AbsolutePath, mode != ParcelFileMode.ReadOnly);
+        }
+
         public Java.IO.FileDescriptor FileDescriptor => new Java.IO.FileDescriptor();
-        public long StatSize => System.IO.File.Exists(Path) ? new System.IO.FileInfo(Path).Length : -1;
-        public void Close() { }
+        public int Fd => (int)stream.SafeFileHandle.DangerousGetHandle();
+        public long StatSize => stream.Length;
+        public void Close() => stream.Dispose();
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) stream.Dispose();
+            base.Dispose(disposing);
+        }
     }
 
     /// <summary>Android's storage roots, mapped under the app's data folder (see Context.FilesDir).</summary>

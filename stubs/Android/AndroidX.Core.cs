@@ -200,16 +200,3 @@ namespace AndroidX.Core.View
         public bool OnTouchEvent(MotionEvent e) => detector.OnTouchEvent(e);
     }
 }
-
-namespace AndroidX.Core.Widget
-{
-    public class NestedScrollView : Android.Widget.FrameLayout
-    {
-        public NestedScrollView(Context context) : base(context) { }
-        public NestedScrollView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public NestedScrollView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
-        protected NestedScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
-    }
-}

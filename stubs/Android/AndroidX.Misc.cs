@@ -13,24 +13,48 @@ namespace AndroidX.Annotations
 
 namespace AndroidX.Annotation
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }
 
 namespace AndroidX.AppCompat.Content.Res
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }
 
 namespace AndroidX.AppCompat.View.Menu
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }
 
 namespace AndroidX.Core.Content.PM
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }
 
 namespace AndroidX.Core.Graphics
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }
 
 namespace AndroidX.Transitions
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }

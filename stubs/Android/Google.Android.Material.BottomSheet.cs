@@ -108,12 +108,24 @@ namespace Google.Android.Material.BottomSheet
 
 namespace Google.Android.Material.BottomNavigation
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }
 
 namespace Google.Android.Material.Card
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }
 
 namespace Google.Android.Material.TextField
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }

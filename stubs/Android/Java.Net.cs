@@ -64,4 +64,8 @@ namespace Java.IO
 
 namespace Java.Security
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }

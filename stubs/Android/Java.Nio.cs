@@ -27,4 +27,8 @@ namespace Java.Nio.Charsets
 
 namespace Java.Nio.FileNio
 {
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
+    {
+    }
 }
