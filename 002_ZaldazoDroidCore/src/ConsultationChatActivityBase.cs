@@ -358,9 +358,9 @@ namespace Zaldazo.Droid.Core
                 // While a call is active the toolbar wrapper grows by the banner height so the
                 // banner fits above the toolbar.
                 if (VideoCallManager.IsUserInCall) {
-                    actionBarOverlay.LayoutParameters = new AndroidX.AppCompat.Widget.ActionBarOverlayLayout.LayoutParams(ActionBar.LayoutParams.MatchParent, supportActionBar.Height + VideoCallManager.ActiveCallBannerHeight);
+                    actionBarOverlay.LayoutParameters = new AndroidX.AppCompat.Widget.ActionBarOverlayLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, supportActionBar.Height + VideoCallManager.ActiveCallBannerHeight);
                 } else {
-                    actionBarOverlay.LayoutParameters = new AndroidX.AppCompat.Widget.ActionBarOverlayLayout.LayoutParams(ActionBar.LayoutParams.MatchParent, supportActionBar.Height);
+                    actionBarOverlay.LayoutParameters = new AndroidX.AppCompat.Widget.ActionBarOverlayLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, supportActionBar.Height);
                 }
 
                 VideoCallManager.ShowActiveCallBanner(this, actionBarOverlay);

@@ -611,7 +611,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (Exception ex)
             {
-                ex.Log();
+                Logger.Log(ex);
             }
         }
     }

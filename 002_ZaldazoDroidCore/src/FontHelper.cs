@@ -21,6 +21,18 @@ namespace Zaldazo.Droid.Core
 /// </summary>
 public static class FontHelper
 {
+/// <summary>
+/// The font tags SetCustomFont understands, by name.
+/// </summary>
+public enum FontNames
+{
+TextView,
+EditText,
+RadioButton,
+Regular,
+Medium,
+Button
+}
 
 
 public static string MainFontName

@@ -354,7 +354,7 @@ namespace Zaldazo.Droid.Core
             {
                 // Unlike the other handlers, this failure is shown to the user instead of only
                 // being logged.
-                DialogHelper.ShowErrorAlert(context, Globalization.LocalizedString("Error"), ex.HandleExceptionAndGetErrorMsg(nameof(HandleSeeAllClick)));
+                DialogHelper.ShowErrorAlert(context, Globalization.LocalizedString("Error"), ex.HandleExceptionAndGetErrorMsg(memberName: nameof(HandleSeeAllClick)));
             }
         }
         /// <summary>

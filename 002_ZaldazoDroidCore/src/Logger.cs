@@ -41,7 +41,7 @@ namespace Zaldazo.Droid.Core
         /// Caller info is filled in by the compiler. Duplicate keys in a caller-supplied attributes
         /// dictionary make Add throw before tracking.
         /// </summary>
-        public static void LogException(Exception ex, Dictionary<string, string> attributes = null, [CallerMemberName]string memberName = "", [CallerFilePath]string sourceFilePath = "", [CallerLineNumber]int sourceLineNumber = 0)
+        public static void LogException(this Exception ex, Dictionary<string, string> attributes = null, [CallerMemberName]string memberName = "", [CallerFilePath]string sourceFilePath = "", [CallerLineNumber]int sourceLineNumber = 0)
         {
             if (attributes == null)
             {
@@ -81,7 +81,7 @@ namespace Zaldazo.Droid.Core
         /// <summary>
         /// Logs first, then maps the exception to a user-facing message.
         /// </summary>
-        public static string HandleExceptionAndGetErrorMsg(Exception ex, Dictionary<string, string> attributes = null
+        public static string HandleExceptionAndGetErrorMsg(this Exception ex, Dictionary<string, string> attributes = null
             , string clientMsg = null, [CallerMemberName]string memberName = "", [CallerFilePath]string sourceFilePath = "", [CallerLineNumber]int sourceLineNumber = 0)
         {
             LogException(ex, attributes, memberName, sourceFilePath, sourceLineNumber);

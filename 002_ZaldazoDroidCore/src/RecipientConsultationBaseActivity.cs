@@ -1,4 +1,5 @@
 using System;
+using Zaldazo.Droid.Core.Helpers.FilePreview;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

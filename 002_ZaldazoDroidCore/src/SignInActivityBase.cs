@@ -56,7 +56,7 @@ namespace Zaldazo.Droid.Core
             var sessionTimeoutMsg = Intent.GetStringExtra("sessionTimeoutMsg");
             if (isSessionTimeout && !string.IsNullOrEmpty(sessionTimeoutMsg))
             {
-                DialogHelper.ShowErrorAlert(this, alertMessage: sessionTimeoutMsg);
+                DialogHelper.ShowErrorAlert(this, error: sessionTimeoutMsg);
             }
         }
         [Export("GetOtherApp_Clicked")]

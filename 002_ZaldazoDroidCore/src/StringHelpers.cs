@@ -14,7 +14,7 @@ namespace Zaldazo.Droid.Core
         /// Splits on word boundaries and keeps only the part before any apostrophe, e.g. "don't
         /// stop" gives ["don", "stop"].
         /// </summary>
-        public static string[] GetWords(string input)
+        public static string[] GetWords(this string input)
         {
             // The pattern can match zero-length strings between boundaries; the filter drops
             // those.

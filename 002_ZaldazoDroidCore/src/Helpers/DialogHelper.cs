@@ -37,9 +37,12 @@ namespace Zaldazo.Droid.Core
             return ShowErrorAlert(context, Globalization.LocalizedString("Error"), error);
         }
 
-        public static Android.App.AlertDialog ShowErrorAlert(Context context, string alertTitle = null, string alertMessage = null)
+        /// <summary>
+        /// message is the alert's title line, error the error text under it.
+        /// </summary>
+        public static Android.App.AlertDialog ShowErrorAlert(Context context, string message, string error)
         {
-            return ShowAlert(context, alertTitle, alertMessage);
+            return ShowAlert(context, message, error);
         }
 
         public static Android.App.AlertDialog ShowErrorAlertOkCancel(Context context, string title, string message, string okText, Action onOk)
