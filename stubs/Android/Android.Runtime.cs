@@ -1110,3 +1110,42 @@ namespace Android.Runtime
         }
     }
 }
+
+namespace Android.Runtime
+{
+    /// <summary>A .NET stream handed to Java as a java.io.InputStream.</summary>
+    [Register ("mono/android/runtime/InputStreamAdapter")]
+    public class InputStreamAdapter : Java.Lang.Object
+    {
+        public InputStreamAdapter (System.IO.Stream stream)
+        {
+            BaseStream = stream ?? throw new ArgumentNullException (nameof (stream));
+        }
+
+        public System.IO.Stream BaseStream { get; }
+
+        public virtual int Read () => BaseStream.ReadByte ();
+
+        public virtual int Read (byte []? bytes) => Read (bytes, 0, bytes?.Length ?? 0);
+
+        public virtual int Read (byte []? bytes, int offset, int length)
+        {
+            if (bytes == null)
+                throw new ArgumentNullException (nameof (bytes));
+            int n = BaseStream.Read (bytes, offset, length);
+            return n == 0 && length > 0 ? -1 : n;
+        }
+
+        public virtual void Close () => BaseStream.Close ();
+
+        public static IntPtr ToLocalJniHandle (System.IO.Stream? value)
+        {
+            if (value == null)
+                return IntPtr.Zero;
+            var adapter = new InputStreamAdapter (value);
+            // The Java side holds the adapter (and so the stream) for as long as the handle lives.
+            JniHandles.Get (adapter.Handle)!.Value = adapter;
+            return JNIEnv.ToLocalJniHandle (adapter);
+        }
+    }
+}

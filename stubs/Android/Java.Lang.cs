@@ -93,7 +93,7 @@ namespace Java.Lang
             var theirs = JniHandles.Get (other.Handle);
             if (mine == null || theirs == null)
                 return false;
-            return ReferenceEquals (mine, theirs) || (mine.Value is not null and not IList and not ICollection && Equals (mine.Value, theirs.Value));
+            return ReferenceEquals (mine, theirs) || (mine.Value is string or ValueType && Equals (mine.Value, theirs.Value));
         }
 
         public override int GetHashCode ()
@@ -115,7 +115,7 @@ namespace Java.Lang
                 return b ? "true" : "false";
             if (instance.Value is IFormattable f)
                 return f.ToString (null, System.Globalization.CultureInfo.InvariantCulture);
-            if (instance.Value != null && instance.Value is not ICollection)
+            if (instance.Value is ValueType)
                 return instance.Value.ToString ();
             return instance.ClassName.Replace ('/', '.') + "@" + GetHashCode ().ToString ("x");
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Android.Runtime;
+using Java.Interop;
 using Com.Syrelin.Core.Internal.Lifecycle;
 using Com.Syrelin.Core.Internal.Listeners;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Syrelin.Core.Internal.Listeners {
 	[global::Android.Runtime.Register ("com/syrelin/core/internal/listeners/OnJobCompleteListener", DoNotGenerateAcw=true)]

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Syrelin.Core.Internal.Location {
 	[global::Android.Runtime.Register ("com/syrelin/core/internal/location/GeofenceHandler", DoNotGenerateAcw=true)]

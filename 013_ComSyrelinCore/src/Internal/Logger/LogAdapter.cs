@@ -1,5 +1,6 @@
 using System;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Syrelin.Core.Internal.Logger {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.syrelin.core.internal.logger']/interface[@name='LogAdapter']"
@@ -153,7 +154,7 @@ namespace Com.Syrelin.Core.Internal.Logger {
 			__args [2] = new JValue (native_subTag);
 			__args [3] = new JValue (native_message);
 			// A null throwable is passed as a null Java reference.
-			__args [4] = new JValue (throwable == null ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+			__args [4] = new JValue (throwable == null ? IntPtr.Zero : throwable.Handle);
 			JNIEnv.CallVoidMethod (Handle, id_log_ILjava_lang_String_Ljava_lang_String_Ljava_lang_String_Ljava_lang_Throwable_, __args);
 			// Without these deletes, repeated logging would keep filling the JNI local reference
 			// table.

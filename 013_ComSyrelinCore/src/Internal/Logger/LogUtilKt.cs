@@ -62,7 +62,7 @@ namespace Com.Syrelin.Core.Internal.Logger
 				__args [1] = new JniArgumentValue (native_tag);
 				__args [2] = new JniArgumentValue (native_subTag);
 				__args [3] = new JniArgumentValue (native_message);
-				__args [4] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [4] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : throwable.Handle);
 				_members.StaticMethods.InvokeVoidMethod ("logMessage.(ILjava/lang/String;Ljava/lang/String;Ljava/lang/String;Ljava/lang/Throwable;)V", __args);
 			} finally {
 				global::Android.Runtime.JNIEnv.DeleteLocalRef (native_tag);

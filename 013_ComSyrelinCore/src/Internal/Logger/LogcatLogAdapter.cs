@@ -1,4 +1,5 @@
 using Android.Runtime;
+using Java.Interop;
 using System;
 
 namespace Com.Syrelin.Core.Internal.Logger {
@@ -93,7 +94,7 @@ namespace Com.Syrelin.Core.Internal.Logger {
 				__args [1] = new JniArgumentValue (native_tag);
 				__args [2] = new JniArgumentValue (native_subTag);
 				__args [3] = new JniArgumentValue (native_message);
-				__args [4] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [4] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : throwable.Handle);
 				_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 			} finally {
 				JNIEnv.DeleteLocalRef (native_tag);

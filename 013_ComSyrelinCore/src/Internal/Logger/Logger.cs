@@ -164,7 +164,7 @@ namespace Com.Syrelin.Core.Internal.Logger
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
 				__args [0] = new JniArgumentValue (level);
-				__args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : throwable.Handle);
 				__args [2] = new JniArgumentValue ((message == null) ? IntPtr.Zero : ((global::Java.Lang.Object) message).Handle);
 				_members.InstanceMethods.InvokeNonvirtualVoidMethod ("log.(ILjava/lang/Throwable;Lkotlin/jvm/functions/Function0;)V", this, __args);
 			} finally {
@@ -214,7 +214,7 @@ namespace Com.Syrelin.Core.Internal.Logger
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [3];
 				__args [0] = new JniArgumentValue (level);
-				__args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+				__args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : throwable.Handle);
 				__args [2] = new JniArgumentValue ((message == null) ? IntPtr.Zero : ((global::Java.Lang.Object) message).Handle);
 				_members.StaticMethods.InvokeVoidMethod ("print.(ILjava/lang/Throwable;Lkotlin/jvm/functions/Function0;)V", __args);
 			} finally {
@@ -419,7 +419,7 @@ namespace Com.Syrelin.Core.Internal.Logger
 				try {
 					JniArgumentValue* __args = stackalloc JniArgumentValue [3];
 					__args [0] = new JniArgumentValue (level);
-					__args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : ((global::Java.Lang.Object) throwable).Handle);
+					__args [1] = new JniArgumentValue ((throwable == null) ? IntPtr.Zero : throwable.Handle);
 					__args [2] = new JniArgumentValue ((message == null) ? IntPtr.Zero : ((global::Java.Lang.Object) message).Handle);
 					_members.InstanceMethods.InvokeNonvirtualVoidMethod ("print.(ILjava/lang/Throwable;Lkotlin/jvm/functions/Function0;)V", this, __args);
 				} finally {

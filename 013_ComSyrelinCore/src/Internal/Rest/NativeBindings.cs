@@ -317,7 +317,7 @@ namespace Com.Syrelin.Core.Internal.Rest.Interceptor {
 			__args [1] = new JValue (native_log);
 			// A null Throwable is passed to Java as null. Its handle belongs to the managed peer,
 			// so unlike the two strings it is not deleted after the call.
-			__args [2] = new JValue (t == null ? IntPtr.Zero : ((global::Java.Lang.Object) t).Handle);
+			__args [2] = new JValue (t == null ? IntPtr.Zero : t.Handle);
 			JNIEnv.CallVoidMethod  (Handle, id_errorLog_Ljava_lang_String_Ljava_lang_String_Ljava_lang_Throwable_, __args);
 			JNIEnv.DeleteLocalRef (native_tag);
 			JNIEnv.DeleteLocalRef (native_log);
