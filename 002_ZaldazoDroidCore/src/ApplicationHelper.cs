@@ -6,7 +6,6 @@ using AndroidX.AppCompat.App;
 
 using Plugin.CurrentActivity;
 
-using Constants = Zaldazo.Common.Constants.Constants;
 
 namespace Zaldazo.Droid.Core
 {

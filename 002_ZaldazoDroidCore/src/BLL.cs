@@ -12,7 +12,6 @@ using Android.Content;
 using Zaldazo.Droid.Core;
 using System.Net.Http.Headers;
 using Java.Util;
-using PaymentOrderDto = Zaldazo.Backend.Service.ServiceModel.PaymentOrderDto;
 
 namespace Zaldazo.Droid.Core
 {
@@ -997,7 +996,7 @@ namespace Zaldazo.Droid.Core
                 userId = AppPreferencesHelper.GetInt("UserId");
             }
 
-            var request = new WorkerPendingReservation();
+            var request = new WorkerPendingReservation { UserName = userName, UserId = userId };
             SignRequest(request.ToGetUrl(), request.ToStringDictionary());
             var response = await ServiceClient.GetAsync(request);
             return response;
@@ -1053,7 +1052,33 @@ namespace Zaldazo.Droid.Core
                 userId = AppPreferencesHelper.GetInt("UserId");
             }
 
-            var request = new WorkerActivityStatus();
+            var request = new WorkerActivityStatus { UserName = userName, UserId = userId };
+            SignRequest(request.ToGetUrl(), request.ToStringDictionary());
+            var response = await ServiceClient.GetAsync(request);
+            return response;
+        }
+
+        /// <summary>
+        /// The Twilio client token of the signed-in contact-centre user.
+        /// </summary>
+        public static async Task<CapabilityTokenResponse> GetTwilioCapabilityToken()
+        {
+            var request = new CapabilityToken
+            {
+                UserName = AppPreferencesHelper.Get("UserName"),
+                UserId = AppPreferencesHelper.GetInt("UserId")
+            };
+            SignRequest(request.ToGetUrl(), request.ToStringDictionary());
+            var response = await ServiceClient.GetAsync(request);
+            return response;
+        }
+
+        /// <summary>
+        /// Who the contact centre assigned to the task of an incoming call.
+        /// </summary>
+        public static async Task<TaskAssignedWorkerResponse> GetTaskAssignedWorkerInfo(string taskSid)
+        {
+            var request = new TaskAssignedWorkerRequest { TaskSid = taskSid };
             SignRequest(request.ToGetUrl(), request.ToStringDictionary());
             var response = await ServiceClient.GetAsync(request);
             return response;

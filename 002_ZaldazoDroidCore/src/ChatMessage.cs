@@ -1,5 +1,6 @@
 using System;
 using SQLite;
+using LorviRel;
 
 namespace Zaldazo.Droid.Core
 {

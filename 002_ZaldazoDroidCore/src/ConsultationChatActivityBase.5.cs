@@ -225,7 +225,7 @@ namespace Zaldazo.Droid.Core
 
         /// <param name="text">text message. if it is an audio message then leave this null</param>
         /// <param name="type">whether a text, audio, or image message</param>
-        public int SaveChatMessage(int id, MessageType type, DestinationType destination, string senderId, string receiverId, string senderDisplayName, string text, DateTime creationDate, string localMediaItemFileUrl, string remoteMediaItemS3Url, DeliveryStatusType Status = DeliveryStatusType.Pending, double mediaDurationInSeconds = 0, DateTime? receivedTimeStamp = default)
+        public int SaveChatMessage(int id, MessageType type, DestinationType destination, string senderId, string receiverId, string senderDisplayName, string text, DateTime creationDate, string localMediaItemFileUrl, string remoteMediaItemS3Url = null, DeliveryStatusType Status = DeliveryStatusType.Pending, double mediaDurationInSeconds = 0, DateTime? receivedTimeStamp = default)
         {
             ChatMessage currentMessage =  null;
 
@@ -897,7 +897,7 @@ namespace Zaldazo.Droid.Core
             ChooseVideoFormGallery();
         }
 
-        protected override void SendMessage(string messageText, LorviRel.UserType userType, Xamarin.Android.ChatInputView.Lib.AudioRecordView.AudioRecordView.MessageType MsgType = default)
+        protected override void SendMessage(string messageText, LorviRel.UserType userType, LorviRel.MessageType MsgType = default)
         {
             base.SendMessage(messageText, userType);
 

@@ -683,7 +683,7 @@ namespace Zaldazo.Droid.Core
         private void TrackMixpanelEvents(string url, WebUrlNavigationMode urlNavigationMode)
         {
             string eventName = "Clicked Web Url In Chat";
-            IDictionary<string, object> props = new Dictionary<string, object>();
+            var props = new Dictionary<string, object>();
             props.Add("Url", url);
             props.Add("Mode", urlNavigationMode.ToString());
             props.Add("ConsultationId", ViewModel.ConsultationId);

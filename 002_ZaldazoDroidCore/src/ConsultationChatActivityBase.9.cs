@@ -58,8 +58,8 @@ namespace Zaldazo.Droid.Core
 
             // The bubble's timestamp comes from a second DateTime.UtcNow, so it can differ
             // slightly from the stored one.
-            RunOnUiThread(() => { DisplayChatMessage(mId: msgId, type: MessageType.Video, text: caption, creatorId: SenderId, displayName: SenderDisplayName, timeStamp: DateTime.UtcNow,
-                media: filePath, isMine: true, showInListView: true, isNewMessage: true, status: DeliveryStatusType.Pending, duration: duration); });
+            RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Video, text: caption, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow,
+                mediaAssetUrl: filePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: duration); });
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Zaldazo.Droid.Core
                             DeliveryStatusType.Pending,
                             0);
 
-                        RunOnUiThread(() => { DisplayChatMessage(mId: msgId, type: MessageType.Photo, text: (!string.IsNullOrWhiteSpace(item.FileText) ? item.FileText : null), creatorId: SenderId, displayName: SenderDisplayName, timeStamp: DateTime.UtcNow, media: item.FileDevicePath, isMine: true, showInListView: true, isNewMessage: true, status: DeliveryStatusType.Pending, duration: 0); });
+                        RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Photo, text: (!string.IsNullOrWhiteSpace(item.FileText) ? item.FileText : null), senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: 0); });
                     }
                     catch (Exception ex) { Logger.LogException(ex); }
                 }
@@ -162,7 +162,7 @@ namespace Zaldazo.Droid.Core
                             DeliveryStatusType.Pending,
                             duration);
 
-                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(mId: msgId, type: MessageType.Video, text: (!string.IsNullOrWhiteSpace(item.FileText) ? item.FileText : null), creatorId: SenderId, displayName: SenderDisplayName, timeStamp: DateTime.UtcNow, media: item.FileDevicePath, isMine: true, showInListView: true, isNewMessage: true, status: DeliveryStatusType.Pending, duration: duration); });
+                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Video, text: (!string.IsNullOrWhiteSpace(item.FileText) ? item.FileText : null), senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: duration); });
 
                     }
                     catch (Exception ex) { Logger.LogException(ex); }
@@ -199,7 +199,7 @@ namespace Zaldazo.Droid.Core
                             null,
                             DeliveryStatusType.Pending,
                             duration);
-                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(mId: msgId, type: MessageType.Audio, text: null, creatorId: SenderId, displayName: SenderDisplayName, timeStamp: DateTime.UtcNow, media: item.FileDevicePath, isMine: true, showInListView: true, isNewMessage: true, status: DeliveryStatusType.Pending, duration: duration); });
+                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Audio, text: null, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: duration); });
 
                     }
                     catch (Exception ex) { Logger.LogException(ex); }
@@ -222,7 +222,7 @@ namespace Zaldazo.Droid.Core
                             null,
                             DeliveryStatusType.Pending,
                             0);
-                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(mId: msgId, type: MessageType.Pdf, text: null, creatorId: SenderId, displayName: SenderDisplayName, timeStamp: DateTime.UtcNow, media: item.FileDevicePath, isMine: true, showInListView: true, isNewMessage: true, status: DeliveryStatusType.Pending, duration: 0); });
+                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Pdf, text: null, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: 0); });
 
                     }
                     catch (Exception ex) { Logger.LogException(ex); }
@@ -245,7 +245,7 @@ namespace Zaldazo.Droid.Core
                             null, //thumbnail Shared location absolute path
                             DeliveryStatusType.Pending,
                             0);
-                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(mId: msgId, type: MessageType.File, text: null, creatorId: SenderId, displayName: SenderDisplayName, timeStamp: DateTime.UtcNow, media: item.FileDevicePath, isMine: true, showInListView: true, isNewMessage: true, status: DeliveryStatusType.Pending, duration: 0); });
+                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.File, text: null, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: 0); });
 
                     }
                     catch (Exception ex) { Logger.LogException(ex); }
@@ -735,7 +735,7 @@ namespace Zaldazo.Droid.Core
             var task = System.Threading.Tasks.Task.Run(() => {
                 try {
                     foreach (string singleTextMessage in ForwardedTexts) {
-                        SendMessage(singleTextMessage, UserType.SELF, Xamarin.Android.ChatInputView.Lib.AudioRecordView.AudioRecordView.MessageType.TEXT);
+                        SendMessage(singleTextMessage, UserType.SELF, LorviRel.MessageType.TEXT);
                     }
 
                     // The shared list is cleared only after every send returns, so an exception

@@ -30,7 +30,6 @@ using uk.co.deanwild.materialshowcaseview;
 using Math = System.Math;
 using Exception = System.Exception;
 using Environment = System.Environment;
-using Console = Zaldazo.Mobile.Foundation.Models.Extensions.Console;
 using Java.Lang.Annotation;
 using static Android.Graphics.ImageDecoder;
 using Android.Views.InputMethods;

@@ -208,7 +208,7 @@ SetCustomFont (negativeButton, "Button", "", false);
 /// An empty asset is resolved from the tag; an unknown tag leaves it empty, so the cache lookup
 /// fails and the view keeps its font.
 /// </summary>
-public static void SetCustomFont(TextView sender, string tag, string asset = "", bool isNew = false)
+public static void SetCustomFont(this TextView sender, string tag, string asset = "", bool isNew = false)
 {
 Typeface tf = null;
 if (string.IsNullOrEmpty(asset))

@@ -153,7 +153,7 @@ namespace Zaldazo.Droid.Core
                         }
                         catch (System.Exception ex)
                         {
-                            ex.LogException(nameof(OnBindViewHolder));
+                            ex.LogException(memberName: nameof(OnBindViewHolder));
                         }
                     }
                     else
@@ -311,7 +311,7 @@ namespace Zaldazo.Droid.Core
             catch (System.Exception ex)
             {
                 // Any bind failure is logged, and the row stays as last bound or freshly inflated.
-                ex.LogException(nameof(OnBindViewHolder));
+                ex.LogException(memberName: nameof(OnBindViewHolder));
             }
 
         }
@@ -336,7 +336,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (System.Exception ex)
             {
-                ex.LogException(nameof(AppendCollectionCountToTitle));
+                ex.LogException(memberName: nameof(AppendCollectionCountToTitle));
             }
         }
 
@@ -458,14 +458,14 @@ namespace Zaldazo.Droid.Core
                     // others use the medium font.
                     if (HasDiscoveryHeader || searchType == SearchType.AdvancedSearch)
                     {
-                        FontHelper.SetCustomFont(holder.TitleTextView, "Regular", restString: string.Empty, checkRTL: true);
+                        FontHelper.SetCustomFont(holder.TitleTextView, "Regular");
                     }
                     else
                     {
-                        FontHelper.SetCustomFont(holder.TitleTextView, "Medium", restString: string.Empty, checkRTL: true);
+                        FontHelper.SetCustomFont(holder.TitleTextView, "Medium");
                     }
-                    FontHelper.SetCustomFont(holder.SubtitleTextView, "Regular", restString: string.Empty, checkRTL: true);
-                    FontHelper.SetCustomFont(holder.SeeAllButton, "Regular", restString: string.Empty, checkRTL: true);
+                    FontHelper.SetCustomFont(holder.SubtitleTextView, "Regular");
+                    FontHelper.SetCustomFont(holder.SeeAllButton, "Regular");
                     // With a null TransformationMethod, "See all" keeps its localized casing
                     // instead of the button's default all caps.
                     holder.SeeAllButton.TransformationMethod = null;
@@ -487,7 +487,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (System.Exception ex)
             {
-                ex.LogException(nameof(OnCreateViewHolder));
+                ex.LogException(memberName: nameof(OnCreateViewHolder));
                 return null;
             }
         }
@@ -521,7 +521,7 @@ namespace Zaldazo.Droid.Core
                 }
                 catch (System.Exception ex)
                 {
-                    ex.LogException(nameof(SeeAllClicked));
+                    ex.LogException(memberName: nameof(SeeAllClicked));
                 }
 
                 // DoctorSearch passes false and the grouped defaults pass true. The target screen
@@ -582,7 +582,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (System.Exception ex)
             {
-                ex.LogException(nameof(SeeAllClicked));
+                ex.LogException(memberName: nameof(SeeAllClicked));
             }
         }
         /// <summary>
@@ -598,7 +598,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (System.Exception ex)
             {
-                ex.LogException(nameof(UpdateAdapter));
+                ex.LogException(memberName: nameof(UpdateAdapter));
             }
 
         }

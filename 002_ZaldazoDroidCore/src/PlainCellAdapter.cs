@@ -19,7 +19,7 @@ namespace Zaldazo.Droid.Core
         private SectionViewModel sectionModel;
 
         List<PlainItemVM> itemModelList = new List<PlainItemVM>();
-        public PlainCellAdapter(SectionViewModel sectionModel, Context context, bool isSeeAllView)
+        public PlainCellAdapter(SectionViewModel sectionModel, Context context, bool isSeeAllView = false)
         {
             try
             {

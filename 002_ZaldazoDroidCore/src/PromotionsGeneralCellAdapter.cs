@@ -27,7 +27,7 @@ namespace Zaldazo.Droid.Core
 
 		SectionViewModel sectionModel;
 
-		public PromotionsGeneralCellAdapter(SectionViewModel sectionModel, Context context, bool isPromotionType1, bool isSeeAllView = false)
+		public PromotionsGeneralCellAdapter(SectionViewModel sectionModel, Context context, bool isPromotionType1 = false, bool isSeeAllView = false)
 		{
 			try
 			{

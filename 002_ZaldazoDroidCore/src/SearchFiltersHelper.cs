@@ -1206,7 +1206,7 @@ namespace Zaldazo.Droid.Core
         /// which single id seeds the request. Both Request and DoctorAdvancedSearch are always
         /// created, which later code relies on.
         /// </summary>
-        public static AdvancedSearchDataModel GetAdvancedSearchModel<T>(T model, SectionViewModel sectionViewModel, bool isSeeAll) where T : SectionItemViewModel
+        public static AdvancedSearchDataModel GetAdvancedSearchModel<T>(T model, SectionViewModel sectionViewModel, bool isSeeAll = false) where T : SectionItemViewModel
         {
             try
             {

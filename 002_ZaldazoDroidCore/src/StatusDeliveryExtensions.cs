@@ -1,3 +1,6 @@
+using LorviRel;
+using Zaldazo.Backend.Service.ServiceModel;
+
 namespace Zaldazo.Droid.Core
 {
     public static class StatusDeliveryExtensions
@@ -36,6 +39,14 @@ namespace Zaldazo.Droid.Core
                     }
 
             }
+        }
+
+        /// <summary>
+        /// The state's name, which is how the server writes consultation states.
+        /// </summary>
+        public static string ToFriendlyString(this ConsultationState me)
+        {
+            return me.ToString();
         }
     }
 

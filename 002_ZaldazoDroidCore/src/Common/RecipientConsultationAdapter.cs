@@ -1,4 +1,5 @@
 using System;
+using LorviRel;
 using System.Collections.Generic;
 using AndroidX.RecyclerView.Widget;
 using Android.Views;

@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Util;
 using AndroidX.Core.App;
 using Java.Lang;
-using Invariables = Zaldazo.Common.Constants.Invariables;
 
 namespace Zaldazo.Droid.Core.Modules.VideoCalls
 {

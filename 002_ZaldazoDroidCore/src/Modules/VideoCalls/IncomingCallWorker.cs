@@ -3,7 +3,6 @@ using System.Text;
 using Android.OS;
 using Android.Content;
 using Java.Lang;
-using Invariables = Zaldazo.Common.Constants.Invariables;
 using Android.Util;
 using AndroidX.Work;
 using AndroidX.Core.App;
