@@ -6,6 +6,10 @@ namespace AndroidMediaPicker.Helpers
     public enum FetchMediaType
     {
         Image,
-        Video
+        Video,
+        /// <summary>
+        /// The name the chat screens use for Image; the same value.
+        /// </summary>
+        Images = Image
     }
 }
