@@ -75,7 +75,7 @@ namespace Zaldazo.Droid.Core
                 Logger.LogException(e);
             }
         }
-        public static void LoginUser(string userId, Dictionary<string, string> Meta)
+        public static void LoginUser(string userId, Dictionary<string, string> Meta = null)
         {
             try
             {             
@@ -428,7 +428,7 @@ namespace Zaldazo.Droid.Core
         /// these are skipped by the empty and null checks. A null Meta only re-identifies the user
         /// and does not update SyreLin.
         /// </summary>
-        public static void LoginUserPeopleAddOn(string userId, Dictionary<string, string> Meta)
+        public static void LoginUserPeopleAddOn(string userId, Dictionary<string, string> Meta = null)
         {
             try
             {

@@ -875,7 +875,7 @@ namespace Zaldazo.Droid.Core
         /// </summary>
         /// <param name="context">current activity context</param>
         /// <param name="requestData">Section View Model to be pass to next navigated screen</param>
-        public static void NavigateToDynamicRenderActivity(Context context, SectionViewModel requestData, bool isDetailRenderType, int primaryEntityId)
+        public static void NavigateToDynamicRenderActivity(Context context, SectionViewModel requestData, bool isDetailRenderType = false, int primaryEntityId = 0)
         {
             try
             {

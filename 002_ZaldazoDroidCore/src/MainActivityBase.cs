@@ -626,7 +626,7 @@ namespace Zaldazo.Droid.Core
         /// Receives media files from google drive, gallery etc and stores in SharedFileList for processing
         /// </summary>
         /// <param name="isLogout"></param>
-        public void ReceiveIntent(bool isLogout)
+        public void ReceiveIntent(bool isLogout = false)
         {
             try
             {

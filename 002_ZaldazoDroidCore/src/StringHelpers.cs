@@ -11,6 +11,14 @@ namespace Zaldazo.Droid.Core
     public static class StringHelpers
     {
         /// <summary>
+        /// The text of the string resource named by key, as Globalization.LocalizedString gives it.
+        /// </summary>
+        public static string LocalizedString(this string key)
+        {
+            return Globalization.LocalizedString(key);
+        }
+
+        /// <summary>
         /// Splits on word boundaries and keeps only the part before any apostrophe, e.g. "don't
         /// stop" gives ["don", "stop"].
         /// </summary>
@@ -43,7 +51,7 @@ namespace Zaldazo.Droid.Core
         /// </summary>
         /// <param name="newContent"></param>
         /// <returns></returns>
-        public static string NormalizeToEnglishDigits(string newContent)
+        public static string NormalizeToEnglishDigits(this string newContent)
         {
             var original = newContent;
 
