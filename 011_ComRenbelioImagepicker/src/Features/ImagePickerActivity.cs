@@ -172,7 +172,7 @@ namespace Com.Renbelio.Imagepicker.Features
 	/// </remarks>
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.renbelio.imagepicker.features']/interface[@name='ImagePickerInteractionListener']"
 	[global::Android.Runtime.Register ("com/renbelio/imagepicker/features/ImagePickerInteractionListener", DoNotGenerateAcw=true)]
-	public partial interface IImagePickerInteractionListener : global::Java.Interop.IJavaPeerable {
+	public partial interface IImagePickerInteractionListener : global::Android.Runtime.IJavaObject, global::Java.Interop.IJavaPeerable {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.renbelio.imagepicker.features']/interface[@name='ImagePickerInteractionListener']/method[@name='cancel' and count(parameter)=0]"
 		[Register ("cancel", "()V", "GetCancelHandler:Com.Renbelio.Imagepicker.Features.IImagePickerInteractionListenerInvoker, AndroidImagePickerBinding")]
 		void Cancel ();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Renbelio.Imagepicker.Model {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.renbelio.imagepicker.model']/class[@name='Folder']"

@@ -1,5 +1,6 @@
 using System;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Renbelio.Imagepicker.View {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.renbelio.imagepicker.view']/class[@name='SquareFrameLayout']"
