@@ -591,7 +591,7 @@ namespace Zaldazo.Droid.Core
                             intent4.PutExtra("VideoTitle", dataModel.TitleText);
                             // The video URL is taken only from VideoItemViewModel items; any other
                             // item type passes a null URL.
-                            intent4.PutExtra("VideoWebUrl", (dataModel as VideoItemViewModel)?.VideoUrl);
+                            intent4.PutExtra("VideoWebUrl", (dataModel as VideoItemVM)?.VideoUrl);
                             context.StartActivity(intent4);
                             break;
                         }
