@@ -1,0 +1,676 @@
+// Plays Android's part for the app, and no more: loads the app assembly, creates its [Application] and starts its
+// MainLauncher activity, then starts/finishes activities as intents ask (lifecycle, results, launch modes, task
+// flags), starts services, keeps the dialogs shown, lays out lists and pagers, runs posted work on the main looper,
+// and lets a user (or a test) tap, type, pick rows and go back. Usable from code; Program.cs drives it from stdin.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.Content.PM;
+using Android.OS;
+using Android.Runtime;
+using Android.Views;
+using Android.Widget;
+using AndroidX.RecyclerView.Widget;
+
+namespace Zaldazo.Launcher
+{
+    public sealed class AppLauncher : IActivityHost
+    {
+        public const string DefaultAppAssembly = "Zaldazo.UserApp.Droid.dll";
+
+        enum State { Destroyed = -1, Created = 0, Started = 1, Resumed = 2 }
+
+        sealed class Record
+        {
+            public Activity Activity;
+            public Type Type;
+            public Activity Caller;
+            public int RequestCode = -1;
+            public State State;
+            public bool WasStopped;
+            public IMenu Menu;
+            public bool NoHistory;
+        }
+
+        readonly List<Record> stack = new List<Record>();
+        readonly List<Action> pending = new List<Action>();
+        readonly List<Dialog> dialogs = new List<Dialog>();
+        readonly Dictionary<Type, Service> services = new Dictionary<Type, Service>();
+        readonly Instrumentation instrumentation = new Instrumentation();
+        readonly LooperContext context = new LooperContext();
+        readonly ConditionalWeakTable<View, object> laidOutAdapters = new ConditionalWeakTable<View, object>();
+        readonly ConditionalWeakTable<AbsListView, ListRows> listRows = new ConditionalWeakTable<AbsListView, ListRows>();
+        readonly List<Assembly> appAssemblies = new List<Assembly>();
+        int serviceStartId;
+
+        sealed class ListRows { public int Version = -1; public List<View> Rows = new List<View>(); }
+
+        /// <summary>Where the app assembly and its Resources/ folder are.</summary>
+        public string AppDirectory { get; }
+        public Assembly AppAssembly { get; }
+        public ResourceTable Resources { get; }
+        public Inflater Inflater { get; }
+        public Application Application { get; private set; }
+
+        /// <summary>Rows a list lays out, as a phone's screen (and a bit of scrolling) would show.</summary>
+        public int VisibleRows { get; set; } = 30;
+        /// <summary>How long a step waits for work posted with a delay (splash timers and the like), in ms.</summary>
+        public int DelayWindowMs { get; set; } = 4000;
+        /// <summary>How long a step waits for the app's running async work (calls to the back end), in ms.</summary>
+        public int BusyTimeoutMs { get; set; } = 60000;
+        /// <summary>True: a crash in the app's code is thrown out of the step (tests); false: kept in <see cref="Crashes"/>.</summary>
+        public bool ThrowOnCrash { get; set; } = true;
+        /// <summary>Exceptions the app threw during steps, when <see cref="ThrowOnCrash"/> is false.</summary>
+        public List<Exception> Crashes { get; } = new List<Exception>();
+        /// <summary>Intents no component of the app answers (a browser, the dialer, a share sheet on a phone).</summary>
+        public List<Intent> OutsideIntents { get; } = new List<Intent>();
+        /// <summary>Toasts shown during the last step, in order.</summary>
+        public List<string> Toasts { get; } = new List<string>();
+
+        public IReadOnlyList<Activity> Activities => stack.Select(r => r.Activity).ToList();
+        public Activity CurrentActivity => stack.Count == 0 ? null : stack[stack.Count - 1].Activity;
+        public IMenu CurrentMenu => stack.Count == 0 ? null : stack[stack.Count - 1].Menu;
+        /// <summary>The topmost dialog now showing, or null.</summary>
+        public Dialog CurrentDialog => dialogs.LastOrDefault(d => d.IsShowing);
+        public IReadOnlyList<Dialog> ShowingDialogs => dialogs.Where(d => d.IsShowing).ToList();
+
+        /// <summary>
+        /// Called during a step when the app waits (on a timer or its async work) with another screen up than when the
+        /// step began, e.g. a splash before the screen it leads to; the console prints it.
+        /// </summary>
+        public event Action<AppLauncher> ScreenShown;
+
+        /// <param name="appAssemblyPath">The app assembly; default: Zaldazo.UserApp.Droid.dll next to the launcher, else 005's build output.</param>
+        public AppLauncher(string appAssemblyPath = null)
+        {
+            var path = Path.GetFullPath(appAssemblyPath ?? FindDefaultApp());
+            AppDirectory = Path.GetDirectoryName(path);
+            AppDomain.CurrentDomain.AssemblyResolve += ResolveFromAppDirectory;
+            AppAssembly = Assembly.LoadFrom(path);
+
+            // The parts whose Resources/ ship with the app (Resources/<AssemblyName>/) are the ones with a Resource class.
+            appAssemblies.Add(AppAssembly);
+            var resourcesDir = Path.Combine(AppDirectory, "Resources");
+            if (Directory.Exists(resourcesDir))
+                foreach (var dir in Directory.GetDirectories(resourcesDir))
+                {
+                    var name = Path.GetFileName(dir);
+                    if (name == AppAssembly.GetName().Name) continue;
+                    try { appAssemblies.Add(Assembly.Load(new AssemblyName(name))); }
+                    catch (Exception e) when (e is FileNotFoundException || e is BadImageFormatException) { }
+                }
+            Resources = new ResourceTable(AppDirectory, appAssemblies);
+            Inflater = new Inflater(Resources, () => AppDomain.CurrentDomain.GetAssemblies());
+        }
+
+        static string FindDefaultApp()
+        {
+            var next = Path.Combine(AppContext.BaseDirectory, DefaultAppAssembly);
+            if (File.Exists(next)) return next;
+            for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
+            {
+                var bin = Path.Combine(dir.FullName, "005_ZaldazoUserAppDroid", "bin");
+                if (Directory.Exists(bin))
+                {
+                    var found = Directory.GetFiles(bin, DefaultAppAssembly, SearchOption.AllDirectories)
+                        .OrderByDescending(File.GetLastWriteTimeUtc).FirstOrDefault();
+                    if (found != null) return found;
+                }
+            }
+            return next;
+        }
+
+        Assembly ResolveFromAppDirectory(object sender, ResolveEventArgs args)
+        {
+            var file = Path.Combine(AppDirectory, new AssemblyName(args.Name).Name + ".dll");
+            return File.Exists(file) ? Assembly.LoadFrom(file) : null;
+        }
+
+        // ---- start ----
+
+        /// <summary>
+        /// Starts the app as Android does: installs the host hooks, creates the [Application] subclass and calls
+        /// OnCreate, then starts the MainLauncher activity with <paramref name="intent"/> (default: MAIN/LAUNCHER).
+        /// </summary>
+        public void Start(Intent intent = null)
+        {
+            Step(() =>
+            {
+                ActivityHost.Current = this;
+                LayoutInflater.Resolver = Inflater.Inflate;
+                MenuInflater.Resolver = Inflater.InflateMenu;
+                Android.Content.Res.Resources.Source = Resources;
+
+                var appType = AppAssembly.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>(false) != null);
+                Application = appType != null ? (Application)Create(appType) : new Application();
+                instrumentation.CallApplicationOnCreate(Application);
+
+                var main = AppAssembly.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>(false)?.MainLauncher == true)
+                    ?? throw new InvalidOperationException("The app has no [Activity(MainLauncher = true)]");
+                if (intent == null)
+                {
+                    intent = new Intent(Intent.ActionMain);
+                    intent.AddCategory(Intent.CategoryLauncher);
+                    intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ResetTaskIfNeeded);
+                }
+                if (intent.Component == null) intent.SetComponent(new ComponentName(Application, main));
+                pending.Add(() => DoStart(null, intent, -1));
+            });
+        }
+
+        /// <summary>Delivers an intent from outside the app (a deep link, a share) to the activity it names or that answers it.</summary>
+        public void Deliver(Intent intent) => Step(() => pending.Add(() => DoStart(null, intent, -1)));
+
+        static object Create(Type type)
+        {
+            var jni = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), typeof(JniHandleOwnership) }, null);
+            if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) is ConstructorInfo plain)
+                return plain.Invoke(null);
+            if (jni != null) return jni.Invoke(new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer });
+            throw new MissingMethodException(type.FullName + " has no constructor Android can call");
+        }
+
+        // ---- IActivityHost: requests are queued and run after the current callback returns, as on Android ----
+
+        void IActivityHost.StartActivity(Context source, Intent intent, int requestCode, Bundle options)
+            => pending.Add(() => DoStart(source, intent, requestCode));
+
+        void IActivityHost.FinishActivity(Activity activity) => pending.Add(() => DoFinish(activity));
+
+        ComponentName IActivityHost.StartService(Context source, Intent service)
+        {
+            var type = ResolveComponent(service, typeof(Service));
+            if (type == null) { OutsideIntents.Add(service); return null; }
+            pending.Add(() => DoStartService(type, service));
+            return new ComponentName(Application, type);
+        }
+
+        bool IActivityHost.StopService(Context source, Intent service)
+        {
+            var type = ResolveComponent(service, typeof(Service));
+            if (type == null || !services.TryGetValue(type, out var s)) return false;
+            services.Remove(type);
+            pending.Add(s.OnDestroy);
+            return true;
+        }
+
+        void IActivityHost.DialogShown(Dialog dialog)
+        {
+            dialogs.Remove(dialog);
+            dialogs.Add(dialog);
+        }
+
+        Type ResolveComponent(Intent intent, Type kind)
+        {
+            var cmp = intent?.Component;
+            if (cmp != null)
+            {
+                if (cmp.ManagedType != null) return cmp.ManagedType;
+                var name = cmp.ClassName;
+                if (name != null && name.StartsWith(".")) name = cmp.PackageName + name;
+                return AppTypes(kind).FirstOrDefault(t => t.FullName == name || JavaName(t) == name)
+                    ?? AppTypes(kind).FirstOrDefault(t => name != null && t.Name == name.Substring(name.LastIndexOf('.') + 1));
+            }
+            if (intent == null || intent.Action == null) return null;
+            // An implicit intent goes to the app's component whose [IntentFilter] answers its action, categories and data.
+            return AppTypes(kind).FirstOrDefault(t => t.GetCustomAttributes<IntentFilterAttribute>(false).Any(f => Matches(f, intent)));
+        }
+
+        static bool Matches(IntentFilterAttribute f, Intent intent)
+        {
+            if (f.Actions == null || !f.Actions.Contains(intent.Action)) return false;
+            var categories = intent.Categories ?? new List<string>();
+            if (categories.Any(c => f.Categories == null || !f.Categories.Contains(c))) return false;
+            var schemes = (f.DataSchemes ?? new string[0]).Concat(f.DataScheme != null ? new[] { f.DataScheme } : new string[0]).ToList();
+            var scheme = intent.Data?.Scheme;
+            if (schemes.Count > 0 && (scheme == null || !schemes.Contains(scheme))) return false;
+            if (schemes.Count == 0 && scheme != null && f.DataMimeType == null) return false;
+            if (f.DataMimeType != null && intent.Type != null && !MimeMatches(f.DataMimeType, intent.Type)) return false;
+            return true;
+        }
+
+        static bool MimeMatches(string filter, string type)
+            => filter == "*/*" || filter == type || (filter.EndsWith("/*") && type.StartsWith(filter.Substring(0, filter.Length - 1)));
+
+        IEnumerable<Type> AppTypes(Type kind)
+            => appAssemblies.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
+                .Where(t => t.IsClass && !t.IsAbstract && kind.IsAssignableFrom(t));
+
+        static string JavaName(Type t)
+        {
+            var attr = t.GetCustomAttribute<ActivityAttribute>(false);
+            if (attr?.Name != null) return attr.Name;
+            var reg = t.GetCustomAttribute<RegisterAttribute>(false);
+            if (reg != null) return reg.Name.Replace('/', '.');
+            return (t.Namespace ?? "").ToLowerInvariant() + "." + t.Name;
+        }
+
+        // ---- activity lifecycle ----
+
+        Record Top => stack.Count == 0 ? null : stack[stack.Count - 1];
+
+        void DoStart(Context source, Intent intent, int requestCode)
+        {
+            var type = ResolveComponent(intent, typeof(Activity));
+            var caller = source as Activity;
+            if (type == null)
+            {
+                // Another app would answer (browser, dialer, chooser); none is here. A result request comes back cancelled.
+                OutsideIntents.Add(intent);
+                if (caller != null && requestCode >= 0 && !caller.IsDestroyed)
+                    instrumentation.CallActivityOnActivityResult(caller, requestCode, Result.Canceled, null);
+                return;
+            }
+            var attr = type.GetCustomAttribute<ActivityAttribute>(false) ?? new ActivityAttribute();
+            var flags = intent.Flags;
+            var mode = attr.LaunchMode;
+            var top = Top;
+
+            // Launch modes and task flags: reuse an existing instance or clear what is above it.
+            var finishAfter = new List<Record>();
+            if (flags.HasFlag(ActivityFlags.ClearTask) && flags.HasFlag(ActivityFlags.NewTask))
+                finishAfter.AddRange(stack);
+            else
+            {
+                var existing = stack.LastOrDefault(r => r.Type == type);
+                bool singleTop = flags.HasFlag(ActivityFlags.SingleTop) || mode == LaunchMode.SingleTop;
+                if (existing != null && (mode == LaunchMode.SingleTask || mode == LaunchMode.SingleInstance || flags.HasFlag(ActivityFlags.ClearTop)))
+                {
+                    var above = stack.Skip(stack.IndexOf(existing) + 1).ToList();
+                    bool reuse = mode != LaunchMode.Multiple || singleTop;
+                    if (reuse)
+                    {
+                        foreach (var r in above.AsEnumerable().Reverse()) Finish(r, deliverResult: false);
+                        NewIntent(existing, intent);
+                        return;
+                    }
+                    finishAfter.AddRange(above);
+                    finishAfter.Add(existing);
+                }
+                else if (existing != null && existing == top && singleTop)
+                {
+                    NewIntent(existing, intent);
+                    return;
+                }
+            }
+
+            if (top != null && top.State == State.Resumed) MoveTo(top, State.Started);
+            var activity = (Activity)Create(type);
+            Instrumentation.Attach(activity, Application, intent);
+            var record = new Record { Activity = activity, Type = type, Caller = requestCode >= 0 ? caller : null, RequestCode = requestCode,
+                NoHistory = attr.NoHistory || flags.HasFlag(ActivityFlags.NoHistory) };
+            stack.Add(record);
+            instrumentation.CallActivityOnCreate(activity, null);
+            record.State = State.Created;
+            if (!activity.IsFinishing && Top == record)
+            {
+                MoveTo(record, State.Resumed);
+                CreateMenu(record);
+            }
+            // What the new activity covers stops; a NoHistory one (or one the flags clear) goes away.
+            foreach (var r in stack.Where(r => r != record && r.State > State.Created).ToList()) MoveTo(r, State.Created);
+            if (top != null && top != record && top.NoHistory && !top.Activity.IsFinishing) top.Activity.Finish();
+            foreach (var r in finishAfter.AsEnumerable().Reverse()) Finish(r, deliverResult: false);
+        }
+
+        void NewIntent(Record record, Intent intent)
+        {
+            var top = Top;
+            if (top != record && top != null && top.State == State.Resumed) MoveTo(top, State.Started);
+            if (record.State == State.Resumed) MoveTo(record, State.Started);
+            instrumentation.CallActivityOnNewIntent(record.Activity, intent);
+            if (Top == record) MoveTo(record, State.Resumed);
+        }
+
+        void DoFinish(Activity activity)
+        {
+            var record = stack.FirstOrDefault(r => r.Activity == activity);
+            if (record != null) Finish(record, deliverResult: true);
+        }
+
+        void Finish(Record record, bool deliverResult)
+        {
+            if (!stack.Contains(record)) return;
+            bool wasTop = Top == record;
+            if (record.State == State.Resumed) MoveTo(record, State.Started);
+            stack.Remove(record);
+            if (!record.Activity.IsFinishing) record.Activity.Finish();
+            var next = Top;
+            if (wasTop && next != null) MoveTo(next, State.Started);
+            if (deliverResult && record.Caller != null && record.RequestCode >= 0 && !record.Caller.IsDestroyed)
+                instrumentation.CallActivityOnActivityResult(record.Caller, record.RequestCode, record.Activity.ResultCode, record.Activity.ResultData);
+            if (wasTop && next != null && Top == next) MoveTo(next, State.Resumed);
+            MoveTo(record, State.Destroyed);
+            foreach (var d in dialogs.Where(d => d.IsShowing && d.Context == record.Activity).ToList()) d.Dismiss();
+        }
+
+        void MoveTo(Record r, State target)
+        {
+            var a = r.Activity;
+            while (r.State < target)
+            {
+                switch (r.State)
+                {
+                    case State.Created:
+                        if (r.WasStopped) instrumentation.CallActivityOnRestart(a);
+                        instrumentation.CallActivityOnStart(a);
+                        break;
+                    case State.Started: instrumentation.CallActivityOnResume(a); break;
+                }
+                r.State++;
+            }
+            while (r.State > target)
+            {
+                switch (r.State)
+                {
+                    case State.Resumed: instrumentation.CallActivityOnPause(a); break;
+                    case State.Started: instrumentation.CallActivityOnStop(a); r.WasStopped = true; break;
+                    case State.Created: instrumentation.CallActivityOnDestroy(a); break;
+                }
+                r.State--;
+            }
+        }
+
+        void CreateMenu(Record r)
+        {
+            var menu = new MenuStandIn();
+            if (r.Activity.OnCreateOptionsMenu(menu))
+            {
+                r.Activity.OnPrepareOptionsMenu(menu);
+                r.Menu = menu;
+            }
+        }
+
+        void DoStartService(Type type, Intent intent)
+        {
+            if (!services.TryGetValue(type, out var service))
+            {
+                service = (Service)Create(type);
+                services[type] = service;
+                service.OnCreate();
+            }
+            service.OnStartCommand(intent, 0, ++serviceStartId);
+            if (service.IsStopped)
+            {
+                services.Remove(type);
+                service.OnDestroy();
+            }
+        }
+
+        // ---- steps ----
+
+        /// <summary>Runs one step on this thread as the main thread, then lets the app settle (posted work, queued starts, layout).</summary>
+        public void Step(Action action)
+        {
+            var previous = SynchronizationContext.Current;
+            BindMainThread();
+            SynchronizationContext.SetSynchronizationContext(context);
+            var crashes = new List<Exception>();
+            Toasts.Clear();
+            try
+            {
+                Guard(action, crashes);
+                Settle(crashes);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
+            if (crashes.Count == 0) return;
+            if (ThrowOnCrash) throw crashes.Count == 1 ? new AppCrashException(crashes[0]) : new AppCrashException(new AggregateException(crashes));
+            Crashes.AddRange(crashes);
+        }
+
+        static void BindMainThread()
+        {
+            // The stand-in's Looper binds its main looper to the thread that first touched it; the launcher's thread is the main thread.
+            Looper.PrepareMainLooper();
+            if (!Looper.MainLooper.IsCurrentThread)
+                typeof(Looper).GetProperty("Thread").SetValue(Looper.MainLooper, Thread.CurrentThread);
+        }
+
+        static void Guard(Action action, List<Exception> crashes)
+        {
+            try { action(); }
+            catch (Exception e) { crashes.Add(e is TargetInvocationException t && t.InnerException != null ? t.InnerException : e); }
+        }
+
+        void Settle(List<Exception> crashes)
+        {
+            var start = System.Environment.TickCount64;
+            long quietSince = -1;
+            var shown = (CurrentActivity, CurrentDialog);
+            while (true)
+            {
+                bool progressed = false;
+                while (pending.Count > 0)
+                {
+                    var op = pending[0];
+                    pending.RemoveAt(0);
+                    Guard(op, crashes);
+                    progressed = true;
+                }
+                int ran = 0;
+                Guard(() => ran = Looper.MainLooper.RunPending(), crashes);
+                progressed |= ran > 0;
+                bool laid = false;
+                Guard(() => laid = LayoutPass(), crashes);
+                progressed |= laid;
+                if (crashes.Count > 20) return;
+                var now = System.Environment.TickCount64;
+                if (progressed) { quietSince = -1; continue; }
+                if ((CurrentActivity, CurrentDialog) != shown && (context.Operations > 0 || Looper.MainLooper.PendingCount > 0))
+                {
+                    shown = (CurrentActivity, CurrentDialog);
+                    Guard(() => ScreenShown?.Invoke(this), crashes);
+                }
+                if (context.Operations > 0 && now - start < BusyTimeoutMs) { Thread.Sleep(5); continue; }
+                if (Looper.MainLooper.PendingCount > 0 && now - start < DelayWindowMs) { Thread.Sleep(10); continue; }
+                // Work the app left on other threads may still post back: wait a moment of quiet before calling it settled.
+                if (quietSince < 0) quietSince = now;
+                if (now - quietSince < 100) { Thread.Sleep(10); continue; }
+                return;
+            }
+        }
+
+        /// <summary>Android's layout pass for what shows: lists bind their rows, pagers make their pages. True if anything changed.</summary>
+        bool LayoutPass()
+        {
+            bool changed = false;
+            foreach (var root in Roots())
+                changed |= Layout(root);
+            foreach (var t in Toast.LastShown is Toast toast ? new[] { toast } : new Toast[0])
+            {
+                Toasts.Add(t.ToString());
+                Toast.LastShown = null;
+            }
+            return changed;
+        }
+
+        bool Layout(View v)
+        {
+            if (v == null || v.Visibility != ViewStates.Visible) return false;
+            bool changed = false;
+            switch (v)
+            {
+                case RecyclerView r when r.GetAdapter() != null && r.DataVersion != r.LaidOutVersion:
+                    r.LayoutChildren(VisibleRows);
+                    changed = true;
+                    break;
+                case AndroidX.ViewPager.Widget.ViewPager p when p.Adapter != null:
+                    if (!laidOutAdapters.TryGetValue(p, out var seen) || seen != p.Adapter)
+                    {
+                        laidOutAdapters.AddOrUpdate(p, p.Adapter);
+                        p.Populate();
+                        changed = true;
+                    }
+                    break;
+                case AbsListView list:
+                    var rows = listRows.GetOrCreateValue(list);
+                    if (rows.Version != list.DataChangeCount)
+                    {
+                        rows.Version = list.DataChangeCount;
+                        rows.Rows.Clear();
+                        for (int i = 0; list.Adapter != null && i < Math.Min(list.Adapter.Count, VisibleRows); i++)
+                            rows.Rows.Add(list.GetRowView(i));
+                        changed = true;
+                    }
+                    foreach (var row in rows.Rows) changed |= Layout(row);
+                    break;
+            }
+            if (v is ViewGroup g)
+                for (int i = 0; i < g.ChildCount; i++)
+                    changed |= Layout(g.GetChildAt(i));
+            return changed;
+        }
+
+        /// <summary>The view trees on screen: the top activity's content, then each showing dialog's.</summary>
+        public IEnumerable<View> Roots()
+        {
+            if (CurrentActivity?.ContentView != null) yield return CurrentActivity.ContentView;
+            foreach (var d in ShowingDialogs)
+                if (d.ContentView != null) yield return d.ContentView;
+        }
+
+        /// <summary>The rows a list view shows now (as its adapter made them), for printing and row taps.</summary>
+        public IReadOnlyList<View> RowsOf(AbsListView list) => listRows.TryGetValue(list, out var rows) ? rows.Rows : new List<View>();
+
+        // ---- the user's actions ----
+
+        /// <summary>Taps the view named <paramref name="id"/> (an id name) as a finger would; a menu item of that id if no view has it.</summary>
+        public void Tap(string id)
+        {
+            var view = Screen.Find(this, id);
+            var item = view == null ? MenuItem(id) : null;
+            if (view == null && item == null) throw new ArgumentException("No view or menu item '" + id + "' on the screen");
+            if (view != null && !view.Enabled) throw new InvalidOperationException("'" + id + "' is disabled");
+            Step(() => Touch(view, item));
+        }
+
+        void Touch(View view, IMenuItem item)
+        {
+            if (item != null)
+            {
+                if (!(item is MenuItemStandIn m && m.InvokeClickListener())) CurrentActivity.OnOptionsItemSelected(item);
+                return;
+            }
+            if (view is EditText) view.RequestFocus();
+            var down = MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, MetaKeyStates.None);
+            var up = MotionEvent.Obtain(0, 50, MotionEventActions.Up, 0, 0, MetaKeyStates.None);
+            // The touch goes to the deepest view that takes it, else up through the parents.
+            for (var v = view; v != null; v = v.Parent as View)
+            {
+                if (v.DispatchTouchEvent(down) || v.HasOnClickListeners)
+                {
+                    v.DispatchTouchEvent(up);
+                    return;
+                }
+            }
+        }
+
+        IMenuItem MenuItem(string id)
+        {
+            var menu = CurrentMenu;
+            var itemId = Resources.IdOf("id", id);
+            if (menu == null || itemId == 0) return null;
+            var item = menu.FindItem(itemId);
+            return item != null && item.IsVisible ? item : null;
+        }
+
+        /// <summary>Types <paramref name="text"/> into the text field <paramref name="id"/> (replacing what it held).</summary>
+        public void TypeText(string id, string text)
+        {
+            var view = Screen.Find(this, id) as TextView ?? throw new ArgumentException("No text field '" + id + "' on the screen");
+            if (!view.Enabled) throw new InvalidOperationException("'" + id + "' is disabled");
+            Step(() =>
+            {
+            view.RequestFocus();
+            view.Text = text;
+            });
+        }
+
+        /// <summary>Picks row <paramref name="n"/> of a list (RecyclerView, ListView, Spinner), page n of a pager, or tab n of a tab bar.</summary>
+        public void Row(string listId, int n)
+        {
+            var view = Screen.Find(this, listId) ?? throw new ArgumentException("No list '" + listId + "' on the screen");
+            int count = view switch
+            {
+                RecyclerView r => r.GetAdapter()?.ItemCount ?? 0,
+                AdapterView a => a.RawAdapter?.Count ?? 0,
+                AndroidX.ViewPager.Widget.ViewPager p => p.Adapter?.Count ?? 0,
+                AndroidX.ViewPager2.Widget.ViewPager2 p2 => p2.Adapter?.ItemCount ?? 0,
+                Google.Android.Material.Tabs.TabLayout tabs => tabs.TabCount,
+                RadioGroup g => Enumerable.Range(0, g.ChildCount).Select(g.GetChildAt).OfType<RadioButton>().Count(),
+                _ => throw new ArgumentException("'" + listId + "' is a " + view.GetType().Name + ", not a list"),
+            };
+            if (n < 0 || n >= count) throw new ArgumentException("No row " + n + " in '" + listId + "' (" + count + " rows)");
+            if (view is RecyclerView rv && rv.FindViewHolderForAdapterPosition(n) == null) throw new ArgumentException("Row " + n + " of '" + listId + "' is not laid out");
+            Step(() => Pick(view, n));
+        }
+
+        void Pick(View view, int n)
+        {
+            switch (view)
+            {
+                case RecyclerView r:
+                    var item = r.FindViewHolderForAdapterPosition(n).ItemView;
+                    if (!item.PerformClick())
+                        item.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, MetaKeyStates.None));
+                    break;
+                case AbsSpinner s:
+                    s.SetSelection(n);
+                    break;
+                case AdapterView a:
+                    var rows = a is AbsListView l ? RowsOf(l) : new List<View>();
+                    a.PerformItemClick(n < rows.Count ? rows[n] : null, n, a.RawAdapter.GetItemId(n));
+                    break;
+                case AndroidX.ViewPager.Widget.ViewPager p:
+                    p.SetCurrentItem(n, true);
+                    break;
+                case AndroidX.ViewPager2.Widget.ViewPager2 p2:
+                    p2.SetCurrentItem(n, true);
+                    break;
+                case Google.Android.Material.Tabs.TabLayout tabs:
+                    tabs.GetTabAt(n).Select();
+                    break;
+                case RadioGroup group:
+                    var buttons = Enumerable.Range(0, group.ChildCount).Select(group.GetChildAt).OfType<RadioButton>().ToList();
+                    buttons[n].PerformClick();
+                    break;
+            }
+        }
+
+        /// <summary>The back key: closes the topmost cancelable dialog, else goes to the activity's OnBackPressed.</summary>
+        public void Back() => Step(() =>
+        {
+            var dialog = CurrentDialog;
+            if (dialog != null)
+            {
+                if (dialog.Cancelable) dialog.Cancel();
+                return;
+            }
+            CurrentActivity?.OnBackPressed();
+        });
+
+        /// <summary>Lets time pass (posted and delayed work runs), as a user waiting on a screen.</summary>
+        public void Wait() => Step(() => { });
+
+        /// <summary>The screen as text: the activity (and dialogs), then each visible view with its id, kind and text.</summary>
+        public string ScreenText() => Screen.Print(this);
+
+        /// <summary>The visible views in layout order, as printed.</summary>
+        public IReadOnlyList<ScreenView> Views() => Screen.Collect(this);
+    }
+
+    /// <summary>The app threw while the launcher ran one of its callbacks (on a phone, the app would close).</summary>
+    public sealed class AppCrashException : Exception
+    {
+        public AppCrashException(Exception inner) : base("The app crashed: " + inner.GetType().Name + ": " + inner.Message, inner) { }
+    }
+}

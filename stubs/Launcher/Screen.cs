@@ -1,0 +1,159 @@
+// What shows on the phone's screen, as text: the top activity, its visible views in layout order (id name, kind,
+// text), list rows as the adapter bound them, the page a pager shows, the dialogs on top, the menu and toasts.
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using Android.App;
+using Android.Views;
+using Android.Widget;
+using AndroidX.RecyclerView.Widget;
+
+namespace Zaldazo.Launcher
+{
+    /// <summary>One visible view: its id name (null if none), kind (class name), text, nesting in list rows, and the view.</summary>
+    public sealed class ScreenView
+    {
+        public string Id { get; internal set; }
+        public string Kind { get; internal set; }
+        public string Text { get; internal set; }
+        public int Depth { get; internal set; }
+        public bool InDialog { get; internal set; }
+        public View View { get; internal set; }
+        public override string ToString() => new string(' ', 2 + Depth * 2)
+            + (Kind == "row" ? "row " + Text + ":" : (Id ?? "-") + " " + Kind + (Text != null ? " " + Text : ""));
+    }
+
+    public static class Screen
+    {
+        static Dictionary<int, string> frameworkIds;
+
+        public static string IdName(AppLauncher launcher, int id)
+        {
+            if (id == View.NoId || id == 0) return null;
+            var name = launcher.Resources.NameOf(id);
+            if (name != null) return name;
+            frameworkIds ??= typeof(Android.Resource.Id).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .Where(f => f.FieldType == typeof(int)).GroupBy(f => (int)f.GetValue(null))
+                .ToDictionary(g => g.Key, g => char.ToLowerInvariant(g.First().Name[0]) + g.First().Name.Substring(1));
+            return frameworkIds.TryGetValue(id, out var fw) ? fw : "#" + id;
+        }
+
+        /// <summary>The visible views, the activity's first, then each showing dialog's (with its buttons).</summary>
+        public static List<ScreenView> Collect(AppLauncher launcher)
+        {
+            var list = new List<ScreenView>();
+            var activity = launcher.CurrentActivity;
+            if (activity?.ContentView != null) Walk(launcher, activity.ContentView, 0, false, list);
+            foreach (var dialog in launcher.ShowingDialogs)
+            {
+                if (dialog.ContentView != null) Walk(launcher, dialog.ContentView, 0, true, list);
+                if (dialog is Android.App.AlertDialog alert) AlertButtons(launcher, list, w => alert.GetButton(w));
+                if (dialog is AndroidX.AppCompat.App.AlertDialog compat) AlertButtons(launcher, list, w => compat.GetButton(w));
+            }
+            return list;
+        }
+
+        static void AlertButtons(AppLauncher launcher, List<ScreenView> list, System.Func<int, Button> button)
+        {
+            foreach (var which in new[] { -1, -2, -3 })
+            {
+                var b = button(which);
+                if (b != null && b.Visibility == ViewStates.Visible)
+                    list.Add(new ScreenView { Id = IdName(launcher, b.Id), Kind = "Button", Text = Quote(b.Text), View = b, InDialog = true });
+            }
+        }
+
+        static void Walk(AppLauncher launcher, View v, int depth, bool inDialog, List<ScreenView> list)
+        {
+            if (v == null || v.Visibility != ViewStates.Visible) return;
+            var id = IdName(launcher, v.Id);
+            var text = Describe(launcher, v);
+            if (id != null || text != null)
+                list.Add(new ScreenView { Id = id, Kind = v.GetType().Name, Text = text, Depth = depth, View = v, InDialog = inDialog });
+            switch (v)
+            {
+                case AndroidX.ViewPager.Widget.ViewPager pager:
+                    Walk(launcher, pager.CurrentPageView, depth + 1, inDialog, list);
+                    return;
+                case AndroidX.ViewPager2.Widget.ViewPager2 pager2:
+                    var pages = Enumerable.Range(0, pager2.ChildCount).Select(pager2.GetChildAt).OfType<RecyclerView>().FirstOrDefault();
+                    Walk(launcher, pages?.FindViewHolderForAdapterPosition(pager2.CurrentItem)?.ItemView, depth + 1, inDialog, list);
+                    return;
+                case RecyclerView recycler:
+                    foreach (var holder in recycler.BoundHolders)
+                    {
+                        list.Add(new ScreenView { Kind = "row", Text = holder.AdapterPosition.ToString(), Depth = depth + 1, View = holder.ItemView, InDialog = inDialog });
+                        Walk(launcher, holder.ItemView, depth + 2, inDialog, list);
+                    }
+                    return;
+                case AbsListView listView:
+                    var rows = launcher.RowsOf(listView);
+                    for (int i = 0; i < rows.Count; i++)
+                    {
+                        list.Add(new ScreenView { Kind = "row", Text = i.ToString(), Depth = depth + 1, View = rows[i], InDialog = inDialog });
+                        Walk(launcher, rows[i], depth + 2, inDialog, list);
+                    }
+                    return;
+                case ViewGroup group:
+                    for (int i = 0; i < group.ChildCount; i++)
+                        Walk(launcher, group.GetChildAt(i), depth, inDialog, list);
+                    return;
+            }
+        }
+
+        static string Quote(string s) => s == null ? null : "\"" + s.Replace("\n", "\\n") + "\"";
+
+        static string Describe(AppLauncher launcher, View v)
+        {
+            string text = v switch
+            {
+                CompoundButton c => (c.Checked ? "[x] " : "[ ] ") + Quote(c.Text),
+                EditText e => Quote(e.Text) + (e.Text.Length == 0 && !string.IsNullOrEmpty(e.Hint) ? " (hint " + Quote(e.Hint) + ")" : ""),
+                TextView t => t.Text.Length > 0 || v.Id != View.NoId ? Quote(t.Text) : null,
+                AbsSpinner s => s.SelectedItem != null ? Quote(s.SelectedItem.ToString()) : null,
+                AbsListView l => "(" + (l.Adapter?.Count ?? 0) + " rows)",
+                RecyclerView r => "(" + (r.GetAdapter()?.ItemCount ?? 0) + " rows)",
+                AndroidX.ViewPager.Widget.ViewPager p => p.Adapter == null ? null : "(page " + p.CurrentItem + " of " + p.Adapter.Count + ")",
+                AndroidX.ViewPager2.Widget.ViewPager2 p2 => p2.Adapter == null ? null : "(page " + p2.CurrentItem + " of " + p2.Adapter.ItemCount + ")",
+                Google.Android.Material.Tabs.TabLayout tabs => string.Join(" | ", Enumerable.Range(0, tabs.TabCount).Select(tabs.GetTabAt)
+                    .Select(tab => Quote(tab.Text ?? "") + (tab.IsSelected ? "*" : ""))),
+                _ => null,
+            };
+            if (text != null && !v.Enabled) text += " (disabled)";
+            return text;
+        }
+
+        /// <summary>The view a command names: in the topmost dialog if one shows (it takes the touches), else on the activity.</summary>
+        public static View Find(AppLauncher launcher, string id)
+        {
+            var views = Collect(launcher);
+            var inDialog = views.Where(v => v.InDialog).ToList();
+            var scope = launcher.CurrentDialog != null ? inDialog : views;
+            return scope.FirstOrDefault(v => v.Id == id)?.View;
+        }
+
+        public static string Print(AppLauncher launcher)
+        {
+            var sb = new StringBuilder();
+            var activity = launcher.CurrentActivity;
+            if (activity == null) sb.AppendLine("== (no activity of the app shows: home screen) ==");
+            else sb.AppendLine("== " + activity.GetType().Name + (string.IsNullOrEmpty(activity.Title) ? "" : " " + Quote(activity.Title)) + " ==");
+            var views = Collect(launcher);
+            foreach (var v in views.Where(v => !v.InDialog)) sb.AppendLine(v.ToString());
+            foreach (var dialog in launcher.ShowingDialogs)
+            {
+                var message = (dialog as Android.App.AlertDialog)?.Message ?? (dialog as AndroidX.AppCompat.App.AlertDialog)?.Message;
+                sb.AppendLine("-- dialog " + dialog.GetType().Name + (dialog.Title != null ? " " + Quote(dialog.Title) : "") + " --");
+                if (!string.IsNullOrEmpty(message)) sb.AppendLine("  " + Quote(message));
+            }
+            foreach (var v in views.Where(v => v.InDialog)) sb.AppendLine(v.ToString());
+            var menu = launcher.CurrentMenu;
+            if (menu != null && launcher.CurrentDialog == null && menu.Size() > 0)
+                sb.AppendLine("menu: " + string.Join(" | ", Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Where(i => i.IsVisible)
+                    .Select(i => (IdName(launcher, i.ItemId) ?? "-") + (i.TitleFormatted != null ? " " + Quote(i.TitleFormatted.ToString()) : ""))));
+            foreach (var toast in launcher.Toasts) sb.AppendLine("toast: " + Quote(toast));
+            return sb.ToString();
+        }
+    }
+}
