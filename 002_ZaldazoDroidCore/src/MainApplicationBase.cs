@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Runtime;
+using AndroidX.Core.App;
 using AndroidX.Work;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.Types;
@@ -63,7 +64,71 @@ namespace Zaldazo.Droid.Core
             App = this;
             GlobalContext = ApplicationContext;
             context = ApplicationContext;
+            PushNotificationReceived -= OnPushNotificationReceived;
+            PushNotificationReceived += OnPushNotificationReceived;
             base.OnCreate();
+        }
+
+        /// <summary>
+        /// A push for an incoming call goes to IncomingCallWorker, which rings. Any other push with
+        /// a message is shown as a notification whose tap opens the app on the pushed item
+        /// (ItemEntity/ItemId, read by MainActivityBase); none is shown while that item's screen
+        /// is open, as it then gets the message itself.
+        /// </summary>
+        protected virtual void OnPushNotificationReceived(object sender, PushNotificationEventArgs e)
+        {
+            try
+            {
+                var payload = e?.Payload;
+                string itemEntity = null, itemId = null;
+                if (payload != null && payload.TryGetValue("ItemEntity", out var entity))
+                    itemEntity = entity?.ToString();
+                if (payload != null && payload.TryGetValue("ItemId", out var id))
+                    itemId = id?.ToString();
+
+                var entityLower = itemEntity?.ToLowerInvariant();
+                if (entityLower == VideoCallManager.Video_Call || entityLower == VideoCallManager.Voice_Call)
+                {
+                    var data = new Data.Builder()
+                        .PutString("ItemId", itemId)
+                        .PutString("ItemEntity", itemEntity)
+                        .PutString("Content", e.StringPayload)
+                        .PutString("consultationId", itemId)
+                        .PutString("openedConsultationId", VideoCallManager.openedConsultationId)
+                        .PutBoolean("FromBroadcastIntent", true)
+                        .PutString("Action", VideoCallManager.ACTION_INCOMING_CALL)
+                        .Build();
+                    ScheduleWorkManager(data);
+                    return;
+                }
+
+                if (!string.IsNullOrEmpty(itemEntity) && !string.IsNullOrEmpty(itemId)
+                    && ApplicationHelper.IsInAppNotificationDisabledFor(itemEntity, itemId))
+                    return;
+                if (string.IsNullOrEmpty(e?.StringPayload))
+                    return;
+
+                var intent = ManifestInfo.LauncherIntent;
+                intent.PutExtra("ItemEntity", itemEntity ?? string.Empty);
+                intent.PutExtra("ItemId", itemId);
+                intent.PutExtra("fromBackground", true);
+                intent.AddFlags(ActivityFlags.ClearTop | ActivityFlags.SingleTop);
+                var notificationId = Math.Abs((itemEntity + ";" + itemId).GetHashCode());
+                var pendingIntent = PendingIntent.GetActivity(this, notificationId, intent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Immutable);
+
+                var builder = new NotificationCompat.Builder(this, VideoCallManager.NOTIFICATION_CHANNEL_NAME);
+                builder.SetContentTitle(new Java.Lang.String(ManifestInfo.DisplayName));
+                builder.SetContentText(new Java.Lang.String(e.StringPayload));
+                builder.SetSmallIcon(ManifestInfo.PushIconId);
+                builder.SetContentIntent(pendingIntent);
+                builder.SetAutoCancel(true);
+                var notificationManager = (NotificationManager)GetSystemService(NotificationService);
+                notificationManager.Notify(notificationId, builder.Build());
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex);
+            }
         }
 
         public static void RaisePushNotificationReceivedEvent(PushNotificationEventArgs args)
