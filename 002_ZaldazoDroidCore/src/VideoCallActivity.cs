@@ -1923,11 +1923,11 @@ namespace Zaldazo.Droid.Core
                 {
                     if (isOutgoingCall)
                     {
-                        mPlayer = mPlayer = MediaPlayer.Create(this, Droid.Resource.Raw.outgoing_long);
+                        mPlayer = mPlayer = MediaPlayer.Create(this, Resource.Raw.outgoing_long);
                     }
                     else
                     {
-                        mPlayer = mPlayer = MediaPlayer.Create(this, Droid.Resource.Raw.incoming_long);
+                        mPlayer = mPlayer = MediaPlayer.Create(this, Resource.Raw.incoming_long);
                     }
                 }
                 mPlayer.Looping = true;
