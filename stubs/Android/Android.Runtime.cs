@@ -441,7 +441,7 @@ namespace Android.Runtime
             var args = new object? [count];
             if (parms != null)
                 for (int i = 0; i < count; i++)
-                    args [i] = parms [i].Value;
+                    args [i] = JniCallLog.Resolve (parms [i].Value);
             JniCallLog.Add (new JniCall (m.ClassName, kind, m.Name, m.Signature, args));
         }
     }

@@ -131,6 +131,11 @@ namespace Java.Interop
         public string Kind { get; }
         public string Name { get; }
         public string Signature { get; }
+
+        /// <summary>
+        /// The arguments as the Java method got them: primitives as they are; a reference as its Java
+        /// value (a string's text) or its managed peer, as read at the time of the call; a null reference as null.
+        /// </summary>
         public IReadOnlyList<object?> Arguments { get; }
 
         public override string ToString () => $"{Kind} {JniType}.{Name}{Signature}";
@@ -171,8 +176,20 @@ namespace Java.Interop
             var values = new object? [count];
             if (parameters != null)
                 for (int i = 0; i < count; i++)
-                    values [i] = parameters [i].Value;
+                    values [i] = Resolve (parameters [i].Value);
             return values;
+        }
+
+        internal static object? Resolve (object? value)
+        {
+            if (value is not IntPtr handle)
+                return value;
+            if (handle == IntPtr.Zero)
+                return null;
+            var instance = JniHandles.Get (handle);
+            if (instance == null)
+                return handle;
+            return instance.Value as string ?? (object?) instance.Peer ?? instance.Value ?? handle;
         }
 
         internal static int CountParameters (string signature)
