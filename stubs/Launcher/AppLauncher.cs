@@ -34,6 +34,7 @@ namespace Zaldazo.Launcher
             public int RequestCode = -1;
             public State State;
             public bool WasStopped;
+            public bool PostCreated;
             public IMenu Menu;
             public bool NoHistory;
         }
@@ -319,6 +320,29 @@ namespace Zaldazo.Launcher
             foreach (var r in finishAfter.AsEnumerable().Reverse()) Finish(r, deliverResult: false);
         }
 
+        /// <summary>Activity.Recreate as Android does it: the instance saves its state and is destroyed, a new one of the same class takes its place.</summary>
+        public void RecreateActivity(Activity activity) => pending.Add(() =>
+        {
+            var record = stack.FirstOrDefault(r => r.Activity == activity);
+            if (record == null || activity.IsFinishing) return;
+            var target = record.State;
+            var saved = new Bundle();
+            if (record.State == State.Resumed) MoveTo(record, State.Started);
+            instrumentation.CallActivityOnSaveInstanceState(activity, saved);
+            MoveTo(record, State.Destroyed);
+            foreach (var d in dialogs.Where(d => d.IsShowing && d.Context == activity).ToList()) d.Dismiss();
+            var fresh = (Activity)Create(record.Type);
+            Instrumentation.Attach(fresh, Application, activity.Intent);
+            record.Activity = fresh;
+            record.WasStopped = false;
+            record.PostCreated = false;
+            record.Menu = null;
+            instrumentation.CallActivityOnCreate(fresh, saved);
+            record.State = State.Created;
+            if (target >= State.Started) { MoveTo(record, State.Started); instrumentation.CallActivityOnRestoreInstanceState(fresh, saved); }
+            if (target == State.Resumed && !fresh.IsFinishing) { MoveTo(record, State.Resumed); CreateMenu(record); }
+        });
+
         void NewIntent(Record record, Intent intent)
         {
             var top = Top;
@@ -360,8 +384,12 @@ namespace Zaldazo.Launcher
                     case State.Created:
                         if (r.WasStopped) instrumentation.CallActivityOnRestart(a);
                         instrumentation.CallActivityOnStart(a);
+                        if (!r.WasStopped && !r.PostCreated) { r.PostCreated = true; Call(a, "OnPostCreate", (Bundle)null); }
                         break;
-                    case State.Started: instrumentation.CallActivityOnResume(a); break;
+                    case State.Started:
+                        instrumentation.CallActivityOnResume(a);
+                        Call(a, "OnPostResume");
+                        break;
                 }
                 r.State++;
             }
@@ -375,6 +403,15 @@ namespace Zaldazo.Launcher
                 }
                 r.State--;
             }
+        }
+
+        // Activity.OnPostCreate/OnPostResume are protected internal in the stand-in; Android's Instrumentation calls them.
+        static void Call(Activity a, string method, params object[] args)
+        {
+            var m = typeof(Activity).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                args.Length == 0 ? Type.EmptyTypes : new[] { typeof(Bundle) }, null);
+            try { m?.Invoke(a, args); }
+            catch (TargetInvocationException e) when (e.InnerException != null) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
         }
 
         void CreateMenu(Record r)
@@ -533,9 +570,20 @@ namespace Zaldazo.Launcher
         /// <summary>The view trees on screen: the top activity's content, then each showing dialog's.</summary>
         public IEnumerable<View> Roots()
         {
-            if (CurrentActivity?.ContentView != null) yield return CurrentActivity.ContentView;
+            foreach (var v in ActivityRoots(CurrentActivity)) yield return v;
             foreach (var d in ShowingDialogs)
                 if (d.ContentView != null) yield return d.ContentView;
+        }
+
+        /// <summary>An activity's views: its content view, then what else its window holds (AddContentView), in order.</summary>
+        public static IEnumerable<View> ActivityRoots(Activity activity)
+        {
+            if (activity == null) yield break;
+            var content = activity.ContentView;
+            if (content != null && content.Parent == null) yield return content;
+            if (activity.Window.DecorView is ViewGroup decor)
+                for (int i = 0; i < decor.ChildCount; i++)
+                    yield return decor.GetChildAt(i);
         }
 
         /// <summary>The rows a list view shows now (as its adapter made them), for printing and row taps.</summary>

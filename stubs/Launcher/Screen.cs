@@ -44,7 +44,7 @@ namespace Zaldazo.Launcher
         {
             var list = new List<ScreenView>();
             var activity = launcher.CurrentActivity;
-            if (activity?.ContentView != null) Walk(launcher, activity.ContentView, 0, false, list);
+            foreach (var root in AppLauncher.ActivityRoots(activity)) Walk(launcher, root, 0, false, list);
             foreach (var dialog in launcher.ShowingDialogs)
             {
                 if (dialog.ContentView != null) Walk(launcher, dialog.ContentView, 0, true, list);
@@ -102,6 +102,14 @@ namespace Zaldazo.Launcher
             }
         }
 
+        // A tab with a custom view shows the texts in it.
+        static string TextsOf(View v) => v switch
+        {
+            TextView t when t.Visibility == ViewStates.Visible => t.Text,
+            ViewGroup g when g.Visibility == ViewStates.Visible => string.Join(" ", Enumerable.Range(0, g.ChildCount).Select(i => TextsOf(g.GetChildAt(i))).Where(x => x.Length > 0)),
+            _ => "",
+        };
+
         static string Quote(string s) => s == null ? null : "\"" + s.Replace("\n", "\\n") + "\"";
 
         static string Describe(AppLauncher launcher, View v)
@@ -117,7 +125,7 @@ namespace Zaldazo.Launcher
                 AndroidX.ViewPager.Widget.ViewPager p => p.Adapter == null ? null : "(page " + p.CurrentItem + " of " + p.Adapter.Count + ")",
                 AndroidX.ViewPager2.Widget.ViewPager2 p2 => p2.Adapter == null ? null : "(page " + p2.CurrentItem + " of " + p2.Adapter.ItemCount + ")",
                 Google.Android.Material.Tabs.TabLayout tabs => string.Join(" | ", Enumerable.Range(0, tabs.TabCount).Select(tabs.GetTabAt)
-                    .Select(tab => Quote(tab.Text ?? "") + (tab.IsSelected ? "*" : ""))),
+                    .Select(tab => Quote(tab.Text ?? TextsOf(tab.CustomView)) + (tab.IsSelected ? "*" : ""))),
                 _ => null,
             };
             if (text != null && !v.Enabled) text += " (disabled)";
