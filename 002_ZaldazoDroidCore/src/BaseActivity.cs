@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Android.Content;
+using Android.Runtime;
 using AndroidX.AppCompat.App;
 
 namespace Zaldazo.Droid.Core
@@ -13,6 +14,10 @@ namespace Zaldazo.Droid.Core
     {
         public Java.Lang.Class HomeTabBarActivityClass { get; set; }
         public Java.Lang.Class ProductTourActivityClass { get; set; }
+
+        public BaseActivity() { }
+
+        public BaseActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         protected override void AttachBaseContext(Context @base)
         {

@@ -907,7 +907,7 @@ namespace Zaldazo.Droid.Core
 
                         // Publishing the state as a system event informs the other party on the
                         // live channel.
-                        Publish(MessageType.SystemEvent, ConsultationState.reject.ToFriendlyString(), DateTime.UtcNow);
+                        Publish(MessageType.SystemEvent, ConsultationState.reject.ToFriendlyString(), DateTime.UtcNow, null);
 
                         DeleteLastSystemActionMsg();
                     } catch (Exception ex) {
@@ -952,7 +952,7 @@ namespace Zaldazo.Droid.Core
                 .Success(res => {
                     ShowActions = false;
 
-                    Publish(MessageType.SystemEvent, ConsultationState.accept.ToFriendlyString(), DateTime.UtcNow);
+                    Publish(MessageType.SystemEvent, ConsultationState.accept.ToFriendlyString(), DateTime.UtcNow, null);
 
                     DeleteLastSystemActionMsg();
 

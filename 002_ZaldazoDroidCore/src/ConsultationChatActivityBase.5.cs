@@ -879,7 +879,7 @@ namespace Zaldazo.Droid.Core
             }
             catch (System.Exception ex)
             {
-                DialogHelper.ShowAlert(this, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex, "Could not find a video player that could play the selected m."));
+                DialogHelper.ShowAlert(this, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex, clientMsg: "Could not find a video player that could play the selected m."));
             }
         }
 

@@ -617,9 +617,9 @@ namespace Zaldazo.Droid.Core
                         mappedData = new List<SectionViewModel>();
 
                         mappedData = CommonHelpers.MapToClientSectionViewModels(
-                                response: q.Results,
-                                appLanguage: Globalization.CurrentAppLanguage,
-                                errorHandler: ex =>
+                                sections: q.Results,
+                                currentAppLanguage: Globalization.CurrentAppLanguage,
+                                logExceptionCallBack: ex =>
                                 {
                                     Android.App.AlertDialog alertDiag = DialogHelper.ShowAlert(Context, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex, null, null, "LoadRemoteData"), null);
                                 });

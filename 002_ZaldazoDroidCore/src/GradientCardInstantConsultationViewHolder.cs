@@ -71,7 +71,7 @@ namespace Zaldazo.Droid.Core
                     infoTxtView.Text = itemVm.AdditionalInfo2Text;
                     infoTxtView.SetTextColor(CardColorsHelper.GetCardTextColor(titleView.Context, itemVm.TextColor));
                     infoTxtView.Background = CardColorsHelper.GetBadgeBackgroundDrawable(infoTxtView.Context, itemVm.BadgeBackgroundColor);
-                    if (itemVm.Icon != Icon.none)
+                    if (itemVm.Icon != Zaldazo.Backend.Service.ServiceModel.Types.Icon.none)
                     {
                         // The enum member's name must match a drawable resource field name
                         // exactly. A name with no matching drawable makes GetField return null,

@@ -548,7 +548,7 @@ namespace Zaldazo.Droid.Core
                 ViewGroup.LayoutParams.MatchParent,
                 ViewGroup.LayoutParams.MatchParent);
             var textView = customView.FindViewById<TextView>(Resource.Id.tab_title);
-            textView.SetText(title, null);
+            textView.SetText(title, TextView.BufferType.Normal);
             textView.SetCompoundDrawablesWithIntrinsicBounds(0, iconResId, 0, 0);
             FontHelper.SetCustomFont(textView, "TextView");
             // A badge of zero or less hides the badge view.

@@ -10,7 +10,6 @@ using ServiceStack;
 using ServiceStack.Text;
 using ServiceStack.Web;
 
-using Zaldazo.UserApp.Droid;
 using Zaldazo.Mobile.Foundation;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.PaymentGateway.SMSPayment;

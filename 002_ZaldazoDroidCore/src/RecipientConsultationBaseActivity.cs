@@ -21,7 +21,6 @@ using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Droid.Core.Helpers;
 using Zaldazo.Droid.Core.Common;
-using static Zaldazo.Droid.Core.Helpers.FilePreview;
 using Exception = System.Exception;
 using Result = Android.App.Result;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
@@ -555,7 +554,7 @@ namespace Zaldazo.Droid.Core
                     // switch it off when the request finishes.
                     PullToRefresh.Refreshing = true;
 
-                    BLL.GetDoctorSessions(strUserId: userId, filterTitle)
+                    BLL.GetDoctorSessions(userId, filterTitle)
                                 .Success((e) =>
                                 {
                                     var customerSessions = e.Result;

@@ -1,13 +1,12 @@
 using Android.Views;
-using AndroidX.ViewPager.Widget;
 
 namespace Zaldazo.Droid.Core
 {
     /// <summary>
-    /// Makes a ViewPager page vertically: each page is moved back against the horizontal swipe
-    /// and moved up or down by its own height instead.
+    /// Page transformer of the doctor browser's vertical pager: the pages next to the centre one
+    /// fade with their distance from it, and pages out of view are hidden.
     /// </summary>
-    public class VerticalPageTransformer : Java.Lang.Object, ViewPager.IPageTransformer
+    public class VerticalPageTransformer : Java.Lang.Object, Com.Ryanharter.Viewpager.ViewPager.IPageTransformer
     {
         public void TransformPage(View page, float position)
         {
@@ -17,9 +16,7 @@ namespace Zaldazo.Droid.Core
             }
             else
             {
-                page.Alpha = 1;
-                page.TranslationX = page.Width * -position;
-                page.TranslationY = position * page.Height;
+                page.Alpha = 1 - System.Math.Abs(position) / 2;
             }
         }
     }

@@ -536,7 +536,7 @@ namespace Zaldazo.Droid.Core
                 }
                 else
                 {
-                    intent.SetFlags(value: ActivityFlags.ReorderToFront);
+                    intent.SetFlags(ActivityFlags.ReorderToFront);
                 }
                 view.Context.StartActivity(intent);
             }
