@@ -138,7 +138,7 @@ namespace Java.Interop
         /// </summary>
         public IReadOnlyList<object?> Arguments { get; }
 
-        public override string ToString () => $"{Kind} {JniType}.{Name}{Signature}";
+        public override string ToString () => Signature.StartsWith ("(", StringComparison.Ordinal) ? $"{Kind} {JniType}.{Name}{Signature}" : $"{Kind} {JniType}.{Name} {Signature}";
     }
 
     /// <summary>The recent member lookups of the current thread (stand-in only; a Java VM would run them).</summary>
