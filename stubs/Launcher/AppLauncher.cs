@@ -168,6 +168,41 @@ namespace Zaldazo.Launcher
         /// <summary>Delivers an intent from outside the app (a deep link, a share) to the activity it names or that answers it.</summary>
         public void Deliver(Intent intent) => Step(() => pending.Add(() => DoStart(null, intent, -1)));
 
+        /// <summary>
+        /// Ends the app's process as Android does to a background app: no callbacks run, the activities, dialogs and
+        /// services are gone; what the app stored (preferences, files) stays. Start() then starts it afresh.
+        /// </summary>
+        public void Kill()
+        {
+            stack.Clear();
+            pending.Clear();
+            dialogs.Clear();
+            services.Clear();
+            Looper.MainLooper.Quit();
+            if (ActivityHost.Current == this) ActivityHost.Current = null;
+        }
+
+        /// <summary>
+        /// Sends a broadcast as Android does: to the app's receivers the manifest names ([BroadcastReceiver] with an
+        /// [IntentFilter] for the action, or the receiver the intent names), then to receivers the app registered.
+        /// </summary>
+        public void Broadcast(Intent intent) => Step(() =>
+        {
+            SendBroadcast(Application, intent);
+            if (intent.Component == null) Application.SendBroadcast(intent);
+        });
+
+        /// <summary>A broadcast to the receivers the manifest names (a new instance each, as Android makes), run after the current callback.</summary>
+        public void SendBroadcast(Context source, Intent intent)
+        {
+            var named = intent.Component != null ? ResolveComponent(intent, typeof(BroadcastReceiver)) : null;
+            var receivers = named != null ? new List<Type> { named }
+                : intent.Component != null ? new List<Type>()
+                : AppTypes(typeof(BroadcastReceiver)).Where(t => t.GetCustomAttributes<IntentFilterAttribute>(false).Any(f => Matches(f, intent))).ToList();
+            foreach (var type in receivers)
+                pending.Add(() => ((BroadcastReceiver)Create(type)).OnReceive(Application, intent));
+        }
+
         static object Create(Type type)
         {
             var jni = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), typeof(JniHandleOwnership) }, null);
@@ -212,7 +247,7 @@ namespace Zaldazo.Launcher
             var cmp = intent?.Component;
             if (cmp != null)
             {
-                if (cmp.ManagedType != null) return cmp.ManagedType;
+                if (cmp.ManagedType != null) return kind.IsAssignableFrom(cmp.ManagedType) ? cmp.ManagedType : null;
                 var name = cmp.ClassName;
                 if (name != null && name.StartsWith(".")) name = cmp.PackageName + name;
                 return AppTypes(kind).FirstOrDefault(t => t.FullName == name || JavaName(t) == name)
@@ -508,11 +543,30 @@ namespace Zaldazo.Launcher
                     Guard(() => ScreenShown?.Invoke(this), crashes);
                 }
                 if (context.Operations > 0 && now - start < BusyTimeoutMs) { Thread.Sleep(5); continue; }
-                if (Looper.MainLooper.PendingCount > 0 && now - start < DelayWindowMs) { Thread.Sleep(10); continue; }
+                var due = NextDueInMillis();
+                if (due != null && now + due.Value - start < DelayWindowMs) { Thread.Sleep((int)Math.Clamp(due.Value, 1, 20)); continue; }
                 // Work the app left on other threads may still post back: wait a moment of quiet before calling it settled.
                 if (quietSince < 0) quietSince = now;
                 if (now - quietSince < 100) { Thread.Sleep(10); continue; }
                 return;
+            }
+        }
+
+        // When the main looper's earliest work is due (ms from now), null if none; read from the stand-in's queue.
+        static long? NextDueInMillis()
+        {
+            if (Looper.MainLooper.PendingCount == 0) return null;
+            try
+            {
+                var queue = (System.Collections.IList)typeof(Looper).GetField("queue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Looper.MainLooper);
+                long min = long.MaxValue;
+                lock (typeof(Looper).GetField("gate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Looper.MainLooper))
+                    foreach (ITuple item in queue) min = Math.Min(min, (long)item[0]);
+                return min == long.MaxValue ? null : Math.Max(0, min - System.Environment.TickCount64);
+            }
+            catch (Exception e) when (e is NullReferenceException || e is InvalidCastException || e is InvalidOperationException)
+            {
+                return 0;
             }
         }
 
