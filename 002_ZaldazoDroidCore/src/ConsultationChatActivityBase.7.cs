@@ -657,7 +657,7 @@ namespace Zaldazo.Droid.Core
 		/// Slides the timer bar down from 50 px above while fading it in over 1 second.
 		/// completionDelegate runs after the same 1 second, once the animation has finished.
 		/// </summary>
-		public void ShowTimer(Action completionDelegate)
+		public void ShowTimer(Action completionDelegate = null)
 		{
 			isTimerHidden = false;
 
