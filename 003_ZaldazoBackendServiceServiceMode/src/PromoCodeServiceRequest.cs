@@ -32,6 +32,19 @@ namespace Zaldazo.Backend.Service.ServiceModel
         public ResponseStatus ResponseStatus { get; set; }
         public PromoCodeValidationResult Result { get; set; }
         public Dictionary<string, string> Meta { get; set; }
+        /// <summary>
+        /// The order repriced with the code (005 ProductCheckoutActivity): the buyer's credit
+        /// balance, the discount, the prices and VAT after the discount, and the order notes.
+        /// </summary>
+        public float NewBalance { get; set; }
+        public float DiscountAmount { get; set; }
+        public float DiscountPercentage { get; set; }
+        public float Price { get; set; }
+        public float TotalPrice { get; set; }
+        public float? VatValue { get; set; }
+        public float? VatPercentage { get; set; }
+        public string Notes { get; set; }
+        public bool IsFixedRatePromoCode { get; set; }
     }
 
     /// <summary>

@@ -4,14 +4,13 @@ using System.Dynamic;
 using Android.App;
 using Android.Content;
 using Zaldazo.Droid.Core;
-using Zaldazo.Mobile.Foundation.API;
 using Zaldazo.Mobile.Foundation.CommonModels;
-using Zaldazo.Mobile.Foundation.HelperModels;
 using ServiceStack;
 using ServiceStack.Text;
 using AndroidX.AppCompat.App;
 using AndroidX.Fragment.App;
 using Zaldazo.Backend.Service.ServiceModel;
+using Zaldazo.UserApp.Droid.Activities.Payment;
 
 namespace Zaldazo.UserApp.Droid
 {

@@ -9,7 +9,6 @@ using Android.Widget;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Droid.Core;
-using Zaldazo.UserApp.Droid.Models;
 using Java.IO;
 using Java.Util;
 using AndroidX.AppCompat.App;

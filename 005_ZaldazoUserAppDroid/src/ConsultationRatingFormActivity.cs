@@ -9,7 +9,6 @@ using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Droid.Core;
 using Zaldazo.UserApp.Droid;
 using Android.Content;
-using Zaldazo.UserApp.Droid.Models;
 using ServiceStack;
 using Android.Views;
 using Android.Content.PM;

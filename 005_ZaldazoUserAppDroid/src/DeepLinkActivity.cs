@@ -5,10 +5,7 @@ namespace Zaldazo.UserApp.Droid
     using Android.Content.PM;
 
     using Zaldazo.Droid.Core;
-    using Zaldazo.UserApp.Droid.FDKIntegration;
     using Zaldazo.Mobile.Foundation;
-    using Zaldazo.Backend.Service.ServiceModel.Operations.User.General;
-    using Zaldazo.Mobile.Foundation.User;
 
     using BranchNugetSdk;
     using ServiceStack;

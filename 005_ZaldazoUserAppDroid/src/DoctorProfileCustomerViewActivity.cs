@@ -13,7 +13,6 @@ using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Droid.Core;
 using ServiceStack;
-using static Zaldazo.Droid.Core.FragmentHelper;
 using AndroidX.Fragment.App;
 using Fragment = AndroidX.Fragment.App.Fragment;
 using FragmentManager = AndroidX.Fragment.App.FragmentManager;

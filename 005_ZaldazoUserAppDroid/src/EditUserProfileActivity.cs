@@ -23,9 +23,7 @@ using Android.Content.PM;
 
 using Zaldazo.Droid.Core;
 using Zaldazo.Backend.Service.ServiceModel;
-using Zaldazo.Backend.Service.ServiceModel.Utils;
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Backend.Service.ServiceModel.Enums;
 
 using Java.Interop;
 
@@ -276,7 +274,7 @@ namespace Zaldazo.UserApp.Droid
 
                     // The profile is fetched for the user id kept in preferences, not the one on
                     // CurrentUser.
-                    BLL.GetUserProfile(userId: AppPreferencesHelper.GetInt("UserId"), isDoctor: false)
+                    BLL.GetUserProfile(userId: AppPreferencesHelper.GetInt("UserId"))
                        .Success((q) =>
                         {
 

@@ -9,12 +9,10 @@ using Android.Content.PM;
 using Android.Graphics;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Droid.Core;
-using Zaldazo.UserMobile.Foundation;
 using Permission = Android.Content.PM.Permission;
 using Environment = Android.OS.Environment;
 using File = Java.IO.File;
 using Android.Content.Res;
-using Zaldazo.UserApp.Core;
 
 namespace Zaldazo.UserApp.Droid
 {

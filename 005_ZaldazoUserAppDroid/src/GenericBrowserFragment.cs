@@ -7,6 +7,7 @@ using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Mobile.Foundation.CommonModels;
 using ServiceStack;
 using Zaldazo.Droid.Core;
+using Timer = System.Threading.Timer;
 
 namespace Zaldazo.UserApp.Droid
 {

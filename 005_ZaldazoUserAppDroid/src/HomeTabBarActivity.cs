@@ -23,7 +23,7 @@ using Google.Android.Material.Tabs;
 using ServiceStack;
 using Fragment = AndroidX.Fragment.App.Fragment;
 using TabLayout = Google.Android.Material.Tabs.TabLayout;
-using Timer = ServiceStack.Timer;
+using Timer = System.Threading.Timer;
 
 namespace Zaldazo.UserApp.Droid
 {

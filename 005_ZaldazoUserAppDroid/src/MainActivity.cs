@@ -107,7 +107,7 @@ namespace Zaldazo.UserApp.Droid
 
                 if (IsFromShareIntent())
                 {
-                    ReceiveIntent();
+                    ReceiveIntent(true);
                     return;
                 }
 
@@ -208,7 +208,7 @@ namespace Zaldazo.UserApp.Droid
                         {
                             if (IsFromShareIntent())
                             {
-                                ReceiveIntent();
+                                ReceiveIntent(true);
                                 return;
                             }
 
@@ -232,7 +232,7 @@ namespace Zaldazo.UserApp.Droid
                         //We need to ignore refresh and just try to login
                         if (IsFromShareIntent())
                         {
-                            ReceiveIntent();
+                            ReceiveIntent(true);
                             return;
                         }
 

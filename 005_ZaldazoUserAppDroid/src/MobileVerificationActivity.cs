@@ -10,8 +10,6 @@ using AndroidX.ViewPager.Widget;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Droid.Core;
 using Zaldazo.Droid.Core.Activities;
-using Zaldazo.UserApp.Core;
-using Zaldazo.UserMobile.Foundation;
 using Google.Android.Material.TextField;
 
 namespace Zaldazo.UserApp.Droid

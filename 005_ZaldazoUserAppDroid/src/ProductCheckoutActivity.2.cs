@@ -9,19 +9,15 @@ using Android.Views;
 using Zaldazo.Backend.Service.ServiceModel;
 using Android.Graphics.Drawables;
 using Android.Graphics;
-using Zaldazo.Foundation.Service;
 using Android.Content;
 using Zaldazo.Backend.Service;
 using ServiceStack;
-using Zaldazo.Droid.Core.Models;
 using Android.Graphics.Fonts;
 using Android.Text.Style;
 using Android.Text;
 using Android.Provider;
 using Java.Text;
 using Java.Interop;
-using Zaldazo.Droid.Core.Enums;
-using Zaldazo.Mobile.Foundation.Enums;
 using Microsoft.AppCenter.Crashes;
 using Microsoft.AppCenter;
 
@@ -605,8 +601,9 @@ namespace Zaldazo.UserApp.Droid
                     totalPrice = response.TotalPrice;
                     price = response.Price;
                     notes = response.Notes;
-                    VatValue = response.VatValue;
-                    VatPercentage = response.VatPercentage;
+                    vatValue = response.VatValue;
+                    vatPercentage = response.VatPercentage;
+                    this.promoCode = promoCode;
                     IsFixedRatePromoCode = response.IsFixedRatePromoCode;
 
                     // Rebinds only after every field is updated, so the summary never mixes old

@@ -9,7 +9,6 @@ using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.PaymentGateway.SMSPayment;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 using Zaldazo.Droid.Core;
-using Zaldazo.Droid.Core.Globals;
 using ServiceStack;
 using Exception = System.Exception;
 using View = Android.Views.View;

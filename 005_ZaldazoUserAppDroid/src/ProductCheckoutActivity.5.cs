@@ -7,8 +7,6 @@ namespace Zaldazo.UserApp.Droid
 {
     public partial class ProductCheckoutActivity : BaseActivity, View.IOnTouchListener
     {
-        private ProductPurchaseRequest request;
-
         /// <summary>
         /// Hands the purchase to the payment provider's web page, which processes it
         /// asynchronously.

@@ -13,12 +13,12 @@ using ServiceStack;
 
 namespace Zaldazo.UserApp.Droid
 {
-    [Activity(Label = "@string/ProductCheckoutNavTitle", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     public partial class ProductCheckoutActivity : BaseActivity, View.IOnTouchListener
     {
         // Called when server calls the product api. This method process its response.
         private void ProcessCheckoutResult(ProductPurchaseRequest request, ProductPurchaseResponse q, bool isAsyncMode = false)
         {
+            checkoutResult = q;
             // Check if checkout was successful
             var payloadDictionary = new Dictionary<string, object>();
             var responseStatus = q.ResponseStatus;
@@ -721,6 +721,43 @@ namespace Zaldazo.UserApp.Droid
                 }
 
             }
+        }
+
+        /// <summary>
+        /// The last purchase response, read by SetCheckoutResulButtondState once the user has
+        /// seen the result.
+        /// </summary>
+        ProductPurchaseResponse checkoutResult;
+
+        /// <summary>
+        /// Ends a successful checkout: the product counts as delivered and the checkout button is
+        /// disabled so the order cannot be placed twice. A bought consultation is opened; any
+        /// other product closes the screen.
+        /// </summary>
+        void SetCheckoutResulButtondState()
+        {
+            productDelivered = true;
+            btnCheckout.Enabled = false;
+
+            if (checkoutResult?.ConsultationProduct != null)
+            {
+                DeliverConsultationProduct(checkoutResult.ConsultationProduct);
+            }
+            else
+            {
+                Finish();
+            }
+        }
+
+        /// <summary>
+        /// Opens the chat of the consultation the purchase created and closes the checkout.
+        /// </summary>
+        void DeliverConsultationProduct(Zaldazo.Backend.Service.ServiceModel.Types.ConsultationSessionDto consultation)
+        {
+            var intent = new Intent(this, typeof(ConsultationChatActivity));
+            intent.PutExtra("ViewModel", ServiceStack.Text.JsonSerializer.SerializeToString(consultation));
+            StartActivity(intent);
+            Finish();
         }
     }
 }

@@ -7,14 +7,12 @@ using Android.Views;
 using Android.Widget;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Droid.Core;
-using Zaldazo.UserApp.Core.Services;
 using Zaldazo.UserApp.Droid.Activities;
 using Java.Interop;
 using ServiceStack;
 using System;
 using System.Collections.Generic;
 using Zaldazo.Backend.Service.ServiceModel.PaymentGateway.SMSPayment;
-using Zaldazo.Backend.Service.ServiceModel.Extensions.UserApp;
 
 namespace Zaldazo.UserApp.Droid
 {
@@ -213,6 +211,156 @@ namespace Zaldazo.UserApp.Droid
             PaymentsHelper.ShowBalanceRechargeModal(this, ProductInfoViewModel);
         }
         #endregion
+
+        #region SMS and wire transfer button row actions
+
+        /// <summary>
+        /// Handles a tap on the SMS row, and is also called with a null view after the SMS dialog
+        /// returns (request 102). SMS becomes the selected method only once the SMS dialog has
+        /// authenticated a mobile number; otherwise the dialog is opened first.
+        /// </summary>
+        [Export("btnSMSPaymentRowClicked")]
+        public void btnSMSPaymentRowClicked(View v)
+        {
+            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Visible;
+
+            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCardCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
+
+            if (MSISDNAuthenticatedBySMSProvider && !MSISDN.IsNullOrEmpty() && !SMSPinCode.IsNullOrEmpty() && !SMSTransactionId.IsNullOrEmpty())
+            {
+                PaymentProviderCodeEnum operatorCode;
+                SelectedPaymentProviderCode = Enum.TryParse(SMSOperatorCode, out operatorCode) ? operatorCode : PaymentProviderCodeEnum.None;
+                SelectedPaymentMethod = PaymentMethods.SMS;
+                useSMSPayment = true;
+                useZaldazoCredit = false;
+                useWirePayment = false;
+                useCreditCard = false;
+                useQitafPointsPayment = false;
+                useApplePayPayment = false;
+                useMadaPayment = false;
+                useCreditCard3DSecurePayment = false;
+                useSTCPayPayment = false;
+                useBalanceRechargePayment = false;
+
+                // The operator fee came back from the SMS dialog; the price is worked out again
+                // with it, or without a fee when the operator charges none.
+                if (PaymentProviderFees > 0)
+                {
+                    if (providerFeesHidden)
+                    {
+                        ShowPaymentProviderFees();
+                    }
+                }
+                else if (!providerFeesHidden)
+                {
+                    HidePaymentProviderFees();
+                }
+                UpdatePricePerProviderFees();
+                UpdateLocalData();
+                BindData();
+            }
+            else
+            {
+                useZaldazoCredit = false;
+                useSMSPayment = false;
+                useWirePayment = false;
+                useCreditCard = false;
+                useQitafPointsPayment = false;
+                useApplePayPayment = false;
+                useMadaPayment = false;
+                useCreditCard3DSecurePayment = false;
+                useSTCPayPayment = false;
+                useBalanceRechargePayment = false;
+
+                SelectedPaymentProviderCode = PaymentProviderCodeEnum.None;
+                SelectedPaymentMethod = PaymentMethods.none;
+                PaymentProviderFees = 0;
+
+                Intent myIntent = new Intent(this, typeof(SMSPaymentModalActivity));
+                myIntent.PutExtra("TP_SupportedCarriers", ServiceStack.Text.JsonSerializer.SerializeToString(ProductInfoViewModel?.UserPaymentMethods?.SMSPaymentMethod?.SupportedCarriers));
+                myIntent.PutExtra("TP_ProductId", ProductInfoViewModel?.UserPaymentMethods?.SMSPaymentMethod?.TPayProductId ?? ProductInfoViewModel?.ProductInfo?.TP_ProductId);
+                myIntent.PutExtra("TP_SubscriptionPlanId", ProductInfoViewModel?.ProductInfo?.TP_SubscriptionPlanId);
+                myIntent.PutExtra("ProductPricingID", ProductInfoViewModel?.ProductInfo?.TenantInfo?.ProductPriceID.ToString());
+                myIntent.PutExtra("Zaldazo_ProductId", ProductInfoViewModel?.ProductInfo?.ProductId.ToString());
+                myIntent.PutExtra("Zaldazo_ProductName", ProductInfoViewModel?.ProductInfo?.ProductTitle);
+                myIntent.PutExtra("isSubscriptionProduct", ProductInfoViewModel.ProductInfo.isSubscriptionProudct);
+                myIntent.PutExtra("EnableSubscriptionFreeTrial", freeTrialEnabled);
+                myIntent.PutExtra("TotalDisplayedPrice", totalPrice.ToString());
+                // The request code 102 must match the SMS branch in OnActivityResult.
+                StartActivityForResult(myIntent, 102);
+            }
+        }
+
+        /// <summary>
+        /// Handles a tap on the wire transfer row, and is also called with a null view once the
+        /// sender details were submitted (request 103). Until then the wire transfer dialog with
+        /// the company's bank details is opened.
+        /// </summary>
+        [Export("btnWireTransferPaymentRowClicked")]
+        public void btnWireTransferPaymentRowClicked(View v)
+        {
+            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Visible;
+
+            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCardCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
+
+            useZaldazoCredit = false;
+            useSMSPayment = false;
+            useCreditCard = false;
+            useQitafPointsPayment = false;
+            useApplePayPayment = false;
+            useMadaPayment = false;
+            useCreditCard3DSecurePayment = false;
+            useSTCPayPayment = false;
+            useBalanceRechargePayment = false;
+
+            if (WireInfoSubmitted)
+            {
+                SelectedPaymentProviderCode = PaymentProviderCodeEnum.WireTransfer;
+                SelectedPaymentMethod = PaymentMethods.WireTransfer;
+                useWirePayment = true;
+
+                // A wire transfer carries no provider fee.
+                if (!providerFeesHidden)
+                {
+                    HidePaymentProviderFees();
+                    PaymentProviderFees = 0;
+                    UpdatePricePerProviderFees();
+                    UpdateLocalData();
+                    BindData();
+                }
+            }
+            else
+            {
+                useWirePayment = false;
+                SelectedPaymentProviderCode = PaymentProviderCodeEnum.None;
+                SelectedPaymentMethod = PaymentMethods.none;
+
+                var intent = new Intent(this, typeof(WireTransferPaymentModalActivity));
+                intent.PutExtra("WireTransferInfoHTML", ProductInfoViewModel?.UserPaymentMethods?.WireTransferMethod?.CompanyWireTransferInfoHTML);
+                intent.PutExtra("ProductId", ProductInfoViewModel?.ProductInfo?.ProductId ?? ProductId);
+                // The request code 103 must match the wire transfer branch in OnActivityResult.
+                StartActivityForResult(intent, 103);
+            }
+        }
+
+        #endregion
+
         #region Activity result delegate
 
         /// <summary>

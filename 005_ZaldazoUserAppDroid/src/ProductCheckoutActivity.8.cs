@@ -11,12 +11,10 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 
-using Zaldazo.Android.Core;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.Types;
 
 using Zaldazo.Droid.Core;
-using Zaldazo.Mobile.Foundation.Extensions;
 using Zaldazo.UserApp.Droid;
 
 using PCLStorage;
@@ -113,7 +111,7 @@ namespace Zaldazo.UserApp.Droid
                     var consultationType = ProductInfoViewModel.UserBundleBenefits.ConsultationType.ToString();
                     if (consultationType == ConsultationType.Consult.ToString())
                     {
-                        consultationType = ConsultationTypeEnum.Consult;
+                        consultationType = EnumExtensions.ConsultationTypeEnum.Consult.ToString();
                         // The same quota and consumed counts are logged under consult-specific or
                         // session-specific keys, and again under the generic keys below, so
                         // queries can use either.
@@ -122,7 +120,7 @@ namespace Zaldazo.UserApp.Droid
                     }
                     else if (consultationType == ConsultationType.Session.ToString())
                     {
-                        consultationType = ConsultationTypeEnum.Session;
+                        consultationType = EnumExtensions.ConsultationTypeEnum.Session.ToString();
                         result.Add("B.BundleSessions", ProductInfoViewModel?.UserBundleBenefits?.ConsultationQuota);
                         result.Add("B.BundleConsumedSessions", ProductInfoViewModel?.UserBundleBenefits?.ConsumedConsultations);
                     }
@@ -158,6 +156,22 @@ namespace Zaldazo.UserApp.Droid
             }
             return result;
         }
+        /// <summary>
+        /// True when the buyer has an enabled card method with a saved card.
+        /// </summary>
+        bool isCreditCardAvailable(UserPaymentMethods paymentMethods)
+        {
+            return paymentMethods?.CreditCard != null && paymentMethods.CreditCard.isEnabled && paymentMethods.CreditCard.CardDetails != null;
+        }
+
+        /// <summary>
+        /// True when the buyer has an enabled mada method with a saved mada card.
+        /// </summary>
+        bool isMadaCardAvailable(UserPaymentMethods paymentMethods)
+        {
+            return paymentMethods?.MadaPaymentMethod != null && paymentMethods.MadaPaymentMethod.isEnabled && paymentMethods.MadaPaymentMethod.CardDetails != null;
+        }
+
         /// <summary>
         /// Each Show/Hide pair keeps an enabled flag in step with the row and its separator; set
         /// visibility only through these methods so the flag read elsewhere matches what is on

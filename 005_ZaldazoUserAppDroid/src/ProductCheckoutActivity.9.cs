@@ -342,6 +342,14 @@ namespace Zaldazo.UserApp.Droid
 			}
 		}
 
+		/// <summary>
+		/// The payment API client that PaymentBLL uses.
+		/// </summary>
+		JsonHttpClient CreateService()
+		{
+			return PaymentBLL.ServiceClient;
+		}
+
 		void SubmitBtnClicked()
 		{
 			this.SubmitPurchaseRequest();

@@ -160,7 +160,7 @@ namespace Zaldazo.UserApp.Droid
                     // Each accepted provider's code is put on its own line. The result is empty
                     // when the list is null or empty, or when building the string throws.
                     if (AcceptedInsuranceProviders.NullableCount() > 0)
-                        return string.Join(Environment.NewLine, AcceptedInsuranceProviders?.Select(a => string.Join(", ", a.Code)));
+                        return string.Join(System.Environment.NewLine, AcceptedInsuranceProviders?.Select(a => string.Join(", ", a.Code)));
                 }
                 catch (Exception exc)
                 {
@@ -197,7 +197,11 @@ namespace Zaldazo.UserApp.Droid
 
         bool useWirePayment = false;
         bool useQitafPointsPayment = false;
+        bool isQitafPayWallet = false;
         bool WireInfoSubmitted = false;
+
+        string notes;
+        bool IsFixedRatePromoCode;
 
         ProductPurchaseRequest request;
         protected override void OnCreate(Bundle savedInstanceState)
@@ -361,7 +365,7 @@ namespace Zaldazo.UserApp.Droid
             SyreLinDelegate.SetInAppContext(InAppContextEnum.ProductCheckout.ToString());
             SyreLinDelegate.ShowInAppMessage(this);
 
-            IntercomDelegate.ShowIntercomLauncher(isVisible: true);
+            IntercomDelegate.ShowIntercomLauncher(visible: true);
 
             // This keeps the Java default locale in line with the app's configured language, so
             // that locale-based formatting matches the UI language.
@@ -391,6 +395,76 @@ namespace Zaldazo.UserApp.Droid
                     rootLayout.Visibility = ViewStates.Visible;
                 });
             });
+        }
+
+        /// <summary>
+        /// Loads the product, the buyer's payment methods and bundle benefits for this checkout,
+        /// priced with the insurance eligibility once it has passed. The callback runs only after
+        /// a successful load; a failure dismisses the loading dialog and shows the error.
+        /// </summary>
+        void LoadRemoteData(Action completionBlock)
+        {
+            ProgressHud.Show(this, null, Globalization.LocalizedString("Loading"), true, false);
+            PaymentBLL.GetProductInfo(new ProductInfoRequest
+            {
+                BuyerUserAuthId = AppPreferencesHelper.GetInt("UserId"),
+                ProductSellerUserAuthId = ProductSellerId,
+                ProductSellerChosen = true,
+                ProductId = ProductId,
+                ParentConsultationId = ParentConsultationId,
+                InsuranceEligibiltyRequest = isInsuranceEligibilityPassed ? insuranceEligibilityResult : null
+            })
+            .Success(q =>
+            {
+                ProductInfoViewModel = q;
+                completionBlock?.Invoke();
+            })
+            .Error(ex =>
+            {
+                RunOnUiThread(() =>
+                {
+                    Zaldazo.Droid.Core.Dismisser.DismissLoading();
+                    DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex));
+                });
+            });
+        }
+
+        /// <summary>
+        /// Copies the loaded product's currency, country, free trial, SMS carriers and accepted
+        /// insurance providers into the fields that UpdateLocalData and BindData read. Values the
+        /// opening intent supplied are kept; providers stay cleared once a promo code is applied.
+        /// </summary>
+        void BindProfileData()
+        {
+            var productInfo = ProductInfoViewModel?.ProductInfo;
+            if (productInfo == null)
+                return;
+
+            if (productInfo.TenantInfo != null)
+            {
+                if (PresentationCurrencyShortName.IsNullOrEmpty())
+                    PresentationCurrencyShortName = productInfo.TenantInfo.PresentationCurrencyShortName;
+                if (PresentationCurrencyLongName.IsNullOrEmpty())
+                    PresentationCurrencyLongName = productInfo.TenantInfo.PresentationCurrencyLongName;
+                if (ProductCountryID <= 0)
+                    ProductCountryID = productInfo.TenantInfo.ProductCountryID;
+                if (ProductPriceShownInCurrencyID <= 0)
+                    ProductPriceShownInCurrencyID = productInfo.TenantInfo.PresentationCurrencyID;
+            }
+
+            // A free trial is offered only once per user.
+            freeTrialEnabled = productInfo.isSubscriptionProudct && productInfo.EnableSubscriptionFreeTrial && !CurrentUser.DidUserConsumeAFreeTrialBefore;
+
+            var carriers = ProductInfoViewModel.UserPaymentMethods?.SMSPaymentMethod?.SupportedCarriers;
+            SupportedCarriers = carriers.NullableCount() > 0 ? string.Join(" | ", carriers.Select(c => c.OperatorName)) : null;
+
+            if (!validPromoCodeApplied)
+            {
+                AcceptedInsuranceProviders = productInfo.InsuranceProvidersInfo?.AcceptedInsuranceProviders;
+                AcceptedInsuranceProvidersData = AcceptedInsuranceProviders;
+            }
+            if (insuranceContainer != null)
+                insuranceContainer.Visibility = AcceptedInsuranceProviders.NullableCount() > 0 ? ViewStates.Visible : ViewStates.Gone;
         }
 
         void ShowEnabledPaymentMethods()

@@ -15,7 +15,6 @@ using AndroidX.Core.Content;
 using AndroidX.ViewPager.Widget;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Droid.Core;
-using Zaldazo.UserApp.Droid.Utilities.Helper;
 using ServiceStack;
 using ServiceStack.Text;
 

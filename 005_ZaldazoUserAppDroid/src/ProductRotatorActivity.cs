@@ -12,6 +12,7 @@ using AndroidX.Fragment.App;
 using AndroidX.ViewPager.Widget;
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Droid.Core;
+using ServiceStack;
 using Java.Util;
 using Android.Util;
 using Com.Appsflyer;

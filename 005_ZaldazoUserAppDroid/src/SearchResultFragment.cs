@@ -9,7 +9,6 @@ namespace Zaldazo.UserApp.Droid
     using Android.Content;
 
     using Zaldazo.Mobile.Foundation;
-    using Zaldazo.Mobile.Foundation.User;
     using Zaldazo.Mobile.Foundation.CommonModels;
     using Zaldazo.Backend.Service.ServiceModel.Types;
 
@@ -184,7 +183,7 @@ namespace Zaldazo.UserApp.Droid
                 ProgressHud.Dismiss();
 
                 // Prepare model for the next server request
-                advancedSearchDataRequest = SearchFiltersHelper.GetRequestModel(this.searchDataModel.SearchString, appliedFilters, this.searchDataModel, this.searchDataModel != null ? SearchFiltersHelper.CopyRequest(this.searchDataModel.Request) : null, ref appliedFiltersCount);
+                advancedSearchDataRequest = SearchFiltersHelper.GetRequestModel(this.searchDataModel.SearchString, appliedFilters, this.searchDataModel, this.searchDataModel != null ? SearchFiltersHelper.CopyRequest(this.searchDataModel.Request) : null, out appliedFiltersCount);
                 advancedSearchDataRequest.SearchTag = searchModel.SearchTag;
 
                 // See-all screens load a single page; other screens paginate.

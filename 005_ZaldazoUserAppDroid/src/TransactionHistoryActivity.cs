@@ -9,8 +9,6 @@ using Android.Widget;
 using AndroidX.AppCompat.App;
 using AndroidX.Fragment.App;
 using Zaldazo.Droid.Core;
-using Zaldazo.UserApp.Droid.Models;
-using ServiceStack.Logging;
 
 namespace Zaldazo.UserApp.Droid
 {

@@ -141,7 +141,7 @@ namespace Zaldazo.UserApp.Droid
                         //Profile Pic
                         var profileImage = convertView.FindViewById<ImageView>(Resource.Id.profileImage);
                         RemoteImageHelper.Display(contextAccess, Model.ProfilePicThumbnail, profileImage,
-                              placeholderResourced: Resource.Drawable.placeholderUser);
+                              placeHolderImage: Resource.Drawable.placeholderUser);
 
                         
                         //Name

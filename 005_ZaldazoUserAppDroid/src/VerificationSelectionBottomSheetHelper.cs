@@ -8,7 +8,6 @@ using Android.Widget;
 using Android.Graphics;
 using Zaldazo.Droid.Core;
 using Google.Android.Material.BottomSheet;
-using OngoingOrder = Zaldazo.Mobile.Foundation.CommonModels.Entities.OngoingOrder;
 
 namespace Zaldazo.UserApp.Droid
 {

@@ -22,8 +22,6 @@ using Java.Interop;
 
 using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Backend.Service.ServiceModel.Types;
-using Zaldazo.Backend.Service.ServiceModel.Enums;
-using Zaldazo.Backend.Service.ServiceModel.Utils;
 using Zaldazo.Droid.Core;
 using System.Linq.Expressions;
 

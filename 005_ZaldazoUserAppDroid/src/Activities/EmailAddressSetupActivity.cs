@@ -16,6 +16,7 @@ using Zaldazo.Backend.Service.ServiceModel;
 using Zaldazo.Droid.Core;
 using Com.Appsflyer;
 using ServiceStack;
+using ServiceStack.Text;
 using Android.Net;
 using Zaldazo.UserApp.Droid.Fragments;
 using AndroidX.AppCompat.App;

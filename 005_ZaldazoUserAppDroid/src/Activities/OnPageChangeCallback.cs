@@ -2,7 +2,6 @@ using AndroidX.ViewPager2.Widget;
 using Zaldazo.Droid.Core;
 namespace Zaldazo.UserApp.Droid.Activities
 {
-	using Zaldazo.Odin.MessagingModel;
 	using System;
 	using System.Collections.Generic;
 

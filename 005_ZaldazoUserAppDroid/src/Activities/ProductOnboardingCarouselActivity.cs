@@ -8,7 +8,6 @@ using Android.Views;
 using Android.Animation;
 using AndroidX.ViewPager2.Widget;
 using Zaldazo.Droid.Core;
-using Zaldazo.Odin.MessagingModel;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Widget;

@@ -6,7 +6,6 @@ using Android.Text;
 using Android.Views;
 using Android.Widget;
 using Zaldazo.Droid.Core;
-using Zaldazo.Droid.Core.Common.Manifests;
 using Java.Interop;
 
 namespace Zaldazo.UserApp.Droid.Activities
