@@ -100,24 +100,24 @@ namespace Android.App
     {
         public static void Attach(Activity activity, Context baseContext, Intent intent)
         {
-            activity.AttachBaseContext(baseContext);
+            activity.PerformAttachBaseContext(baseContext);
             activity.Intent = intent;
         }
 
         public virtual void CallApplicationOnCreate(Application app) => app.OnCreate();
-        public virtual void CallActivityOnCreate(Activity activity, Bundle icicle) { activity.OnCreate(icicle); activity.Created(); }
-        public virtual void CallActivityOnStart(Activity activity) { activity.OnStart(); activity.Started(); }
-        public virtual void CallActivityOnRestart(Activity activity) => activity.OnRestart();
-        public virtual void CallActivityOnResume(Activity activity) { activity.OnResume(); activity.Resumed(); }
-        public virtual void CallActivityOnPause(Activity activity) { activity.Paused(); activity.OnPause(); }
-        public virtual void CallActivityOnStop(Activity activity) { activity.Stopped(); activity.OnStop(); }
-        public virtual void CallActivityOnDestroy(Activity activity) { activity.Destroyed(); activity.OnDestroy(); }
-        public virtual void CallActivityOnNewIntent(Activity activity, Intent intent) => activity.OnNewIntent(intent);
-        public virtual void CallActivityOnSaveInstanceState(Activity activity, Bundle outState) => activity.OnSaveInstanceState(outState);
-        public virtual void CallActivityOnRestoreInstanceState(Activity activity, Bundle savedInstanceState) => activity.OnRestoreInstanceState(savedInstanceState);
-        public virtual void CallActivityOnUserLeaving(Activity activity) => activity.OnUserLeaveHint();
+        public virtual void CallActivityOnCreate(Activity activity, Bundle icicle) { activity.PerformCreate(icicle); activity.Created(); }
+        public virtual void CallActivityOnStart(Activity activity) { activity.PerformStart(); activity.Started(); }
+        public virtual void CallActivityOnRestart(Activity activity) => activity.PerformRestart();
+        public virtual void CallActivityOnResume(Activity activity) { activity.PerformResume(); activity.Resumed(); }
+        public virtual void CallActivityOnPause(Activity activity) { activity.Paused(); activity.PerformPause(); }
+        public virtual void CallActivityOnStop(Activity activity) { activity.Stopped(); activity.PerformStop(); }
+        public virtual void CallActivityOnDestroy(Activity activity) { activity.Destroyed(); activity.PerformDestroy(); }
+        public virtual void CallActivityOnNewIntent(Activity activity, Intent intent) => activity.PerformNewIntent(intent);
+        public virtual void CallActivityOnSaveInstanceState(Activity activity, Bundle outState) => activity.PerformSaveInstanceState(outState);
+        public virtual void CallActivityOnRestoreInstanceState(Activity activity, Bundle savedInstanceState) => activity.PerformRestoreInstanceState(savedInstanceState);
+        public virtual void CallActivityOnUserLeaving(Activity activity) => activity.PerformUserLeaveHint();
         public virtual void CallActivityOnActivityResult(Activity activity, int requestCode, Result resultCode, Intent data)
-            => activity.OnActivityResult(requestCode, resultCode, data);
+            => activity.PerformActivityResult(requestCode, resultCode, data);
     }
 
     public class Application : ContextWrapper
@@ -149,7 +149,7 @@ namespace Android.App
         public void UnregisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => lifecycleCallbacks.Remove(callback);
         internal void Dispatch(Action<IActivityLifecycleCallbacks> call) { foreach (var c in lifecycleCallbacks.ToList()) call(c); }
 
-        public interface IActivityLifecycleCallbacks
+        public interface IActivityLifecycleCallbacks : IJavaObject, IDisposable
         {
             void OnActivityCreated(Activity activity, Bundle savedInstanceState);
             void OnActivityDestroyed(Activity activity);
@@ -184,6 +184,7 @@ namespace Android.App
         public override Context ApplicationContext => Application.Instance ?? base.ApplicationContext;
         public override Resources Resources => base.Resources;
 
+        public Application Application => Application.Instance;
         public virtual Intent Intent { get; set; }
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed { get; private set; }
@@ -216,7 +217,20 @@ namespace Android.App
         public virtual void SetContentView(View view, ViewGroup.LayoutParams @params) => SetContentView(view);
         public virtual void OnContentChanged() { }
 
-        public virtual View FindViewById(int id) => contentView?.FindViewById(id);
+        private readonly List<View> addedContentViews = new List<View>();
+
+        /// <summary>Adds a view over the content, as Android puts it in the window's content frame.</summary>
+        public virtual void AddContentView(View view, ViewGroup.LayoutParams @params)
+        {
+            view.LayoutParameters = @params;
+            addedContentViews.Add(view);
+        }
+
+        /// <summary>Stand-in only: the views given to AddContentView, in order.</summary>
+        public IReadOnlyList<View> AddedContentViews => addedContentViews;
+
+        public virtual View FindViewById(int id)
+            => contentView?.FindViewById(id) ?? addedContentViews.Select(v => v.FindViewById(id)).FirstOrDefault(v => v != null);
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
 
         public void RunOnUiThread(Action action) => action();
@@ -244,6 +258,15 @@ namespace Android.App
         public virtual void InvalidateOptionsMenu() { }
         public virtual void OverridePendingTransition(int enterAnim, int exitAnim) { }
         public bool RequestWindowFeature(WindowFeatures featureId) => true;
+        /// <summary>The framework action bar; app screens use AppCompat's SupportActionBar, so there is none.</summary>
+        public virtual ActionBar ActionBar => null;
+        public void SetShowWhenLocked(bool showWhenLocked) => ShowWhenLocked = showWhenLocked;
+        public void SetTurnScreenOn(bool turnScreenOn) => TurnScreenOn = turnScreenOn;
+        /// <summary>Stand-in only: what SetShowWhenLocked / SetTurnScreenOn set.</summary>
+        public bool ShowWhenLocked { get; private set; }
+        public bool TurnScreenOn { get; private set; }
+        public Android.Database.ICursor ManagedQuery(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
+            => ContentResolver.Query(uri, projection, selection, selectionArgs, sortOrder);
         public virtual void EnterPictureInPictureMode() => IsInPictureInPictureMode = true;
         public virtual bool EnterPictureInPictureMode(PictureInPictureParams @params) { IsInPictureInPictureMode = true; return true; }
 
@@ -254,20 +277,20 @@ namespace Android.App
         }
         public virtual bool ShouldShowRequestPermissionRationale(string permission) => false;
 
-        protected internal virtual void OnCreate(Bundle savedInstanceState) => Application.Instance?.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
-        protected internal virtual void OnStart() => Application.Instance?.Dispatch(c => c.OnActivityStarted(this));
-        protected internal virtual void OnRestart() { }
-        protected internal virtual void OnResume() => Application.Instance?.Dispatch(c => c.OnActivityResumed(this));
-        protected internal virtual void OnPostResume() { }
-        protected internal virtual void OnPause() => Application.Instance?.Dispatch(c => c.OnActivityPaused(this));
-        protected internal virtual void OnStop() => Application.Instance?.Dispatch(c => c.OnActivityStopped(this));
-        protected internal virtual void OnDestroy() => Application.Instance?.Dispatch(c => c.OnActivityDestroyed(this));
-        protected internal virtual void OnNewIntent(Intent intent) { }
-        protected internal virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
-        protected internal virtual void OnSaveInstanceState(Bundle outState) => Application.Instance?.Dispatch(c => c.OnActivitySaveInstanceState(this, outState));
-        protected internal virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
-        protected internal virtual void OnPostCreate(Bundle savedInstanceState) { }
-        protected internal virtual void OnUserLeaveHint() { }
+        protected virtual void OnCreate(Bundle savedInstanceState) => Application.Instance?.Dispatch(c => c.OnActivityCreated(this, savedInstanceState));
+        protected virtual void OnStart() => Application.Instance?.Dispatch(c => c.OnActivityStarted(this));
+        protected virtual void OnRestart() { }
+        protected virtual void OnResume() => Application.Instance?.Dispatch(c => c.OnActivityResumed(this));
+        protected virtual void OnPostResume() { }
+        protected virtual void OnPause() => Application.Instance?.Dispatch(c => c.OnActivityPaused(this));
+        protected virtual void OnStop() => Application.Instance?.Dispatch(c => c.OnActivityStopped(this));
+        protected virtual void OnDestroy() => Application.Instance?.Dispatch(c => c.OnActivityDestroyed(this));
+        protected virtual void OnNewIntent(Intent intent) { }
+        protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data) { }
+        protected virtual void OnSaveInstanceState(Bundle outState) => Application.Instance?.Dispatch(c => c.OnActivitySaveInstanceState(this, outState));
+        protected virtual void OnRestoreInstanceState(Bundle savedInstanceState) { }
+        protected virtual void OnPostCreate(Bundle savedInstanceState) { }
+        protected virtual void OnUserLeaveHint() { }
         public virtual void OnBackPressed() => Finish();
         public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
@@ -283,11 +306,27 @@ namespace Android.App
         public virtual void OnTrimMemory(TrimMemory level) { }
         public virtual bool DispatchTouchEvent(MotionEvent ev) => false;
         public virtual bool OnTouchEvent(MotionEvent e) => false;
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e)
+        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => keyCode == Keycode.Back;
+        public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e)
         {
             if (keyCode == Keycode.Back) { OnBackPressed(); return true; }
             return false;
         }
+
+        // What Android's ActivityThread/Instrumentation call (Activity.performCreate and so on in Android).
+        internal void PerformAttachBaseContext(Context @base) => AttachBaseContext(@base);
+        internal void PerformCreate(Bundle icicle) => OnCreate(icicle);
+        internal void PerformStart() => OnStart();
+        internal void PerformRestart() => OnRestart();
+        internal void PerformResume() { OnResume(); OnPostResume(); }
+        internal void PerformPause() => OnPause();
+        internal void PerformStop() => OnStop();
+        internal void PerformDestroy() => OnDestroy();
+        internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
+        internal void PerformSaveInstanceState(Bundle outState) => OnSaveInstanceState(outState);
+        internal void PerformRestoreInstanceState(Bundle state) => OnRestoreInstanceState(state);
+        internal void PerformUserLeaveHint() => OnUserLeaveHint();
+        internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) => OnActivityResult(requestCode, resultCode, data);
 
         /// <summary>Stand-in only: true between OnStart and OnStop.</summary>
         public bool IsStarted { get; private set; }
@@ -299,6 +338,19 @@ namespace Android.App
         internal virtual void Paused() { IsResumed = false; AndroidX.Lifecycle.ProcessLifecycleOwner.ActivityPaused(); }
         internal virtual void Stopped() { IsStarted = false; AndroidX.Lifecycle.ProcessLifecycleOwner.ActivityStopped(); }
         internal virtual void Destroyed() { IsDestroyed = true; }
+    }
+
+    public abstract class ActionBar : Java.Lang.Object
+    {
+        protected ActionBar() { }
+
+        public abstract void Hide();
+        public abstract void Show();
+
+        public class LayoutParams : ViewGroup.MarginLayoutParams
+        {
+            public LayoutParams(int width, int height) : base(width, height) { }
+        }
     }
 
     public sealed class PictureInPictureParams : Java.Lang.Object
@@ -357,7 +409,7 @@ namespace Android.App
         public bool IsStopped { get; private set; }
         public void StopSelf() => IsStopped = true;
         public void StopSelf(int startId) => IsStopped = true;
-        public void StartForeground(int id, Notification notification) => NotificationManager.Posted[id] = notification;
+        public void StartForeground(int id, Notification notification) => NotificationManager.Post(null, id, notification);
         public void StopForeground(bool removeNotification) { }
         public void StopForeground(StopForegroundFlags flags) { }
     }
@@ -400,6 +452,7 @@ namespace Android.App
         public virtual View FindViewById(int id) => contentView?.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
         public void SetCancelable(bool flag) => Cancelable = flag;
+        public bool RequestWindowFeature(int featureId) => true;
         public void SetCanceledOnTouchOutside(bool cancel) { }
         public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { DismissEvent += (s, e) => listener?.OnDismiss(this); }
         public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { CancelEvent += (s, e) => listener?.OnCancel(this); }
@@ -509,6 +562,8 @@ namespace Android.App
         internal bool Cancelable = true;
         internal View View;
         internal string[] Items;
+        internal int CheckedItem = -1;
+        internal View CustomTitle;
         internal EventHandler<DialogClickEventArgs> ItemHandler;
         internal IDialogInterfaceOnDismissListener DismissListener;
         internal readonly Dictionary<int, (string text, Action<IDialogInterface, int> click)> Buttons = new Dictionary<int, (string, Action<IDialogInterface, int>)>();
@@ -522,7 +577,16 @@ namespace Android.App
         internal void CopyTo(AlertParams o)
         {
             o.Title = Title; o.Message = Message; o.Cancelable = Cancelable; o.View = View; o.Items = Items; o.ItemHandler = ItemHandler;
+            o.CheckedItem = CheckedItem; o.CustomTitle = CustomTitle;
             foreach (var b in Buttons) o.Buttons[b.Key] = b.Value;
+        }
+
+        /// <summary>Taps list item <paramref name="which"/>: the choice is kept and the item listener called, as Android does.</summary>
+        internal void ClickItem(IDialogInterface dialog, int which)
+        {
+            if (Items == null || which < 0 || which >= Items.Length) throw new Java.Lang.IndexOutOfBoundsException();
+            if (CheckedItem != -1) CheckedItem = which;
+            ItemHandler?.Invoke(dialog, new DialogClickEventArgs(which));
         }
 
         /// <summary>A button view for <paramref name="which"/>: clicking it calls the listener and dismisses, as Android does.</summary>
@@ -584,7 +648,7 @@ namespace Android.App
 
         public void UpdateDate(int year, int month, int dayOfMonth) { Year = year; Month = month; Day = dayOfMonth; }
 
-        public interface IOnDateSetListener
+        public interface IOnDateSetListener : IJavaObject, IDisposable
         {
             void OnDateSet(Android.Widget.DatePicker view, int year, int month, int dayOfMonth);
         }
@@ -610,7 +674,7 @@ namespace Android.App
         public TimePickerDialog(Context context, EventHandler<TimeSetEventArgs> callBack, int hourOfDay, int minute, bool is24HourView) : base(context) { }
         protected TimePickerDialog(IntPtr javaReference, JniHandleOwnership transfer) : base(null) { }
 
-        public interface IOnTimeSetListener
+        public interface IOnTimeSetListener : IJavaObject, IDisposable
         {
             void OnTimeSet(Android.Widget.TimePicker view, int hourOfDay, int minute);
         }
@@ -670,6 +734,7 @@ namespace Android.App
                 default: context.SendBroadcast(Intent); break;
             }
         }
+        public IntentSender IntentSender => new IntentSender();
         public void Cancel() { }
     }
 
@@ -743,22 +808,28 @@ namespace Android.App
         public void SetBypassDnd(bool bypassDnd) { }
     }
 
-    /// <summary>Keeps posted notifications (by id) and channels, for the process.</summary>
+    /// <summary>Keeps posted notifications (by tag and id) and channels, for the process.</summary>
     public class NotificationManager : Java.Lang.Object
     {
-        internal static readonly Dictionary<int, Notification> Posted = new Dictionary<int, Notification>();
+        private static readonly Dictionary<(string tag, int id), Notification> posted = new Dictionary<(string, int), Notification>();
         private static readonly Dictionary<string, NotificationChannel> channels = new Dictionary<string, NotificationChannel>();
 
         internal NotificationManager() { }
 
-        /// <summary>Stand-in only: the notifications now posted, by id.</summary>
-        public IReadOnlyDictionary<int, Notification> Active { get { lock (Posted) return new Dictionary<int, Notification>(Posted); } }
+        internal static void Post(string tag, int id, Notification notification) { lock (posted) posted[(tag, id)] = notification; }
 
-        public void Notify(int id, Notification notification) { lock (Posted) Posted[id] = notification; }
-        public void Notify(string tag, int id, Notification notification) => Notify(id, notification);
-        public void Cancel(int id) { lock (Posted) Posted.Remove(id); }
-        public void Cancel(string tag, int id) => Cancel(id);
-        public void CancelAll() { lock (Posted) Posted.Clear(); }
+        public void Notify(int id, Notification notification) => Post(null, id, notification);
+        public void Notify(string tag, int id, Notification notification) => Post(tag, id, notification);
+        public void Cancel(int id) => Cancel(null, id);
+        public void Cancel(string tag, int id) { lock (posted) posted.Remove((tag, id)); }
+        public void CancelAll() { lock (posted) posted.Clear(); }
+
+        public Android.Service.Notification.StatusBarNotification[] GetActiveNotifications()
+        {
+            lock (posted)
+                return posted.Select(kv => new Android.Service.Notification.StatusBarNotification(kv.Key.tag, kv.Key.id, kv.Value)).ToArray();
+        }
+
         public void CreateNotificationChannel(NotificationChannel channel) { lock (channels) channels[channel.Id] = channel; }
         public void DeleteNotificationChannel(string channelId) { lock (channels) channels.Remove(channelId); }
         public NotificationChannel GetNotificationChannel(string channelId) { lock (channels) return channels.TryGetValue(channelId, out var c) ? c : null; }
@@ -782,6 +853,7 @@ namespace Android.App
     {
         internal ActivityManager() { }
         public IList<RunningAppProcessInfo> RunningAppProcesses => new List<RunningAppProcessInfo>();
+        public bool IsBackgroundRestricted => false;
 
         public class RunningAppProcessInfo : Java.Lang.Object
         {
@@ -806,6 +878,7 @@ namespace Android.App
     public sealed class ActivityAttribute : Attribute
     {
         public bool AlwaysRetainTaskState { get; set; }
+        public bool AutoRemoveFromRecents { get; set; }
         public ConfigChanges ConfigurationChanges { get; set; }
         public bool Enabled { get; set; }
         public bool Exported { get; set; }

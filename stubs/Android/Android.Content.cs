@@ -157,6 +157,7 @@ namespace Android.Content
         public const string ExtraAllowMultiple = "android.intent.extra.ALLOW_MULTIPLE";
         public const string ExtraMimeTypes = "android.intent.extra.MIME_TYPES";
         public const string ExtraIntent = "android.intent.extra.INTENT";
+        public const string ExtraInitialIntents = "android.intent.extra.INITIAL_INTENTS";
         public const string ExtraLocalOnly = "android.intent.extra.LOCAL_ONLY";
         public const string ExtraPhoneNumber = "android.intent.extra.PHONE_NUMBER";
 
@@ -237,6 +238,7 @@ namespace Android.Content
         public Intent PutExtra(string name, byte[] value) { E.PutByteArray(name, value); return this; }
         public Intent PutExtra(string name, Bundle value) { E.PutBundle(name, value); return this; }
         public Intent PutExtra(string name, IParcelable value) { E.PutParcelable(name, value); return this; }
+        public Intent PutExtra(string name, IParcelable[] value) { E.PutParcelableArray(name, value); return this; }
         public Intent PutExtra(string name, Java.IO.ISerializable value) { E.PutSerializable(name, value); return this; }
         public Intent PutStringArrayListExtra(string name, IList<string> value) { E.PutStringArrayList(name, value); return this; }
 
@@ -250,6 +252,8 @@ namespace Android.Content
         public int[] GetIntArrayExtra(string name) => extras?.GetIntArray(name);
         public byte[] GetByteArrayExtra(string name) => extras?.GetByteArray(name);
         public IList<string> GetStringArrayListExtra(string name) => extras?.GetStringArrayList(name);
+        public Intent PutParcelableArrayListExtra(string name, IList<IParcelable> value) { E.PutParcelableArrayList(name, value); return this; }
+        public IList<IParcelable> GetParcelableArrayListExtra(string name) => extras?.GetParcelableArrayList(name);
         public Bundle GetBundleExtra(string name) => extras?.GetBundle(name);
         public Java.Lang.Object GetParcelableExtra(string name) => extras?.GetParcelable(name);
         public Java.IO.ISerializable GetSerializableExtra(string name) => extras?.GetSerializable(name);
@@ -287,6 +291,8 @@ namespace Android.Content
 
         public int ResultCode { get; set; }
         public string ResultData { get; set; }
+        public Android.OS.Bundle ResultExtras { get; set; }
+        public void SetResult([GeneratedEnum] Android.App.Result code, string data, Android.OS.Bundle extras) { ResultCode = (int)code; ResultData = data; ResultExtras = extras; }
         public bool IsOrderedBroadcast => false;
         public void AbortBroadcast() { }
         public PendingResult GoAsync() => new PendingResult();
@@ -334,7 +340,7 @@ namespace Android.Content
         }
     }
 
-    public interface ISharedPreferences : IDisposable
+    public interface ISharedPreferences : IJavaObject, IDisposable
     {
         IDictionary<string, object> All { get; }
         bool Contains(string key);
@@ -349,7 +355,7 @@ namespace Android.Content
         void UnregisterOnSharedPreferenceChangeListener(ISharedPreferencesOnSharedPreferenceChangeListener listener);
     }
 
-    public interface ISharedPreferencesEditor : IDisposable
+    public interface ISharedPreferencesEditor : IJavaObject, IDisposable
     {
         void Apply();
         ISharedPreferencesEditor Clear();
@@ -363,7 +369,7 @@ namespace Android.Content
         ISharedPreferencesEditor Remove(string key);
     }
 
-    public interface ISharedPreferencesOnSharedPreferenceChangeListener
+    public interface ISharedPreferencesOnSharedPreferenceChangeListener : IJavaObject, IDisposable
     {
         void OnSharedPreferenceChanged(ISharedPreferences sharedPreferences, string key);
     }
@@ -502,6 +508,7 @@ namespace Android.Content
         public virtual Looper MainLooper => Looper.MainLooper;
         public virtual Java.IO.File FilesDir => AppDir("files");
         public virtual Java.IO.File CacheDir => AppDir("cache");
+        public virtual Java.IO.File ExternalCacheDir => AppDir(Path.Combine("external", "cache"));
         public virtual Java.IO.File GetExternalFilesDir(string type) => AppDir(Path.Combine("external", "files", type ?? string.Empty));
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferencesStore.Get(name);
@@ -572,26 +579,26 @@ namespace Android.Content
 
         public virtual Context BaseContext => baseContext;
 
-        protected internal virtual void AttachBaseContext(Context @base) { baseContext = @base; }
+        protected virtual void AttachBaseContext(Context @base) { baseContext = @base; }
     }
 
-    public interface IDialogInterface
+    public interface IDialogInterface : IJavaObject, IDisposable
     {
         void Cancel();
         void Dismiss();
     }
 
-    public interface IDialogInterfaceOnClickListener
+    public interface IDialogInterfaceOnClickListener : IJavaObject, IDisposable
     {
         void OnClick(IDialogInterface dialog, int which);
     }
 
-    public interface IDialogInterfaceOnDismissListener
+    public interface IDialogInterfaceOnDismissListener : IJavaObject, IDisposable
     {
         void OnDismiss(IDialogInterface dialog);
     }
 
-    public interface IDialogInterfaceOnCancelListener
+    public interface IDialogInterfaceOnCancelListener : IJavaObject, IDisposable
     {
         void OnCancel(IDialogInterface dialog);
     }
@@ -669,9 +676,13 @@ namespace Android.Content
         public ParcelFileDescriptor OpenFileDescriptor(Android.Net.Uri uri, string mode)
         {
             var path = LocalPath(uri);
-            if (path == null || !System.IO.File.Exists(path)) throw new Java.IO.FileNotFoundException(uri?.ToString());
-            return new ParcelFileDescriptor(path);
+            var write = mode != null && mode.Contains("w");
+            if (path == null || !write && !System.IO.File.Exists(path)) throw new Java.IO.FileNotFoundException(uri?.ToString());
+            if (write) Directory.CreateDirectory(Path.GetDirectoryName(path));
+            return new ParcelFileDescriptor(path, write);
         }
+
+        public ParcelFileDescriptor OpenFileDescriptor(Android.Net.Uri uri, string mode, CancellationSignal cancellationSignal) => OpenFileDescriptor(uri, mode);
 
         public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
             => new Android.Database.EmptyCursor(projection);
@@ -792,7 +803,11 @@ namespace Android.Content.PM
         public string PackageName;
         public string DataDir;
         public string Name;
+        public int Icon;
         public Android.OS.Bundle MetaData = new Android.OS.Bundle();
+        /// <summary>The app's label: the stand-in has no manifest, so it is the package name.</summary>
+        public Java.Lang.ICharSequence LoadLabelFormatted(PackageManager pm) => new Java.Lang.String(PackageName);
+        public string LoadLabel(PackageManager pm) => PackageName;
     }
 
     /// <summary>
@@ -961,13 +976,13 @@ namespace Android.Content.Res
         public Java.Lang.ICharSequence GetText(int id) => new Java.Lang.String(GetString(id));
         public string[] GetStringArray(int id) => Source?.GetStringArray(id) ?? new string[0];
         public int[] GetIntArray(int id) => new int[0];
-        public int GetColor(int id)
+        public Android.Graphics.Color GetColor(int id) => new Android.Graphics.Color(GetColor(id, null));
+        public int GetColor(int id, Theme theme)
         {
             if (id == Android.Resource.Color.Transparent) return 0;
             return Source?.GetColor(id) ?? 0;
         }
-        public int GetColor(int id, Theme theme) => GetColor(id);
-        public ColorStateList GetColorStateList(int id) => ColorStateList.ValueOf(new Android.Graphics.Color(GetColor(id)));
+        public ColorStateList GetColorStateList(int id) => ColorStateList.ValueOf(GetColor(id));
         public ColorStateList GetColorStateList(int id, Theme theme) => GetColorStateList(id);
         public Android.Graphics.Drawables.Drawable GetDrawable(int id) => new Android.Graphics.Drawables.ColorDrawable();
         public Android.Graphics.Drawables.Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);

@@ -15,7 +15,7 @@ namespace Android.Database
         public virtual void OnInvalidated() { }
     }
 
-    public interface ICursor : IDisposable
+    public interface ICursor : IJavaObject, IDisposable
     {
         int Count { get; }
         bool IsClosed { get; }

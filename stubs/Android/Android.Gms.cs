@@ -82,7 +82,7 @@ namespace Android.Gms.Maps
 {
     using Android.Gms.Maps.Model;
 
-    public interface IOnMapReadyCallback
+    public interface IOnMapReadyCallback : IJavaObject, IDisposable
     {
         void OnMapReady(GoogleMap googleMap);
     }
@@ -134,7 +134,7 @@ namespace Android.Gms.Maps
         public void SetOnMapClickListener(IOnMapClickListener listener) => clickListener = listener;
         public void Clear() => markers.Clear();
 
-        public interface IOnMapClickListener
+        public interface IOnMapClickListener : IJavaObject, IDisposable
         {
             void OnMapClick(LatLng point);
         }

@@ -154,7 +154,7 @@ namespace Android.Media
         public MediaRecorder() { }
         public MediaRecorder(Context context) { }
 
-        public interface IOnInfoListener
+        public interface IOnInfoListener : IJavaObject, IDisposable
         {
             void OnInfo(MediaRecorder mr, [GeneratedEnum] MediaRecorderInfo what, int extra);
         }
@@ -198,6 +198,14 @@ namespace Android.Media
         public void Release() => state = State.Released;
     }
 
+    public enum MetadataKey
+    {
+        Duration = 9,
+        Mimetype = 12,
+        VideoWidth = 18,
+        VideoHeight = 19,
+    }
+
     public enum Option
     {
         PreviousSync = 0,
@@ -219,6 +227,15 @@ namespace Android.Media
             source = path;
         }
         public void SetDataSource(Context context, Android.Net.Uri uri) => SetDataSource(ContentResolver.LocalPath(uri));
+
+        /// <summary>Only the MIME type can be told without decoding the file; other keys have no value here.</summary>
+        public string ExtractMetadata(MetadataKey keyCode)
+        {
+            if (source == null) throw new Java.Lang.IllegalStateException();
+            if (keyCode == MetadataKey.Mimetype)
+                return Android.Webkit.MimeTypeMap.Singleton.GetMimeTypeFromExtension(System.IO.Path.GetExtension(source).TrimStart('.'));
+            return null;
+        }
 
         public Android.Graphics.Bitmap GetFrameAtTime(long timeUs, Option option)
         {

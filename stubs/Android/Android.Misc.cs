@@ -1,4 +1,5 @@
-// Stand-in for Android: small namespaces — Android.Preferences (PreferenceManager), Android.Icu.Text
+// Stand-in for Android: small namespaces — Android.Preferences (PreferenceManager), Android.Service.Notification
+// (StatusBarNotification), Android.Icu.Text
 // (ListFormatter) and the namespaces the code names without using a type from them (Android.Annotation,
 // Android.Locations, Android.Nfc, Android.Print, Android.Service.Media, Android.Systems, Android.Telephony).
 using Android.Content;
@@ -10,6 +11,18 @@ namespace Android.Preferences
         /// <summary>The app's default preferences: the store named "&lt;package&gt;_preferences".</summary>
         public static ISharedPreferences GetDefaultSharedPreferences(Context context)
             => context.GetSharedPreferences(context.PackageName + "_preferences", FileCreationMode.Private);
+    }
+}
+
+namespace Android.Service.Notification
+{
+    /// <summary>A notification as posted: its tag, id and content.</summary>
+    public class StatusBarNotification : Java.Lang.Object
+    {
+        internal StatusBarNotification(string tag, int id, Android.App.Notification notification) { Tag = tag; Id = id; Notification = notification; }
+        public string Tag { get; }
+        public int Id { get; }
+        public Android.App.Notification Notification { get; }
     }
 }
 

@@ -17,7 +17,7 @@ namespace Android.OS
     {
     }
 
-    public interface IParcelableCreator
+    public interface IParcelableCreator : IJavaObject, IDisposable
     {
     }
 
@@ -110,6 +110,8 @@ namespace Android.OS
         public void PutBundle(string key, Bundle value) => Put(key, value);
         public Bundle GetBundle(string key) => Get<Bundle>(key, null);
         public void PutParcelable(string key, IParcelable value) => Put(key, value);
+        public void PutParcelableArray(string key, IParcelable[] value) => Put(key, value);
+        public IParcelable[] GetParcelableArray(string key) => Get<IParcelable[]>(key, null);
         public Java.Lang.Object GetParcelable(string key) => Get<Java.Lang.Object>(key, null);
         public T GetParcelable<T>(string key) where T : class => Get<T>(key, null);
         public void PutParcelableArrayList(string key, IList<IParcelable> value) => Put(key, value?.ToList());
@@ -327,6 +329,13 @@ namespace Android.OS
                 public ThreadPolicy Build() => new ThreadPolicy();
             }
         }
+    }
+
+    public class CancellationSignal : Java.Lang.Object
+    {
+        public CancellationSignal() { }
+        public bool IsCanceled { get; private set; }
+        public void Cancel() => IsCanceled = true;
     }
 
     public enum ParcelFileMode

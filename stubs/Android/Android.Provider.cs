@@ -1,4 +1,4 @@
-// Stand-in for Android: Android.Provider (MediaStore column names and content URIs). InsertImage saves the bitmap
+// Stand-in for Android: Android.Provider (MediaStore column names and content URIs; DocumentsContract; Settings). InsertImage saves the bitmap
 // as a file under the app's data folder (mapped to content://media/...) and returns that URI.
 using Android.Content;
 
@@ -7,6 +7,9 @@ namespace Android.Provider
     public sealed class MediaStore : Java.Lang.Object
     {
         public const string Authority = "media";
+        public const string ExtraOutput = "output";
+        public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
+        public const string ActionVideoCapture = "android.media.action.VIDEO_CAPTURE";
 
         private static Android.Net.Uri ContentUri(string volume, string kind) => Android.Net.Uri.Parse("content://media/" + volume + "/" + kind + "/media");
 
@@ -20,6 +23,18 @@ namespace Android.Provider
             public const string MimeType = "mime_type";
             public const string RelativePath = "relative_path";
             public const string Size = "_size";
+        }
+
+        public interface IMediaColumns
+        {
+            const string Data = MediaColumns.Data;
+            const string DisplayName = MediaColumns.DisplayName;
+            const string MimeType = MediaColumns.MimeType;
+        }
+
+        public static class Files
+        {
+            public static Android.Net.Uri GetContentUri(string volumeName) => Android.Net.Uri.Parse("content://media/" + volumeName + "/file");
         }
 
         public static class Images
@@ -73,6 +88,30 @@ namespace Android.Provider
             {
                 public static Android.Net.Uri ExternalContentUri => ContentUri("external", "audio");
             }
+        }
+    }
+
+    public sealed class Settings : Java.Lang.Object
+    {
+        private Settings() { }
+    }
+
+    /// <summary>Document URIs: content://&lt;authority&gt;/document/&lt;id&gt; (or .../tree/&lt;id&gt;/document/&lt;id&gt;).</summary>
+    public static class DocumentsContract
+    {
+        public static bool IsDocumentUri(Context context, Android.Net.Uri uri)
+        {
+            if (uri == null || uri.Scheme != ContentResolver.SchemeContent) return false;
+            var seg = uri.PathSegments;
+            return seg.Count == 2 && seg[0] == "document" || seg.Count == 4 && seg[0] == "tree" && seg[2] == "document";
+        }
+
+        public static string GetDocumentId(Android.Net.Uri documentUri)
+        {
+            var seg = documentUri.PathSegments;
+            if (seg.Count >= 2 && seg[0] == "document") return seg[1];
+            if (seg.Count >= 4 && seg[0] == "tree" && seg[2] == "document") return seg[3];
+            throw new Java.Lang.IllegalArgumentException("Invalid URI: " + documentUri);
         }
     }
 }

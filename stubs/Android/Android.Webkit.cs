@@ -13,12 +13,12 @@ using Android.Views;
 
 namespace Android.Webkit
 {
-    public interface IValueCallback
+    public interface IValueCallback : IJavaObject, IDisposable
     {
         void OnReceiveValue(Java.Lang.Object value);
     }
 
-    public interface IWebResourceRequest
+    public interface IWebResourceRequest : IJavaObject, IDisposable
     {
         Android.Net.Uri Url { get; }
         bool IsForMainFrame { get; }
@@ -54,9 +54,19 @@ namespace Android.Webkit
     {
     }
 
+    public enum CacheModes
+    {
+        Default = -1,
+        Normal = 0,
+        CacheElseNetwork = 1,
+        NoCache = 2,
+        CacheOnly = 3,
+    }
+
     public class WebSettings : Java.Lang.Object
     {
         internal WebSettings() { }
+        public CacheModes CacheMode { get; set; } = CacheModes.Default;
         public bool JavaScriptEnabled { get; set; }
         public bool DomStorageEnabled { get; set; }
         public bool JavaScriptCanOpenWindowsAutomatically { get; set; }
@@ -131,6 +141,16 @@ namespace Android.Webkit
             index = history.Count - 1;
             Navigate(url, additionalHttpHeaders);
         }
+
+        /// <summary>Loads the URL with a POST of the given body; the stand-in keeps the body (see LastPostData).</summary>
+        public void PostUrl(string url, byte[] postData)
+        {
+            LastPostData = postData;
+            LoadUrl(url, null);
+        }
+
+        /// <summary>Stand-in only: the body given with the last PostUrl.</summary>
+        public byte[] LastPostData { get; private set; }
 
         public void LoadData(string data, string mimeType, string encoding) => LoadUrl("data:" + mimeType + "," + data);
         public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => LoadUrl(baseUrl ?? "about:blank");

@@ -32,13 +32,13 @@ namespace AndroidX.Core.App
         public class Builder : Java.Lang.Object
         {
             private readonly Notification n = new Notification();
-            private readonly List<Action> actions = new List<Action>();
+
+            /// <summary>The actions added so far (the binding exposes the Java field mActions).</summary>
+            public IList<Action> MActions = new List<Action>();
 
             public Builder(Context context, string channelId) { Context = context; n.ChannelId = channelId; }
 
             internal Context Context { get; }
-            /// <summary>Stand-in only: the actions added.</summary>
-            public IList<Action> Actions => actions;
             /// <summary>Stand-in only: the priority set.</summary>
             public int Priority { get; private set; }
             /// <summary>Stand-in only: the category set.</summary>
@@ -66,7 +66,8 @@ namespace AndroidX.Core.App
             public Builder SetVisibility(int visibility) => this;
             public Builder SetTimeoutAfter(long durationMs) => this;
             public Builder SetColor(int argb) => this;
-            public Builder AddAction(Action action) { actions.Add(action); return this; }
+            public Builder AddAction(Action action) { MActions.Add(action); return this; }
+            public Builder ClearActions() { MActions.Clear(); return this; }
             public Notification Build() => n;
         }
 

@@ -67,7 +67,7 @@ namespace AndroidX.Fragment.App
         public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
         public bool RetainInstance { get; set; }
         public virtual bool UserVisibleHint { get; set; } = true;
-        public bool HasOptionsMenu { get; private set; }
+        public bool HasOptionsMenu { get; set; }
 
         public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to an activity.");
         public Context RequireContext() => Context ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to a context.");
@@ -380,6 +380,12 @@ namespace AndroidX.Fragment.App
             manager.BeginTransaction().Add(this, tag).Commit();
         }
 
+        public virtual int Show(FragmentTransaction transaction, string tag)
+        {
+            dismissed = false;
+            return transaction.Add(this, tag).Commit();
+        }
+
         public void ShowNow(FragmentManager manager, string tag)
         {
             dismissed = false;
@@ -452,7 +458,7 @@ namespace AndroidX.Fragment.App
             StartActivityForResult(intent, requestCode);
         }
 
-        protected internal override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
+        protected override void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
         {
             if (fragmentRequests.TryGetValue(requestCode, out var f))
             {

@@ -1,11 +1,12 @@
 // Stand-in for Android: AndroidX.Lifecycle (Lifecycle, Lifecycle.State, ILifecycleOwner, ProcessLifecycleOwner).
 // Activities and fragments report their state through it; the process is started/resumed while any activity is.
 using System;
+using Android.Runtime;
 using System.Threading;
 
 namespace AndroidX.Lifecycle
 {
-    public interface ILifecycleOwner
+    public interface ILifecycleOwner : IJavaObject, IDisposable
     {
         Lifecycle Lifecycle { get; }
     }

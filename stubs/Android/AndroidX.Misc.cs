@@ -1,4 +1,4 @@
-// Stand-in for Android: AndroidX.Annotations (DrawableResAttribute) and the AndroidX namespaces the code names
+// Stand-in for Android: AndroidX.Annotations (DrawableResAttribute), AndroidX.ViewBinding (IViewBinding) and the AndroidX namespaces the code names
 // without using a type from them (AndroidX.Annotation, AndroidX.AppCompat.Content.Res, AndroidX.AppCompat.View.Menu,
 // AndroidX.Core.Content.PM, AndroidX.Core.Graphics, AndroidX.Transitions).
 using System;
@@ -56,5 +56,13 @@ namespace AndroidX.Transitions
     /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
     internal static class NamespaceAnchor
     {
+    }
+}
+
+namespace AndroidX.ViewBinding
+{
+    public interface IViewBinding : Android.Runtime.IJavaObject, IDisposable
+    {
+        Android.Views.View Root { get; }
     }
 }

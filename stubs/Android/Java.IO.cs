@@ -47,6 +47,15 @@ namespace Java.IO
         public bool Exists() => System.IO.File.Exists(Path) || Directory.Exists(Path);
         public bool CanRead() => Exists();
         public bool CanWrite() => Exists();
+        public bool SetReadable(bool readable) => SetReadable(readable, true);
+        public bool SetReadable(bool readable, bool ownerOnly)
+        {
+            if (!Exists() || OperatingSystem.IsWindows()) return false;
+            var mode = System.IO.File.GetUnixFileMode(Path);
+            var bits = ownerOnly ? UnixFileMode.UserRead : UnixFileMode.UserRead | UnixFileMode.GroupRead | UnixFileMode.OtherRead;
+            System.IO.File.SetUnixFileMode(Path, readable ? mode | bits : mode & ~bits);
+            return true;
+        }
         public long Length() => System.IO.File.Exists(Path) ? new FileInfo(Path).Length : 0;
         public long LastModified() => Exists() ? new DateTimeOffset(System.IO.File.GetLastWriteTimeUtc(Path)).ToUnixTimeMilliseconds() : 0;
 

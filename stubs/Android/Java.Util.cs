@@ -146,7 +146,7 @@ namespace Java.Util.Concurrent
         }
     }
 
-    public interface IFuture : IDisposable
+    public interface IFuture : IJavaObject, IDisposable
     {
         bool IsCancelled { get; }
         bool IsDone { get; }
@@ -157,7 +157,7 @@ namespace Java.Util.Concurrent
     {
     }
 
-    public interface IExecutorService : IDisposable
+    public interface IExecutorService : IJavaObject, IDisposable
     {
         void Execute(Java.Lang.IRunnable command);
         void Shutdown();
