@@ -732,7 +732,8 @@ namespace Zaldazo.UserApp.Droid
         /// <summary>
         /// Ends a successful checkout: the product counts as delivered and the checkout button is
         /// disabled so the order cannot be placed twice. A bought consultation is opened; any
-        /// other product closes the screen.
+        /// other product closes the screen and hands its order item to the screen that opened
+        /// the checkout for a result (extra "OrderItemId").
         /// </summary>
         void SetCheckoutResulButtondState()
         {
@@ -745,6 +746,9 @@ namespace Zaldazo.UserApp.Droid
             }
             else
             {
+                var result = new Intent();
+                result.PutExtra("OrderItemId", checkoutResult?.OrderItemId ?? 0);
+                SetResult(Result.Ok, result);
                 Finish();
             }
         }
