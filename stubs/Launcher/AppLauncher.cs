@@ -106,8 +106,20 @@ namespace Zaldazo.Launcher
                     try { appAssemblies.Add(Assembly.Load(new AssemblyName(name))); }
                     catch (Exception e) when (e is FileNotFoundException || e is BadImageFormatException) { }
                 }
+            LoadReferences(AppAssembly, new HashSet<string>());
             Resources = new ResourceTable(AppDirectory, appAssemblies);
             Inflater = new Inflater(Resources, () => AppDomain.CurrentDomain.GetAssemblies());
+        }
+
+        // Android loads the whole app at once; here the app's assemblies are loaded up front so that layouts find their view classes.
+        static void LoadReferences(Assembly asm, HashSet<string> seen)
+        {
+            foreach (var name in asm.GetReferencedAssemblies())
+            {
+                if (!seen.Add(name.Name)) continue;
+                try { LoadReferences(Assembly.Load(name), seen); }
+                catch (Exception e) when (e is FileNotFoundException || e is FileLoadException || e is BadImageFormatException) { }
+            }
         }
 
         static string FindDefaultApp()

@@ -185,11 +185,21 @@ namespace Zaldazo.Launcher
             if (tag.StartsWith("com.", StringComparison.OrdinalIgnoreCase) && viewTypes.TryGetValue(tag.Substring(4), out t)) return t;
             var simple = tag.Substring(tag.LastIndexOf('.') + 1);
             if (viewTypesBySimpleName.TryGetValue(simple, out var candidates) && candidates.Count == 1) return candidates[0];
+            if (indexedAssemblies != AppDomain.CurrentDomain.GetAssemblies().Length)
+            {
+                IndexViewTypes();
+                return ViewType(tag);
+            }
+            if (warned.Add(tag)) Console.Error.WriteLine("launcher: no view class for <" + tag + ">; a plain " + (tag.Contains("Layout") ? "FrameLayout" : "View/FrameLayout") + " stands in its place");
             return null;
         }
 
+        readonly HashSet<string> warned = new HashSet<string>();
+        int indexedAssemblies;
+
         void IndexViewTypes()
         {
+            indexedAssemblies = AppDomain.CurrentDomain.GetAssemblies().Length;
             var byName = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
             var bySimple = new Dictionary<string, List<Type>>(StringComparer.Ordinal);
             foreach (var asm in assemblies())
