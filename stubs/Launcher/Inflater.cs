@@ -190,7 +190,7 @@ namespace Zaldazo.Launcher
                 IndexViewTypes();
                 return ViewType(tag);
             }
-            if (warned.Add(tag)) Console.Error.WriteLine("launcher: no view class for <" + tag + ">; a plain " + (tag.Contains("Layout") ? "FrameLayout" : "View/FrameLayout") + " stands in its place");
+            if (warned.Add(tag)) Console.Error.WriteLine("launcher: no view class for <" + tag + ">; a plain View (FrameLayout if it has children) stands in its place");
             return null;
         }
 
