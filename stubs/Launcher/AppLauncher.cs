@@ -172,7 +172,8 @@ namespace Zaldazo.Launcher
                     intent.AddCategory(Intent.CategoryLauncher);
                     intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ResetTaskIfNeeded);
                 }
-                if (intent.Component == null) intent.SetComponent(new ComponentName(Application, main));
+                if (intent.Component == null && intent.Action == Intent.ActionMain && intent.HasCategory(Intent.CategoryLauncher))
+                    intent.SetComponent(new ComponentName(Application, main));
                 pending.Add(() => DoStart(null, intent, -1));
             });
         }
@@ -279,6 +280,9 @@ namespace Zaldazo.Launcher
             var scheme = intent.Data?.Scheme;
             if (schemes.Count > 0 && (scheme == null || !schemes.Contains(scheme))) return false;
             if (schemes.Count == 0 && scheme != null && f.DataMimeType == null) return false;
+            var hosts = (f.DataHosts ?? new string[0]).Concat(f.DataHost != null ? new[] { f.DataHost } : new string[0]).ToList();
+            if (hosts.Count > 0 && !hosts.Contains(intent.Data?.Host)) return false;
+            if (f.DataPathPrefix != null && !(intent.Data?.Path ?? "").StartsWith(f.DataPathPrefix)) return false;
             if (f.DataMimeType != null && intent.Type != null && !MimeMatches(f.DataMimeType, intent.Type)) return false;
             return true;
         }
@@ -351,6 +355,7 @@ namespace Zaldazo.Launcher
             if (top != null && top.State == State.Resumed) MoveTo(top, State.Started);
             var activity = (Activity)Create(type);
             Instrumentation.Attach(activity, Application, intent);
+            if (attr.Label != null) activity.Title = Resources.Text(attr.Label);
             var record = new Record { Activity = activity, Type = type, Caller = requestCode >= 0 ? caller : null, RequestCode = requestCode,
                 NoHistory = attr.NoHistory || flags.HasFlag(ActivityFlags.NoHistory) };
             stack.Add(record);
@@ -662,6 +667,7 @@ namespace Zaldazo.Launcher
         {
             var view = Screen.Find(this, id);
             var item = view == null ? MenuItem(id) : null;
+            if (view == null && item == null && id == "home" && UpButton() is Action up) { Step(up); return; }
             if (view == null && item == null) throw new ArgumentException("No view or menu item '" + id + "' on the screen");
             if (view != null && !view.Enabled) throw new InvalidOperationException("'" + id + "' is disabled");
             Step(() => Touch(view, item));
@@ -686,6 +692,22 @@ namespace Zaldazo.Launcher
                     return;
                 }
             }
+        }
+
+        // The up arrow (android.R.id.home): a toolbar's navigation icon, else the action bar's home-as-up, which
+        // AppCompat hands to OnOptionsItemSelected and then OnSupportNavigateUp.
+        Action UpButton()
+        {
+            if (CurrentDialog != null) return null;
+            var toolbar = Screen.Collect(this).Select(v => v.View).OfType<AndroidX.AppCompat.Widget.Toolbar>().FirstOrDefault(t => t.NavigationIcon != null);
+            if (toolbar != null) return toolbar.PerformNavigationClick;
+            if (CurrentActivity is AndroidX.AppCompat.App.AppCompatActivity compat && compat.SupportActionBar is AndroidX.AppCompat.App.ActionBar bar
+                && (bar.DisplayOptions & AndroidX.AppCompat.App.ActionBar.DisplayHomeAsUp) != 0)
+                return () =>
+                {
+                    if (!compat.OnOptionsItemSelected(new MenuItemStandIn(0, Android.Resource.Id.Home, 0, null))) compat.OnSupportNavigateUp();
+                };
+            return null;
         }
 
         IMenuItem MenuItem(string id)

@@ -119,6 +119,7 @@ namespace Zaldazo.Launcher
                 CompoundButton c => (c.Checked ? "[x] " : "[ ] ") + Quote(c.Text),
                 EditText e => Quote(e.Text) + (e.Text.Length == 0 && !string.IsNullOrEmpty(e.Hint) ? " (hint " + Quote(e.Hint) + ")" : ""),
                 TextView t => t.Text.Length > 0 || v.Id != View.NoId ? Quote(t.Text) : null,
+                AndroidX.AppCompat.Widget.Toolbar bar => bar.Title != null ? Quote(bar.Title) : null,
                 AbsSpinner s => s.SelectedItem != null ? Quote(s.SelectedItem.ToString()) : null,
                 AbsListView l => "(" + (l.Adapter?.Count ?? 0) + " rows)",
                 RecyclerView r => "(" + (r.GetAdapter()?.ItemCount ?? 0) + " rows)",
@@ -146,7 +147,11 @@ namespace Zaldazo.Launcher
             var sb = new StringBuilder();
             var activity = launcher.CurrentActivity;
             if (activity == null) sb.AppendLine("== (no activity of the app shows: home screen) ==");
-            else sb.AppendLine("== " + activity.GetType().Name + (string.IsNullOrEmpty(activity.Title) ? "" : " " + Quote(activity.Title)) + " ==");
+            else
+            {
+                var title = (activity as AndroidX.AppCompat.App.AppCompatActivity)?.SupportActionBar?.Title ?? activity.Title;
+                sb.AppendLine("== " + activity.GetType().Name + (string.IsNullOrEmpty(title) ? "" : " " + Quote(title)) + " ==");
+            }
             var views = Collect(launcher);
             foreach (var v in views.Where(v => !v.InDialog)) sb.AppendLine(v.ToString());
             foreach (var dialog in launcher.ShowingDialogs)
