@@ -27,7 +27,7 @@ namespace LorviRel
 
         public static int Dp(float value)
         {
-            return (int)Math.Ceiling((double)(density * value));
+            return (int)Math.Ceil((double)(density * value));
         }
 
         public static void CheckDisplaySize()

@@ -2,6 +2,7 @@ using Android.App;
 using Android.Content;
 using Android.Graphics;
 using Android.Graphics.Drawables;
+using Android.Runtime;
 using Android.OS;
 using Android.Text;
 using Android.Util;
@@ -564,7 +565,7 @@ namespace LorviRel
 
         }
 
-        protected void ReloadDataSource(bool animated, bool scrollToBottome = true)
+        protected void ReloadDataSource(bool animated = true, bool scrollToBottom = true)
         {
             RunOnUiThread(() => { listAdapter.NotifyDataSetChanged(); });
         }

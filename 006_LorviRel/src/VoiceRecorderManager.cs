@@ -498,6 +498,21 @@ namespace LorviRel
         {
         }
 
+        /// <summary>
+        /// Stops the voice note being recorded, if any: the recorder stops and the countdown ends, with no
+        /// finish callback (the recording is dropped, as when the screen is left mid-recording).
+        /// </summary>
+        public void StopRecording()
+        {
+            if (!mIsVoiceDown)
+                return;
+
+            mAudioRecorder.StopRecording();
+            mTimer?.Cancel(false);
+            mIsVoiceDown = false;
+            finished = true;
+        }
+
 
         public void OnReceiveResult(int resultCode, Bundle resultData, View v, MotionEvent e)
         {

@@ -62,6 +62,8 @@ namespace Android.App
         ComponentName StartService(Context source, Intent service);
         bool StopService(Context source, Intent service);
         void DialogShown(Dialog dialog);
+        void RecreateActivity(Activity activity);
+        void SendBroadcast(Context source, Intent intent);
     }
 
     /// <summary>
@@ -90,6 +92,8 @@ namespace Android.App
         internal static bool StopService(Context source, Intent service) => Current?.StopService(source, service) ?? false;
         internal static void FinishActivity(Activity activity) => Current?.FinishActivity(activity);
         internal static void DialogShown(Dialog dialog) => Current?.DialogShown(dialog);
+        internal static void RecreateActivity(Activity activity) => Current?.RecreateActivity(activity);
+        internal static void SendBroadcast(Context source, Intent intent) => Current?.SendBroadcast(source, intent);
     }
 
     /// <summary>
@@ -108,6 +112,8 @@ namespace Android.App
         public virtual void CallActivityOnCreate(Activity activity, Bundle icicle) { activity.PerformCreate(icicle); activity.Created(); }
         public virtual void CallActivityOnStart(Activity activity) { activity.PerformStart(); activity.Started(); }
         public virtual void CallActivityOnRestart(Activity activity) => activity.PerformRestart();
+        public virtual void CallActivityOnPostCreate(Activity activity, Bundle icicle) => activity.PerformPostCreate(icicle);
+        public virtual void CallActivityOnPostResume(Activity activity) => activity.PerformPostResume();
         public virtual void CallActivityOnResume(Activity activity) { activity.PerformResume(); activity.Resumed(); }
         public virtual void CallActivityOnPause(Activity activity) { activity.Paused(); activity.PerformPause(); }
         public virtual void CallActivityOnStop(Activity activity) { activity.Stopped(); activity.PerformStop(); }
@@ -212,29 +218,33 @@ namespace Android.App
 
         public void SetTitle(int titleId) => Title = GetString(titleId);
 
-        public virtual void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, null));
-        public virtual void SetContentView(View view) { contentView = view; OnContentChanged(); }
-        public virtual void SetContentView(View view, ViewGroup.LayoutParams @params) => SetContentView(view);
-        public virtual void OnContentChanged() { }
-
-        private readonly List<View> addedContentViews = new List<View>();
-
-        /// <summary>Adds a view over the content, as Android puts it in the window's content frame.</summary>
-        public virtual void AddContentView(View view, ViewGroup.LayoutParams @params)
+        public virtual void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, (ViewGroup)Window.DecorView, false));
+        public virtual void SetContentView(View view)
+        {
+            contentView = view;
+            Window.SetContentView(view);
+            OnContentChanged();
+        }
+        public virtual void SetContentView(View view, ViewGroup.LayoutParams @params)
         {
             view.LayoutParameters = @params;
-            addedContentViews.Add(view);
+            SetContentView(view);
         }
+        public virtual void OnContentChanged() { }
 
-        /// <summary>Stand-in only: the views given to AddContentView, in order.</summary>
-        public IReadOnlyList<View> AddedContentViews => addedContentViews;
+        /// <summary>Adds a view over the content, in the window's content frame.</summary>
+        public virtual void AddContentView(View view, ViewGroup.LayoutParams @params) => Window.AddContentView(view, @params);
 
-        public virtual View FindViewById(int id)
-            => contentView?.FindViewById(id) ?? addedContentViews.Select(v => v.FindViewById(id)).FirstOrDefault(v => v != null);
+        public virtual View FindViewById(int id) => Window.FindViewById(id);
         public T FindViewById<T>(int id) where T : View => FindViewById(id) as T;
 
-        public void RunOnUiThread(Action action) => action();
-        public void RunOnUiThread(Java.Lang.IRunnable action) => action.Run();
+        /// <summary>Runs the action now when called on the main thread, else posts it to the main looper.</summary>
+        public void RunOnUiThread(Action action)
+        {
+            if (Looper.MainLooper.IsCurrentThread) action();
+            else new Handler(Looper.MainLooper).Post(action);
+        }
+        public void RunOnUiThread(Java.Lang.IRunnable action) => RunOnUiThread(action.Run);
 
         public override void StartActivity(Intent intent) => StartActivityForResult(intent, -1);
         public override void StartActivity(Intent intent, Bundle options) => StartActivityForResult(intent, -1, options);
@@ -254,7 +264,7 @@ namespace Android.App
         public virtual void FinishAffinity() => Finish();
         public virtual void FinishAndRemoveTask() => Finish();
         public virtual bool MoveTaskToBack(bool nonRoot) => true;
-        public virtual void Recreate() { }
+        public virtual void Recreate() => ActivityHost.RecreateActivity(this);
         public virtual void InvalidateOptionsMenu() { }
         public virtual void OverridePendingTransition(int enterAnim, int exitAnim) { }
         public bool RequestWindowFeature(WindowFeatures featureId) => true;
@@ -318,7 +328,9 @@ namespace Android.App
         internal void PerformCreate(Bundle icicle) => OnCreate(icicle);
         internal void PerformStart() => OnStart();
         internal void PerformRestart() => OnRestart();
-        internal void PerformResume() { OnResume(); OnPostResume(); }
+        internal void PerformResume() => OnResume();
+        internal void PerformPostCreate(Bundle icicle) => OnPostCreate(icicle);
+        internal void PerformPostResume() => OnPostResume();
         internal void PerformPause() => OnPause();
         internal void PerformStop() => OnStop();
         internal void PerformDestroy() => OnDestroy();
@@ -503,6 +515,11 @@ namespace Android.App
         /// <summary>Stand-in only: the message text.</summary>
         public string Message => P.Message;
         public Android.Widget.Button GetButton(int whichButton) { EnsureCreated(); return P.GetButton(this, whichButton); }
+        /// <summary>Stand-in only: the list items (null for none) and the checked one (-1 for none).</summary>
+        public IReadOnlyList<string> Items => P.Items;
+        public int CheckedItem => P.CheckedItem;
+        /// <summary>Stand-in only: taps list item <paramref name="which"/>.</summary>
+        public void PerformItemClick(int which) => P.PerformItemClick(this, which);
 
         public class Builder : Java.Lang.Object
         {
@@ -577,17 +594,24 @@ namespace Android.App
         internal void CopyTo(AlertParams o)
         {
             o.Title = Title; o.Message = Message; o.Cancelable = Cancelable; o.View = View; o.Items = Items; o.ItemHandler = ItemHandler;
-            o.CheckedItem = CheckedItem; o.CustomTitle = CustomTitle;
+            o.CheckedItem = CheckedItem; o.CustomTitle = CustomTitle; o.SingleChoice = SingleChoice;
             foreach (var b in Buttons) o.Buttons[b.Key] = b.Value;
         }
 
-        /// <summary>Taps list item <paramref name="which"/>: the choice is kept and the item listener called, as Android does.</summary>
-        internal void ClickItem(IDialogInterface dialog, int which)
+        /// <summary>
+        /// Taps list item <paramref name="which"/> as Android does: a single-choice list checks it and calls the listener;
+        /// a plain list calls the listener and dismisses the dialog.
+        /// </summary>
+        internal void PerformItemClick(Dialog dialog, int which)
         {
             if (Items == null || which < 0 || which >= Items.Length) throw new Java.Lang.IndexOutOfBoundsException();
-            if (CheckedItem != -1) CheckedItem = which;
+            var singleChoice = CheckedItem != -1 || SingleChoice;
+            if (singleChoice) CheckedItem = which;
             ItemHandler?.Invoke(dialog, new DialogClickEventArgs(which));
+            if (!singleChoice) dialog.Dismiss();
         }
+
+        internal bool SingleChoice;
 
         /// <summary>A button view for <paramref name="which"/>: clicking it calls the listener and dismisses, as Android does.</summary>
         internal Android.Widget.Button GetButton(Dialog dialog, int which)
@@ -889,7 +913,7 @@ namespace Android.App
         public bool MainLauncher { get; set; }
         public string Name { get; set; }
         public bool NoHistory { get; set; }
-        public string ParentActivity { get; set; }
+        public Type ParentActivity { get; set; }
         public string Permission { get; set; }
         public bool ResizeableActivity { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }

@@ -327,6 +327,7 @@ namespace Android.Content
 
         internal static void Send(Context sender, Intent intent, bool viaQueue)
         {
+            ActivityHost.SendBroadcast(sender, intent);
             List<(BroadcastReceiver receiver, IntentFilter filter, Context context)> targets;
             lock (gate) targets = receivers.Where(e => e.filter.HasAction(intent.Action)).ToList();
             foreach (var t in targets)
@@ -340,7 +341,7 @@ namespace Android.Content
         }
     }
 
-    public interface ISharedPreferences : IJavaObject, IDisposable
+    public interface ISharedPreferences : IJavaObject, Java.Interop.IJavaPeerable, IDisposable
     {
         IDictionary<string, object> All { get; }
         bool Contains(string key);

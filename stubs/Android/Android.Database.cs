@@ -15,7 +15,7 @@ namespace Android.Database
         public virtual void OnInvalidated() { }
     }
 
-    public interface ICursor : IJavaObject, IDisposable
+    public interface ICursor : IJavaObject, Java.Interop.IJavaPeerable, IDisposable
     {
         int Count { get; }
         bool IsClosed { get; }

@@ -17,6 +17,13 @@ namespace Android.OS
     {
     }
 
+    [Register("android/os/IInterface", "", "Android.OS.IInterfaceInvoker")]
+    public interface IInterface : IJavaObject, Java.Interop.IJavaPeerable
+    {
+        [Register("asBinder", "()Landroid/os/IBinder;", "GetAsBinderHandler:Android.OS.IInterfaceInvoker, Mono.Android")]
+        IBinder AsBinder();
+    }
+
     public interface IParcelableCreator : IJavaObject, IDisposable
     {
     }
@@ -208,7 +215,8 @@ namespace Android.OS
         public static Looper MainLooper => main;
         public static Looper MyLooper() => current ?? (Thread.CurrentThread == main.Thread ? main : null);
         public static void Prepare() { if (current == null) current = new Looper(Thread.CurrentThread); }
-        public static void PrepareMainLooper() { }
+        /// <summary>Makes the calling thread the main looper's thread.</summary>
+        public static void PrepareMainLooper() { main.Thread = Thread.CurrentThread; }
         public static void Loop() { MyLooper()?.RunPending(); }
 
         public Thread Thread { get; private set; }
@@ -225,6 +233,19 @@ namespace Android.OS
         internal void Remove(Handler handler, Func<object, bool> match)
         {
             lock (gate) queue.RemoveAll(e => e.handler == handler && match(e.token));
+        }
+
+        /// <summary>Stand-in only: milliseconds until the earliest queued item is due (0 if due now), null if the queue is empty.</summary>
+        public long? NextDueInMillis
+        {
+            get
+            {
+                lock (gate)
+                {
+                    if (queue.Count == 0) return null;
+                    return Math.Max(0, queue.Min(e => e.due) - System.Environment.TickCount64);
+                }
+            }
         }
 
         /// <summary>Number of work items waiting (due or delayed).</summary>

@@ -130,11 +130,11 @@ namespace AndroidX.AppCompat.App
         public Android.Widget.Button GetButton(int whichButton) { EnsureCreated(); return P.GetButton(this, whichButton); }
         public void SetView(View view) => SetContentView(view);
         public void SetIcon(int resId) { }
-        /// <summary>Stand-in only: the list items, and the checked one (-1 for none).</summary>
-        public string[] Items => P.Items;
+        /// <summary>Stand-in only: the list items (null for none) and the checked one (-1 for none).</summary>
+        public System.Collections.Generic.IReadOnlyList<string> Items => P.Items;
         public int CheckedItem => P.CheckedItem;
         /// <summary>Stand-in only: taps list item <paramref name="which"/>.</summary>
-        public void ClickItem(int which) => P.ClickItem(this, which);
+        public void PerformItemClick(int which) => P.PerformItemClick(this, which);
 
         public class Builder : Java.Lang.Object
         {
@@ -161,7 +161,7 @@ namespace AndroidX.AppCompat.App
             public Builder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) { p.SetButton(AlertParams.Negative, text, listener); return this; }
             public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { p.SetButton(AlertParams.Neutral, text, handler); return this; }
             public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.ItemHandler = handler; return this; }
-            public Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.CheckedItem = checkedItem; p.ItemHandler = handler; return this; }
+            public Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.CheckedItem = checkedItem; p.SingleChoice = true; p.ItemHandler = handler; return this; }
             public Builder SetCustomTitle(View customTitleView) { p.CustomTitle = customTitleView; return this; }
             public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { p.DismissListener = listener; return this; }
 

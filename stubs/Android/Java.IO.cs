@@ -156,6 +156,31 @@ namespace Java.IO
         public void Close() => stream.Dispose();
     }
 
+    public abstract class InputStream : Java.Lang.Object, ICloseable
+    {
+        protected InputStream() { }
+        protected InputStream(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
+
+        /// <summary>The next byte (0..255), or -1 at the end of the stream.</summary>
+        public abstract int Read();
+
+        public virtual int Read(byte[] b, int off, int len)
+        {
+            var n = 0;
+            while (n < len)
+            {
+                var c = Read();
+                if (c < 0) break;
+                b[off + n++] = (byte)c;
+            }
+            return n == 0 && len > 0 ? -1 : n;
+        }
+
+        public virtual int Read(byte[] b) => Read(b, 0, b.Length);
+        public virtual int Available() => 0;
+        public virtual void Close() { }
+    }
+
     public class IOException : Java.Lang.Exception
     {
         public IOException() { }

@@ -157,7 +157,7 @@ namespace Java.Util.Concurrent
     {
     }
 
-    public interface IExecutorService : IJavaObject, IDisposable
+    public interface IExecutorService : IJavaObject, Java.Interop.IJavaPeerable, IDisposable
     {
         void Execute(Java.Lang.IRunnable command);
         void Shutdown();
