@@ -48,6 +48,7 @@ namespace Zaldazo.Launcher
         readonly ConditionalWeakTable<View, object> laidOutAdapters = new ConditionalWeakTable<View, object>();
         readonly ConditionalWeakTable<AbsListView, ListRows> listRows = new ConditionalWeakTable<AbsListView, ListRows>();
         readonly List<Assembly> appAssemblies = new List<Assembly>();
+        readonly List<Assembly> components = new List<Assembly>();
         int serviceStartId;
 
         sealed class ListRows { public int Version = -1; public List<View> Rows = new List<View>(); }
@@ -106,18 +107,25 @@ namespace Zaldazo.Launcher
                     try { appAssemblies.Add(Assembly.Load(new AssemblyName(name))); }
                     catch (Exception e) when (e is FileNotFoundException || e is BadImageFormatException) { }
                 }
-            LoadReferences(AppAssembly, new HashSet<string>());
             Resources = new ResourceTable(AppDirectory, appAssemblies);
+            // Android's manifest holds the components of every assembly of the app (its parts and the libraries they use).
+            var loaded = new List<Assembly>();
+            LoadReferences(AppAssembly, new HashSet<string>(), loaded);
+            var android = typeof(Activity).Assembly;
+            foreach (var asm in loaded)
+                if (!appAssemblies.Contains(asm) && asm != android && asm.GetReferencedAssemblies().Any(r => r.Name == android.GetName().Name))
+                    components.Add(asm);
+            components.InsertRange(0, appAssemblies);
             Inflater = new Inflater(Resources, () => AppDomain.CurrentDomain.GetAssemblies());
         }
 
         // Android loads the whole app at once; here the app's assemblies are loaded up front so that layouts find their view classes.
-        static void LoadReferences(Assembly asm, HashSet<string> seen)
+        static void LoadReferences(Assembly asm, HashSet<string> seen, List<Assembly> loaded)
         {
             foreach (var name in asm.GetReferencedAssemblies())
             {
-                if (!seen.Add(name.Name)) continue;
-                try { LoadReferences(Assembly.Load(name), seen); }
+                if (!seen.Add(name.Name) || name.Name.StartsWith("System") || name.Name == "netstandard" || name.Name == "mscorlib") continue;
+                try { var a = Assembly.Load(name); loaded.Add(a); LoadReferences(a, seen, loaded); }
                 catch (Exception e) when (e is FileNotFoundException || e is FileLoadException || e is BadImageFormatException) { }
             }
         }
@@ -216,6 +224,42 @@ namespace Zaldazo.Launcher
                 pending.Add(() => ((BroadcastReceiver)Create(type)).OnReceive(Application, intent));
         }
 
+        public const string MessagingEvent = "com.google.firebase.MESSAGING_EVENT";
+
+        /// <summary>
+        /// A push message as Google Play services hands it over: to the app's service with an [IntentFilter] for
+        /// MESSAGING_EVENT (created if not running), OnMessageReceived with a RemoteMessage of <paramref name="data"/>.
+        /// </summary>
+        public void Push(IDictionary<string, string> data) => Step(() =>
+        {
+            var bundle = new Bundle();
+            foreach (var kv in data) bundle.PutString(kv.Key, kv.Value);
+            var (service, type) = MessagingService();
+            var receive = type.GetMethod("OnMessageReceived") ?? throw new InvalidOperationException(type.Name + " has no OnMessageReceived");
+            var message = Activator.CreateInstance(receive.GetParameters()[0].ParameterType, bundle);
+            receive.Invoke(service, new[] { message });
+        });
+
+        /// <summary>A new push token, as Google Play services hands it to the messaging service's OnNewToken.</summary>
+        public void NewToken(string token) => Step(() =>
+        {
+            var (service, type) = MessagingService();
+            (type.GetMethod("OnNewToken", new[] { typeof(string) }) ?? throw new InvalidOperationException(type.Name + " has no OnNewToken")).Invoke(service, new object[] { token });
+        });
+
+        (Service, Type) MessagingService()
+        {
+            var intent = new Intent(MessagingEvent);
+            var type = ResolveComponent(intent, typeof(Service)) ?? throw new InvalidOperationException("The app has no service for " + MessagingEvent);
+            if (!services.TryGetValue(type, out var service))
+            {
+                service = (Service)Create(type);
+                services[type] = service;
+                service.OnCreate();
+            }
+            return (service, type);
+        }
+
         static object Create(Type type)
         {
             var jni = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), typeof(JniHandleOwnership) }, null);
@@ -291,7 +335,7 @@ namespace Zaldazo.Launcher
             => filter == "*/*" || filter == type || (filter.EndsWith("/*") && type.StartsWith(filter.Substring(0, filter.Length - 1)));
 
         IEnumerable<Type> AppTypes(Type kind)
-            => appAssemblies.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
+            => components.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
                 .Where(t => t.IsClass && !t.IsAbstract && kind.IsAssignableFrom(t));
 
         static string JavaName(Type t)
