@@ -162,7 +162,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e, customParams: null);
+                Logger.LogException(e);
             }//End catch
         }
 
@@ -179,7 +179,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e, customParams: null);
+                Logger.LogException(e);
             }
         }
 
@@ -193,7 +193,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
             }
         }
 
@@ -218,7 +218,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e, customParams: null);
+                Logger.LogException(e);
             } //end catch
         }
 
@@ -233,7 +233,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
             }
         }
 
@@ -247,7 +247,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
             }
         }
 
@@ -272,7 +272,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e, customParams: null);
+                Logger.LogException(e);
             } //end catch
         }
 
@@ -320,7 +320,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
                 return null;
             }
         }
@@ -339,7 +339,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
                 return null;
             }
         }
@@ -363,7 +363,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
             }
         }
 
@@ -482,14 +482,14 @@ namespace Zaldazo.UserApp.Droid.Activities
                         catch (Exception ex)
                         {
                             dialog?.Dismiss();
-                            Logger.LogException(ex, customParams: null);
+                            Logger.LogException(ex);
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
             }
         }
 
@@ -522,7 +522,7 @@ namespace Zaldazo.UserApp.Droid.Activities
                     }
                     catch (Exception ex)
                     {
-                        Logger.LogException(ex, customParams: null);
+                        Logger.LogException(ex);
                     }
                 };
 
@@ -537,7 +537,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
             }
         }
 
@@ -565,7 +565,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
             }
         }
 
@@ -602,7 +602,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e, customParams: null);
+                Logger.LogException(e);
                 return false;
             }//End catch
         }
@@ -626,7 +626,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
             }
         }
 
@@ -688,7 +688,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             catch (Exception ex)
             {
                 dialog?.Dismiss();
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
             }
         }
 
@@ -775,7 +775,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e, customParams: null);
+                Logger.LogException(e);
             }
         }
         int viewIndex;
@@ -799,7 +799,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e, customParams: null);
+                Logger.LogException(e);
             }
         }
 
@@ -916,7 +916,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex, customParams: null);
+                Logger.LogException(ex);
             }
         }
     }
