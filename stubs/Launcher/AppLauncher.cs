@@ -230,34 +230,39 @@ namespace Zaldazo.Launcher
         /// A push message as Google Play services hands it over: to the app's service with an [IntentFilter] for
         /// MESSAGING_EVENT (created if not running), OnMessageReceived with a RemoteMessage of <paramref name="data"/>.
         /// </summary>
-        public void Push(IDictionary<string, string> data) => Step(() =>
+        public void Push(IDictionary<string, string> data)
         {
-            var bundle = new Bundle();
-            foreach (var kv in data) bundle.PutString(kv.Key, kv.Value);
-            var (service, type) = MessagingService();
+            var type = MessagingServiceType();
             var receive = type.GetMethod("OnMessageReceived") ?? throw new InvalidOperationException(type.Name + " has no OnMessageReceived");
-            var message = Activator.CreateInstance(receive.GetParameters()[0].ParameterType, bundle);
-            receive.Invoke(service, new[] { message });
-        });
+            Step(() =>
+            {
+                var bundle = new Bundle();
+                foreach (var kv in data) bundle.PutString(kv.Key, kv.Value);
+                var message = Activator.CreateInstance(receive.GetParameters()[0].ParameterType, bundle);
+                receive.Invoke(RunningService(type), new[] { message });
+            });
+        }
 
         /// <summary>A new push token, as Google Play services hands it to the messaging service's OnNewToken.</summary>
-        public void NewToken(string token) => Step(() =>
+        public void NewToken(string token)
         {
-            var (service, type) = MessagingService();
-            (type.GetMethod("OnNewToken", new[] { typeof(string) }) ?? throw new InvalidOperationException(type.Name + " has no OnNewToken")).Invoke(service, new object[] { token });
-        });
+            var type = MessagingServiceType();
+            var onNewToken = type.GetMethod("OnNewToken", new[] { typeof(string) }) ?? throw new InvalidOperationException(type.Name + " has no OnNewToken");
+            Step(() => onNewToken.Invoke(RunningService(type), new object[] { token }));
+        }
 
-        (Service, Type) MessagingService()
+        Type MessagingServiceType()
+            => ResolveComponent(new Intent(MessagingEvent), typeof(Service)) ?? throw new InvalidOperationException("The app has no service for " + MessagingEvent);
+
+        Service RunningService(Type type)
         {
-            var intent = new Intent(MessagingEvent);
-            var type = ResolveComponent(intent, typeof(Service)) ?? throw new InvalidOperationException("The app has no service for " + MessagingEvent);
             if (!services.TryGetValue(type, out var service))
             {
                 service = (Service)Create(type);
                 services[type] = service;
                 service.OnCreate();
             }
-            return (service, type);
+            return service;
         }
 
         static object Create(Type type)
@@ -522,12 +527,7 @@ namespace Zaldazo.Launcher
 
         void DoStartService(Type type, Intent intent)
         {
-            if (!services.TryGetValue(type, out var service))
-            {
-                service = (Service)Create(type);
-                services[type] = service;
-                service.OnCreate();
-            }
+            var service = RunningService(type);
             service.OnStartCommand(intent, 0, ++serviceStartId);
             if (service.IsStopped)
             {
