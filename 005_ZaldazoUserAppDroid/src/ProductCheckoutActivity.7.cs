@@ -212,6 +212,220 @@ namespace Zaldazo.UserApp.Droid
         }
         #endregion
 
+        #region Credit and card button row actions
+
+        /// <summary>
+        /// Selects the Zaldazo credit balance; the server refuses the purchase when the balance does not cover the total. Like STC Pay, it
+        /// carries no provider fee.
+        /// </summary>
+        [Export("btnZaldazoCreditRowClicked")]
+        public void btnZaldazoCreditRowClicked(View v)
+        {
+            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Visible;
+
+            imgViewCreditCardCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
+
+            SelectedPaymentProviderCode = PaymentProviderCodeEnum.ZaldazoCredit;
+            SelectedPaymentMethod = PaymentMethods.ZaldazoCredit;
+            useZaldazoCredit = true;
+            useCreditCard = false;
+            useCreditCard3DSecurePayment = false;
+            useMadaPayment = false;
+            useSMSPayment = false;
+            useWirePayment = false;
+            useQitafPointsPayment = false;
+            useApplePayPayment = false;
+            useSTCPayPayment = false;
+            useBalanceRechargePayment = false;
+
+            if (!providerFeesHidden)
+            {
+                HidePaymentProviderFees();
+                PaymentProviderFees = 0;
+                UpdatePricePerProviderFees();
+                UpdateLocalData();
+                BindData();
+            }
+        }
+
+        /// <summary>
+        /// Selects the saved credit card; its id goes with the purchase request. Like STC Pay, it
+        /// carries no provider fee.
+        /// </summary>
+        [Export("btnCreditCardRowClicked")]
+        public void btnCreditCardRowClicked(View v)
+        {
+            imgViewCreditCardCheckmark.Visibility = ViewStates.Visible;
+
+            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
+
+            SelectedPaymentProviderCode = PaymentProviderCodeEnum.CreditCard;
+            SelectedPaymentMethod = PaymentMethods.CreditCard;
+            useCreditCard = true;
+            useZaldazoCredit = false;
+            useCreditCard3DSecurePayment = false;
+            useMadaPayment = false;
+            useSMSPayment = false;
+            useWirePayment = false;
+            useQitafPointsPayment = false;
+            useApplePayPayment = false;
+            useSTCPayPayment = false;
+            useBalanceRechargePayment = false;
+
+            if (!providerFeesHidden)
+            {
+                HidePaymentProviderFees();
+                PaymentProviderFees = 0;
+                UpdatePricePerProviderFees();
+                UpdateLocalData();
+                BindData();
+            }
+        }
+
+        /// <summary>
+        /// Selects the 3-D Secure card; the payment is completed on the payment processor page. Like STC Pay, it
+        /// carries no provider fee.
+        /// </summary>
+        [Export("btnCreditCard3DsPaymentRowClicked")]
+        public void btnCreditCard3DsPaymentRowClicked(View v)
+        {
+            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Visible;
+
+            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCardCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
+
+            SelectedPaymentProviderCode = PaymentProviderCodeEnum.CreditCard3DSecure;
+            SelectedPaymentMethod = PaymentMethods.CreditCard3DSecure;
+            useCreditCard3DSecurePayment = true;
+            useZaldazoCredit = false;
+            useCreditCard = false;
+            useMadaPayment = false;
+            useSMSPayment = false;
+            useWirePayment = false;
+            useQitafPointsPayment = false;
+            useApplePayPayment = false;
+            useSTCPayPayment = false;
+            useBalanceRechargePayment = false;
+
+            if (!providerFeesHidden)
+            {
+                HidePaymentProviderFees();
+                PaymentProviderFees = 0;
+                UpdatePricePerProviderFees();
+                UpdateLocalData();
+                BindData();
+            }
+        }
+
+        /// <summary>
+        /// Selects the mada card; the payment is completed on the payment processor page. Like STC Pay, it
+        /// carries no provider fee.
+        /// </summary>
+        [Export("btnMadaCardPaymentRowClicked")]
+        public void btnMadaCardPaymentRowClicked(View v)
+        {
+            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Visible;
+
+            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCardCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
+
+            SelectedPaymentProviderCode = PaymentProviderCodeEnum.Mada;
+            SelectedPaymentMethod = PaymentMethods.Mada;
+            useMadaPayment = true;
+            useZaldazoCredit = false;
+            useCreditCard = false;
+            useCreditCard3DSecurePayment = false;
+            useSMSPayment = false;
+            useWirePayment = false;
+            useQitafPointsPayment = false;
+            useApplePayPayment = false;
+            useSTCPayPayment = false;
+            useBalanceRechargePayment = false;
+
+            if (!providerFeesHidden)
+            {
+                HidePaymentProviderFees();
+                PaymentProviderFees = 0;
+                UpdatePricePerProviderFees();
+                UpdateLocalData();
+                BindData();
+            }
+        }
+
+        /// <summary>
+        /// Selects Apple Pay; the payment is completed on the payment processor page. Like STC Pay, it
+        /// carries no provider fee.
+        /// </summary>
+        [Export("btnApplePayPaymentRowClicked")]
+        public void btnApplePayPaymentRowClicked(View v)
+        {
+            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Visible;
+
+            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCardCheckmark.Visibility = ViewStates.Invisible;
+            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
+            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
+
+            SelectedPaymentProviderCode = PaymentProviderCodeEnum.ApplePay;
+            SelectedPaymentMethod = PaymentMethods.ApplePay;
+            useApplePayPayment = true;
+            useZaldazoCredit = false;
+            useCreditCard = false;
+            useCreditCard3DSecurePayment = false;
+            useMadaPayment = false;
+            useSMSPayment = false;
+            useWirePayment = false;
+            useQitafPointsPayment = false;
+            useSTCPayPayment = false;
+            useBalanceRechargePayment = false;
+
+            if (!providerFeesHidden)
+            {
+                HidePaymentProviderFees();
+                PaymentProviderFees = 0;
+                UpdatePricePerProviderFees();
+                UpdateLocalData();
+                BindData();
+            }
+        }
+
+        #endregion
+
         #region SMS and wire transfer button row actions
 
         /// <summary>
