@@ -207,11 +207,7 @@ namespace Zaldazo.Launcher
         /// Sends a broadcast as Android does: to the app's receivers the manifest names ([BroadcastReceiver] with an
         /// [IntentFilter] for the action, or the receiver the intent names), then to receivers the app registered.
         /// </summary>
-        public void Broadcast(Intent intent) => Step(() =>
-        {
-            SendBroadcast(Application, intent);
-            if (intent.Component == null) Application.SendBroadcast(intent);
-        });
+        public void Broadcast(Intent intent) => Step(() => Application.SendBroadcast(intent));
 
         /// <summary>A broadcast to the receivers the manifest names (a new instance each, as Android makes), run after the current callback.</summary>
         public void SendBroadcast(Context source, Intent intent)
@@ -485,11 +481,11 @@ namespace Zaldazo.Launcher
                     case State.Created:
                         if (r.WasStopped) instrumentation.CallActivityOnRestart(a);
                         instrumentation.CallActivityOnStart(a);
-                        if (!r.WasStopped && !r.PostCreated) { r.PostCreated = true; Call(a, "OnPostCreate", (Bundle)null); }
+                        if (!r.WasStopped && !r.PostCreated) { r.PostCreated = true; instrumentation.CallActivityOnPostCreate(a, null); }
                         break;
                     case State.Started:
                         instrumentation.CallActivityOnResume(a);
-                        Call(a, "OnPostResume");
+                        instrumentation.CallActivityOnPostResume(a);
                         break;
                 }
                 r.State++;
@@ -504,15 +500,6 @@ namespace Zaldazo.Launcher
                 }
                 r.State--;
             }
-        }
-
-        // Activity.OnPostCreate/OnPostResume are protected internal in the stand-in; Android's Instrumentation calls them.
-        static void Call(Activity a, string method, params object[] args)
-        {
-            var m = typeof(Activity).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
-                args.Length == 0 ? Type.EmptyTypes : new[] { typeof(Bundle) }, null);
-            try { m?.Invoke(a, args); }
-            catch (TargetInvocationException e) when (e.InnerException != null) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
         }
 
         void CreateMenu(Record r)
@@ -560,13 +547,8 @@ namespace Zaldazo.Launcher
             Crashes.AddRange(crashes);
         }
 
-        static void BindMainThread()
-        {
-            // The stand-in's Looper binds its main looper to the thread that first touched it; the launcher's thread is the main thread.
-            Looper.PrepareMainLooper();
-            if (!Looper.MainLooper.IsCurrentThread)
-                typeof(Looper).GetProperty("Thread").SetValue(Looper.MainLooper, Thread.CurrentThread);
-        }
+        // The thread that runs a step is the app's main thread (tests may step from different threads).
+        static void BindMainThread() => Looper.PrepareMainLooper();
 
         static void Guard(Action action, List<Exception> crashes)
         {
@@ -604,30 +586,12 @@ namespace Zaldazo.Launcher
                     Guard(() => ScreenShown?.Invoke(this), crashes);
                 }
                 if (context.Operations > 0 && now - start < BusyTimeoutMs) { Thread.Sleep(5); continue; }
-                var due = NextDueInMillis();
+                var due = Looper.MainLooper.NextDueInMillis;
                 if (due != null && now + due.Value - start < DelayWindowMs) { Thread.Sleep((int)Math.Clamp(due.Value, 1, 20)); continue; }
                 // Work the app left on other threads may still post back: wait a moment of quiet before calling it settled.
                 if (quietSince < 0) quietSince = now;
                 if (now - quietSince < 100) { Thread.Sleep(10); continue; }
                 return;
-            }
-        }
-
-        // When the main looper's earliest work is due (ms from now), null if none; read from the stand-in's queue.
-        static long? NextDueInMillis()
-        {
-            if (Looper.MainLooper.PendingCount == 0) return null;
-            try
-            {
-                var queue = (System.Collections.IList)typeof(Looper).GetField("queue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Looper.MainLooper);
-                long min = long.MaxValue;
-                lock (typeof(Looper).GetField("gate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Looper.MainLooper))
-                    foreach (ITuple item in queue) min = Math.Min(min, (long)item[0]);
-                return min == long.MaxValue ? null : Math.Max(0, min - System.Environment.TickCount64);
-            }
-            catch (Exception e) when (e is NullReferenceException || e is InvalidCastException || e is InvalidOperationException)
-            {
-                return 0;
             }
         }
 
@@ -778,6 +742,13 @@ namespace Zaldazo.Launcher
         /// <summary>Picks row <paramref name="n"/> of a list (RecyclerView, ListView, Spinner), page n of a pager, or tab n of a tab bar.</summary>
         public void Row(string listId, int n)
         {
+            if (listId == Screen.DialogList && Screen.DialogItems(CurrentDialog) is IReadOnlyList<string> items)
+            {
+                if (n < 0 || n >= items.Count) throw new ArgumentException("No row " + n + " in '" + listId + "' (" + items.Count + " rows)");
+                var dialog = CurrentDialog;
+                Step(() => { if (dialog is Android.App.AlertDialog a) a.PerformItemClick(n); else ((AndroidX.AppCompat.App.AlertDialog)dialog).PerformItemClick(n); });
+                return;
+            }
             var view = Screen.Find(this, listId) ?? throw new ArgumentException("No list '" + listId + "' on the screen");
             int count = view switch
             {

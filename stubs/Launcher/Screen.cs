@@ -21,7 +21,7 @@ namespace Zaldazo.Launcher
         public bool InDialog { get; internal set; }
         public View View { get; internal set; }
         public override string ToString() => new string(' ', 2 + Depth * 2)
-            + (Kind == "row" ? "row " + Text + ":" : (Id ?? "-") + " " + Kind + (Text != null ? " " + Text : ""));
+            + (Kind == "row" ? "row " + Text + (Text.Contains(':') ? "" : ":") : (Id ?? "-") + " " + Kind + (Text != null ? " " + Text : ""));
     }
 
     public static class Screen
@@ -48,11 +48,23 @@ namespace Zaldazo.Launcher
             foreach (var dialog in launcher.ShowingDialogs)
             {
                 if (dialog.ContentView != null) Walk(launcher, dialog.ContentView, 0, true, list);
+                if (DialogItems(dialog) is IReadOnlyList<string> items)
+                {
+                    list.Add(new ScreenView { Id = DialogList, Kind = "ListView", Text = "(" + items.Count + " rows)", InDialog = true });
+                    for (int i = 0; i < items.Count; i++)
+                        list.Add(new ScreenView { Kind = "row", Text = i + ": " + Quote(items[i]), Depth = 1, InDialog = true });
+                }
                 if (dialog is Android.App.AlertDialog alert) AlertButtons(launcher, list, w => alert.GetButton(w));
                 if (dialog is AndroidX.AppCompat.App.AlertDialog compat) AlertButtons(launcher, list, w => compat.GetButton(w));
             }
             return list;
         }
+
+        /// <summary>The id name of an alert's item list (AlertController's select_dialog_listview); `row` picks its items.</summary>
+        public const string DialogList = "select_dialog_listview";
+
+        public static IReadOnlyList<string> DialogItems(Dialog dialog)
+            => (dialog as Android.App.AlertDialog)?.Items ?? (dialog as AndroidX.AppCompat.App.AlertDialog)?.Items;
 
         static void AlertButtons(AppLauncher launcher, List<ScreenView> list, System.Func<int, Button> button)
         {
