@@ -536,6 +536,7 @@ namespace Zaldazo.Launcher
             try
             {
                 Guard(action, crashes);
+                CaptureToast();
                 Settle(crashes);
             }
             finally
@@ -569,6 +570,7 @@ namespace Zaldazo.Launcher
                     var op = pending[0];
                     pending.RemoveAt(0);
                     Guard(op, crashes);
+                    CaptureToast();
                     progressed = true;
                 }
                 int ran = 0;
@@ -601,12 +603,17 @@ namespace Zaldazo.Launcher
             bool changed = false;
             foreach (var root in Roots())
                 changed |= Layout(root);
-            foreach (var t in Toast.LastShown is Toast toast ? new[] { toast } : new Toast[0])
+            CaptureToast();
+            return changed;
+        }
+
+        void CaptureToast()
+        {
+            if (Toast.LastShown is Toast toast)
             {
-                Toasts.Add(t.ToString());
+                Toasts.Add(toast.ToString());
                 Toast.LastShown = null;
             }
-            return changed;
         }
 
         bool Layout(View v)
