@@ -15,7 +15,7 @@ namespace Zaldazo.Droid.Core
     /// A RecyclerView with a tappable alphabet index along one edge. The adapter must implement
     /// IIndexedRecyclerViewAdapter, whose map goes from letter to first item position.
     /// </summary>
-    public class IndexedRecyclerView : RecyclerView, IOnTouchListener
+    public class IndexedRecyclerView : RecyclerView, View.IOnTouchListener
     {
         /// <summary>
         /// Index cell size in dp: 25 wide and 18 high. Both are scaled by display density in
