@@ -66,6 +66,8 @@ namespace Zaldazo.Launcher
         public int DelayWindowMs { get; set; } = 4000;
         /// <summary>How long a step waits for the app's running async work (calls to the back end), in ms.</summary>
         public int BusyTimeoutMs { get; set; } = 60000;
+        /// <summary>How long the app must stay idle (no posted work, async handlers, HTTP calls) before a step ends, in ms.</summary>
+        public int QuietMs { get; set; } = 150;
         /// <summary>True: a crash in the app's code is thrown out of the step (tests); false: kept in <see cref="Crashes"/>.</summary>
         public bool ThrowOnCrash { get; set; } = true;
         /// <summary>Exceptions the app threw during steps, when <see cref="ThrowOnCrash"/> is false.</summary>
@@ -91,6 +93,7 @@ namespace Zaldazo.Launcher
         /// <param name="appAssemblyPath">The app assembly; default: Zaldazo.UserApp.Droid.dll next to the launcher, else 005's build output.</param>
         public AppLauncher(string appAssemblyPath = null)
         {
+            NetworkActivity.Start();
             var path = Path.GetFullPath(appAssemblyPath ?? FindDefaultApp());
             AppDirectory = Path.GetDirectoryName(path);
             AppDomain.CurrentDomain.AssemblyResolve += ResolveFromAppDirectory;
@@ -582,17 +585,19 @@ namespace Zaldazo.Launcher
                 if (crashes.Count > 20) return;
                 var now = System.Environment.TickCount64;
                 if (progressed) { quietSince = -1; continue; }
-                if ((CurrentActivity, CurrentDialog) != shown && (context.Operations > 0 || Looper.MainLooper.PendingCount > 0))
+                if ((CurrentActivity, CurrentDialog) != shown && (context.Operations > 0 || NetworkActivity.InFlight > 0 || Looper.MainLooper.PendingCount > 0))
                 {
                     shown = (CurrentActivity, CurrentDialog);
                     Guard(() => ScreenShown?.Invoke(this), crashes);
                 }
-                if (context.Operations > 0 && now - start < BusyTimeoutMs) { Thread.Sleep(5); continue; }
+                // The app is busy while its async void handlers run, its HTTP calls are out, or pool work waits to start.
+                bool busy = context.Operations > 0 || NetworkActivity.InFlight > 0 || ThreadPool.PendingWorkItemCount > 0;
+                if (busy && now - start < BusyTimeoutMs) { Thread.Sleep(5); quietSince = -1; continue; }
                 var due = Looper.MainLooper.NextDueInMillis;
                 if (due != null && now + due.Value - start < DelayWindowMs) { Thread.Sleep((int)Math.Clamp(due.Value, 1, 20)); continue; }
                 // Work the app left on other threads may still post back: wait a moment of quiet before calling it settled.
                 if (quietSince < 0) quietSince = now;
-                if (now - quietSince < 100) { Thread.Sleep(10); continue; }
+                if (now - quietSince < QuietMs) { Thread.Sleep(10); continue; }
                 return;
             }
         }
