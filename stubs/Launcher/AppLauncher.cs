@@ -81,8 +81,8 @@ namespace Zaldazo.Launcher
         public Activity CurrentActivity => stack.Count == 0 ? null : stack[stack.Count - 1].Activity;
         public IMenu CurrentMenu => stack.Count == 0 ? null : stack[stack.Count - 1].Menu;
         /// <summary>The topmost dialog now showing, or null.</summary>
-        public Dialog CurrentDialog => dialogs.LastOrDefault(d => d.IsShowing);
-        public IReadOnlyList<Dialog> ShowingDialogs => dialogs.Where(d => d.IsShowing).ToList();
+        public Dialog CurrentDialog { get { lock (dialogs) return dialogs.LastOrDefault(d => d.IsShowing); } }
+        public IReadOnlyList<Dialog> ShowingDialogs { get { lock (dialogs) return dialogs.Where(d => d.IsShowing).ToList(); } }
 
         /// <summary>
         /// Called during a step when the app waits (on a timer or its async work) with another screen up than when the
@@ -185,12 +185,12 @@ namespace Zaldazo.Launcher
                 }
                 if (intent.Component == null && intent.Action == Intent.ActionMain && intent.HasCategory(Intent.CategoryLauncher))
                     intent.SetComponent(new ComponentName(Application, main));
-                pending.Add(() => DoStart(null, intent, -1));
+                Enqueue(() => DoStart(null, intent, -1));
             });
         }
 
         /// <summary>Delivers an intent from outside the app (a deep link, a share) to the activity it names or that answers it.</summary>
-        public void Deliver(Intent intent) => Step(() => pending.Add(() => DoStart(null, intent, -1)));
+        public void Deliver(Intent intent) => Step(() => Enqueue(() => DoStart(null, intent, -1)));
 
         /// <summary>
         /// Ends the app's process as Android does to a background app: no callbacks run, the activities, dialogs and
@@ -199,8 +199,8 @@ namespace Zaldazo.Launcher
         public void Kill()
         {
             stack.Clear();
-            pending.Clear();
-            dialogs.Clear();
+            lock (pending) pending.Clear();
+            lock (dialogs) dialogs.Clear();
             services.Clear();
             Looper.MainLooper.Quit();
             if (ActivityHost.Current == this) ActivityHost.Current = null;
@@ -220,7 +220,7 @@ namespace Zaldazo.Launcher
                 : intent.Component != null ? new List<Type>()
                 : AppTypes(typeof(BroadcastReceiver)).Where(t => t.GetCustomAttributes<IntentFilterAttribute>(false).Any(f => Matches(f, intent))).ToList();
             foreach (var type in receivers)
-                pending.Add(() => ((BroadcastReceiver)Create(type)).OnReceive(Application, intent));
+                Enqueue(() => ((BroadcastReceiver)Create(type)).OnReceive(Application, intent));
         }
 
         public const string MessagingEvent = "com.google.firebase.MESSAGING_EVENT";
@@ -274,17 +274,31 @@ namespace Zaldazo.Launcher
         }
 
         // ---- IActivityHost: requests are queued and run after the current callback returns, as on Android ----
+        // (any thread may ask, as on Android; the queue is run on the main thread)
+
+        void Enqueue(Action op) { lock (pending) pending.Add(op); }
+
+        Action TakePending()
+        {
+            lock (pending)
+            {
+                if (pending.Count == 0) return null;
+                var op = pending[0];
+                pending.RemoveAt(0);
+                return op;
+            }
+        }
 
         void IActivityHost.StartActivity(Context source, Intent intent, int requestCode, Bundle options)
-            => pending.Add(() => DoStart(source, intent, requestCode));
+            => Enqueue(() => DoStart(source, intent, requestCode));
 
-        void IActivityHost.FinishActivity(Activity activity) => pending.Add(() => DoFinish(activity));
+        void IActivityHost.FinishActivity(Activity activity) => Enqueue(() => DoFinish(activity));
 
         ComponentName IActivityHost.StartService(Context source, Intent service)
         {
             var type = ResolveComponent(service, typeof(Service));
             if (type == null) { OutsideIntents.Add(service); return null; }
-            pending.Add(() => DoStartService(type, service));
+            Enqueue(() => DoStartService(type, service));
             return new ComponentName(Application, type);
         }
 
@@ -293,14 +307,17 @@ namespace Zaldazo.Launcher
             var type = ResolveComponent(service, typeof(Service));
             if (type == null || !services.TryGetValue(type, out var s)) return false;
             services.Remove(type);
-            pending.Add(s.OnDestroy);
+            Enqueue(s.OnDestroy);
             return true;
         }
 
         void IActivityHost.DialogShown(Dialog dialog)
         {
-            dialogs.Remove(dialog);
-            dialogs.Add(dialog);
+            lock (dialogs)
+            {
+                dialogs.RemoveAll(d => !d.IsShowing || d == dialog);
+                dialogs.Add(dialog);
+            }
         }
 
         Type ResolveComponent(Intent intent, Type kind)
@@ -421,7 +438,7 @@ namespace Zaldazo.Launcher
         }
 
         /// <summary>Activity.Recreate as Android does it: the instance saves its state and is destroyed, a new one of the same class takes its place.</summary>
-        public void RecreateActivity(Activity activity) => pending.Add(() =>
+        public void RecreateActivity(Activity activity) => Enqueue(() =>
         {
             var record = stack.FirstOrDefault(r => r.Activity == activity);
             if (record == null || activity.IsFinishing) return;
@@ -430,7 +447,7 @@ namespace Zaldazo.Launcher
             if (record.State == State.Resumed) MoveTo(record, State.Started);
             instrumentation.CallActivityOnSaveInstanceState(activity, saved);
             MoveTo(record, State.Destroyed);
-            foreach (var d in dialogs.Where(d => d.IsShowing && d.Context == activity).ToList()) d.Dismiss();
+            foreach (var d in ShowingDialogs.Where(d => d.Context == activity)) d.Dismiss();
             var fresh = (Activity)Create(record.Type);
             Instrumentation.Attach(fresh, Application, activity.Intent);
             record.Activity = fresh;
@@ -471,7 +488,7 @@ namespace Zaldazo.Launcher
                 instrumentation.CallActivityOnActivityResult(record.Caller, record.RequestCode, record.Activity.ResultCode, record.Activity.ResultData);
             if (wasTop && next != null && Top == next) MoveTo(next, State.Resumed);
             MoveTo(record, State.Destroyed);
-            foreach (var d in dialogs.Where(d => d.IsShowing && d.Context == record.Activity).ToList()) d.Dismiss();
+            foreach (var d in ShowingDialogs.Where(d => d.Context == record.Activity)) d.Dismiss();
         }
 
         void MoveTo(Record r, State target)
@@ -568,10 +585,8 @@ namespace Zaldazo.Launcher
             while (true)
             {
                 bool progressed = false;
-                while (pending.Count > 0)
+                while (TakePending() is Action op)
                 {
-                    var op = pending[0];
-                    pending.RemoveAt(0);
                     Guard(op, crashes);
                     CaptureToast();
                     progressed = true;
