@@ -63,7 +63,7 @@ namespace Zaldazo.Droid.Core
                         DialogHelper.ShowErrorAlert(this, null,
                         Logger.HandleExceptionAndGetErrorMsg(exInner));
                     }
-                }, runSynchronously: true)
+                }, taskOptions: System.Threading.Tasks.TaskContinuationOptions.OnlyOnRanToCompletion | System.Threading.Tasks.TaskContinuationOptions.ExecuteSynchronously)
                 .Error(ex =>
                 {
                     DialogHelper.ShowErrorAlert(this, null,

@@ -1,4 +1,5 @@
 using System;
+using ServiceStack;
 using Android.App;
 using Android.OS;
 using AndroidX.RecyclerView.Widget;

@@ -1,4 +1,5 @@
 using System;
+using ServiceStack;
 using System.Collections.Generic;
 using System.Linq;
 using Android.Content;

@@ -238,7 +238,7 @@ namespace Zaldazo.Droid.Core
                                             }
                                         },
                                         onUiThread: true,
-                                        continuationOptions: System.Threading.Tasks.TaskContinuationOptions.OnlyOnRanToCompletion)
+                                        taskOptions: System.Threading.Tasks.TaskContinuationOptions.OnlyOnRanToCompletion)
                              .Error(
                                         ex =>
                                         {
