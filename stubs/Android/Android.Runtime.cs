@@ -1115,7 +1115,7 @@ namespace Android.Runtime
 {
     /// <summary>A .NET stream handed to Java as a java.io.InputStream.</summary>
     [Register ("mono/android/runtime/InputStreamAdapter")]
-    public class InputStreamAdapter : Java.Lang.Object
+    public class InputStreamAdapter : Java.IO.InputStream
     {
         public InputStreamAdapter (System.IO.Stream stream)
         {
@@ -1124,11 +1124,11 @@ namespace Android.Runtime
 
         public System.IO.Stream BaseStream { get; }
 
-        public virtual int Read () => BaseStream.ReadByte ();
+        public override int Read () => BaseStream.ReadByte ();
 
-        public virtual int Read (byte []? bytes) => Read (bytes, 0, bytes?.Length ?? 0);
+        public override int Read (byte [] bytes) => Read (bytes, 0, bytes.Length);
 
-        public virtual int Read (byte []? bytes, int offset, int length)
+        public override int Read (byte [] bytes, int offset, int length)
         {
             if (bytes == null)
                 throw new ArgumentNullException (nameof (bytes));
@@ -1136,7 +1136,7 @@ namespace Android.Runtime
             return n == 0 && length > 0 ? -1 : n;
         }
 
-        public virtual void Close () => BaseStream.Close ();
+        public override void Close () => BaseStream.Close ();
 
         public static IntPtr ToLocalJniHandle (System.IO.Stream? value)
         {
