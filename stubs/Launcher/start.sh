@@ -1,12 +1,16 @@
 #!/bin/bash
-# Starts the back-end stand-in on 127.0.0.1:5080 and the app in the launcher (stdin: tap/type/row/back/quit).
-# Run from anywhere: bash stubs/Launcher/start.sh [path/to/Zaldazo.UserApp.Droid.dll]
+# Starts the back-end stand-in on 127.0.0.1:5080 and the app in the launcher, which prints each screen and reads
+# tap <id> | type <id> <text> | row <list id> <n> | back | quit (and push/broadcast) from standard input.
+# Run from anywhere: bash stubs/Launcher/start.sh [path/to/Zaldazo.UserApp.Droid.dll] [--view <uri> | --send <mime> <file>...]
+# Without a path the app (005) is built into the launcher's output and started from there.
 cd "$(dirname "$0")/../.." || exit 1
-dotnet build stubs/Backend -nologo -v q >/dev/null || exit 1
-dotnet build stubs/Launcher -nologo -v q -p:ZaldazoWithApp=true >/dev/null || exit 1
+withapp=true
+case "$1" in *.dll) withapp=false ;; esac
+dotnet build stubs/Backend -nologo -v q >/tmp/zaldazo-build.log 2>&1 || { cat /tmp/zaldazo-build.log; exit 1; }
+dotnet build stubs/Launcher -nologo -v q -p:ZaldazoWithApp=$withapp >/tmp/zaldazo-build.log 2>&1 || { grep -E 'error' /tmp/zaldazo-build.log | sort -u | head -40; exit 1; }
 dotnet run --no-build --project stubs/Backend -- --port 5080 >/tmp/zaldazo-backend.log 2>&1 &
 backend=$!
-trap 'kill $backend 2>/dev/null' EXIT INT TERM
-i=0; until (exec 3<>/dev/tcp/127.0.0.1/5080) 2>/dev/null || [ $i -ge 100 ]; do sleep 0.2; i=$((i+1)); done
+trap 'kill $backend 2>/dev/null' EXIT
+for i in $(seq 100); do (exec 3<>/dev/tcp/127.0.0.1/5080) 2>/dev/null && break; sleep 0.2; done
 ZALDAZO_BACKEND_URL=http://127.0.0.1:5080 ZALDAZO_PAYMENT_URL=http://127.0.0.1:5080/api \
   dotnet run --no-build --project stubs/Launcher -- "$@"
