@@ -47,7 +47,7 @@ namespace Zaldazo.Droid.Core
                         BLL.Notify(this.ReceiverId, string.Format(Globalization.LocalizedString("ConsultationFinishedAndTerminatedNotificationMsg"), senderDisplayName), "Chat", ViewModel.ConsultationId.ToString()).Error(ex =>
                         {
                             Logger.LogException(ex);
-                        }, runSynchronously: true);
+                        }, taskOptions: System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted | System.Threading.Tasks.TaskContinuationOptions.ExecuteSynchronously);
                         // SendPush is false because the other party was already notified by the
                         // Notify call above. The event is published only after the server accepted
                         // the Terminated state.

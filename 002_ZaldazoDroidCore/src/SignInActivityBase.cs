@@ -210,11 +210,7 @@ namespace Zaldazo.Droid.Core
                                                     }
                                                 };
 
-                                                GeoLocationHelper.GetUserLocation(this
-                                                                                            , onLocationFetchStarted: LoginAnalyticsForUU_Action
-                                                                                            , onLocationFetchCanceled: LoginAnalyticsForUU_Action
-                                                                                            , onFailed: LoginAnalyticsForUU_Action
-                                                                                            , onLocationFetchComplete : LoginAnalyticsForUU_Action);
+                                                GeoLocationHelper.GetUserLocation(this, LoginAnalyticsForUU_Action, LoginAnalyticsForUU_Action, null, null, LoginAnalyticsForUU_Action, LoginAnalyticsForUU_Action);
 
                                                 if (q.Meta == null)
                                                 {
