@@ -1,5 +1,5 @@
-// Stand-in for Android: Android.Animation (Animator, ValueAnimator, ObjectAnimator, AnimatorSet) and
-// Android.Transitions, with only the members the project calls. Animations take no time here: Start sets
+// Stand-in for Android: Android.Animation (Animator, ValueAnimator, ObjectAnimator, AnimatorSet),
+// Android.Transitions and AndroidX.Transitions, with only the members the project calls. Animations take no time here: Start sets
 // the end value at once and then reports start and end to the listeners.
 using System;
 using System.Collections.Generic;
@@ -458,6 +458,66 @@ namespace Android.Transitions
         }
 
         public static void EndTransitions(ViewGroup sceneRoot)
+        {
+        }
+    }
+}
+
+namespace AndroidX.Transitions
+{
+    [Register("androidx/transition/Transition", DoNotGenerateAcw = true)]
+    public abstract class Transition : Java.Lang.Object
+    {
+        protected Transition()
+        {
+        }
+
+        protected Transition(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public virtual long Duration { get; private set; } = -1;
+
+        public virtual Transition SetDuration(long duration)
+        {
+            Duration = duration;
+            return this;
+        }
+
+        public virtual Transition AddTarget(View target) => this;
+
+        public virtual Transition AddTarget(int targetId) => this;
+    }
+
+    [Register("androidx/transition/Visibility", DoNotGenerateAcw = true)]
+    public abstract class Visibility : Transition
+    {
+    }
+
+    [Register("androidx/transition/Fade", DoNotGenerateAcw = true)]
+    public class Fade : Visibility
+    {
+        public const int In = 1;
+        public const int Out = 2;
+
+        public Fade()
+        {
+        }
+
+        public Fade(int fadingMode)
+        {
+        }
+    }
+
+    // Changes made after this call simply take effect; no transition runs.
+    [Register("androidx/transition/TransitionManager", DoNotGenerateAcw = true)]
+    public class TransitionManager : Java.Lang.Object
+    {
+        public static void BeginDelayedTransition(ViewGroup sceneRoot)
+        {
+        }
+
+        public static void BeginDelayedTransition(ViewGroup sceneRoot, Transition transition)
         {
         }
     }

@@ -663,6 +663,13 @@ namespace Android.Views
             return IsShown;
         }
 
+        // The visible frame of the window: the root view's bounds (no system bars or keyboard here).
+        public virtual void GetWindowVisibleDisplayFrame(Rect outRect)
+        {
+            var root = RootView;
+            outRect.Set(0, 0, root.Width, root.Height);
+        }
+
         public virtual void GetHitRect(Rect outRect) => outRect.Set(Left, Top, Right, Bottom);
 
         public virtual void GetDrawingRect(Rect outRect) => outRect.Set(ScrollX, ScrollY, ScrollX + Width, ScrollY + Height);
@@ -1203,6 +1210,7 @@ namespace Android.Views
 
             public int Width { get; set; }
             public int Height { get; set; }
+            public Android.Views.Animations.LayoutAnimationController.AnimationParameters LayoutAnimationParameters { get; set; }
         }
 
         [Register("android/view/ViewGroup$MarginLayoutParams", DoNotGenerateAcw = true)]
@@ -1231,6 +1239,7 @@ namespace Android.Views
             public int RightMargin { get; set; }
             public int BottomMargin { get; set; }
             public int MarginStart { get => LeftMargin; set => LeftMargin = value; }
+            public int LayoutDirection { get; set; }
             public int MarginEnd { get => RightMargin; set => RightMargin = value; }
 
             public virtual void SetMargins(int left, int top, int right, int bottom)
@@ -2743,6 +2752,31 @@ namespace Android.Views.Animations
 
         public RotateAnimation(float fromDegrees, float toDegrees, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue)
         {
+        }
+    }
+
+    [Register("android/view/animation/LayoutAnimationController", DoNotGenerateAcw = true)]
+    public class LayoutAnimationController : Java.Lang.Object
+    {
+        public LayoutAnimationController(Animation animation)
+        {
+            Animation = animation;
+        }
+
+        public LayoutAnimationController(Animation animation, float delay)
+        {
+            Animation = animation;
+            Delay = delay;
+        }
+
+        public virtual Animation Animation { get; set; }
+        public virtual float Delay { get; set; }
+
+        [Register("android/view/animation/LayoutAnimationController$AnimationParameters", DoNotGenerateAcw = true)]
+        public class AnimationParameters : Java.Lang.Object
+        {
+            public int Count { get; set; }
+            public int Index { get; set; }
         }
     }
 

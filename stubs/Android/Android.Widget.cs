@@ -85,6 +85,9 @@ namespace Android.Widget
         /// <summary>The toast shown last (the host may print and clear it).</summary>
         public static Toast LastShown { get; set; }
 
+        /// <summary>Raised for every toast shown (the host prints each).</summary>
+        public static event Action<Toast> Shown;
+
         public Toast(Context context)
         {
             Context = context;
@@ -119,7 +122,11 @@ namespace Android.Widget
         {
         }
 
-        public virtual void Show() => LastShown = this;
+        public virtual void Show()
+        {
+            LastShown = this;
+            Shown?.Invoke(this);
+        }
 
         public virtual void Cancel()
         {
@@ -3070,29 +3077,6 @@ namespace Android.Widget
         }
 
         public virtual void Stop()
-        {
-        }
-    }
-
-    [Register("android/widget/SearchView", DoNotGenerateAcw = true)]
-    public class SearchView : LinearLayout
-    {
-        public SearchView(Context context) : base(context)
-        {
-        }
-
-        public SearchView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public virtual string Query { get; private set; } = "";
-
-        public virtual void SetQuery(string query, bool submit) => Query = query ?? "";
-
-        public virtual string QueryHint { get; set; }
-        public virtual bool Iconified { get; set; } = true;
-
-        public virtual void SetIconifiedByDefault(bool iconified)
         {
         }
     }

@@ -287,6 +287,11 @@ namespace AndroidX.RecyclerView.Widget
 
         public override bool CanScrollHorizontally(int direction) => _layoutManager?.CanScrollHorizontally() ?? false;
 
+        // RecyclerView makes onDraw public; it draws nothing here.
+        public new virtual void OnDraw(Canvas c)
+        {
+        }
+
         public virtual bool HasFixedSize { get; private set; }
 
         public virtual void SetHasFixedSize(bool hasFixedSize) => HasFixedSize = hasFixedSize;
