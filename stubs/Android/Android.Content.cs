@@ -580,6 +580,9 @@ namespace Android.Content
 
         public virtual Context BaseContext => baseContext;
 
+        /// <summary>As on Android, a wrapper's resources are its base context's (a configuration context carries its locale).</summary>
+        public override Resources Resources => baseContext != null && baseContext != this ? baseContext.Resources : base.Resources;
+
         protected virtual void AttachBaseContext(Context @base) { baseContext = @base; }
     }
 
