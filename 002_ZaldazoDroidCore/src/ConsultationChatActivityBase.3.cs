@@ -68,7 +68,7 @@ namespace Zaldazo.Droid.Core
                 {
                     DialogHelper.ShowErrorAlert(this, null,
                         Logger.HandleExceptionAndGetErrorMsg(ex));
-                }, runSynchronously: true);
+                }, taskOptions: System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted | System.Threading.Tasks.TaskContinuationOptions.ExecuteSynchronously);
             }, null, null);
         }
 

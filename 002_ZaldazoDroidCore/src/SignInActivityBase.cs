@@ -245,7 +245,7 @@ namespace Zaldazo.Droid.Core
                                             btnLogin.Clickable = true;
                                         },
                                         onUiThread: true,
-                                        continuationOptions: System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
+                                        taskOptions: System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted);
             }
             else
             {
