@@ -170,6 +170,9 @@ namespace Zaldazo.Launcher
                 LayoutInflater.Resolver = Inflater.Inflate;
                 MenuInflater.Resolver = Inflater.InflateMenu;
                 Android.Content.Res.Resources.Source = Resources;
+                // The window's action bar comes from the theme (when the stand-in has the hook for it).
+                typeof(AndroidX.AppCompat.App.AppCompatActivity).GetProperty("WindowActionBar", BindingFlags.Public | BindingFlags.Static)
+                    ?.SetValue(null, new Func<Activity, bool>(HasWindowActionBar));
 
                 var appType = AppAssembly.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>(false) != null);
                 Application = appType != null ? (Application)Create(appType) : new Application();
@@ -187,6 +190,25 @@ namespace Zaldazo.Launcher
                     intent.SetComponent(new ComponentName(Application, main));
                 Enqueue(() => DoStart(null, intent, -1));
             });
+        }
+
+        /// <summary>
+        /// Whether an activity's theme (its [Activity(Theme)], else the [Application(Theme)]) gives the window an action bar:
+        /// not for a NoActionBar theme or one whose styles.xml item says windowActionBar=false / windowNoTitle=true.
+        /// </summary>
+        public bool HasWindowActionBar(Activity activity)
+        {
+            var theme = activity.GetType().GetCustomAttribute<ActivityAttribute>(false)?.Theme
+                ?? Application?.GetType().GetCustomAttribute<ApplicationAttribute>(false)?.Theme;
+            int depth = 0;
+            for (var style = theme?.Replace("@style/", "").Replace("@android:style/", ""); !string.IsNullOrEmpty(style) && depth++ < 20; style = Resources.StyleParent(style))
+            {
+                if (style.Contains("NoActionBar") || style.Contains("NoTitleBar")) return false;
+                var items = Resources.StyleItems(style);
+                if (items.TryGetValue("windowActionBar", out var bar) && bar == "false") return false;
+                if (items.TryGetValue("windowNoTitle", out var noTitle) && noTitle == "true") return false;
+            }
+            return true;
         }
 
         /// <summary>Delivers an intent from outside the app (a deep link, a share) to the activity it names or that answers it.</summary>

@@ -26,6 +26,7 @@ namespace Zaldazo.Launcher
         readonly Dictionary<string, string> strings = new Dictionary<string, string>();
         readonly Dictionary<string, string[]> arrays = new Dictionary<string, string[]>();
         readonly Dictionary<string, string> colors = new Dictionary<string, string>();
+        readonly Dictionary<string, (string parent, Dictionary<string, string> items)> styles = new Dictionary<string, (string, Dictionary<string, string>)>();
 
         /// <summary>Reads the Resource classes of <paramref name="assemblies"/> and the Resources/ folders under <paramref name="appDir"/>.</summary>
         public ResourceTable(string appDir, IEnumerable<Assembly> assemblies)
@@ -93,6 +94,10 @@ namespace Zaldazo.Launcher
                     case "string-array":
                     case "array": arrays.TryAdd(name, e.Elements("item").Select(i => Unescape(i.Value)).ToArray()); break;
                     case "color": colors.TryAdd(name, e.Value.Trim()); break;
+                    case "style":
+                        styles.TryAdd(name, ((string)e.Attribute("parent"), e.Elements("item").Where(i => i.Attribute("name") != null)
+                            .GroupBy(i => ((string)i.Attribute("name")).Replace("android:", "")).ToDictionary(g => g.Key, g => g.First().Value.Trim())));
+                        break;
                     case "item" when (string)e.Attribute("type") == "string": strings.TryAdd(name, Unescape(e.Value)); break;
                 }
             }
@@ -153,6 +158,17 @@ namespace Zaldazo.Launcher
             if (hex.Length == 6) hex = "FF" + hex;
             return uint.TryParse(hex, NumberStyles.HexNumber, null, out var argb) ? unchecked((int)argb) : 0;
         }
+
+        /// <summary>A style's parent: its parent attribute, else the name before its last dot (Theme.X.Y -> Theme.X), else null.</summary>
+        public string StyleParent(string style)
+        {
+            if (styles.TryGetValue(style, out var s) && s.parent != null) return s.parent.Replace("@style/", "").Replace("@android:style/", "");
+            var dot = style.LastIndexOf('.');
+            return dot > 0 ? style.Substring(0, dot) : null;
+        }
+
+        public IReadOnlyDictionary<string, string> StyleItems(string style)
+            => styles.TryGetValue(style, out var s) ? s.items : new Dictionary<string, string>();
 
         public int GetIdentifier(string name, string defType, string defPackage)
         {
