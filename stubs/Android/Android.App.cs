@@ -554,6 +554,7 @@ namespace Android.App
                 p.CopyTo(d.P);
                 d.SetCancelable(p.Cancelable);
                 if (p.Title != null) d.SetTitle(p.Title);
+                if (p.View != null) d.SetContentView(p.View);
                 if (p.DismissListener != null) d.SetOnDismissListener(p.DismissListener);
                 return d;
             }
@@ -922,6 +923,7 @@ namespace Android.App
         public string Theme { get; set; }
         public bool TurnScreenOn { get; set; }
         public bool ShowWhenLocked { get; set; }
+        public bool ShowOnLockScreen { get; set; }
         public SoftInput WindowSoftInputMode { get; set; }
     }
 

@@ -18,12 +18,18 @@ namespace AndroidX.AppCompat.App
         public AppCompatActivity() { }
         protected AppCompatActivity(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public ActionBar SupportActionBar => actionBar;
+        /// <summary>
+        /// Stand-in only: whether an activity's theme gives its window an action bar (Android reads this from the theme).
+        /// Unset, every activity has one.
+        /// </summary>
+        public static Func<Activity, bool> WindowActionBar { get; set; }
+
+        public ActionBar SupportActionBar => actionBar ??= (WindowActionBar?.Invoke(this) ?? true) ? new ActionBar(this, null) : null;
         public AppCompatDelegate Delegate => AppCompatDelegate.Instance;
 
         public virtual void SetSupportActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar)
         {
-            actionBar = toolbar == null ? null : new ActionBar(toolbar);
+            actionBar = toolbar == null ? null : new ActionBar(this, toolbar);
         }
 
         public virtual bool OnSupportNavigateUp()
@@ -56,9 +62,11 @@ namespace AndroidX.AppCompat.App
         public const int DisplayShowTitle = 8;
         public const int DisplayShowCustom = 16;
 
-        internal ActionBar(View toolbar) { Toolbar = toolbar; }
+        internal ActionBar(Context context, View toolbar) { Context = context; Toolbar = toolbar; }
 
-        internal View Toolbar { get; }
+        private Context Context { get; }
+        /// <summary>Stand-in only: the toolbar given to SetSupportActionBar (null for the window's own action bar).</summary>
+        public View Toolbar { get; }
 
         public int DisplayOptions { get; set; } = DisplayShowTitle | DisplayShowHome;
         public string Title { get; set; }
@@ -83,12 +91,12 @@ namespace AndroidX.AppCompat.App
         public void SetHomeButtonEnabled(bool enabled) { }
         public void SetCustomView(View view) => CustomView = view;
         public void SetCustomView(View view, LayoutParams layoutParams) { CustomView = view; view.LayoutParameters = layoutParams; }
-        public void SetCustomView(int resId) => CustomView = LayoutInflater.From(Toolbar?.Context).Inflate(resId, null);
+        public void SetCustomView(int resId) => CustomView = LayoutInflater.From(Context).Inflate(resId, null);
         public void SetHomeAsUpIndicator(int resId) { }
         public void SetHomeAsUpIndicator(Android.Graphics.Drawables.Drawable indicator) { }
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { }
         public void SetIcon(int resId) { }
-        public void SetTitle(int resId) => Title = Toolbar?.Context?.GetString(resId);
+        public void SetTitle(int resId) => Title = Context.GetString(resId);
         public void Show() => IsShowing = true;
         public void Hide() => IsShowing = false;
 

@@ -472,6 +472,13 @@ namespace AndroidX.Fragment.App
         public override bool OnOptionsItemSelected(IMenuItem item)
             => base.OnOptionsItemSelected(item) || (fragments?.DispatchOptionsItemSelected(item) ?? false);
 
+        /// <summary>As AndroidX does: back pops the fragment back stack first, and only then leaves the activity.</summary>
+        public override void OnBackPressed()
+        {
+            if (fragments != null && fragments.PopBackStackImmediate()) return;
+            base.OnBackPressed();
+        }
+
         internal override void Created() { base.Created(); SupportFragmentManager.MoveToState(FragmentManager.ViewCreated); SupportFragmentManager.ExecutePendingTransactions(); }
         internal override void Started() { base.Started(); SupportFragmentManager.MoveToState(FragmentManager.Started); }
         internal override void Resumed() { base.Resumed(); SupportFragmentManager.MoveToState(FragmentManager.Resumed); }
