@@ -451,7 +451,6 @@ namespace Zaldazo.Launcher
             if (!activity.IsFinishing && Top == record)
             {
                 MoveTo(record, State.Resumed);
-                CreateMenu(record);
             }
             // What the new activity covers stops; a NoHistory one (or one the flags clear) goes away.
             foreach (var r in stack.Where(r => r != record && r.State > State.Created).ToList()) MoveTo(r, State.Created);
@@ -479,7 +478,7 @@ namespace Zaldazo.Launcher
             instrumentation.CallActivityOnCreate(fresh, saved);
             record.State = State.Created;
             if (target >= State.Started) { MoveTo(record, State.Started); instrumentation.CallActivityOnRestoreInstanceState(fresh, saved); }
-            if (target == State.Resumed && !fresh.IsFinishing) { MoveTo(record, State.Resumed); CreateMenu(record); }
+            if (target == State.Resumed && !fresh.IsFinishing) MoveTo(record, State.Resumed);
         });
 
         void NewIntent(Record record, Intent intent)
@@ -544,14 +543,19 @@ namespace Zaldazo.Launcher
             }
         }
 
+        // The options menu as the action bar shows it after a step: the activity's, then its fragments' (made anew each
+        // step, as InvalidateOptionsMenu would).
         void CreateMenu(Record r)
         {
             var menu = new MenuStandIn();
-            if (r.Activity.OnCreateOptionsMenu(menu))
-            {
-                r.Activity.OnPrepareOptionsMenu(menu);
-                r.Menu = menu;
-            }
+            var inflater = new MenuInflater(r.Activity);
+            bool show = r.Activity.OnCreateOptionsMenu(menu);
+            var fragments = (r.Activity as AndroidX.Fragment.App.FragmentActivity)?.SupportFragmentManager.Fragments
+                .Where(f => f.HasOptionsMenu && !f.IsHidden && f.IsResumed).ToList() ?? new List<AndroidX.Fragment.App.Fragment>();
+            foreach (var f in fragments) f.OnCreateOptionsMenu(menu, inflater);
+            if (show) show = r.Activity.OnPrepareOptionsMenu(menu);
+            foreach (var f in fragments) f.OnPrepareOptionsMenu(menu);
+            r.Menu = show || fragments.Count > 0 ? menu : null;
         }
 
         void DoStartService(Type type, Intent intent)
@@ -580,6 +584,7 @@ namespace Zaldazo.Launcher
                 Guard(action, crashes);
                 CaptureToast();
                 Settle(crashes);
+                if (Top is Record top && top.State == State.Resumed) Guard(() => CreateMenu(top), crashes);
             }
             finally
             {
