@@ -137,7 +137,7 @@ namespace Zaldazo.Droid.Core
 				_adapter = new CountryListAdapter(ctx, _selectedCountriesList);
 				_adapter.SetDispalyConfig(ShowInternationalDialcode, culture);
 
-				country_code_listview.SetAdapter(_adapter);
+				country_code_listview.Adapter = _adapter;
 				_adapter.NotifyDataSetChanged();
 			}
 			catch (Exception ex)
