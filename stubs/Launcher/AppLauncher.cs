@@ -815,7 +815,6 @@ namespace Zaldazo.Launcher
                 _ => throw new ArgumentException("'" + listId + "' is a " + view.GetType().Name + ", not a list"),
             };
             if (n < 0 || n >= count) throw new ArgumentException("No row " + n + " in '" + listId + "' (" + count + " rows)");
-            if (view is RecyclerView rv && rv.FindViewHolderForAdapterPosition(n) == null) throw new ArgumentException("Row " + n + " of '" + listId + "' is not laid out");
             Step(() => Pick(view, n));
         }
 
@@ -824,6 +823,8 @@ namespace Zaldazo.Launcher
             switch (view)
             {
                 case RecyclerView r:
+                    // A row beyond the laid-out ones is scrolled to first, as a finger would.
+                    if (r.FindViewHolderForAdapterPosition(n) == null) r.LayoutChildren(Math.Max(VisibleRows, n + 1));
                     var item = r.FindViewHolderForAdapterPosition(n).ItemView;
                     if (!item.PerformClick())
                         item.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, MetaKeyStates.None));
