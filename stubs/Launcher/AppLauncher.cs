@@ -432,6 +432,16 @@ namespace Zaldazo.Launcher
                     finishAfter.AddRange(above);
                     finishAfter.Add(existing);
                 }
+                else if (existing != null && existing != top && flags.HasFlag(ActivityFlags.ReorderToFront))
+                {
+                    // Brought to the front as it is; what covered it stays below.
+                    if (top.State == State.Resumed) MoveTo(top, State.Started);
+                    stack.Remove(existing);
+                    stack.Add(existing);
+                    NewIntent(existing, intent);
+                    MoveTo(top, State.Created);
+                    return;
+                }
                 else if (existing != null && existing == top && singleTop)
                 {
                     NewIntent(existing, intent);
