@@ -425,7 +425,7 @@ namespace Zaldazo.Launcher
                     bool reuse = mode != LaunchMode.Multiple || singleTop;
                     if (reuse)
                     {
-                        foreach (var r in above.AsEnumerable().Reverse()) Finish(r, deliverResult: false);
+                        foreach (var r in above.AsEnumerable().Reverse()) Discard(r);
                         NewIntent(existing, intent);
                         return;
                     }
@@ -464,8 +464,8 @@ namespace Zaldazo.Launcher
             }
             // What the new activity covers stops; a NoHistory one (or one the flags clear) goes away.
             foreach (var r in stack.Where(r => r != record && r.State > State.Created).ToList()) MoveTo(r, State.Created);
-            if (top != null && top != record && top.NoHistory && !top.Activity.IsFinishing) top.Activity.Finish();
-            foreach (var r in finishAfter.AsEnumerable().Reverse()) Finish(r, deliverResult: false);
+            if (top != null && top != record && top.NoHistory && !top.Activity.IsFinishing) Discard(top);
+            foreach (var r in finishAfter.AsEnumerable().Reverse()) Discard(r);
         }
 
         /// <summary>Activity.Recreate as Android does it: the instance saves its state and is destroyed, a new one of the same class takes its place.</summary>
@@ -503,21 +503,28 @@ namespace Zaldazo.Launcher
         void DoFinish(Activity activity)
         {
             var record = stack.FirstOrDefault(r => r.Activity == activity);
-            if (record != null) Finish(record, deliverResult: true);
+            if (record != null) Finish(record);
         }
 
-        void Finish(Record record, bool deliverResult)
+        void Finish(Record record)
         {
             if (!stack.Contains(record)) return;
             bool wasTop = Top == record;
             if (record.State == State.Resumed) MoveTo(record, State.Started);
             stack.Remove(record);
-            if (!record.Activity.IsFinishing) record.Activity.Finish();
             var next = Top;
             if (wasTop && next != null) MoveTo(next, State.Started);
-            if (deliverResult && record.Caller != null && record.RequestCode >= 0 && !record.Caller.IsDestroyed)
+            if (record.Caller != null && record.RequestCode >= 0 && !record.Caller.IsDestroyed)
                 instrumentation.CallActivityOnActivityResult(record.Caller, record.RequestCode, record.Activity.ResultCode, record.Activity.ResultData);
             if (wasTop && next != null && Top == next) MoveTo(next, State.Resumed);
+            MoveTo(record, State.Destroyed);
+            foreach (var d in ShowingDialogs.Where(d => d.Context == record.Activity)) d.Dismiss();
+        }
+
+        // The system clears an activity (task flags, launch modes, NoHistory): it is destroyed without resuming what was below.
+        void Discard(Record record)
+        {
+            if (!stack.Remove(record)) return;
             MoveTo(record, State.Destroyed);
             foreach (var d in ShowingDialogs.Where(d => d.Context == record.Activity)) d.Dismiss();
         }
