@@ -625,6 +625,7 @@ namespace Zaldazo.Launcher
         {
             var start = System.Environment.TickCount64;
             long quietSince = -1;
+            int rounds = 0;
             var shown = (CurrentActivity, CurrentDialog);
             while (true)
             {
@@ -643,6 +644,11 @@ namespace Zaldazo.Launcher
                 progressed |= laid;
                 if (crashes.Count > 20) return;
                 var now = System.Environment.TickCount64;
+                if (progressed && ++rounds > 10000)
+                {
+                    crashes.Add(new InvalidOperationException("The app keeps the main thread busy (10000 rounds of posted work and layout without rest)"));
+                    return;
+                }
                 if (progressed) { quietSince = -1; continue; }
                 if ((CurrentActivity, CurrentDialog) != shown && (context.Operations > 0 || NetworkActivity.InFlight > 0 || Looper.MainLooper.PendingCount > 0))
                 {
