@@ -72,9 +72,8 @@ namespace Zaldazo.Droid.Core
             set {
                 _callerProfilePic = value;
                 RunOnUiThread(() => {
-                    // Only cached images are shown, with the placeholder used while nothing is
-                    // available.
-                    RemoteImageHelper.Display(@this: this, urlString: _callerProfilePic, target: imgUserProfile, placeholder: Resource.Drawable.profileempty, error: null, loadFromCacheOnly: true, enableFade: false);
+                    // The caller's picture, with the placeholder shown while nothing is available.
+                    RemoteImageHelper.Display(this, _callerProfilePic, imgUserProfile, Resource.Drawable.profileempty);
                 });
 
             }
