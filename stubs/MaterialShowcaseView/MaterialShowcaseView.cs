@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
+using Android.Graphics;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
@@ -112,6 +113,13 @@ namespace uk.co.deanwild.materialshowcaseview
                 return this;
             }
 
+            /// <summary>Points at an area of the screen instead of a view.</summary>
+            public Builder SetTarget(Rect target)
+            {
+                showcaseView.target = new RectTarget(target);
+                return this;
+            }
+
             public Builder SetDismissOnTouch(bool dismissOnTouch)
             {
                 showcaseView.dismissOnTouch = dismissOnTouch;
@@ -174,9 +182,9 @@ namespace uk.co.deanwild.materialshowcaseview
             {
                 if (rectangleShape)
                 {
-                    var view = showcaseView.target?.View;
-                    var width = fullWidth ? activity.Resources.DisplayMetrics.WidthPixels : view?.Width ?? 0;
-                    showcaseView.shape = new RectangleShape(width, view?.Height ?? 0);
+                    var bounds = showcaseView.target?.Bounds ?? new Rect();
+                    var width = fullWidth ? activity.Resources.DisplayMetrics.WidthPixels : bounds.Width();
+                    showcaseView.shape = new RectangleShape(width, bounds.Height());
                 }
                 return showcaseView;
             }

@@ -105,6 +105,23 @@ namespace Com.Opentok.Android
             subscriber.Session = this;
         }
 
+        /// <summary>Stops publishing: the publisher's stream ends (OnStreamDestroyed).</summary>
+        public void Unpublish(PublisherKit publisher)
+        {
+            if (publisher == null || !publishers.Remove(publisher))
+                return;
+            var stream = publisher.Stream;
+            publisher.Stream = null;
+            publisher.Listener?.OnStreamDestroyed(publisher, stream);
+        }
+
+        public void Unsubscribe(SubscriberKit subscriber)
+        {
+            if (subscriber == null || !subscribers.Remove(subscriber))
+                return;
+            subscriber.Session = null;
+        }
+
         internal void Forget(SubscriberKit subscriber)
         {
             subscribers.Remove(subscriber);
@@ -217,6 +234,13 @@ namespace Com.Opentok.Android
         public void SetStyle(string key, string value)
         {
             styles[key] = value;
+        }
+
+        /// <summary>Frees the camera and the renderer; the publisher is not used again.</summary>
+        public void Destroy()
+        {
+            Listener = null;
+            view = null;
         }
     }
 
