@@ -1,5 +1,4 @@
 using System;
-using System.Threading.Tasks;
 using Android.Content;
 using Android.Runtime;
 using AndroidX.AppCompat.App;
@@ -44,23 +43,6 @@ namespace Zaldazo.Droid.Core
             {
                 dialog?.Dismiss();
                 DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex));
-            }
-        }
-
-        /// <summary>
-        /// Runs the call and hands its result or its exception to the matching callback on the UI thread.
-        /// </summary>
-        public async void CallSevrice<T>(Func<Task<T>> call, Action<T> onSuccess, Action<Exception> onError)
-        {
-            try
-            {
-                var result = await call();
-                RunOnUiThread(() => onSuccess?.Invoke(result));
-            }
-            catch (Exception ex)
-            {
-                Logger.LogException(ex);
-                RunOnUiThread(() => onError?.Invoke(ex));
             }
         }
     }
