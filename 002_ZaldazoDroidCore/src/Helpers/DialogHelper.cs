@@ -100,13 +100,5 @@ namespace Zaldazo.Droid.Core
                 builder.SetNegativeButton(negativeText, (s, e) => { });
             return builder.Create();
         }
-
-        /// <summary>
-        /// A non-cancelable loading dialog; the caller dismisses it.
-        /// </summary>
-        public static ProgressDialog Busy(Context context)
-        {
-            return ProgressHud.Show(context, null, Globalization.LocalizedString("Loading"), true, false);
-        }
     }
 }
