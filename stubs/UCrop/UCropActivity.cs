@@ -32,7 +32,7 @@ namespace Yalantis.UCropLib
             catch (Exception ex)
             {
                 var result = new Intent();
-                result.PutExtra(UCrop.ExtraError, (Java.IO.ISerializable)new Java.Lang.Throwable(ex.Message));
+                result.PutExtra(UCrop.ExtraError, new Java.Lang.Throwable(ex.Message));
                 SetResult((Result)UCrop.ResultError, result);
             }
             Finish();
