@@ -118,7 +118,7 @@ namespace Plugin.Permissions
                 return PermissionStatus.Unknown;
             foreach (var name in names)
             {
-                if (ContextCompat.CheckSelfPermission(context, name) != (int)AndroidPermission.Granted)
+                if ((int)ContextCompat.CheckSelfPermission(context, name) != (int)AndroidPermission.Granted)
                     return PermissionStatus.Denied;
             }
             return PermissionStatus.Granted;
