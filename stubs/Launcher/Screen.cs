@@ -130,6 +130,9 @@ namespace Zaldazo.Launcher
             {
                 CompoundButton c => (c.Checked ? "[x] " : "[ ] ") + Quote(c.Text),
                 EditText e => Quote(e.Text) + (e.Text.Length == 0 && !string.IsNullOrEmpty(e.Hint) ? " (hint " + Quote(e.Hint) + ")" : ""),
+                Google.Android.Material.TextField.TextInputLayout til => string.Join(" ", new[] {
+                    !string.IsNullOrEmpty(til.Hint) ? "(hint " + Quote(til.Hint) + ")" : null,
+                    !string.IsNullOrEmpty(til.Error) ? "(error " + Quote(til.Error) + ")" : null }.Where(x => x != null)) is var d && d.Length > 0 ? d : null,
                 TextView t => t.Text.Length > 0 || v.Id != View.NoId ? Quote(t.Text) : null,
                 AndroidX.AppCompat.Widget.Toolbar bar => bar.Title != null ? Quote(bar.Title) : null,
                 AbsSpinner s => s.SelectedItem != null ? Quote(s.SelectedItem.ToString()) : null,
@@ -141,6 +144,7 @@ namespace Zaldazo.Launcher
                     .Select(tab => Quote(tab.Text ?? TextsOf(tab.CustomView)) + (tab.IsSelected ? "*" : ""))),
                 _ => null,
             };
+            if (v is TextView withError && !string.IsNullOrEmpty(withError.Error)) text = (text ?? "") + " (error " + Quote(withError.Error) + ")";
             if (text != null && !v.Enabled) text += " (disabled)";
             return text;
         }
