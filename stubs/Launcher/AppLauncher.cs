@@ -740,6 +740,9 @@ namespace Zaldazo.Launcher
             if (activity.Window.DecorView is ViewGroup decor)
                 for (int i = 0; i < decor.ChildCount; i++)
                     yield return decor.GetChildAt(i);
+            // Popup windows the activity shows float over it.
+            foreach (var popup in PopupWindow.Showing.ToList())
+                if (popup.IsShowing && popup.ContentView != null && popup.ContentView.Context == activity) yield return popup.ContentView;
         }
 
         /// <summary>The rows a list view shows now (as its adapter made them), for printing and row taps.</summary>
