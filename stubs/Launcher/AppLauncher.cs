@@ -62,8 +62,8 @@ namespace Zaldazo.Launcher
 
         /// <summary>Rows a list lays out, as a phone's screen (and a bit of scrolling) would show.</summary>
         public int VisibleRows { get; set; } = 30;
-        /// <summary>How long a step waits for work posted with a delay (splash timers and the like), in ms.</summary>
-        public int DelayWindowMs { get; set; } = 4000;
+        /// <summary>How far ahead a step runs work posted with a delay (short UI timers), in ms; slides and countdowns further off wait for a later step.</summary>
+        public int DelayWindowMs { get; set; } = 1000;
         /// <summary>How long a step waits for the app's running async work (calls to the back end), in ms.</summary>
         public int BusyTimeoutMs { get; set; } = 60000;
         /// <summary>How long the app must stay idle (no posted work, async handlers, HTTP calls) before a step ends, in ms.</summary>
