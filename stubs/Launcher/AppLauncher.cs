@@ -890,8 +890,14 @@ namespace Zaldazo.Launcher
             CurrentActivity?.OnBackPressed();
         });
 
-        /// <summary>Lets time pass (posted and delayed work runs), as a user waiting on a screen.</summary>
-        public void Wait() => Step(() => { });
+        /// <summary>Lets <paramref name="ms"/> of time pass (work posted with a delay within it runs), as a user waiting on a screen.</summary>
+        public void Wait(int ms = 1000)
+        {
+            var window = DelayWindowMs;
+            DelayWindowMs = ms;
+            try { Step(() => { }); }
+            finally { DelayWindowMs = window; }
+        }
 
         /// <summary>The screen as text: the activity (and dialogs), then each visible view with its id, kind and text.</summary>
         public string ScreenText() => Screen.Print(this);
