@@ -26,7 +26,6 @@ namespace Android.Views
         internal int ThemeResId { get; private set; }
 
         public override Resources.Theme Theme => theme ?? (theme = Resources.NewTheme());
-        public virtual void SetTheme(int resid) { ThemeResId = resid; }
 
         public override Resources Resources
         {
@@ -145,10 +144,6 @@ namespace Android.App
         public override Context ApplicationContext => this;
 
         public virtual void OnCreate() { }
-        public virtual void OnTerminate() { }
-        public virtual void OnLowMemory() { }
-        public virtual void OnTrimMemory(TrimMemory level) { }
-        public virtual void OnConfigurationChanged(Configuration newConfig) { }
 
         private readonly List<IActivityLifecycleCallbacks> lifecycleCallbacks = new List<IActivityLifecycleCallbacks>();
         public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => lifecycleCallbacks.Add(callback);
@@ -165,17 +160,6 @@ namespace Android.App
             void OnActivityStarted(Activity activity);
             void OnActivityStopped(Activity activity);
         }
-    }
-
-    public enum TrimMemory
-    {
-        Complete = 80,
-        Moderate = 60,
-        Background = 40,
-        UiHidden = 20,
-        RunningCritical = 15,
-        RunningLow = 10,
-        RunningModerate = 5,
     }
 
     public class Activity : ContextThemeWrapper
@@ -200,8 +184,6 @@ namespace Android.App
         public Result ResultCode { get; private set; } = Result.Canceled;
         /// <summary>Stand-in only: the data given to SetResult.</summary>
         public Intent ResultData { get; private set; }
-        public ComponentName ComponentName => new ComponentName(this, GetType());
-        public ComponentName CallingActivity { get; internal set; }
         public virtual string Title { get; set; }
         public ScreenOrientation RequestedOrientation { get; set; } = ScreenOrientation.Portrait;
         public Window Window => window ?? (window = new Window(this));
@@ -210,13 +192,9 @@ namespace Android.App
         public virtual MenuInflater MenuInflater => new MenuInflater(this);
         public View CurrentFocus => null;
         public bool IsInPictureInPictureMode { get; private set; }
-        public bool IsChangingConfigurations => false;
-        public bool HasWindowFocus => IsResumed;
 
         /// <summary>Stand-in only: the view given to SetContentView.</summary>
         public View ContentView => contentView;
-
-        public void SetTitle(int titleId) => Title = GetString(titleId);
 
         public virtual void SetContentView(int layoutResID) => SetContentView(LayoutInflater.Inflate(layoutResID, (ViewGroup)Window.DecorView, false));
         public virtual void SetContentView(View view)
@@ -224,11 +202,6 @@ namespace Android.App
             contentView = view;
             Window.SetContentView(view);
             OnContentChanged();
-        }
-        public virtual void SetContentView(View view, ViewGroup.LayoutParams @params)
-        {
-            view.LayoutParameters = @params;
-            SetContentView(view);
         }
         public virtual void OnContentChanged() { }
 
@@ -244,15 +217,12 @@ namespace Android.App
             if (Looper.MainLooper.IsCurrentThread) action();
             else new Handler(Looper.MainLooper).Post(action);
         }
-        public void RunOnUiThread(Java.Lang.IRunnable action) => RunOnUiThread(action.Run);
 
         public override void StartActivity(Intent intent) => StartActivityForResult(intent, -1);
         public override void StartActivity(Intent intent, Bundle options) => StartActivityForResult(intent, -1, options);
         public virtual void StartActivityForResult(Intent intent, int requestCode) => StartActivityForResult(intent, requestCode, null);
         public virtual void StartActivityForResult(Intent intent, int requestCode, Bundle options) => ActivityHost.StartActivity(this, intent, requestCode, options);
         public void StartActivityForResult(Type activityType, int requestCode) => StartActivityForResult(new Intent(this, activityType), requestCode);
-
-        public void SetResult(Result resultCode) { ResultCode = resultCode; ResultData = null; }
         public void SetResult(Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
 
         public virtual void Finish()
@@ -261,11 +231,7 @@ namespace Android.App
             IsFinishing = true;
             ActivityHost.FinishActivity(this);
         }
-        public virtual void FinishAffinity() => Finish();
-        public virtual void FinishAndRemoveTask() => Finish();
-        public virtual bool MoveTaskToBack(bool nonRoot) => true;
         public virtual void Recreate() => ActivityHost.RecreateActivity(this);
-        public virtual void InvalidateOptionsMenu() { }
         public virtual void OverridePendingTransition(int enterAnim, int exitAnim) { }
         public bool RequestWindowFeature(WindowFeatures featureId) => true;
         /// <summary>The framework action bar; app screens use AppCompat's SupportActionBar, so there is none.</summary>
@@ -277,7 +243,6 @@ namespace Android.App
         public bool TurnScreenOn { get; private set; }
         public Android.Database.ICursor ManagedQuery(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
             => ContentResolver.Query(uri, projection, selection, selectionArgs, sortOrder);
-        public virtual void EnterPictureInPictureMode() => IsInPictureInPictureMode = true;
         public virtual bool EnterPictureInPictureMode(PictureInPictureParams @params) { IsInPictureInPictureMode = true; return true; }
 
         public void RequestPermissions(string[] permissions, int requestCode)
@@ -306,17 +271,8 @@ namespace Android.App
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
         public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
-        public virtual void OnConfigurationChanged(Configuration newConfig) { }
         public virtual void OnPictureInPictureModeChanged(bool isInPictureInPictureMode, Configuration newConfig) => IsInPictureInPictureMode = isInPictureInPictureMode;
-        public virtual void OnPictureInPictureModeChanged(bool isInPictureInPictureMode) => IsInPictureInPictureMode = isInPictureInPictureMode;
-        public virtual void OnWindowFocusChanged(bool hasFocus) { }
-        public virtual void OnAttachedToWindow() { }
-        public virtual void OnUserInteraction() { }
-        public virtual void OnLowMemory() { }
-        public virtual void OnTrimMemory(TrimMemory level) { }
         public virtual bool DispatchTouchEvent(MotionEvent ev) => false;
-        public virtual bool OnTouchEvent(MotionEvent e) => false;
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => keyCode == Keycode.Back;
         public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e)
         {
             if (keyCode == Keycode.Back) { OnBackPressed(); return true; }
@@ -357,7 +313,6 @@ namespace Android.App
         protected ActionBar() { }
 
         public abstract void Hide();
-        public abstract void Show();
 
         public class LayoutParams : ViewGroup.MarginLayoutParams
         {
@@ -393,12 +348,6 @@ namespace Android.App
         Retry = 2,
     }
 
-    public enum StopForegroundFlags
-    {
-        Remove = 1,
-        Detach = 2,
-    }
-
     public abstract class Service : ContextWrapper
     {
         protected Service() : base(null) { }
@@ -412,18 +361,13 @@ namespace Android.App
         public virtual void OnCreate() { }
         public virtual StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId) => StartCommandResult.Sticky;
         public abstract IBinder OnBind(Intent intent);
-        public virtual bool OnUnbind(Intent intent) => false;
         public virtual void OnDestroy() { }
-        public virtual void OnTaskRemoved(Intent rootIntent) { }
-        public virtual void OnLowMemory() { }
 
         /// <summary>Stand-in only: true after StopSelf.</summary>
         public bool IsStopped { get; private set; }
-        public void StopSelf() => IsStopped = true;
         public void StopSelf(int startId) => IsStopped = true;
         public void StartForeground(int id, Notification notification) => NotificationManager.Post(null, id, notification);
         public void StopForeground(bool removeNotification) { }
-        public void StopForeground(StopForegroundFlags flags) { }
     }
 
     /// <summary>Dialog: keeps its content and whether it is showing; Show tells the ActivityHost.</summary>
@@ -467,7 +411,6 @@ namespace Android.App
         public bool RequestWindowFeature(int featureId) => true;
         public void SetCanceledOnTouchOutside(bool cancel) { }
         public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { DismissEvent += (s, e) => listener?.OnDismiss(this); }
-        public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) { CancelEvent += (s, e) => listener?.OnCancel(this); }
 
         internal void EnsureCreated()
         {
@@ -509,6 +452,7 @@ namespace Android.App
 
         protected AlertDialog(Context context) : base(context) { }
         protected AlertDialog(Context context, int themeResId) : base(context, themeResId) { }
+        protected AlertDialog(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public void SetMessage(string message) => P.Message = message;
         public override void SetTitle(string title) { base.SetTitle(title); P.Title = title; }
@@ -517,7 +461,6 @@ namespace Android.App
         public Android.Widget.Button GetButton(int whichButton) { EnsureCreated(); return P.GetButton(this, whichButton); }
         /// <summary>Stand-in only: the list items (null for none) and the checked one (-1 for none).</summary>
         public IReadOnlyList<string> Items => P.Items;
-        public int CheckedItem => P.CheckedItem;
         /// <summary>Stand-in only: taps list item <paramref name="which"/>.</summary>
         public void PerformItemClick(int which) => P.PerformItemClick(this, which);
 
@@ -526,27 +469,17 @@ namespace Android.App
             private readonly AlertParams p = new AlertParams();
 
             public Builder(Context context) { Context = context; }
-            public Builder(Context context, int themeResId) { Context = context; }
 
             public Context Context { get; }
 
             public Builder SetTitle(string title) { p.Title = title; return this; }
-            public Builder SetTitle(int titleId) { p.Title = Context.GetString(titleId); return this; }
             public Builder SetMessage(string message) { p.Message = message; return this; }
-            public Builder SetMessage(int messageId) { p.Message = Context.GetString(messageId); return this; }
-            public Builder SetIcon(int iconId) => this;
             public Builder SetCancelable(bool cancelable) { p.Cancelable = cancelable; return this; }
             public Builder SetView(View view) { p.View = view; return this; }
-            public Builder SetView(int layoutResId) { p.View = LayoutInflater.From(Context).Inflate(layoutResId, null); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { p.SetButton(AlertParams.Positive, text, handler); return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Context.GetString(textId), handler);
-            public Builder SetPositiveButton(string text, IDialogInterfaceOnClickListener listener) { p.SetButton(AlertParams.Positive, text, listener); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { p.SetButton(AlertParams.Negative, text, handler); return this; }
             public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(Context.GetString(textId), handler);
-            public Builder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) { p.SetButton(AlertParams.Negative, text, listener); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { p.SetButton(AlertParams.Neutral, text, handler); return this; }
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.ItemHandler = handler; return this; }
-            public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { p.DismissListener = listener; return this; }
 
             public AlertDialog Create()
             {
@@ -555,7 +488,6 @@ namespace Android.App
                 d.SetCancelable(p.Cancelable);
                 if (p.Title != null) d.SetTitle(p.Title);
                 if (p.View != null) d.SetContentView(p.View);
-                if (p.DismissListener != null) d.SetOnDismissListener(p.DismissListener);
                 return d;
             }
 
@@ -583,7 +515,6 @@ namespace Android.App
         internal int CheckedItem = -1;
         internal View CustomTitle;
         internal EventHandler<DialogClickEventArgs> ItemHandler;
-        internal IDialogInterfaceOnDismissListener DismissListener;
         internal readonly Dictionary<int, (string text, Action<IDialogInterface, int> click)> Buttons = new Dictionary<int, (string, Action<IDialogInterface, int>)>();
         private readonly Dictionary<int, Android.Widget.Button> views = new Dictionary<int, Android.Widget.Button>();
 
@@ -630,17 +561,11 @@ namespace Android.App
     public class ProgressDialog : AlertDialog
     {
         public ProgressDialog(Context context) : base(context) { }
-        public ProgressDialog(Context context, int theme) : base(context, theme) { }
 
         public bool Indeterminate { get; set; }
-        public int Progress { get; set; }
-        public int Max { get; set; } = 100;
-
-        public void SetProgressStyle(ProgressDialogStyle style) { }
         public void SetMessage(Java.Lang.ICharSequence message) => SetMessage(message?.ToString());
 
         public static ProgressDialog Show(Context context, string title, string message) => Show(context, title, message, false, false);
-        public static ProgressDialog Show(Context context, string title, string message, bool indeterminate) => Show(context, title, message, indeterminate, false);
         public static ProgressDialog Show(Context context, string title, string message, bool indeterminate, bool cancelable)
         {
             var d = new ProgressDialog(context) { Indeterminate = indeterminate };
@@ -652,64 +577,33 @@ namespace Android.App
         }
     }
 
-    public enum ProgressDialogStyle
-    {
-        Spinner = 0,
-        Horizontal = 1,
-    }
-
+    /// <summary>Keeps the date it shows; its OK button hands that date to the listener, as Android's does.</summary>
     public class DatePickerDialog : AlertDialog
     {
-        public DatePickerDialog(Context context, EventHandler<DateSetEventArgs> callBack, int year, int monthOfYear, int dayOfMonth) : base(context)
-        { DateSet = callBack; Year = year; Month = monthOfYear; Day = dayOfMonth; }
         public DatePickerDialog(Context context, IOnDateSetListener listener, int year, int month, int dayOfMonth) : base(context)
-        { Listener = listener; Year = year; Month = month; Day = dayOfMonth; }
+        {
+            Year = year; Month = month; DayOfMonth = dayOfMonth;
+            P.SetButton(AlertParams.Positive, context?.GetString(Android.Resource.String.Ok), (s, e) => listener?.OnDateSet(null, Year, Month, DayOfMonth));
+            P.SetButton(AlertParams.Negative, context?.GetString(Android.Resource.String.Cancel), (EventHandler<DialogClickEventArgs>)null);
+        }
 
-        private EventHandler<DateSetEventArgs> DateSet;
-        private IOnDateSetListener Listener;
-        internal int Year, Month, Day;
-
-        public Android.Widget.DatePicker DatePicker => null;
-
-        public void UpdateDate(int year, int month, int dayOfMonth) { Year = year; Month = month; Day = dayOfMonth; }
+        /// <summary>Stand-in only: the date shown (month 0-11, as Android).</summary>
+        public int Year { get; set; }
+        public int Month { get; set; }
+        public int DayOfMonth { get; set; }
 
         public interface IOnDateSetListener : IJavaObject, IDisposable
         {
             void OnDateSet(Android.Widget.DatePicker view, int year, int month, int dayOfMonth);
         }
-
-        public class DateSetEventArgs : EventArgs
-        {
-            public DateSetEventArgs(Android.Widget.DatePicker view, int year, int month, int dayOfMonth)
-            {
-                View = view; Year = year; Month = month; DayOfMonth = dayOfMonth;
-                Date = new DateTime(year, month + 1, dayOfMonth);
-            }
-            public Android.Widget.DatePicker View { get; }
-            public int Year { get; }
-            public int Month { get; }
-            public int DayOfMonth { get; }
-            public DateTime Date { get; }
-        }
     }
 
     public class TimePickerDialog : AlertDialog
     {
-        public TimePickerDialog(Context context, IOnTimeSetListener listener, int hourOfDay, int minute, bool is24HourView) : base(context) { }
-        public TimePickerDialog(Context context, EventHandler<TimeSetEventArgs> callBack, int hourOfDay, int minute, bool is24HourView) : base(context) { }
-        protected TimePickerDialog(IntPtr javaReference, JniHandleOwnership transfer) : base(null) { }
+        protected TimePickerDialog(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public interface IOnTimeSetListener : IJavaObject, IDisposable
         {
-            void OnTimeSet(Android.Widget.TimePicker view, int hourOfDay, int minute);
-        }
-
-        public class TimeSetEventArgs : EventArgs
-        {
-            public TimeSetEventArgs(Android.Widget.TimePicker view, int hourOfDay, int minute) { View = view; HourOfDay = hourOfDay; Minute = minute; }
-            public Android.Widget.TimePicker View { get; }
-            public int HourOfDay { get; }
-            public int Minute { get; }
         }
     }
 
@@ -749,24 +643,11 @@ namespace Android.App
             => new PendingIntent(Kind.Service, context, requestCode, intent, flags);
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
             => new PendingIntent(Kind.Broadcast, context, requestCode, intent, flags);
-
-        public void Send()
-        {
-            switch (kind)
-            {
-                case Kind.Activity: context.StartActivity(Intent); break;
-                case Kind.Service: context.StartService(Intent); break;
-                default: context.SendBroadcast(Intent); break;
-            }
-        }
         public IntentSender IntentSender => new IntentSender();
-        public void Cancel() { }
     }
 
     public class Notification : Java.Lang.Object
     {
-        public const string CategoryCall = "call";
-        public const string CategoryMessage = "msg";
 
         public Notification() { }
 
@@ -774,10 +655,8 @@ namespace Android.App
         public string Title { get; internal set; }
         public string Text { get; internal set; }
         public PendingIntent ContentIntent;
-        public PendingIntent DeleteIntent;
         public PendingIntent FullScreenIntent;
         public NotificationFlags Flags;
-        public Bundle Extras = new Bundle();
     }
 
     [Flags]
@@ -816,21 +695,14 @@ namespace Android.App
         {
             Id = id; Name = name?.ToString(); Importance = importance;
         }
-        public NotificationChannel(string id, string name, NotificationImportance importance) : this(id, new Java.Lang.String(name), importance) { }
 
         public string Id { get; }
         public string Name { get; }
         public NotificationImportance Importance { get; set; }
-        public string Description { get; set; }
         public NotificationVisibility LockscreenVisibility { get; set; }
         public Android.Net.Uri Sound { get; private set; }
         public int LightColor { get; set; }
         public void SetSound(Android.Net.Uri sound, Android.Media.AudioAttributes audioAttributes) => Sound = sound;
-        public void EnableLights(bool lights) { }
-        public void EnableVibration(bool vibration) { }
-        public void SetVibrationPattern(long[] pattern) { }
-        public void SetShowBadge(bool showBadge) { }
-        public void SetBypassDnd(bool bypassDnd) { }
     }
 
     /// <summary>Keeps posted notifications (by tag and id) and channels, for the process.</summary>
@@ -847,7 +719,6 @@ namespace Android.App
         public void Notify(string tag, int id, Notification notification) => Post(tag, id, notification);
         public void Cancel(int id) => Cancel(null, id);
         public void Cancel(string tag, int id) { lock (posted) posted.Remove((tag, id)); }
-        public void CancelAll() { lock (posted) posted.Clear(); }
 
         public Android.Service.Notification.StatusBarNotification[] GetActiveNotifications()
         {
@@ -856,45 +727,18 @@ namespace Android.App
         }
 
         public void CreateNotificationChannel(NotificationChannel channel) { lock (channels) channels[channel.Id] = channel; }
-        public void DeleteNotificationChannel(string channelId) { lock (channels) channels.Remove(channelId); }
-        public NotificationChannel GetNotificationChannel(string channelId) { lock (channels) return channels.TryGetValue(channelId, out var c) ? c : null; }
-        public bool AreNotificationsEnabled() => true;
     }
 
     public class KeyguardManager : Java.Lang.Object
     {
         internal KeyguardManager() { }
-        public bool IsKeyguardLocked => false;
-        public bool IsDeviceLocked => false;
         public bool InKeyguardRestrictedInputMode() => false;
-        public void RequestDismissKeyguard(Activity activity, KeyguardDismissCallback callback) { }
-
-        public abstract class KeyguardDismissCallback : Java.Lang.Object
-        {
-        }
     }
 
     public class ActivityManager : Java.Lang.Object
     {
         internal ActivityManager() { }
-        public IList<RunningAppProcessInfo> RunningAppProcesses => new List<RunningAppProcessInfo>();
         public bool IsBackgroundRestricted => false;
-
-        public class RunningAppProcessInfo : Java.Lang.Object
-        {
-            public string ProcessName;
-            public Importance Importance;
-        }
-    }
-
-    public enum Importance
-    {
-        Foreground = 100,
-        Visible = 200,
-        Service = 300,
-        Background = 400,
-        Empty = 500,
-        Gone = 1000,
     }
 
     // ---- manifest attributes (no Android build step reads them here; they keep what the code sets) ----
@@ -902,27 +746,20 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public sealed class ActivityAttribute : Attribute
     {
-        public bool AlwaysRetainTaskState { get; set; }
         public bool AutoRemoveFromRecents { get; set; }
         public ConfigChanges ConfigurationChanges { get; set; }
-        public bool Enabled { get; set; }
         public bool Exported { get; set; }
         public bool ExcludeFromRecents { get; set; }
-        public int Icon { get; set; }
         public string Label { get; set; }
         public LaunchMode LaunchMode { get; set; }
         public bool MainLauncher { get; set; }
         public string Name { get; set; }
         public bool NoHistory { get; set; }
         public Type ParentActivity { get; set; }
-        public string Permission { get; set; }
-        public bool ResizeableActivity { get; set; }
         public ScreenOrientation ScreenOrientation { get; set; }
         public bool SupportsPictureInPicture { get; set; }
         public string TaskAffinity { get; set; }
         public string Theme { get; set; }
-        public bool TurnScreenOn { get; set; }
-        public bool ShowWhenLocked { get; set; }
         public bool ShowOnLockScreen { get; set; }
         public SoftInput WindowSoftInputMode { get; set; }
     }
@@ -930,39 +767,18 @@ namespace Android.App
     [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public sealed class ApplicationAttribute : Attribute
     {
-        public bool AllowBackup { get; set; }
         public bool Debuggable { get; set; }
-        public string Icon { get; set; }
-        public string Label { get; set; }
         public bool LargeHeap { get; set; }
         public string Name { get; set; }
-        public string NetworkSecurityConfig { get; set; }
         public bool SupportsRtl { get; set; }
         public string Theme { get; set; }
-        public bool UsesCleartextTraffic { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
     public sealed class ServiceAttribute : Attribute
     {
-        public bool Enabled { get; set; }
         public bool Exported { get; set; }
-        public ForegroundService ForegroundServiceType { get; set; }
-        public string Name { get; set; }
         public string Permission { get; set; }
-        public string Process { get; set; }
-    }
-
-    [Flags]
-    public enum ForegroundService
-    {
-        TypeNone = 0,
-        TypeDataSync = 1,
-        TypeMediaPlayback = 2,
-        TypePhoneCall = 4,
-        TypeLocation = 8,
-        TypeCamera = 64,
-        TypeMicrophone = 128,
     }
 
     [AttributeUsage(AttributeTargets.Assembly | AttributeTargets.Class, AllowMultiple = true, Inherited = false)]
@@ -970,7 +786,6 @@ namespace Android.App
     {
         public MetaDataAttribute(string name) { Name = name; }
         public string Name { get; }
-        public string Resource { get; set; }
         public string Value { get; set; }
     }
 
@@ -982,21 +797,9 @@ namespace Android.App
         public string[] Categories { get; set; }
         public string DataHost { get; set; }
         public string DataMimeType { get; set; }
-        public string DataPath { get; set; }
         public string DataPathPrefix { get; set; }
         public string DataScheme { get; set; }
         public string[] DataHosts { get; set; }
         public string[] DataSchemes { get; set; }
-        public bool AutoVerify { get; set; }
-        public string Label { get; set; }
-        public int Priority { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
-    public sealed class UsesPermissionAttribute : Attribute
-    {
-        public UsesPermissionAttribute() { }
-        public UsesPermissionAttribute(string name) { Name = name; }
-        public string Name { get; set; }
     }
 }

@@ -52,26 +52,6 @@ namespace Android.Content
         RetainInRecents = 8192,
     }
 
-    [Flags]
-    public enum Bind
-    {
-        AutoCreate = 1,
-        DebugUnbind = 2,
-        NotForeground = 4,
-        AboveClient = 8,
-        AllowOomManagement = 16,
-        WaivePriority = 32,
-        Important = 64,
-        AdjustWithActivity = 128,
-    }
-
-    public enum ReceiverFlags
-    {
-        VisibleToInstantApps = 1,
-        Exported = 2,
-        NotExported = 4,
-    }
-
     /// <summary>Names an app component; for a managed component the stand-in also keeps its type.</summary>
     public sealed class ComponentName : Java.Lang.Object
     {
@@ -82,7 +62,6 @@ namespace Android.Content
 
         public string PackageName { get; }
         public string ClassName { get; }
-        public string ShortClassName => ClassName;
         /// <summary>Stand-in only: the .NET type of the component, when known.</summary>
         public Type ManagedType { get; }
         public string FlattenToString() => PackageName + "/" + ClassName;
@@ -130,24 +109,13 @@ namespace Android.Content
         public const string ActionSend = "android.intent.action.SEND";
         public const string ActionSendto = "android.intent.action.SENDTO";
         public const string ActionSendMultiple = "android.intent.action.SEND_MULTIPLE";
-        public const string ActionDial = "android.intent.action.DIAL";
-        public const string ActionCall = "android.intent.action.CALL";
-        public const string ActionPick = "android.intent.action.PICK";
         public const string ActionGetContent = "android.intent.action.GET_CONTENT";
         public const string ActionOpenDocument = "android.intent.action.OPEN_DOCUMENT";
         public const string ActionChooser = "android.intent.action.CHOOSER";
-        public const string ActionEdit = "android.intent.action.EDIT";
-        public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
-        public const string ActionScreenOn = "android.intent.action.SCREEN_ON";
-        public const string ActionScreenOff = "android.intent.action.SCREEN_OFF";
-        public const string ActionUserPresent = "android.intent.action.USER_PRESENT";
-        public const string ActionCloseSystemDialogs = "android.intent.action.CLOSE_SYSTEM_DIALOGS";
-        public const string ActionMediaScannerScanFile = "android.intent.action.MEDIA_SCANNER_SCAN_FILE";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
         public const string CategoryLauncher = "android.intent.category.LAUNCHER";
         public const string CategoryOpenable = "android.intent.category.OPENABLE";
-        public const string CategoryHome = "android.intent.category.HOME";
         public const string ExtraStream = "android.intent.extra.STREAM";
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraEmail = "android.intent.extra.EMAIL";
@@ -155,11 +123,8 @@ namespace Android.Content
         public const string ExtraTitle = "android.intent.extra.TITLE";
         public const string ExtraChosenComponent = "android.intent.extra.CHOSEN_COMPONENT";
         public const string ExtraAllowMultiple = "android.intent.extra.ALLOW_MULTIPLE";
-        public const string ExtraMimeTypes = "android.intent.extra.MIME_TYPES";
         public const string ExtraIntent = "android.intent.extra.INTENT";
         public const string ExtraInitialIntents = "android.intent.extra.INITIAL_INTENTS";
-        public const string ExtraLocalOnly = "android.intent.extra.LOCAL_ONLY";
-        public const string ExtraPhoneNumber = "android.intent.extra.PHONE_NUMBER";
 
         private Bundle extras;
         private readonly List<string> categories = new List<string>();
@@ -169,19 +134,10 @@ namespace Android.Content
         public Intent(string action, Android.Net.Uri uri) { Action = action; Data = uri; }
         public Intent(Context packageContext, Type type) { Component = new ComponentName(packageContext, type); }
         public Intent(Context packageContext, Java.Lang.Class cls) { Component = new ComponentName(packageContext, cls); }
-        public Intent(string action, Android.Net.Uri uri, Context packageContext, Type type) : this(packageContext, type) { Action = action; Data = uri; }
-        public Intent(Intent o)
-        {
-            if (o == null) return;
-            Action = o.Action; Data = o.Data; Type = o.Type; Flags = o.Flags; Component = o.Component; Package = o.Package;
-            categories.AddRange(o.categories);
-            if (o.extras != null) extras = new Bundle(o.extras);
-        }
         protected Intent(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public string Action { get; set; }
         public Android.Net.Uri Data { get; set; }
-        public string DataString => Data?.ToString();
         public string Type { get; set; }
         public ActivityFlags Flags { get; set; }
         public ComponentName Component { get; set; }
@@ -197,7 +153,6 @@ namespace Android.Content
             if (title != null) chooser.PutExtra(ExtraTitle, title);
             return chooser;
         }
-        public static Intent CreateChooser(Intent target, Java.Lang.ICharSequence title) => CreateChooser(target, title?.ToString());
         public static Intent CreateChooser(Intent target, string title, IntentSender sender) => CreateChooser(target, title);
 
         private Bundle E => extras ?? (extras = new Bundle());
@@ -208,21 +163,16 @@ namespace Android.Content
         public Intent SetDataAndType(Android.Net.Uri data, string type) { Data = data; Type = type; return this; }
         public Intent SetFlags(ActivityFlags flags) { Flags = flags; return this; }
         public Intent AddFlags(ActivityFlags flags) { Flags |= flags; return this; }
-        public void RemoveFlags(ActivityFlags flags) { Flags &= ~flags; }
         public Intent AddCategory(string category) { if (!categories.Contains(category)) categories.Add(category); return this; }
         public bool HasCategory(string category) => categories.Contains(category);
-        public void RemoveCategory(string category) => categories.Remove(category);
         public Intent SetComponent(ComponentName component) { Component = component; return this; }
         public Intent SetClass(Context packageContext, Type type) { Component = new ComponentName(packageContext, type); return this; }
         public Intent SetClassName(Context packageContext, string className) { Component = new ComponentName(packageContext, className); return this; }
-        public Intent SetClassName(string packageName, string className) { Component = new ComponentName(packageName, className); return this; }
         public Intent SetPackage(string packageName) { Package = packageName; return this; }
 
         public bool HasExtra(string name) => extras != null && extras.ContainsKey(name);
         public void RemoveExtra(string name) => extras?.Remove(name);
         public Intent PutExtras(Bundle bundle) { if (bundle != null) E.PutAll(bundle); return this; }
-        public Intent PutExtras(Intent src) { if (src?.extras != null) E.PutAll(src.extras); return this; }
-        public Intent ReplaceExtras(Bundle bundle) { extras = bundle == null ? null : new Bundle(bundle); return this; }
 
         public Intent PutExtra(string name, string value) { E.PutString(name, value); return this; }
         public Intent PutExtra(string name, bool value) { E.PutBoolean(name, value); return this; }
@@ -245,16 +195,10 @@ namespace Android.Content
         public string GetStringExtra(string name) => extras?.GetString(name);
         public bool GetBooleanExtra(string name, bool defaultValue) => extras == null ? defaultValue : extras.GetBoolean(name, defaultValue);
         public int GetIntExtra(string name, int defaultValue) => extras == null ? defaultValue : extras.GetInt(name, defaultValue);
-        public long GetLongExtra(string name, long defaultValue) => extras == null ? defaultValue : extras.GetLong(name, defaultValue);
-        public double GetDoubleExtra(string name, double defaultValue) => extras == null ? defaultValue : extras.GetDouble(name, defaultValue);
         public float GetFloatExtra(string name, float defaultValue) => extras == null ? defaultValue : extras.GetFloat(name, defaultValue);
-        public string[] GetStringArrayExtra(string name) => extras?.GetStringArray(name);
-        public int[] GetIntArrayExtra(string name) => extras?.GetIntArray(name);
-        public byte[] GetByteArrayExtra(string name) => extras?.GetByteArray(name);
         public IList<string> GetStringArrayListExtra(string name) => extras?.GetStringArrayList(name);
         public Intent PutParcelableArrayListExtra(string name, IList<IParcelable> value) { E.PutParcelableArrayList(name, value); return this; }
         public IList<IParcelable> GetParcelableArrayListExtra(string name) => extras?.GetParcelableArrayList(name);
-        public Bundle GetBundleExtra(string name) => extras?.GetBundle(name);
         public Java.Lang.Object GetParcelableExtra(string name) => extras?.GetParcelable(name);
         public Java.IO.ISerializable GetSerializableExtra(string name) => extras?.GetSerializable(name);
 
@@ -272,14 +216,9 @@ namespace Android.Content
 
         public IntentFilter() { }
         public IntentFilter(string action) { AddAction(action); }
-        public IntentFilter(string action, string dataType) { AddAction(action); }
 
         public void AddAction(string action) { if (action != null && !actions.Contains(action)) actions.Add(action); }
-        public void AddCategory(string category) { if (!categories.Contains(category)) categories.Add(category); }
         public bool HasAction(string action) => actions.Contains(action);
-        public int CountActions() => actions.Count;
-        public string GetAction(int index) => actions[index];
-        public int Priority { get; set; }
     }
 
     public abstract class BroadcastReceiver : Java.Lang.Object
@@ -293,14 +232,6 @@ namespace Android.Content
         public string ResultData { get; set; }
         public Android.OS.Bundle ResultExtras { get; set; }
         public void SetResult([GeneratedEnum] Android.App.Result code, string data, Android.OS.Bundle extras) { ResultCode = (int)code; ResultData = data; ResultExtras = extras; }
-        public bool IsOrderedBroadcast => false;
-        public void AbortBroadcast() { }
-        public PendingResult GoAsync() => new PendingResult();
-
-        public sealed class PendingResult : Java.Lang.Object
-        {
-            public void Finish() { }
-        }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = false)]
@@ -309,10 +240,8 @@ namespace Android.Content
         public bool DirectBootAware { get; set; }
         public bool Enabled { get; set; }
         public bool Exported { get; set; }
-        public string Label { get; set; }
         public string Name { get; set; }
         public string Permission { get; set; }
-        public string Process { get; set; }
     }
 
     /// <summary>Receivers registered through a Context; SendBroadcast delivers to those whose filter names the action.</summary>
@@ -462,19 +391,13 @@ namespace Android.Content
     public abstract class Context : Java.Lang.Object
     {
         public const string ActivityService = "activity";
-        public const string AlarmService = "alarm";
         public const string AudioService = "audio";
         public const string ClipboardService = "clipboard";
-        public const string ConnectivityService = "connectivity";
-        public const string DownloadService = "download";
         public const string InputMethodService = "input_method";
         public const string KeyguardService = "keyguard";
         public const string LayoutInflaterService = "layout_inflater";
-        public const string LocationService = "location";
         public const string NotificationService = "notification";
         public const string PowerService = "power";
-        public const string TelephonyService = "phone";
-        public const string VibratorService = "vibrator";
         public const string WindowService = "window";
 
         protected Context() { }
@@ -506,7 +429,6 @@ namespace Android.Content
         public virtual AssetManager Assets => Resources.Assets;
         public virtual ContentResolver ContentResolver => ContentResolver.Instance;
         public virtual PackageManager PackageManager => PackageManager.Instance;
-        public virtual Looper MainLooper => Looper.MainLooper;
         public virtual Java.IO.File FilesDir => AppDir("files");
         public virtual Java.IO.File CacheDir => AppDir("cache");
         public virtual Java.IO.File ExternalCacheDir => AppDir(Path.Combine("external", "cache"));
@@ -537,32 +459,18 @@ namespace Android.Content
         }
 
         public virtual string GetString(int resId) => Resources.GetString(resId);
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
-        public Java.Lang.ICharSequence GetText(int resId) => new Java.Lang.String(Resources.GetString(resId));
         public int GetColor(int id) => Resources.GetColor(id, Theme);
         public Android.Graphics.Drawables.Drawable GetDrawable(int id) => Resources.GetDrawable(id, Theme);
         public ColorStateList GetColorStateList(int id) => Resources.GetColorStateList(id, Theme);
-        public TypedArray ObtainStyledAttributes(int[] attrs) => new TypedArray();
         public TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs) => new TypedArray();
-        public TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) => new TypedArray();
 
         public virtual Permission CheckSelfPermission(string permission) => PackageManager.Instance.CheckPermission(permission, PackageName);
 
         public virtual void StartActivity(Intent intent) => ActivityHost.StartActivity(this, intent, -1, null);
         public virtual void StartActivity(Intent intent, Bundle options) => ActivityHost.StartActivity(this, intent, -1, options);
-        public void StartActivity(Type type) => StartActivity(new Intent(this, type));
         public virtual ComponentName StartService(Intent service) => ActivityHost.StartService(this, service);
         public virtual ComponentName StartForegroundService(Intent service) => ActivityHost.StartService(this, service);
         public virtual void SendBroadcast(Intent intent) => BroadcastRegistry.Send(this, intent, true);
-        public virtual void SendBroadcast(Intent intent, string receiverPermission) => BroadcastRegistry.Send(this, intent, true);
-        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
-        {
-            BroadcastRegistry.Register(receiver, filter, this);
-            return null;
-        }
-        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter, ActivityFlags flags) => RegisterReceiver(receiver, filter);
-        public virtual Intent RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter, ReceiverFlags flags) => RegisterReceiver(receiver, filter);
-        public virtual void UnregisterReceiver(BroadcastReceiver receiver) => BroadcastRegistry.Unregister(receiver);
         public virtual Context CreateConfigurationContext(Configuration overrideConfiguration)
         {
             var c = new Android.Views.ContextThemeWrapper(this, 0);
@@ -613,33 +521,19 @@ namespace Android.Content
         public int Which { get; }
     }
 
-    public class ActivityNotFoundException : Java.Lang.RuntimeException
-    {
-        public ActivityNotFoundException() { }
-        public ActivityNotFoundException(string message) : base(message) { }
-    }
-
     public class ContentValues : Java.Lang.Object
     {
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
         public ContentValues() { }
         public void Put(string key, string value) => values[key] = value;
-        public void Put(string key, int value) => values[key] = value;
         public void Put(string key, long value) => values[key] = value;
         public void Put(string key, bool value) => values[key] = value;
-        public void Put(string key, double value) => values[key] = value;
-        public string GetAsString(string key) => values.TryGetValue(key, out var v) ? v?.ToString() : null;
-        public bool ContainsKey(string key) => values.ContainsKey(key);
-        public int Size() => values.Count;
-        public ICollection<string> KeySet() => values.Keys.ToList();
-        public void Clear() => values.Clear();
     }
 
     public static class ContentUris
     {
         public static Android.Net.Uri WithAppendedId(Android.Net.Uri contentUri, long id)
             => contentUri.BuildUpon().AppendPath(id.ToString(System.Globalization.CultureInfo.InvariantCulture)).Build();
-        public static long ParseId(Android.Net.Uri contentUri) => long.TryParse(contentUri.LastPathSegment, out var id) ? id : -1;
     }
 
     /// <summary>Opens file: and content: URIs as files under the app's data folder; queries find no rows.</summary>
@@ -647,7 +541,6 @@ namespace Android.Content
     {
         public const string SchemeFile = "file";
         public const string SchemeContent = "content";
-        public const string SchemeAndroidResource = "android.resource";
 
         internal static readonly ContentResolver Instance = new ContentResolver();
 
@@ -696,7 +589,6 @@ namespace Android.Content
 
         public int Update(Android.Net.Uri uri, ContentValues values, string where, string[] selectionArgs) => 0;
         public int Delete(Android.Net.Uri url, string where, string[] selectionArgs) => 0;
-        public string GetType(Android.Net.Uri url) => Android.Webkit.MimeTypeMap.Singleton.GetMimeTypeFromExtension(Android.Webkit.MimeTypeMap.GetFileExtensionFromUrl(url?.ToString()));
     }
 
     public sealed class ClipData : Java.Lang.Object
@@ -708,7 +600,6 @@ namespace Android.Content
         public string Label { get; }
         public int ItemCount => items.Count;
         public Item GetItemAt(int index) => items[index];
-        public void AddItem(Item item) => items.Add(item);
 
         public static ClipData NewPlainText(string label, string text) => new ClipData(label, new[] { "text/plain" }, new Item(text));
         public static ClipData NewRawUri(string label, Android.Net.Uri uri) => new ClipData(label, new[] { "text/uri-list" }, new Item(uri));
@@ -725,7 +616,6 @@ namespace Android.Content
     public class ClipboardManager : Java.Lang.Object
     {
         public ClipData PrimaryClip { get; set; }
-        public bool HasPrimaryClip => PrimaryClip != null;
     }
 }
 
@@ -798,19 +688,13 @@ namespace Android.Content.PM
         public string PackageName;
         public string VersionName;
         public int VersionCode;
-        public long LongVersionCode => VersionCode;
-        public ApplicationInfo ApplicationInfo;
     }
 
     public class ApplicationInfo : Java.Lang.Object
     {
         public string PackageName;
         public string DataDir;
-        public string Name;
         public int Icon;
-        public Android.OS.Bundle MetaData = new Android.OS.Bundle();
-        /// <summary>The app's label: the stand-in has no manifest, so it is the package name.</summary>
-        public Java.Lang.ICharSequence LoadLabelFormatted(PackageManager pm) => new Java.Lang.String(PackageName);
         public string LoadLabel(PackageManager pm) => PackageName;
     }
 
@@ -821,8 +705,6 @@ namespace Android.Content.PM
     public class PackageManager : Java.Lang.Object
     {
         public const string FeaturePictureInPicture = "android.software.picture_in_picture";
-        public const string FeatureCamera = "android.hardware.camera";
-        public const string FeatureTelephony = "android.hardware.telephony";
 
         internal static readonly PackageManager Instance = new PackageManager();
 
@@ -909,7 +791,6 @@ namespace Android.Content.Res
             layoutDirection = rtl ? Android.Views.LayoutDirection.Rtl : Android.Views.LayoutDirection.Ltr;
             ScreenLayout = (ScreenLayout & ~ScreenLayout.LayoutdirMask) | (rtl ? ScreenLayout.LayoutdirRtl : ScreenLayout.LayoutdirLtr);
         }
-        public int UpdateFrom(Configuration delta) { if (delta?.Locale != null) SetLocale(delta.Locale); return 0; }
     }
 
     /// <summary>
@@ -976,9 +857,6 @@ namespace Android.Content.Res
                 return index >= 0 && index < args.Length ? Convert.ToString(args[index], global::System.Globalization.CultureInfo.InvariantCulture) : m.Value;
             });
         }
-
-        public Java.Lang.ICharSequence GetText(int id) => new Java.Lang.String(GetString(id));
-        public string[] GetStringArray(int id) => Source?.GetStringArray(id) ?? new string[0];
         public int[] GetIntArray(int id) => new int[0];
         public Android.Graphics.Color GetColor(int id) => new Android.Graphics.Color(GetColor(id, null));
         public int GetColor(int id, Theme theme)
@@ -990,11 +868,7 @@ namespace Android.Content.Res
         public ColorStateList GetColorStateList(int id, Theme theme) => GetColorStateList(id);
         public Android.Graphics.Drawables.Drawable GetDrawable(int id) => new Android.Graphics.Drawables.ColorDrawable();
         public Android.Graphics.Drawables.Drawable GetDrawable(int id, Theme theme) => GetDrawable(id);
-        public float GetDimension(int id) => 0f;
         public int GetDimensionPixelSize(int id) => 0;
-        public int GetDimensionPixelOffset(int id) => 0;
-        public int GetInteger(int id) => 0;
-        public bool GetBoolean(int id) => false;
 
         public class NotFoundException : Java.Lang.RuntimeException
         {
@@ -1006,9 +880,6 @@ namespace Android.Content.Res
         {
             internal Theme(Resources resources) { Resources = resources; }
             public Resources Resources { get; }
-            public void ApplyStyle(int resId, bool force) { }
-            public bool ResolveAttribute(int resid, Android.Util.TypedValue outValue, bool resolveRefs) => false;
-            public TypedArray ObtainStyledAttributes(int[] attrs) => new TypedArray();
         }
     }
 
@@ -1021,26 +892,11 @@ namespace Android.Content.Res
             if (!System.IO.File.Exists(path)) throw new Java.IO.FileNotFoundException(fileName);
             return System.IO.File.OpenRead(path);
         }
-        public string[] List(string path)
-        {
-            var dir = Path.Combine(AppContext.BaseDirectory, "Assets", path ?? string.Empty);
-            return Directory.Exists(dir) ? Directory.GetFileSystemEntries(dir).Select(Path.GetFileName).ToArray() : new string[0];
-        }
     }
 
     public class TypedArray : Java.Lang.Object
     {
-        public int GetColor(int index, int defValue) => defValue;
-        public int GetInt(int index, int defValue) => defValue;
-        public int GetInteger(int index, int defValue) => defValue;
-        public bool GetBoolean(int index, bool defValue) => defValue;
-        public float GetDimension(int index, float defValue) => defValue;
-        public int GetDimensionPixelSize(int index, int defValue) => defValue;
-        public float GetFloat(int index, float defValue) => defValue;
         public string GetString(int index) => null;
-        public int GetResourceId(int index, int defValue) => defValue;
-        public Android.Graphics.Drawables.Drawable GetDrawable(int index) => null;
-        public bool HasValue(int index) => false;
         public void Recycle() { }
     }
 
@@ -1049,6 +905,5 @@ namespace Android.Content.Res
         public ColorStateList(int[][] states, int[] colors) { DefaultColor = colors != null && colors.Length > 0 ? colors[0] : 0; }
         public static ColorStateList ValueOf(Android.Graphics.Color color) => new ColorStateList(new[] { new int[0] }, new[] { color.ToArgb() });
         public int DefaultColor { get; }
-        public int GetColorForState(int[] stateSet, int defaultColor) => DefaultColor;
     }
 }

@@ -73,8 +73,6 @@ namespace Android.Gms.Maps.Model
     {
         internal Marker(MarkerOptions options) { Options = options; }
         internal MarkerOptions Options { get; }
-        public string Title => Options.Title;
-        public LatLng Position => Options.Position;
     }
 }
 
@@ -113,9 +111,7 @@ namespace Android.Gms.Maps
 
     public sealed class GoogleMap : Java.Lang.Object
     {
-        public const int MapTypeNone = 0;
         public const int MapTypeNormal = 1;
-        public const int MapTypeSatellite = 2;
 
         private readonly List<Marker> markers = new List<Marker>();
         private IOnMapClickListener clickListener;
@@ -132,7 +128,6 @@ namespace Android.Gms.Maps
         public void MoveCamera(CameraUpdate update) => CameraTarget = update.Target;
         public Marker AddMarker(MarkerOptions options) { var m = new Marker(options); markers.Add(m); return m; }
         public void SetOnMapClickListener(IOnMapClickListener listener) => clickListener = listener;
-        public void Clear() => markers.Clear();
 
         public interface IOnMapClickListener : IJavaObject, IDisposable
         {
@@ -157,9 +152,6 @@ namespace Android.Gms.Maps
 
         public void OnCreate(Bundle savedInstanceState) => map ??= new GoogleMap();
         public void OnResume() { }
-        public void OnPause() { }
-        public void OnDestroy() { }
-        public void OnLowMemory() { }
 
         /// <summary>Hands the map to the callback on the main looper's queue, as Android does once the map is ready.</summary>
         public void GetMapAsync(IOnMapReadyCallback callback)

@@ -8,18 +8,13 @@ namespace Android
         {
             public const string AccessCoarseLocation = "android.permission.ACCESS_COARSE_LOCATION";
             public const string AccessFineLocation = "android.permission.ACCESS_FINE_LOCATION";
-            public const string AccessNetworkState = "android.permission.ACCESS_NETWORK_STATE";
             public const string Camera = "android.permission.CAMERA";
             public const string Internet = "android.permission.INTERNET";
-            public const string ModifyAudioSettings = "android.permission.MODIFY_AUDIO_SETTINGS";
             public const string PostNotifications = "android.permission.POST_NOTIFICATIONS";
             public const string ReadExternalStorage = "android.permission.READ_EXTERNAL_STORAGE";
             public const string ReadMediaImages = "android.permission.READ_MEDIA_IMAGES";
             public const string ReadMediaVideo = "android.permission.READ_MEDIA_VIDEO";
-            public const string ReadMediaAudio = "android.permission.READ_MEDIA_AUDIO";
-            public const string ReadPhoneState = "android.permission.READ_PHONE_STATE";
             public const string RecordAudio = "android.permission.RECORD_AUDIO";
-            public const string WakeLock = "android.permission.WAKE_LOCK";
             public const string WriteExternalStorage = "android.permission.WRITE_EXTERNAL_STORAGE";
         }
     }

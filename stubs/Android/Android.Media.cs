@@ -23,7 +23,6 @@ namespace Android.Media
 
         public Mode Mode { get; set; } = Mode.Normal;
         public bool SpeakerphoneOn { get; set; }
-        public bool MicrophoneMute { get; set; }
     }
 
     public enum RingtoneType
@@ -92,7 +91,6 @@ namespace Android.Media
             if (ResourceId == 0) throw new Java.Lang.IllegalStateException();
             IsPlaying = true;
         }
-        public void Pause() => IsPlaying = false;
         public void Stop() => IsPlaying = false;
         public void Release() { IsPlaying = false; ResourceId = 0; }
     }
@@ -152,7 +150,6 @@ namespace Android.Media
         private IOnInfoListener infoListener;
 
         public MediaRecorder() { }
-        public MediaRecorder(Context context) { }
 
         public interface IOnInfoListener : IJavaObject, IDisposable
         {
@@ -193,8 +190,6 @@ namespace Android.Media
             state = State.Initial;
             encoderSet = false;
         }
-
-        public void Reset() { state = State.Initial; encoderSet = false; outputFile = null; }
         public void Release() => state = State.Released;
     }
 

@@ -1,7 +1,7 @@
 // Stand-in for Android: small namespaces — Android.Preferences (PreferenceManager), Android.Service.Notification
-// (StatusBarNotification), Android.Icu.Text
-// (ListFormatter) and the namespaces the code names without using a type from them (Android.Annotation,
-// Android.Locations, Android.Nfc, Android.Print, Android.Service.Media, Android.Systems, Android.Telephony).
+// (StatusBarNotification), Android.Icu.Text (ListFormatter) and the namespaces the code names without using a type from
+// them (Android.Annotation, Android.Locations, Android.Nfc, Android.Print, Android.Service.Media, Android.Systems,
+// Android.Telephony).
 using Android.Content;
 
 namespace Android.Preferences

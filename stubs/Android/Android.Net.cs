@@ -18,21 +18,11 @@ namespace Android.Net
         }
         protected Uri(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public static readonly Uri Empty = new Uri(string.Empty, null, null, null, null, null);
-
         public string Scheme { get; }
         public string Authority { get; }
-        public string EncodedAuthority => Authority;
         public string Path { get; }
-        public string EncodedPath => Path == null ? null : string.Join("/", Path.Split('/').Select(System.Uri.EscapeDataString));
         public string Query { get; }
-        public string EncodedQuery => Query;
         public string Fragment { get; }
-        public string SchemeSpecificPart => text.Substring(Scheme == null ? 0 : Scheme.Length + 1);
-        public bool IsAbsolute => Scheme != null;
-        public bool IsRelative => Scheme == null;
-        public bool IsHierarchical => Scheme == null || text.Length > Scheme.Length + 1 && text[Scheme.Length + 1] == '/';
-        public bool IsOpaque => !IsHierarchical;
 
         public string Host
         {
@@ -47,29 +37,8 @@ namespace Android.Net
             }
         }
 
-        public int Port
-        {
-            get
-            {
-                if (Authority == null) return -1;
-                var colon = Authority.LastIndexOf(':');
-                return colon >= 0 && int.TryParse(Authority.Substring(colon + 1), out var p) ? p : -1;
-            }
-        }
-
         public IList<string> PathSegments => (Path ?? string.Empty).Split('/').Where(s => s.Length > 0).ToList();
         public string LastPathSegment => PathSegments.LastOrDefault();
-
-        public ICollection<string> QueryParameterNames
-            => QueryPairs().Select(p => p.key).Distinct().ToList();
-
-        public string GetQueryParameter(string key) => QueryPairs().Where(p => p.key == key).Select(p => p.value).FirstOrDefault();
-        public IList<string> GetQueryParameters(string key) => QueryPairs().Where(p => p.key == key).Select(p => p.value).ToList();
-        public bool GetBooleanQueryParameter(string key, bool defaultValue)
-        {
-            var v = GetQueryParameter(key);
-            return v == null ? defaultValue : !(v == "false" || v == "0");
-        }
 
         private IEnumerable<(string key, string value)> QueryPairs()
         {
@@ -107,11 +76,6 @@ namespace Android.Net
 
         public static Uri FromFile(Java.IO.File file) => new Builder().Scheme("file").Authority(string.Empty).Path(file.AbsolutePath).Build();
 
-        public static Uri FromParts(string scheme, string ssp, string fragment)
-            => Parse(scheme + ":" + ssp + (fragment == null ? string.Empty : "#" + fragment));
-
-        public static Uri WithAppendedPath(Uri baseUri, string pathSegment) => baseUri.BuildUpon().AppendEncodedPath(pathSegment).Build();
-
         public static string Encode(string s) => s == null ? null : System.Uri.EscapeDataString(s);
         public static string Encode(string s, string allow)
         {
@@ -130,8 +94,6 @@ namespace Android.Net
             return b;
         }
 
-        public Uri NormalizeScheme() => Scheme == null ? this : Parse(Scheme.ToLowerInvariant() + text.Substring(Scheme.Length));
-
         public override string ToString() => text;
         public override bool Equals(object obj) => obj is Uri u && u.text == text;
         public override int GetHashCode() => text.GetHashCode();
@@ -146,26 +108,12 @@ namespace Android.Net
             public Builder Authority(string authority) { this.authority = authority == null ? null : Encode(authority, "@:[]"); return this; }
             public Builder EncodedAuthority(string authority) { this.authority = authority; return this; }
             public Builder Path(string path) { this.path = path; return this; }
-            public Builder EncodedPath(string path) { this.path = Decode(path); return this; }
             public Builder AppendPath(string newSegment)
             {
                 path = (path ?? string.Empty).TrimEnd('/') + "/" + newSegment;
                 return this;
             }
-            public Builder AppendEncodedPath(string newSegment)
-            {
-                path = (path ?? string.Empty).TrimEnd('/') + "/" + Decode(newSegment).TrimStart('/');
-                return this;
-            }
-            public Builder Query(string query) { this.query = query == null ? null : Encode(query, "=&"); return this; }
             public Builder EncodedQuery(string query) { this.query = query; return this; }
-            public Builder AppendQueryParameter(string key, string value)
-            {
-                var pair = Encode(key) + "=" + Encode(value ?? string.Empty);
-                query = string.IsNullOrEmpty(query) ? pair : query + "&" + pair;
-                return this;
-            }
-            public Builder ClearQuery() { query = null; return this; }
             public Builder Fragment(string fragment) { this.fragment = fragment; return this; }
 
             public Uri Build()

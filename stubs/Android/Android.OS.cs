@@ -45,9 +45,6 @@ namespace Android.OS
 
         public Bundle() { }
         public Bundle(Bundle b) { if (b != null) PutAll(b); }
-        public Bundle(int capacity) { }
-
-        public static readonly Bundle Empty = new Bundle();
 
         private T Get<T>(string key, T defaultValue)
         {
@@ -57,12 +54,8 @@ namespace Android.OS
         }
 
         private void Put(string key, object value) { values[key ?? string.Empty] = value; }
-
-        public bool IsEmpty => values.Count == 0;
-        public int Size() => values.Count;
         public bool ContainsKey(string key) => key != null && values.ContainsKey(key);
         public void Remove(string key) { if (key != null) values.Remove(key); }
-        public void Clear() => values.Clear();
         public ICollection<string> KeySet() => values.Keys.ToList();
         public void PutAll(Bundle bundle) { foreach (var kv in bundle.values) values[kv.Key] = kv.Value; }
 
@@ -74,53 +67,29 @@ namespace Android.OS
 
         public void PutString(string key, string value) => Put(key, value);
         public string GetString(string key) => Get<string>(key, null);
-        public string GetString(string key, string defaultValue) => Get<string>(key, null) ?? defaultValue;
-        public void PutCharSequence(string key, Java.Lang.ICharSequence value) => Put(key, value?.ToString());
-        public Java.Lang.ICharSequence GetCharSequence(string key)
-        {
-            var s = Get<string>(key, null);
-            return s == null ? null : new Java.Lang.String(s);
-        }
         public void PutInt(string key, int value) => Put(key, value);
         public int GetInt(string key) => Get(key, 0);
         public int GetInt(string key, int defaultValue) => Get(key, defaultValue);
         public void PutLong(string key, long value) => Put(key, value);
-        public long GetLong(string key) => Get(key, 0L);
-        public long GetLong(string key, long defaultValue) => Get(key, defaultValue);
         public void PutBoolean(string key, bool value) => Put(key, value);
         public bool GetBoolean(string key) => Get(key, false);
         public bool GetBoolean(string key, bool defaultValue) => Get(key, defaultValue);
         public void PutDouble(string key, double value) => Put(key, value);
         public double GetDouble(string key) => Get(key, 0d);
-        public double GetDouble(string key, double defaultValue) => Get(key, defaultValue);
         public void PutFloat(string key, float value) => Put(key, value);
-        public float GetFloat(string key) => Get(key, 0f);
         public float GetFloat(string key, float defaultValue) => Get(key, defaultValue);
         public void PutShort(string key, short value) => Put(key, value);
-        public short GetShort(string key) => Get(key, (short)0);
-        public void PutByte(string key, sbyte value) => Put(key, value);
-        public sbyte GetByte(string key) => Get(key, (sbyte)0);
         public void PutChar(string key, char value) => Put(key, value);
-        public char GetChar(string key) => Get(key, '\0');
         public void PutStringArray(string key, string[] value) => Put(key, value);
-        public string[] GetStringArray(string key) => Get<string[]>(key, null);
         public void PutStringArrayList(string key, IList<string> value) => Put(key, value?.ToList());
         public IList<string> GetStringArrayList(string key) => Get<List<string>>(key, null);
         public void PutIntArray(string key, int[] value) => Put(key, value);
-        public int[] GetIntArray(string key) => Get<int[]>(key, null);
-        public void PutIntegerArrayList(string key, IList<Java.Lang.Integer> value) => Put(key, value?.ToList());
-        public IList<Java.Lang.Integer> GetIntegerArrayList(string key) => Get<List<Java.Lang.Integer>>(key, null);
         public void PutLongArray(string key, long[] value) => Put(key, value);
-        public long[] GetLongArray(string key) => Get<long[]>(key, null);
         public void PutByteArray(string key, byte[] value) => Put(key, value);
-        public byte[] GetByteArray(string key) => Get<byte[]>(key, null);
         public void PutBundle(string key, Bundle value) => Put(key, value);
-        public Bundle GetBundle(string key) => Get<Bundle>(key, null);
         public void PutParcelable(string key, IParcelable value) => Put(key, value);
         public void PutParcelableArray(string key, IParcelable[] value) => Put(key, value);
-        public IParcelable[] GetParcelableArray(string key) => Get<IParcelable[]>(key, null);
         public Java.Lang.Object GetParcelable(string key) => Get<Java.Lang.Object>(key, null);
-        public T GetParcelable<T>(string key) where T : class => Get<T>(key, null);
         public void PutParcelableArrayList(string key, IList<IParcelable> value) => Put(key, value?.ToList());
         public IList<IParcelable> GetParcelableArrayList(string key) => Get<List<IParcelable>>(key, null);
         public void PutSerializable(string key, Java.IO.ISerializable value) => Put(key, value);
@@ -149,17 +118,12 @@ namespace Android.OS
     {
         public static string Model => "Stand-in";
         public static string Manufacturer => "Stand-in";
-        public static string Brand => "Stand-in";
-        public static string Device => "stand-in";
-        public static string Product => "stand-in";
-        public static string Serial => "unknown";
 
         public static class VERSION
         {
             /// <summary>The API level the stand-in reports (Android 13).</summary>
             public static BuildVersionCodes SdkInt => BuildVersionCodes.Tiramisu;
             public static string Release => "13";
-            public static string Sdk => "33";
         }
     }
 
@@ -178,9 +142,6 @@ namespace Android.OS
     {
         public static PowerManager FromContext(Context context) => new PowerManager();
 
-        public bool IsInteractive => true;
-        public bool IsScreenOn => true;
-
         public WakeLock NewWakeLock(WakeLockFlags levelAndFlags, string tag) => new WakeLock(tag);
 
         public sealed class WakeLock : Java.Lang.Object
@@ -188,11 +149,8 @@ namespace Android.OS
             private int count;
             internal WakeLock(string tag) { Tag = tag; }
             public string Tag { get; }
-            public bool IsHeld => count > 0;
             public void Acquire() => count++;
-            public void Acquire(long timeout) => count++;
             public void Release() { if (count > 0) count--; }
-            public void SetReferenceCounted(bool value) { }
         }
     }
 
@@ -278,11 +236,8 @@ namespace Android.OS
 
     public sealed class Message : Java.Lang.Object
     {
-        public int What;
         public Java.Lang.Object Obj;
         public Handler Target { get; set; }
-
-        public static Message Obtain(Handler h, int what, Java.Lang.Object obj) => new Message { Target = h, What = what, Obj = obj };
         public void SendToTarget() => Target?.SendMessage(this);
     }
 
@@ -298,10 +253,7 @@ namespace Android.OS
         public bool Post(Java.Lang.IRunnable r) { Looper.Enqueue(this, r.Run, 0, r); return true; }
         public bool PostDelayed(Action action, long delayMillis) { Looper.Enqueue(this, action, delayMillis, action); return true; }
         public bool PostDelayed(Java.Lang.IRunnable r, long delayMillis) { Looper.Enqueue(this, r.Run, delayMillis, r); return true; }
-
-        public void RemoveCallbacks(Action action) => Looper.Remove(this, t => Equals(t, action));
         public void RemoveCallbacks(Java.Lang.IRunnable r) => Looper.Remove(this, t => ReferenceEquals(t, r));
-        public void RemoveCallbacksAndMessages(Java.Lang.Object token) => Looper.Remove(this, t => token == null || ReferenceEquals(t, token));
 
         public virtual void HandleMessage(Message msg) { }
         public bool SendMessage(Message msg)
@@ -318,19 +270,12 @@ namespace Android.OS
         public ResultReceiver(Handler handler) { this.handler = handler; }
         protected ResultReceiver(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
-        public void Send(int resultCode, Bundle resultData)
-        {
-            if (handler != null) handler.Post(() => OnReceiveResult(resultCode, resultData));
-            else OnReceiveResult(resultCode, resultData);
-        }
-
         protected virtual void OnReceiveResult(int resultCode, Bundle resultData) { }
     }
 
     public sealed class StrictMode : Java.Lang.Object
     {
         public static void SetVmPolicy(VmPolicy policy) { }
-        public static void SetThreadPolicy(ThreadPolicy policy) { }
 
         public sealed class VmPolicy : Java.Lang.Object
         {
@@ -340,23 +285,11 @@ namespace Android.OS
                 public VmPolicy Build() => new VmPolicy();
             }
         }
-
-        public sealed class ThreadPolicy : Java.Lang.Object
-        {
-            public sealed class Builder : Java.Lang.Object
-            {
-                public Builder() { }
-                public Builder PermitAll() => this;
-                public ThreadPolicy Build() => new ThreadPolicy();
-            }
-        }
     }
 
     public class CancellationSignal : Java.Lang.Object
     {
         public CancellationSignal() { }
-        public bool IsCanceled { get; private set; }
-        public void Cancel() => IsCanceled = true;
     }
 
     public enum ParcelFileMode
@@ -384,11 +317,7 @@ namespace Android.OS
             if (!file.Exists() && mode == ParcelFileMode.ReadOnly) throw new Java.IO.FileNotFoundException(file.AbsolutePath);
             return new ParcelFileDescriptor(file.AbsolutePath, mode != ParcelFileMode.ReadOnly);
         }
-
-        public Java.IO.FileDescriptor FileDescriptor => new Java.IO.FileDescriptor();
         public int Fd => (int)stream.SafeFileHandle.DangerousGetHandle();
-        public long StatSize => stream.Length;
-        public void Close() => stream.Dispose();
 
         protected override void Dispose(bool disposing)
         {
@@ -403,17 +332,8 @@ namespace Android.OS
         public const string DirectoryPictures = "Pictures";
         public const string DirectoryMovies = "Movies";
         public const string DirectoryDownloads = "Download";
-        public const string DirectoryDocuments = "Documents";
-        public const string DirectoryDcim = "DCIM";
-        public const string DirectoryMusic = "Music";
-        public const string MediaMounted = "mounted";
-
-        public static string ExternalStorageState => MediaMounted;
         public static Java.IO.File ExternalStorageDirectory => Dir("external");
-        public static Java.IO.File DataDirectory => Dir("data");
-        public static Java.IO.File DownloadCacheDirectory => Dir("cache");
         public static Java.IO.File GetExternalStoragePublicDirectory(string type) => Dir(System.IO.Path.Combine("external", type ?? string.Empty));
-        public static bool IsExternalStorageManager => true;
 
         private static Java.IO.File Dir(string relative)
         {
@@ -430,9 +350,6 @@ namespace Android.OS
     {
         private readonly Java.Util.Locale[] locales;
         public LocaleList(params Java.Util.Locale[] list) { locales = list ?? new Java.Util.Locale[0]; }
-        public static LocaleList Default => new LocaleList(Java.Util.Locale.Default);
         public Java.Util.Locale Get(int index) => index >= 0 && index < locales.Length ? locales[index] : null;
-        public int Size() => locales.Length;
-        public bool IsEmpty => locales.Length == 0;
     }
 }

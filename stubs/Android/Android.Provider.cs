@@ -6,7 +6,6 @@ namespace Android.Provider
 {
     public sealed class MediaStore : Java.Lang.Object
     {
-        public const string Authority = "media";
         public const string ExtraOutput = "output";
         public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
         public const string ActionVideoCapture = "android.media.action.VIDEO_CAPTURE";
@@ -22,7 +21,6 @@ namespace Android.Provider
             public const string IsPending = "is_pending";
             public const string MimeType = "mime_type";
             public const string RelativePath = "relative_path";
-            public const string Size = "_size";
         }
 
         public interface IMediaColumns
@@ -49,7 +47,6 @@ namespace Android.Provider
             public static class Media
             {
                 public static Android.Net.Uri ExternalContentUri => ContentUri("external", "images");
-                public static Android.Net.Uri GetContentUri(string volumeName) => ContentUri(volumeName, "images");
 
                 public static string InsertImage(ContentResolver cr, Android.Graphics.Bitmap source, string title, string description)
                 {
@@ -62,8 +59,6 @@ namespace Android.Provider
                 public static class InterfaceConsts
                 {
                     public const string Data = MediaColumns.Data;
-                    public const string DisplayName = MediaColumns.DisplayName;
-                    public const string MimeType = MediaColumns.MimeType;
                 }
             }
         }

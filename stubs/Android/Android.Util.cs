@@ -26,22 +26,13 @@ namespace Android.Util
             Console.Error.WriteLine(line);
             return line.Length;
         }
-
-        public static int Verbose(string tag, string msg) => Write(LogPriority.Verbose, tag, msg);
         public static int Debug(string tag, string msg) => Write(LogPriority.Debug, tag, msg);
-        public static int Debug(string tag, string format, params object[] args) => Write(LogPriority.Debug, tag, string.Format(format, args));
         public static int Info(string tag, string msg) => Write(LogPriority.Info, tag, msg);
-        public static int Info(string tag, string format, params object[] args) => Write(LogPriority.Info, tag, string.Format(format, args));
-        public static int Warn(string tag, string msg) => Write(LogPriority.Warn, tag, msg);
         public static int Error(string tag, string msg) => Write(LogPriority.Error, tag, msg);
-        public static int Error(string tag, string format, params object[] args) => Write(LogPriority.Error, tag, string.Format(format, args));
-        public static int Error(string tag, Java.Lang.Throwable tr, string msg) => Write(LogPriority.Error, tag, msg + " " + tr);
-        public static int Wtf(string tag, string msg) => Write(LogPriority.Assert, tag, msg);
     }
 
     public class DisplayMetrics : Java.Lang.Object
     {
-        public const int DensityDefault = 160;
 
         public DisplayMetrics() { }
 
@@ -51,13 +42,6 @@ namespace Android.Util
         public int WidthPixels { get; set; } = 1080;
         public int HeightPixels { get; set; } = 1920;
         public float Xdpi { get; set; } = 480f;
-        public float Ydpi { get; set; } = 480f;
-
-        public void SetTo(DisplayMetrics o)
-        {
-            Density = o.Density; DensityDpi = o.DensityDpi; ScaledDensity = o.ScaledDensity;
-            WidthPixels = o.WidthPixels; HeightPixels = o.HeightPixels; Xdpi = o.Xdpi; Ydpi = o.Ydpi;
-        }
     }
 
     public enum DisplayMetricsDensity
@@ -82,9 +66,6 @@ namespace Android.Util
 
     public class TypedValue : Java.Lang.Object
     {
-        public int Data;
-        public int ResourceId;
-        public int Type;
 
         public TypedValue() { }
 
@@ -145,27 +126,12 @@ namespace Android.Util
             }
             return s;
         }
-
-        public static byte[] Encode(byte[] input, Base64Flags flags) => System.Text.Encoding.ASCII.GetBytes(EncodeToString(input, flags));
-
-        public static byte[] Decode(string str, Base64Flags flags)
-        {
-            var s = (str ?? string.Empty).Replace("\r", string.Empty).Replace("\n", string.Empty).Replace('-', '+').Replace('_', '/');
-            while (s.Length % 4 != 0) s += "=";
-            return Convert.FromBase64String(s);
-        }
-
-        public static byte[] Decode(byte[] input, Base64Flags flags) => Decode(System.Text.Encoding.ASCII.GetString(input), flags);
     }
 
     public static class Patterns
     {
         public static readonly Java.Util.Regex.Pattern EmailAddress = Java.Util.Regex.Pattern.Compile(
             "[a-zA-Z0-9\\+\\.\\_\\%\\-\\+]{1,256}\\@[a-zA-Z0-9][a-zA-Z0-9\\-]{0,64}(\\.[a-zA-Z0-9][a-zA-Z0-9\\-]{0,25})+");
-        public static readonly Java.Util.Regex.Pattern Phone = Java.Util.Regex.Pattern.Compile(
-            "(\\+[0-9]+[\\- \\.]*)?(\\([0-9]+\\)[\\- \\.]*)?([0-9][0-9\\- \\.]+[0-9])");
-        public static readonly Java.Util.Regex.Pattern WebUrl = Java.Util.Regex.Pattern.Compile(
-            "((https?|ftp)://)?([a-zA-Z0-9\\-]+\\.)+[a-zA-Z]{2,}(:[0-9]+)?(/[^\\s]*)?");
     }
 
     public class AndroidException : Java.Lang.Exception

@@ -70,15 +70,8 @@ namespace Android.Webkit
         public bool JavaScriptEnabled { get; set; }
         public bool DomStorageEnabled { get; set; }
         public bool JavaScriptCanOpenWindowsAutomatically { get; set; }
-        public bool BuiltInZoomControls { get; set; }
-        public bool DisplayZoomControls { get; set; }
-        public bool LoadWithOverviewMode { get; set; }
-        public bool UseWideViewPort { get; set; }
-        public bool AllowFileAccess { get; set; }
-        public string UserAgentString { get; set; } = "Mozilla/5.0 (Linux; Android 13) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Mobile Safari/537.36";
         internal bool SupportsMultipleWindows { get; private set; }
         public void SetSupportMultipleWindows(bool support) => SupportsMultipleWindows = support;
-        public void SetSupportZoom(bool support) { }
     }
 
     public class WebViewClient : Java.Lang.Object
@@ -100,7 +93,6 @@ namespace Android.Webkit
 
         public virtual bool OnCreateWindow(WebView view, bool isDialog, bool isUserGesture, Message resultMsg) => false;
         public virtual void OnProgressChanged(WebView view, int newProgress) { }
-        public virtual void OnReceivedTitle(WebView view, string title) { }
     }
 
     public class WebView : ViewGroup
@@ -112,14 +104,10 @@ namespace Android.Webkit
         private WebChromeClient chromeClient;
 
         public WebView(Context context) : base(context) { }
-        public WebView(Context context, IAttributeSet attrs) : base(context, attrs) { }
-        public WebView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr) { }
         protected WebView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public WebSettings Settings { get; } = new WebSettings();
         public string Url => index >= 0 ? history[index] : null;
-        public string OriginalUrl => Url;
-        public string Title => null;
         public int Progress { get; private set; }
         /// <summary>Stand-in only: the JavaScript interfaces added, by name.</summary>
         public IReadOnlyDictionary<string, Java.Lang.Object> JavascriptInterfaces => interfaces;
@@ -128,8 +116,6 @@ namespace Android.Webkit
 
         public void SetWebViewClient(WebViewClient client) => this.client = client;
         public void SetWebChromeClient(WebChromeClient client) => chromeClient = client;
-        public WebViewClient WebViewClient => client;
-        public WebChromeClient WebChromeClient => chromeClient;
 
         public virtual void LoadUrl(string url) => LoadUrl(url, null);
 
@@ -153,7 +139,6 @@ namespace Android.Webkit
         public byte[] LastPostData { get; private set; }
 
         public void LoadData(string data, string mimeType, string encoding) => LoadUrl("data:" + mimeType + "," + data);
-        public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => LoadUrl(baseUrl ?? "about:blank");
 
         private void Navigate(string url, IDictionary<string, string> headers)
         {
@@ -174,12 +159,8 @@ namespace Android.Webkit
         public void GoBack() { if (CanGoBack()) { index--; Navigate(Url, null); } }
         public void GoForward() { if (CanGoForward()) { index++; Navigate(Url, null); } }
         public void Reload() { if (Url != null) Navigate(Url, null); }
-        public void StopLoading() { }
-        public void ClearHistory() { if (index >= 0) { var u = Url; history.Clear(); history.Add(u); index = 0; } }
-        public void ClearCache(bool includeDiskFiles) { }
 
         public void AddJavascriptInterface(Java.Lang.Object @object, string name) => interfaces[name] = @object;
-        public void RemoveJavascriptInterface(string name) => interfaces.Remove(name);
 
         /// <summary>No script engine runs here: the callback gets "null", what Android passes for a script with no value.</summary>
         public void EvaluateJavascript(string script, IValueCallback resultCallback)
@@ -191,8 +172,6 @@ namespace Android.Webkit
         public void OnResume() { }
         public void OnPause() { }
         public void Destroy() { history.Clear(); index = -1; interfaces.Clear(); }
-
-        public static void SetWebContentsDebuggingEnabled(bool enabled) { }
 
         public class WebViewTransport : Java.Lang.Object
         {
@@ -213,9 +192,6 @@ namespace Android.Webkit
 
         private static string Host(string url) => Android.Net.Uri.Parse(url).Host ?? url;
 
-        public void SetAcceptCookie(bool accept) { }
-        public void SetAcceptThirdPartyCookies(WebView webview, bool accept) { }
-
         public void SetCookie(string url, string value)
         {
             var pair = value.Split(';')[0];
@@ -228,19 +204,12 @@ namespace Android.Webkit
             }
         }
 
-        public string GetCookie(string url)
-        {
-            lock (cookies) return cookies.TryGetValue(Host(url), out var jar) && jar.Count > 0 ? string.Join("; ", jar.Values) : null;
-        }
-
         public void RemoveAllCookies(IValueCallback callback)
         {
             bool had;
             lock (cookies) { had = cookies.Count > 0; cookies.Clear(); }
             callback?.OnReceiveValue(Java.Lang.Boolean.ValueOf(had));
         }
-
-        public void Flush() { }
     }
 
     public class MimeTypeMap : Java.Lang.Object
@@ -265,9 +234,6 @@ namespace Android.Webkit
         public static MimeTypeMap Singleton => singleton;
 
         public string GetMimeTypeFromExtension(string extension) => extension != null && types.TryGetValue(extension, out var t) ? t : null;
-        public string GetExtensionFromMimeType(string mimeType) => types.Where(kv => kv.Value == mimeType).Select(kv => kv.Key).FirstOrDefault();
-        public bool HasExtension(string extension) => extension != null && types.ContainsKey(extension);
-        public bool HasMimeType(string mimeType) => types.ContainsValue(mimeType);
 
         /// <summary>The extension of the URL's last path segment, as Android computes it (allowed characters only, else "").</summary>
         public static string GetFileExtensionFromUrl(string url)

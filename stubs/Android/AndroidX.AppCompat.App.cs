@@ -25,7 +25,6 @@ namespace AndroidX.AppCompat.App
         public static Func<Activity, bool> WindowActionBar { get; set; }
 
         public ActionBar SupportActionBar => actionBar ??= (WindowActionBar?.Invoke(this) ?? true) ? new ActionBar(this, null) : null;
-        public AppCompatDelegate Delegate => AppCompatDelegate.Instance;
 
         public virtual void SetSupportActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar)
         {
@@ -37,21 +36,12 @@ namespace AndroidX.AppCompat.App
             Finish();
             return true;
         }
-
-        public virtual void SupportInvalidateOptionsMenu() => InvalidateOptionsMenu();
-        public bool SupportRequestWindowFeature(int featureId) => true;
     }
 
     public class AppCompatDelegate : Java.Lang.Object
     {
-        public const int ModeNightNo = 1;
-        public const int ModeNightYes = 2;
-        public const int ModeNightFollowSystem = -1;
 
         internal static readonly AppCompatDelegate Instance = new AppCompatDelegate();
-
-        public static int DefaultNightMode { get; set; } = ModeNightFollowSystem;
-        public static bool CompatVectorFromResourcesEnabled { get; set; }
     }
 
     /// <summary>The action bar: keeps its title, custom view, display options and whether it shows.</summary>
@@ -75,12 +65,10 @@ namespace AndroidX.AppCompat.App
             get => Title == null ? null : new Java.Lang.String(Title);
             set => Title = value?.ToString();
         }
-        public string Subtitle { get; set; }
         public View CustomView { get; private set; }
         public bool IsShowing { get; private set; } = true;
         public float Elevation { get; set; }
         public bool HideOnContentScrollEnabled { get; set; }
-        public int Height => 0;
 
         private void SetOption(int option, bool on) => DisplayOptions = on ? DisplayOptions | option : DisplayOptions & ~option;
 
@@ -88,24 +76,15 @@ namespace AndroidX.AppCompat.App
         public void SetDisplayShowHomeEnabled(bool showHome) => SetOption(DisplayShowHome, showHome);
         public void SetDisplayShowTitleEnabled(bool showTitle) => SetOption(DisplayShowTitle, showTitle);
         public void SetDisplayShowCustomEnabled(bool showCustom) => SetOption(DisplayShowCustom, showCustom);
-        public void SetHomeButtonEnabled(bool enabled) { }
-        public void SetCustomView(View view) => CustomView = view;
         public void SetCustomView(View view, LayoutParams layoutParams) { CustomView = view; view.LayoutParameters = layoutParams; }
-        public void SetCustomView(int resId) => CustomView = LayoutInflater.From(Context).Inflate(resId, null);
         public void SetHomeAsUpIndicator(int resId) { }
-        public void SetHomeAsUpIndicator(Android.Graphics.Drawables.Drawable indicator) { }
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable d) { }
-        public void SetIcon(int resId) { }
-        public void SetTitle(int resId) => Title = Context.GetString(resId);
         public void Show() => IsShowing = true;
         public void Hide() => IsShowing = false;
 
         public class LayoutParams : ViewGroup.MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
-            public LayoutParams(int width, int height, int gravity) : base(width, height) { Gravity = gravity; }
-            public LayoutParams(ViewGroup.LayoutParams source) : base(source) { }
-            public int Gravity;
         }
     }
 
@@ -136,11 +115,9 @@ namespace AndroidX.AppCompat.App
         /// <summary>Stand-in only: the message text.</summary>
         public string Message => P.Message;
         public Android.Widget.Button GetButton(int whichButton) { EnsureCreated(); return P.GetButton(this, whichButton); }
-        public void SetView(View view) => SetContentView(view);
         public void SetIcon(int resId) { }
         /// <summary>Stand-in only: the list items (null for none) and the checked one (-1 for none).</summary>
         public System.Collections.Generic.IReadOnlyList<string> Items => P.Items;
-        public int CheckedItem => P.CheckedItem;
         /// <summary>Stand-in only: taps list item <paramref name="which"/>.</summary>
         public void PerformItemClick(int which) => P.PerformItemClick(this, which);
 
@@ -149,29 +126,16 @@ namespace AndroidX.AppCompat.App
             private readonly AlertParams p = new AlertParams();
 
             public Builder(Context context) { Context = context; }
-            public Builder(Context context, int themeResId) { Context = context; }
 
             public Context Context { get; }
 
             public Builder SetTitle(string title) { p.Title = title; return this; }
-            public Builder SetTitle(int titleId) { p.Title = Context.GetString(titleId); return this; }
             public Builder SetMessage(string message) { p.Message = message; return this; }
-            public Builder SetMessage(int messageId) { p.Message = Context.GetString(messageId); return this; }
-            public Builder SetIcon(int iconId) => this;
-            public Builder SetCancelable(bool cancelable) { p.Cancelable = cancelable; return this; }
-            public Builder SetView(View view) { p.View = view; return this; }
-            public Builder SetView(int layoutResId) { p.View = LayoutInflater.From(Context).Inflate(layoutResId, null); return this; }
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) { p.SetButton(AlertParams.Positive, text, handler); return this; }
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Context.GetString(textId), handler);
-            public Builder SetPositiveButton(string text, IDialogInterfaceOnClickListener listener) { p.SetButton(AlertParams.Positive, text, listener); return this; }
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { p.SetButton(AlertParams.Negative, text, handler); return this; }
-            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetNegativeButton(Context.GetString(textId), handler);
-            public Builder SetNegativeButton(string text, IDialogInterfaceOnClickListener listener) { p.SetButton(AlertParams.Negative, text, listener); return this; }
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) { p.SetButton(AlertParams.Neutral, text, handler); return this; }
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.ItemHandler = handler; return this; }
             public Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.CheckedItem = checkedItem; p.SingleChoice = true; p.ItemHandler = handler; return this; }
             public Builder SetCustomTitle(View customTitleView) { p.CustomTitle = customTitleView; return this; }
-            public Builder SetOnDismissListener(IDialogInterfaceOnDismissListener listener) { p.DismissListener = listener; return this; }
 
             public AlertDialog Create()
             {
@@ -180,14 +144,6 @@ namespace AndroidX.AppCompat.App
                 d.SetCancelable(p.Cancelable);
                 if (p.Title != null) d.SetTitle(p.Title);
                 if (p.View != null) d.SetContentView(p.View);
-                if (p.DismissListener != null) d.SetOnDismissListener(p.DismissListener);
-                return d;
-            }
-
-            public AlertDialog Show()
-            {
-                var d = Create();
-                d.Show();
                 return d;
             }
         }

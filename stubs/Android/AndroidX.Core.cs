@@ -17,16 +17,10 @@ namespace AndroidX.Core.App
     {
         public static void RequestPermissions(Activity activity, string[] permissions, int requestCode) => activity.RequestPermissions(permissions, requestCode);
         public static bool ShouldShowRequestPermissionRationale(Activity activity, string permission) => activity.ShouldShowRequestPermissionRationale(permission);
-        public static void FinishAffinity(Activity activity) => activity.FinishAffinity();
     }
 
     public class NotificationCompat : Java.Lang.Object
     {
-        public const int PriorityDefault = 0;
-        public const int PriorityHigh = 1;
-        public const int PriorityMax = 2;
-        public const int DefaultAll = -1;
-        public const string CategoryCall = "call";
 
         /// <summary>Builds a Notification keeping its channel, texts, intents, actions and flags.</summary>
         public class Builder : Java.Lang.Object
@@ -47,12 +41,9 @@ namespace AndroidX.Core.App
             private void Flag(NotificationFlags f, bool on) { if (on) n.Flags |= f; else n.Flags &= ~f; }
 
             public Builder SetContentTitle(Java.Lang.ICharSequence title) { n.Title = title?.ToString(); return this; }
-            public Builder SetContentTitle(string title) { n.Title = title; return this; }
             public Builder SetContentText(Java.Lang.ICharSequence text) { n.Text = text?.ToString(); return this; }
-            public Builder SetContentText(string text) { n.Text = text; return this; }
             public Builder SetSmallIcon(int icon) => this;
             public Builder SetAutoCancel(bool autoCancel) { Flag(NotificationFlags.AutoCancel, autoCancel); return this; }
-            public Builder SetOngoing(bool ongoing) { Flag(NotificationFlags.OngoingEvent, ongoing); return this; }
             public Builder SetOnlyAlertOnce(bool onlyAlertOnce) { Flag(NotificationFlags.OnlyAlertOnce, onlyAlertOnce); return this; }
             public Builder SetDefaults(int defaults) => this;
             public Builder SetVibrate(long[] pattern) => this;
@@ -60,12 +51,7 @@ namespace AndroidX.Core.App
             public Builder SetCategory(string category) { Category = category; return this; }
             public Builder SetSound(Android.Net.Uri sound) => this;
             public Builder SetContentIntent(PendingIntent intent) { n.ContentIntent = intent; return this; }
-            public Builder SetDeleteIntent(PendingIntent intent) { n.DeleteIntent = intent; return this; }
             public Builder SetFullScreenIntent(PendingIntent intent, bool highPriority) { n.FullScreenIntent = intent; return this; }
-            public Builder SetChannelId(string channelId) { n.ChannelId = channelId; return this; }
-            public Builder SetVisibility(int visibility) => this;
-            public Builder SetTimeoutAfter(long durationMs) => this;
-            public Builder SetColor(int argb) => this;
             public Builder AddAction(Action action) { MActions.Add(action); return this; }
             public Builder ClearActions() { MActions.Clear(); return this; }
             public Notification Build() => n;
@@ -84,7 +70,6 @@ namespace AndroidX.Core.App
                 private readonly PendingIntent intent;
 
                 public Builder(AndroidX.Core.Graphics.Drawable.IconCompat icon, Java.Lang.ICharSequence title, PendingIntent intent) { this.title = title?.ToString(); this.intent = intent; }
-                public Builder(int icon, Java.Lang.ICharSequence title, PendingIntent intent) { this.title = title?.ToString(); this.intent = intent; }
 
                 public Action Build() => new Action(title, intent);
             }
@@ -102,8 +87,6 @@ namespace AndroidX.Core.App
 
         protected abstract void OnHandleWork(Intent intent);
 
-        public virtual bool OnStopCurrentWork() => true;
-
         public override IBinder OnBind(Intent intent) => null;
 
         public override StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId)
@@ -119,9 +102,6 @@ namespace AndroidX.Core.App
             work.SetComponent(component);
             context.StartService(work);
         }
-
-        public static void EnqueueWork(Context context, Java.Lang.Class cls, int jobId, Intent work)
-            => EnqueueWork(context, new ComponentName(context, cls), jobId, work);
     }
 }
 
@@ -133,8 +113,6 @@ namespace AndroidX.Core.Content
         public static Android.Graphics.Drawables.Drawable GetDrawable(Context context, int id) => context.GetDrawable(id);
         public static Android.Content.Res.ColorStateList GetColorStateList(Context context, int id) => context.GetColorStateList(id);
         public static Permission CheckSelfPermission(Context context, string permission) => context.CheckSelfPermission(permission);
-        public static void StartActivity(Context context, Intent intent, Bundle options) => context.StartActivity(intent, options);
-        public static void StartForegroundService(Context context, Intent intent) => context.StartForegroundService(intent);
     }
 
     /// <summary>Content URIs for app files: content://&lt;authority&gt;/root/&lt;absolute path&gt;, which the ContentResolver opens.</summary>
@@ -171,8 +149,6 @@ namespace AndroidX.Core.OS
         private readonly LocaleList list;
         internal LocaleListCompat(LocaleList list) { this.list = list; }
         public Java.Util.Locale Get(int index) => list.Get(index);
-        public int Size() => list.Size();
-        public bool IsEmpty => list.IsEmpty;
     }
 
     public static class ConfigurationCompat
@@ -185,7 +161,6 @@ namespace AndroidX.Core.Text
 {
     public static class HtmlCompat
     {
-        public const int FromHtmlModeLegacy = 0;
         public const int FromHtmlModeCompact = 63;
 
         public static Android.Text.ISpanned FromHtml(string source, int flags) => Android.Text.Html.FromHtml(source, (Android.Text.FromHtmlOptions)flags);

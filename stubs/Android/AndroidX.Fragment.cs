@@ -32,7 +32,6 @@ namespace AndroidX.Fragment.App
         private Bundle arguments;
 
         public Fragment() { }
-        public Fragment(int contentLayoutId) { ContentLayoutId = contentLayoutId; }
         protected Fragment(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         internal int ContentLayoutId { get; }
@@ -51,42 +50,19 @@ namespace AndroidX.Fragment.App
         }
         public View View { get; private set; }
         public string Tag { get; internal set; }
-        public int Id => ContainerId;
-        public bool IsAdded => Manager != null && !IsRemoving;
         public bool IsRemoving { get; internal set; }
-        public bool IsDetached { get; internal set; }
         public bool IsHidden { get; internal set; }
-        public bool IsVisible => IsAdded && !IsHidden && View != null;
         public bool IsResumed => State >= FragmentManager.Resumed;
-        public bool IsStateSaved => false;
         public FragmentManager FragmentManager => Manager;
-        public FragmentManager ParentFragmentManager => Manager ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not associated with a fragment manager.");
         public FragmentManager ChildFragmentManager => childManager ?? (childManager = new FragmentManager(this));
-        public Fragment ParentFragment => Manager?.HostFragment;
         public Resources Resources => RequireContext().Resources;
-        public LayoutInflater LayoutInflater => LayoutInflater.From(Context);
-        public bool RetainInstance { get; set; }
         public virtual bool UserVisibleHint { get; set; } = true;
         public bool HasOptionsMenu { get; set; }
 
         public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to an activity.");
         public Context RequireContext() => Context ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to a context.");
-        public View RequireView() => View ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " did not return a View from onCreateView()");
-        public Bundle RequireArguments() => arguments ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " does not have any arguments.");
-
-        public string GetString(int resId) => RequireContext().GetString(resId);
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => RequireContext().GetString(resId, formatArgs);
-
-        public void SetHasOptionsMenu(bool hasMenu) => HasOptionsMenu = hasMenu;
         public void StartActivity(Intent intent) => RequireContext().StartActivity(intent);
         public void StartActivityForResult(Intent intent, int requestCode) => RequireActivity().StartActivityFromFragment(this, intent, requestCode);
-        public void RequestPermissions(string[] permissions, int requestCode)
-        {
-            var ctx = RequireContext();
-            var results = permissions.Select(p => ctx.CheckSelfPermission(p)).ToArray();
-            new Handler(Looper.MainLooper).Post(() => OnRequestPermissionsResult(requestCode, permissions, results));
-        }
-        public bool ShouldShowRequestPermissionRationale(string permission) => false;
 
         public virtual void OnAttach(Context context) { }
         public virtual void OnCreate(Bundle savedInstanceState) { }
@@ -102,15 +78,11 @@ namespace AndroidX.Fragment.App
         public virtual void OnDestroyView() { }
         public virtual void OnDestroy() { }
         public virtual void OnDetach() { }
-        public virtual void OnSaveInstanceState(Bundle outState) { }
         public virtual void OnHiddenChanged(bool hidden) { }
-        public virtual void OnConfigurationChanged(Configuration newConfig) { }
         public virtual void OnActivityResult(int requestCode, int resultCode, Intent data) { }
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, [GeneratedEnum] Permission[] grantResults) { }
         public virtual void OnCreateOptionsMenu(IMenu menu, MenuInflater inflater) { }
         public virtual void OnPrepareOptionsMenu(IMenu menu) { }
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
-        public virtual void OnLowMemory() { }
 
         internal void PerformCreateView(LayoutInflater inflater, ViewGroup container)
         {
@@ -155,13 +127,10 @@ namespace AndroidX.Fragment.App
 
         public IList<Fragment> Fragments => added.ToList();
         public int BackStackEntryCount => backStack.Count;
-        public bool IsDestroyed => state < 0;
-        public bool IsStateSaved => false;
 
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
 
         public Fragment FindFragmentByTag(string tag) => tag == null ? null : added.LastOrDefault(f => f.Tag == tag);
-        public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.ContainerId == id);
 
         public bool ExecutePendingTransactions()
         {
@@ -329,16 +298,9 @@ namespace AndroidX.Fragment.App
         public FragmentTransaction Add(Fragment fragment, string tag) { Ops.Add((OpCmd.Add, fragment, 0, tag)); return this; }
         public FragmentTransaction Add(int containerViewId, Fragment fragment) { Ops.Add((OpCmd.Add, fragment, containerViewId, null)); return this; }
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) { Ops.Add((OpCmd.Add, fragment, containerViewId, tag)); return this; }
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment) { Ops.Add((OpCmd.Replace, fragment, containerViewId, null)); return this; }
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) { Ops.Add((OpCmd.Replace, fragment, containerViewId, tag)); return this; }
         public FragmentTransaction Remove(Fragment fragment) { Ops.Add((OpCmd.Remove, fragment, 0, null)); return this; }
-        public FragmentTransaction Hide(Fragment fragment) { Ops.Add((OpCmd.Hide, fragment, 0, null)); return this; }
-        public FragmentTransaction Show(Fragment fragment) { Ops.Add((OpCmd.Show, fragment, 0, null)); return this; }
         public FragmentTransaction AddToBackStack(string name) { AddedToBackStack = true; BackStackName = name; return this; }
-        public FragmentTransaction SetCustomAnimations(int enter, int exit) => this;
         public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
-        public FragmentTransaction SetTransition(int transit) => this;
-        public FragmentTransaction SetReorderingAllowed(bool reorderingAllowed) => this;
 
         private void Check()
         {
@@ -355,9 +317,7 @@ namespace AndroidX.Fragment.App
     public class DialogFragment : Fragment, IDialogInterfaceOnCancelListener, IDialogInterfaceOnDismissListener
     {
         public const int StyleNormal = 0;
-        public const int StyleNoTitle = 1;
         public const int StyleNoFrame = 2;
-        public const int StyleNoInput = 3;
 
         private bool dismissed;
 
@@ -370,7 +330,6 @@ namespace AndroidX.Fragment.App
         public int Theme { get; private set; }
 
         public void SetStyle(int style, int theme) { Theme = theme; }
-        public Dialog RequireDialog() => Dialog ?? throw new Java.Lang.IllegalStateException("DialogFragment " + this + " does not have a Dialog.");
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireContext(), Theme);
 
@@ -386,12 +345,6 @@ namespace AndroidX.Fragment.App
             return transaction.Add(this, tag).Commit();
         }
 
-        public void ShowNow(FragmentManager manager, string tag)
-        {
-            dismissed = false;
-            manager.BeginTransaction().Add(this, tag).CommitNow();
-        }
-
         public virtual void Dismiss()
         {
             if (dismissed) return;
@@ -399,8 +352,6 @@ namespace AndroidX.Fragment.App
             Dialog?.Dismiss();
             FragmentManager?.BeginTransaction().Remove(this).CommitAllowingStateLoss();
         }
-
-        public virtual void DismissAllowingStateLoss() => Dismiss();
 
         public virtual void OnCancel(IDialogInterface dialog) { }
         public virtual void OnDismiss(IDialogInterface dialog)
@@ -490,8 +441,6 @@ namespace AndroidX.Fragment.App
     /// <summary>Pager adapter whose pages are fragments kept in the manager (added once, detached never).</summary>
     public abstract class FragmentPagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
     {
-        public const int BehaviorSetUserVisibleHint = 0;
-        public const int BehaviorResumeOnlyCurrentFragment = 1;
 
         private readonly FragmentManager manager;
 
@@ -522,8 +471,6 @@ namespace AndroidX.Fragment.App
     /// <summary>Pager adapter whose pages are fragments added when shown and removed when destroyed.</summary>
     public abstract class FragmentStatePagerAdapter : AndroidX.ViewPager.Widget.PagerAdapter
     {
-        public const int BehaviorSetUserVisibleHint = 0;
-        public const int BehaviorResumeOnlyCurrentFragment = 1;
 
         private readonly FragmentManager manager;
         private readonly Dictionary<int, Fragment> fragments = new Dictionary<int, Fragment>();

@@ -17,13 +17,9 @@ namespace AndroidX.Work
 
         public static readonly Data Empty = new Data(new Dictionary<string, object>());
 
-        public IDictionary<string, Java.Lang.Object> KeyValueMap => values.ToDictionary(kv => kv.Key, kv => (Java.Lang.Object)new Java.Lang.String(Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture)));
-
         public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
         public int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public long GetLong(string key, long defaultValue) => values.TryGetValue(key, out var v) && v is long l ? l : defaultValue;
         public bool GetBoolean(string key, bool defaultValue) => values.TryGetValue(key, out var v) && v is bool b ? b : defaultValue;
-        public bool HasKeyWithValueOfType(string key, Java.Lang.Class klass) => values.ContainsKey(key);
 
         public sealed class Builder : Java.Lang.Object
         {
@@ -31,9 +27,7 @@ namespace AndroidX.Work
             public Builder() { }
             public Builder PutString(string key, string value) { values[key] = value; return this; }
             public Builder PutInt(string key, int value) { values[key] = value; return this; }
-            public Builder PutLong(string key, long value) { values[key] = value; return this; }
             public Builder PutBoolean(string key, bool value) { values[key] = value; return this; }
-            public Builder PutAll(Data data) { foreach (var kv in data.values) values[kv.Key] = kv.Value; return this; }
             public Data Build() => new Data(new Dictionary<string, object>(values));
         }
     }
@@ -54,7 +48,6 @@ namespace AndroidX.Work
 
         public Context ApplicationContext { get; }
         public Data InputData => parameters.InputData;
-        public ICollection<string> Tags => parameters.Tags;
         public bool IsStopped { get; internal set; }
 
         public virtual void OnStopped() { }
@@ -65,13 +58,10 @@ namespace AndroidX.Work
             public Data OutputData { get; }
 
             public static Result InvokeSuccess() => new Success(Data.Empty);
-            public static Result InvokeSuccess(Data outputData) => new Success(outputData);
             public static Result InvokeFailure() => new Failure(Data.Empty);
-            public static Result InvokeRetry() => new Retry();
 
             public sealed class Success : Result { public Success(Data outputData) : base(outputData) { } }
             public sealed class Failure : Result { public Failure(Data outputData) : base(outputData) { } }
-            public sealed class Retry : Result { public Retry() : base(Data.Empty) { } }
         }
     }
 
@@ -84,38 +74,32 @@ namespace AndroidX.Work
 
     public abstract class WorkRequest : Java.Lang.Object
     {
-        internal WorkRequest(Type workerType, Data inputData, HashSet<string> tags, TimeSpan delay)
+        internal WorkRequest(Type workerType, Data inputData, HashSet<string> tags)
         {
-            WorkerType = workerType; InputData = inputData; Tags = tags; InitialDelay = delay;
+            WorkerType = workerType; InputData = inputData; Tags = tags;
         }
 
         public Guid Id { get; } = Guid.NewGuid();
         internal Type WorkerType { get; }
         internal Data InputData { get; }
         internal HashSet<string> Tags { get; }
-        internal TimeSpan InitialDelay { get; }
     }
 
     public sealed class OneTimeWorkRequest : WorkRequest
     {
-        private OneTimeWorkRequest(Type t, Data d, HashSet<string> tags, TimeSpan delay) : base(t, d, tags, delay) { }
-
-        public static OneTimeWorkRequest From(Type workerClass) => new Builder(workerClass).Build();
+        private OneTimeWorkRequest(Type t, Data d, HashSet<string> tags) : base(t, d, tags) { }
 
         public sealed class Builder : Java.Lang.Object
         {
             private readonly Type workerType;
             private Data inputData = Data.Empty;
             private readonly HashSet<string> tags = new HashSet<string>();
-            private TimeSpan delay;
 
             public Builder(Type workerClass) { workerType = workerClass; tags.Add(workerClass.FullName); }
             public Builder(Java.Lang.Class workerClass) : this(Android.Content.ManagedTypes.ForClass(workerClass) ?? throw new Java.Lang.IllegalArgumentException("Unknown worker class " + workerClass)) { }
 
             public Builder SetInputData(Data inputData) { this.inputData = inputData; return this; }
-            public Builder AddTag(string tag) { tags.Add(tag); return this; }
-            public Builder SetInitialDelay(long duration, Java.Util.Concurrent.TimeUnit timeUnit) { delay = TimeSpan.FromMilliseconds(Java.Util.Concurrent.TimeUnits.ToMillis(timeUnit, duration)); return this; }
-            public OneTimeWorkRequest Build() => new OneTimeWorkRequest(workerType, inputData, new HashSet<string>(tags), delay);
+            public OneTimeWorkRequest Build() => new OneTimeWorkRequest(workerType, inputData, new HashSet<string>(tags));
         }
     }
 
@@ -141,9 +125,8 @@ namespace AndroidX.Work
             var parameters = new WorkerParameters(request.Id, request.InputData, request.Tags);
             var worker = (ListenableWorker)Activator.CreateInstance(request.WorkerType, context, parameters);
             lock (work) work.Add((request, worker));
-            Task.Run(async () =>
+            Task.Run(() =>
             {
-                if (request.InitialDelay > TimeSpan.Zero) await Task.Delay(request.InitialDelay);
                 try
                 {
                     if (!worker.IsStopped && worker is Worker w) w.DoWork();

@@ -28,7 +28,6 @@ namespace Google.Android.Material.BottomSheet
         private View sheet;
 
         public BottomSheetBehavior() { }
-        public BottomSheetBehavior(Context context, global::Android.Util.IAttributeSet attrs) { }
         protected BottomSheetBehavior(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         /// <summary>The behavior attached to the sheet view (one per view).</summary>
@@ -42,10 +41,7 @@ namespace Google.Android.Material.BottomSheet
 
         public bool Hideable { get; set; }
         public bool Draggable { get; set; } = true;
-        public bool SkipCollapsed { get; set; }
-        public bool FitToContents { get; set; } = true;
         public int PeekHeight { get; set; } = PeekHeightAuto;
-        public float HalfExpandedRatio { get; set; } = 0.5f;
 
         public int State
         {
@@ -67,9 +63,6 @@ namespace Google.Android.Material.BottomSheet
             if (callback != null) callbacks.Add(callback);
         }
 
-        public void AddBottomSheetCallback(BottomSheetCallback callback) { if (!callbacks.Contains(callback)) callbacks.Add(callback); }
-        public void RemoveBottomSheetCallback(BottomSheetCallback callback) => callbacks.Remove(callback);
-
         public abstract class BottomSheetCallback : Java.Lang.Object
         {
             protected BottomSheetCallback() { }
@@ -83,12 +76,7 @@ namespace Google.Android.Material.BottomSheet
     public class BottomSheetDialog : AndroidX.AppCompat.App.AppCompatDialog
     {
         private readonly BottomSheetBehavior behavior = new BottomSheetBehavior { Hideable = true };
-
-        public BottomSheetDialog(Context context) : base(context) { }
         public BottomSheetDialog(Context context, int theme) : base(context, theme) { }
-
-        public BottomSheetBehavior Behavior => behavior;
-        public bool DismissWithAnimation { get; set; }
 
         public override void Show()
         {

@@ -16,17 +16,10 @@ namespace Java.IO
         void Close();
     }
 
-    public sealed class FileDescriptor : Java.Lang.Object
-    {
-        public bool Valid() => true;
-    }
-
     /// <summary>A path on disk, with Java's File operations done through System.IO.</summary>
     public class File : Java.Lang.Object, ISerializable
     {
         public static readonly string Separator = System.IO.Path.DirectorySeparatorChar.ToString();
-        public static readonly char SeparatorChar = System.IO.Path.DirectorySeparatorChar;
-        public static readonly string PathSeparator = System.IO.Path.PathSeparator.ToString();
 
         public File(string pathname) { Path = pathname ?? throw new Java.Lang.NullPointerException(); }
         public File(string parent, string child) : this(parent == null ? child : System.IO.Path.Combine(parent, child)) { }
@@ -36,17 +29,9 @@ namespace Java.IO
         public string Path { get; }
         public string Name => System.IO.Path.GetFileName(Path.TrimEnd(System.IO.Path.DirectorySeparatorChar));
         public string AbsolutePath => System.IO.Path.GetFullPath(Path);
-        public File AbsoluteFile => new File(AbsolutePath);
-        public string CanonicalPath => AbsolutePath;
         public string Parent => System.IO.Path.GetDirectoryName(Path.TrimEnd(System.IO.Path.DirectorySeparatorChar));
-        public File ParentFile => Parent == null ? null : new File(Parent);
-        public bool IsDirectory => Directory.Exists(Path);
-        public bool IsFile => System.IO.File.Exists(Path);
-        public bool IsAbsolute => System.IO.Path.IsPathRooted(Path);
 
         public bool Exists() => System.IO.File.Exists(Path) || Directory.Exists(Path);
-        public bool CanRead() => Exists();
-        public bool CanWrite() => Exists();
         public bool SetReadable(bool readable) => SetReadable(readable, true);
         public bool SetReadable(bool readable, bool ownerOnly)
         {
@@ -57,26 +42,11 @@ namespace Java.IO
             return true;
         }
         public long Length() => System.IO.File.Exists(Path) ? new FileInfo(Path).Length : 0;
-        public long LastModified() => Exists() ? new DateTimeOffset(System.IO.File.GetLastWriteTimeUtc(Path)).ToUnixTimeMilliseconds() : 0;
-
-        public bool Mkdir()
-        {
-            if (Exists() || ParentFile == null || !ParentFile.Exists()) return false;
-            Directory.CreateDirectory(Path);
-            return true;
-        }
 
         public bool Mkdirs()
         {
             if (Exists()) return false;
             Directory.CreateDirectory(Path);
-            return true;
-        }
-
-        public bool CreateNewFile()
-        {
-            if (Exists()) return false;
-            using (new FileStream(Path, FileMode.CreateNew)) { }
             return true;
         }
 
@@ -91,22 +61,6 @@ namespace Java.IO
             catch (UnauthorizedAccessException) { }
             return false;
         }
-
-        public bool RenameTo(File dest)
-        {
-            try
-            {
-                if (System.IO.File.Exists(Path)) { System.IO.File.Move(Path, dest.Path, true); return true; }
-                if (Directory.Exists(Path)) { Directory.Move(Path, dest.Path); return true; }
-            }
-            catch (System.IO.IOException) { }
-            return false;
-        }
-
-        public File[] ListFiles() => IsDirectory ? Directory.GetFileSystemEntries(Path).Select(p => new File(p)).ToArray() : null;
-        public string[] List() => IsDirectory ? Directory.GetFileSystemEntries(Path).Select(System.IO.Path.GetFileName).ToArray() : null;
-
-        public static File CreateTempFile(string prefix, string suffix) => CreateTempFile(prefix, suffix, null);
         public static File CreateTempFile(string prefix, string suffix, File directory)
         {
             if (prefix == null || prefix.Length < 3) throw new Java.Lang.IllegalArgumentException("Prefix string too short");
@@ -136,11 +90,6 @@ namespace Java.IO
         }
 
         public long Length() => stream.Length;
-        public long FilePointer => stream.Position;
-        public void Seek(long pos) => stream.Position = pos;
-        public int Read() => stream.ReadByte();
-        public int Read(byte[] b) { var n = stream.Read(b, 0, b.Length); return n == 0 && b.Length > 0 ? -1 : n; }
-        public int Read(byte[] b, int off, int len) { var n = stream.Read(b, off, len); return n == 0 && len > 0 ? -1 : n; }
         public void ReadFully(byte[] b) => ReadFully(b, 0, b.Length);
         public void ReadFully(byte[] b, int off, int len)
         {
@@ -152,7 +101,6 @@ namespace Java.IO
                 done += n;
             }
         }
-        public void Write(byte[] b) => stream.Write(b, 0, b.Length);
         public void Close() => stream.Dispose();
     }
 
@@ -177,7 +125,6 @@ namespace Java.IO
         }
 
         public virtual int Read(byte[] b) => Read(b, 0, b.Length);
-        public virtual int Available() => 0;
         public virtual void Close() { }
     }
 
@@ -197,7 +144,6 @@ namespace Java.IO
     public class EOFException : IOException
     {
         public EOFException() { }
-        public EOFException(string message) : base(message) { }
     }
 
     public class UnsupportedEncodingException : IOException

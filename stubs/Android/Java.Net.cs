@@ -31,25 +31,21 @@ namespace Java.Net
     public class SocketException : Java.IO.IOException
     {
         public SocketException() { }
-        public SocketException(string message) : base(message) { }
     }
 
     public class ConnectException : SocketException
     {
         public ConnectException() { }
-        public ConnectException(string message) : base(message) { }
     }
 
     public class UnknownHostException : Java.IO.IOException
     {
         public UnknownHostException() { }
-        public UnknownHostException(string message) : base(message) { }
     }
 
     public class SocketTimeoutException : Java.IO.InterruptedIOException
     {
         public SocketTimeoutException() { }
-        public SocketTimeoutException(string message) : base(message) { }
     }
 }
 
@@ -58,7 +54,6 @@ namespace Java.IO
     public class InterruptedIOException : IOException
     {
         public InterruptedIOException() { }
-        public InterruptedIOException(string message) : base(message) { }
     }
 }
 

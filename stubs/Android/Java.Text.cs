@@ -25,8 +25,6 @@ namespace Java.Text
                 default: return src.Normalize(NormalizationForm.FormC);
             }
         }
-
-        public static bool IsNormalized(string src, Form form) => Normalize(src, form) == src;
     }
 
     public class ParseException : Java.Lang.Exception
@@ -51,7 +49,6 @@ namespace Java.Text
         public bool GroupingUsed { get; set; } = true;
 
         public static NumberFormat GetInstance(Java.Util.Locale inLocale) => new NumberFormat(inLocale);
-        public static NumberFormat Instance => new NumberFormat(Java.Util.Locale.Default);
 
         public string Format(double number)
         {
@@ -69,8 +66,6 @@ namespace Java.Text
             }
             return sb.ToString();
         }
-
-        public string Format(long number) => Format((double)number);
     }
 
     /// <summary>Formats and parses dates with a Java date pattern (translated to a .NET one), in its time zone.</summary>

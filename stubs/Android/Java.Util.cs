@@ -18,9 +18,6 @@ namespace Java.Util
             Country = (country ?? string.Empty).ToUpperInvariant();
         }
 
-        public static Locale English => new Locale("en");
-        public static Locale Us => new Locale("en", "US");
-
         public static Locale Default
         {
             get
@@ -36,13 +33,8 @@ namespace Java.Util
             set => @default = value ?? throw new Java.Lang.NullPointerException("Can't set default locale to NULL");
         }
 
-        public static Locale GetDefault() => Default;
-
         public string Language { get; }
         public string Country { get; }
-
-        public string DisplayLanguage => Culture()?.Parent?.EnglishName ?? Language;
-        public string DisplayName => Culture()?.EnglishName ?? ToString();
 
         private System.Globalization.CultureInfo Culture()
         {
@@ -64,10 +56,6 @@ namespace Java.Util
         protected Date(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         public long Time { get; set; }
-
-        public bool After(Date when) => Time > when.Time;
-        public bool Before(Date when) => Time < when.Time;
-        public int CompareTo(Date other) => Time.CompareTo(other.Time);
         public override bool Equals(object obj) => obj is Date d && d.Time == Time;
         public override int GetHashCode() => Time.GetHashCode();
         public override string ToString()
@@ -96,7 +84,6 @@ namespace Java.Util
         }
 
         public string ID { get; }
-        public string DisplayName => zone.DisplayName;
         public int RawOffset => (int)zone.BaseUtcOffset.TotalMilliseconds;
         public int DSTSavings
         {
@@ -110,7 +97,6 @@ namespace Java.Util
 
         public bool InDaylightTime(Date date) => zone.IsDaylightSavingTime(DateTimeOffset.FromUnixTimeMilliseconds(date.Time));
         public int GetOffset(long date) => (int)zone.GetUtcOffset(DateTimeOffset.FromUnixTimeMilliseconds(date)).TotalMilliseconds;
-        public bool UseDaylightTime() => zone.SupportsDaylightSavingTime;
 
         internal DateTimeOffset ToLocal(long millis) => TimeZoneInfo.ConvertTime(DateTimeOffset.FromUnixTimeMilliseconds(millis), zone);
     }
@@ -173,9 +159,6 @@ namespace Java.Util.Concurrent
     public static class Executors
     {
         public static IScheduledExecutorService NewScheduledThreadPool(int corePoolSize) => new TimerExecutor();
-        public static IScheduledExecutorService NewSingleThreadScheduledExecutor() => new TimerExecutor();
-        public static IExecutorService NewSingleThreadExecutor() => new TimerExecutor();
-        public static IExecutorService NewFixedThreadPool(int nThreads) => new TimerExecutor();
     }
 
     /// <summary>Runs commands on the .NET thread pool; scheduled ones on timers.</summary>
@@ -257,16 +240,11 @@ namespace Java.Util.Regex
             regex = new System.Text.RegularExpressions.Regex(pattern, options);
         }
 
-        public const int CaseInsensitive = 2;
-
         public string PatternString { get; }
 
         public static Pattern Compile(string regex) => new Pattern(regex, System.Text.RegularExpressions.RegexOptions.None);
-        public static Pattern Compile(string regex, int flags)
-            => new Pattern(regex, (flags & CaseInsensitive) != 0 ? System.Text.RegularExpressions.RegexOptions.IgnoreCase : System.Text.RegularExpressions.RegexOptions.None);
 
         public Matcher Matcher(string input) => new Matcher(regex, input ?? string.Empty);
-        public Matcher Matcher(Java.Lang.ICharSequence input) => Matcher(input?.ToString());
 
         public override string ToString() => PatternString;
     }
@@ -280,20 +258,6 @@ namespace Java.Util.Regex
 
         internal Matcher(System.Text.RegularExpressions.Regex regex, string input) { this.regex = regex; this.input = input; }
 
-        public bool Matches()
-        {
-            var m = regex.Match(input);
-            while (m.Success && !(m.Index == 0 && m.Length == input.Length)) m = m.NextMatch();
-            if (!m.Success)
-            {
-                var whole = new System.Text.RegularExpressions.Regex("^(?:" + regex + ")$", regex.Options).Match(input);
-                match = whole.Success ? whole : null;
-                return whole.Success;
-            }
-            match = m;
-            return true;
-        }
-
         public bool Find()
         {
             if (from > input.Length) return false;
@@ -304,15 +268,8 @@ namespace Java.Util.Regex
             return true;
         }
 
-        public bool LookingAt() { var m = regex.Match(input); match = m.Success && m.Index == 0 ? m : null; return match != null; }
-
         private System.Text.RegularExpressions.Match Current => match ?? throw new Java.Lang.IllegalStateException("No match found");
 
         public string Group() => Current.Value;
-        public string Group(int group) { var g = Current.Groups[group]; return g.Success ? g.Value : null; }
-        public int GroupCount() => regex.GetGroupNumbers().Length - 1;
-        public int Start() => Current.Index;
-        public int End() => Current.Index + Current.Length;
-        public Matcher Reset() { match = null; from = 0; return this; }
     }
 }

@@ -27,17 +27,6 @@ namespace Org.Json
                 Put((string)e.Key ?? throw new Java.Lang.NullPointerException("key == null"), Wrap(e.Value));
         }
 
-        public JSONObject(string json)
-        {
-            try
-            {
-                using var doc = JsonDocument.Parse(json);
-                if (doc.RootElement.ValueKind != JsonValueKind.Object) throw new JSONException("Value " + json + " cannot be converted to JSONObject");
-                foreach (var p in doc.RootElement.EnumerateObject()) Put(p.Name, FromElement(p.Value));
-            }
-            catch (JsonException e) { throw new JSONException(e.Message); }
-        }
-
         protected JSONObject(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
         internal static object FromElement(JsonElement e)
@@ -71,20 +60,7 @@ namespace Org.Json
         }
 
         private int IndexOf(string name) => map.FindIndex(kv => kv.Key == name);
-
-        public int Length() => map.Count;
-        public bool Has(string name) => IndexOf(name) >= 0;
-        public bool IsNull(string name) { var i = IndexOf(name); return i < 0 || map[i].Value == null; }
         public IEnumerator<string> Keys() => map.Select(kv => kv.Key).ToList().GetEnumerator();
-        public JSONArray Names() { if (map.Count == 0) return null; var a = new JSONArray(); foreach (var kv in map) a.Put(kv.Key); return a; }
-        public Java.Lang.Object Remove(string name)
-        {
-            var i = IndexOf(name);
-            if (i < 0) return null;
-            var v = map[i].Value;
-            map.RemoveAt(i);
-            return v as Java.Lang.Object;
-        }
 
         private JSONObject PutValue(string name, object value)
         {
@@ -95,13 +71,6 @@ namespace Org.Json
             if (i >= 0) map[i] = kv; else map.Add(kv);
             return this;
         }
-
-        public JSONObject Put(string name, bool value) => PutValue(name, value);
-        public JSONObject Put(string name, int value) => PutValue(name, value);
-        public JSONObject Put(string name, long value) => PutValue(name, value);
-        public JSONObject Put(string name, double value) => PutValue(name, value);
-        public JSONObject Put(string name, Java.Lang.Object value) => PutValue(name, value);
-        public JSONObject Put(string name, string value) => PutValue(name, value);
         internal JSONObject Put(string name, object value) => PutValue(name, value);
 
         private object Value(string name)
@@ -112,24 +81,7 @@ namespace Org.Json
         }
 
         private object OptValue(string name) { var i = IndexOf(name); return i < 0 ? null : map[i].Value; }
-
-        public string GetString(string name) => Value(name) is var v && v is string s ? s : Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture);
-        public int GetInt(string name) => Convert.ToInt32(Value(name), System.Globalization.CultureInfo.InvariantCulture);
-        public long GetLong(string name) => Convert.ToInt64(Value(name), System.Globalization.CultureInfo.InvariantCulture);
-        public double GetDouble(string name) => Convert.ToDouble(Value(name), System.Globalization.CultureInfo.InvariantCulture);
-        public bool GetBoolean(string name) => Value(name) is bool b ? b : Value(name) is string s && bool.TryParse(s, out var p) ? p : throw new JSONException("Value at " + name + " is not a boolean");
-        public JSONObject GetJSONObject(string name) => Value(name) as JSONObject ?? throw new JSONException("Value at " + name + " is not a JSONObject");
-        public JSONArray GetJSONArray(string name) => Value(name) as JSONArray ?? throw new JSONException("Value at " + name + " is not a JSONArray");
-
-        public string OptString(string name) => OptString(name, string.Empty);
         public string OptString(string name, string fallback) => OptValue(name) is object v ? Convert.ToString(v, System.Globalization.CultureInfo.InvariantCulture) : fallback;
-        public int OptInt(string name) => OptInt(name, 0);
-        public int OptInt(string name, int fallback) { try { return OptValue(name) is object v ? Convert.ToInt32(v, System.Globalization.CultureInfo.InvariantCulture) : fallback; } catch (FormatException) { return fallback; } }
-        public long OptLong(string name) { try { return OptValue(name) is object v ? Convert.ToInt64(v, System.Globalization.CultureInfo.InvariantCulture) : 0; } catch (FormatException) { return 0; } }
-        public bool OptBoolean(string name) => OptValue(name) is bool b && b;
-        public bool OptBoolean(string name, bool fallback) => OptValue(name) is bool b ? b : fallback;
-        public JSONObject OptJSONObject(string name) => OptValue(name) as JSONObject;
-        public JSONArray OptJSONArray(string name) => OptValue(name) as JSONArray;
 
         internal void Write(Utf8JsonWriter w)
         {
@@ -170,36 +122,10 @@ namespace Org.Json
         private readonly List<object> values = new List<object>();
 
         public JSONArray() { }
-        public JSONArray(string json)
-        {
-            try
-            {
-                using var doc = JsonDocument.Parse(json);
-                if (doc.RootElement.ValueKind != JsonValueKind.Array) throw new JSONException("Value " + json + " cannot be converted to JSONArray");
-                foreach (var v in doc.RootElement.EnumerateArray()) values.Add(JSONObject.FromElement(v));
-            }
-            catch (JsonException e) { throw new JSONException(e.Message); }
-        }
-        public JSONArray(ICollection copyFrom) { if (copyFrom != null) foreach (var v in copyFrom) values.Add(JSONObject.Wrap(v)); }
         protected JSONArray(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-
-        public int Length() => values.Count;
-        public JSONArray Put(bool value) { values.Add(value); return this; }
-        public JSONArray Put(int value) { values.Add(value); return this; }
-        public JSONArray Put(long value) { values.Add(value); return this; }
-        public JSONArray Put(double value) { values.Add(value); return this; }
-        public JSONArray Put(Java.Lang.Object value) { values.Add(value); return this; }
-        public JSONArray Put(string value) { values.Add(value); return this; }
         internal JSONArray Put(object value) { values.Add(value); return this; }
 
         private object Value(int index) => index >= 0 && index < values.Count ? values[index] : throw new JSONException("Index " + index + " out of range [0.." + values.Count + ")");
-
-        public string GetString(int index) => Convert.ToString(Value(index), System.Globalization.CultureInfo.InvariantCulture);
-        public int GetInt(int index) => Convert.ToInt32(Value(index), System.Globalization.CultureInfo.InvariantCulture);
-        public JSONObject GetJSONObject(int index) => Value(index) as JSONObject ?? throw new JSONException("Value at " + index + " is not a JSONObject");
-        public JSONArray GetJSONArray(int index) => Value(index) as JSONArray ?? throw new JSONException("Value at " + index + " is not a JSONArray");
-        public JSONObject OptJSONObject(int index) => index >= 0 && index < values.Count ? values[index] as JSONObject : null;
-        public string OptString(int index) => index >= 0 && index < values.Count ? Convert.ToString(values[index], System.Globalization.CultureInfo.InvariantCulture) : string.Empty;
 
         internal void Write(Utf8JsonWriter w)
         {
