@@ -174,9 +174,13 @@ namespace Zaldazo.Launcher
                 typeof(AndroidX.AppCompat.App.AppCompatActivity).GetProperty("WindowActionBar", BindingFlags.Public | BindingFlags.Static)
                     ?.SetValue(null, new Func<Activity, bool>(HasWindowActionBar));
 
-                var appType = AppAssembly.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>(false) != null);
-                Application = appType != null ? (Application)Create(appType) : new Application();
-                instrumentation.CallApplicationOnCreate(Application);
+                // The process lives on until Kill(): a later start finds the application made and its task as it was.
+                if (Application == null)
+                {
+                    var appType = AppAssembly.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>(false) != null);
+                    Application = appType != null ? (Application)Create(appType) : new Application();
+                    instrumentation.CallApplicationOnCreate(Application);
+                }
 
                 var main = AppAssembly.GetTypes().FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>(false)?.MainLauncher == true)
                     ?? throw new InvalidOperationException("The app has no [Activity(MainLauncher = true)]");
@@ -186,7 +190,14 @@ namespace Zaldazo.Launcher
                     intent.AddCategory(Intent.CategoryLauncher);
                     intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ResetTaskIfNeeded);
                 }
-                if (intent.Component == null && intent.Action == Intent.ActionMain && intent.HasCategory(Intent.CategoryLauncher))
+                bool launcher = intent.Action == Intent.ActionMain && intent.HasCategory(Intent.CategoryLauncher);
+                if (launcher && Top is Record top)
+                {
+                    // The app's icon on a running task brings the task back as it was.
+                    Enqueue(() => MoveTo(top, State.Resumed));
+                    return;
+                }
+                if (intent.Component == null && launcher)
                     intent.SetComponent(new ComponentName(Application, main));
                 Enqueue(() => DoStart(null, intent, -1));
             });
@@ -224,6 +235,7 @@ namespace Zaldazo.Launcher
             lock (pending) pending.Clear();
             lock (dialogs) dialogs.Clear();
             services.Clear();
+            Application = null;
             Looper.MainLooper.Quit();
             if (ActivityHost.Current == this) ActivityHost.Current = null;
         }
