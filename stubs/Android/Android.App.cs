@@ -644,11 +644,21 @@ namespace Android.App
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, PendingIntentFlags flags)
             => new PendingIntent(Kind.Broadcast, context, requestCode, intent, flags);
         public IntentSender IntentSender => new IntentSender();
+
+        /// <summary>Starts what the intent names, as the system does when a notification or alarm fires it.</summary>
+        public void Send()
+        {
+            switch (kind)
+            {
+                case Kind.Activity: context.StartActivity(new Intent(Intent).AddFlags(ActivityFlags.NewTask)); break;
+                case Kind.Service: context.StartService(Intent); break;
+                default: context.SendBroadcast(Intent); break;
+            }
+        }
     }
 
     public class Notification : Java.Lang.Object
     {
-
         public Notification() { }
 
         public string ChannelId { get; internal set; }
