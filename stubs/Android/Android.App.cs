@@ -650,7 +650,7 @@ namespace Android.App
         {
             switch (kind)
             {
-                case Kind.Activity: context.StartActivity(new Intent(Intent).AddFlags(ActivityFlags.NewTask)); break;
+                case Kind.Activity: context.StartActivity(Intent.AddFlags(ActivityFlags.NewTask)); break;
                 case Kind.Service: context.StartService(Intent); break;
                 default: context.SendBroadcast(Intent); break;
             }
