@@ -903,8 +903,9 @@ namespace Android.Graphics
             _encoded = encoded;
         }
 
-        public int Width { get; }
-        public int Height { get; }
+        // setWidth/setHeight reconfigure the size (the encoded bytes stay as decoded).
+        public int Width { get; set; }
+        public int Height { get; set; }
         public Config GetConfig { get; }
         public bool IsMutable { get; }
         public bool IsRecycled { get; private set; }
@@ -1354,7 +1355,13 @@ namespace Android.Graphics.Drawables
         internal int? SolidColor { get; private set; }
         internal int StrokeWidth { get; private set; }
         internal int StrokeColor { get; private set; }
-        public virtual float GradientRadius { get; set; }
+        public virtual float GradientRadius { get; private set; }
+
+        public virtual void SetGradientRadius(float gradientRadius) => GradientRadius = gradientRadius;
+
+        internal Rect Padding { get; private set; }
+
+        public virtual void SetPadding(int left, int top, int right, int bottom) => Padding = new Rect(left, top, right, bottom);
 
         public virtual int[] GetColors() => _colors;
 

@@ -51,6 +51,13 @@ namespace Android.Views
         Locale = 5,
     }
 
+    public enum ViewFocusability
+    {
+        NotFocusable = 0,
+        Focusable = 1,
+        FocusableAuto = 16,
+    }
+
     public enum LayerType
     {
         None = 0,
@@ -612,6 +619,20 @@ namespace Android.Views
 
         public virtual void Invalidate()
         {
+        }
+
+        public virtual void ComputeScroll()
+        {
+        }
+
+        public virtual void RefreshDrawableState()
+        {
+        }
+
+        // setFocusable(int): focusable, not focusable, or auto (focusable when clickable).
+        public virtual void SetFocusable(ViewFocusability focusable)
+        {
+            Focusable = focusable == ViewFocusability.Focusable || (focusable == ViewFocusability.FocusableAuto && Clickable);
         }
 
         public virtual void PostInvalidate()
@@ -1851,6 +1872,12 @@ namespace Android.Views
     public sealed class Display : Java.Lang.Object
     {
         public int DisplayId => 0;
+
+        [Obsolete]
+        public int Width => 0;
+
+        [Obsolete]
+        public int Height => 0;
         public SurfaceOrientation Rotation => SurfaceOrientation.Rotation0;
 
         public void GetMetrics(DisplayMetrics outMetrics)
@@ -2264,6 +2291,7 @@ namespace Android.Views
         public static ViewConfiguration Get(Context context) => new ViewConfiguration();
 
         public virtual int ScaledTouchSlop => 8;
+        public virtual int ScaledEdgeSlop => 12;
         public virtual int ScaledMinimumFlingVelocity => 50;
         public virtual int ScaledMaximumFlingVelocity => 8000;
         public virtual int ScaledPagingTouchSlop => 16;

@@ -431,6 +431,11 @@ namespace Android.Widget
             SetCompoundDrawables(Res(left), Res(top), Res(right), Res(bottom));
         }
 
+        public virtual void SetCompoundDrawablesRelative(Drawable start, Drawable top, Drawable end, Drawable bottom)
+        {
+            SetCompoundDrawables(start, top, end, bottom);
+        }
+
         public virtual void SetCompoundDrawablesRelativeWithIntrinsicBounds(Drawable start, Drawable top, Drawable end, Drawable bottom)
         {
             SetCompoundDrawables(start, top, end, bottom);
@@ -577,6 +582,37 @@ namespace Android.Widget
         public virtual void SelectAll() => SetSelectionInternal(0, Text.Length);
 
         public virtual void ExtendSelection(int index) => SetSelectionInternal(SelectionStart, index);
+    }
+
+    // A text view with a check mark; tapping it does not toggle it (its list does).
+    [Register("android/widget/CheckedTextView", DoNotGenerateAcw = true)]
+    public class CheckedTextView : TextView, ICheckable
+    {
+        public CheckedTextView(Context context) : base(context)
+        {
+        }
+
+        public CheckedTextView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+        }
+
+        public CheckedTextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
+        {
+        }
+
+        protected CheckedTextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public virtual bool Checked { get; set; }
+
+        public virtual void Toggle() => Checked = !Checked;
+
+        public virtual Drawable CheckMarkDrawable { get; set; }
+
+        public virtual void SetCheckMarkDrawable(int resId) => CheckMarkDrawable = resId == 0 ? null : new ResourceDrawable(resId);
+
+        public virtual ColorStateList CheckMarkTintList { get; set; }
     }
 
     [Register("android/widget/AutoCompleteTextView", DoNotGenerateAcw = true)]

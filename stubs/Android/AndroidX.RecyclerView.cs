@@ -292,6 +292,8 @@ namespace AndroidX.RecyclerView.Widget
         {
         }
 
+        public virtual void SetClipToPadding(bool clipToPadding) => ClipToPadding = clipToPadding;
+
         public virtual bool HasFixedSize { get; private set; }
 
         public virtual void SetHasFixedSize(bool hasFixedSize) => HasFixedSize = hasFixedSize;
@@ -547,7 +549,11 @@ namespace AndroidX.RecyclerView.Widget
             public int ItemViewType { get; internal set; } = InvalidType;
             public long ItemId { get; internal set; } = NoId;
 
-            public bool IsRecyclable => _recyclable;
+            public bool IsRecyclable
+            {
+                get => _recyclable;
+                set => _recyclable = value;
+            }
 
             public void SetIsRecyclable(bool recyclable) => _recyclable = recyclable;
 
