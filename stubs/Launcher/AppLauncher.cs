@@ -902,6 +902,23 @@ namespace Zaldazo.Launcher
             CurrentActivity?.OnBackPressed();
         });
 
+        /// <summary>The notifications the app has posted and not cancelled (the status bar).</summary>
+        public IReadOnlyList<Android.Service.Notification.StatusBarNotification> Notifications
+            => (Application?.GetSystemService(Context.NotificationService) as NotificationManager)?.GetActiveNotifications()
+               ?? new Android.Service.Notification.StatusBarNotification[0];
+
+        /// <summary>Taps a notification in the status bar: its content intent is sent, and an auto-cancel one goes away.</summary>
+        public void OpenNotification(int id)
+        {
+            var posted = Notifications.FirstOrDefault(n => n.Id == id) ?? throw new ArgumentException("No notification " + id);
+            Step(() =>
+            {
+                if (posted.Notification.Flags.HasFlag(NotificationFlags.AutoCancel))
+                    ((NotificationManager)Application.GetSystemService(Context.NotificationService)).Cancel(posted.Tag, posted.Id);
+                posted.Notification.ContentIntent?.Send();
+            });
+        }
+
         /// <summary>Lets <paramref name="ms"/> of time pass (work posted with a delay within it runs), as a user waiting on a screen.</summary>
         public void Wait(int ms = 1000)
         {

@@ -182,6 +182,8 @@ namespace Zaldazo.Launcher
                 sb.AppendLine("menu: " + string.Join(" | ", Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Where(i => i.IsVisible)
                     .Select(i => (IdName(launcher, i.ItemId) ?? "-") + (i.TitleFormatted != null ? " " + Quote(i.TitleFormatted.ToString()) : ""))));
             foreach (var toast in launcher.Toasts) sb.AppendLine("toast: " + Quote(toast));
+            foreach (var n in launcher.Notifications)
+                sb.AppendLine("notification " + n.Id + ": " + Quote(n.Notification.Title ?? "") + " " + Quote(n.Notification.Text ?? ""));
             return sb.ToString();
         }
     }
