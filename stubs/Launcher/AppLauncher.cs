@@ -773,6 +773,16 @@ namespace Zaldazo.Launcher
             Step(() => Touch(view, item));
         }
 
+        static View FirstClickable(View v)
+        {
+            if (v == null || v.Visibility != ViewStates.Visible) return null;
+            if (v.HasOnClickListeners) return v;
+            if (v is ViewGroup g)
+                for (int i = 0; i < g.ChildCount; i++)
+                    if (FirstClickable(g.GetChildAt(i)) is View found) return found;
+            return null;
+        }
+
         void Touch(View view, IMenuItem item)
         {
             if (item != null)
@@ -863,9 +873,9 @@ namespace Zaldazo.Launcher
                 case RecyclerView r:
                     // A row beyond the laid-out ones is scrolled to first, as a finger would.
                     if (r.FindViewHolderForAdapterPosition(n) == null) r.LayoutChildren(Math.Max(VisibleRows, n + 1));
+                    // The finger lands on the row; where the row itself takes no taps, on the first part of it that does.
                     var item = r.FindViewHolderForAdapterPosition(n).ItemView;
-                    if (!item.PerformClick())
-                        item.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, MetaKeyStates.None));
+                    Touch(item.HasOnClickListeners ? item : FirstClickable(item) ?? item, null);
                     break;
                 case AbsSpinner s:
                     s.SetSelection(n);
