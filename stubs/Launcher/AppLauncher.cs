@@ -81,8 +81,27 @@ namespace Zaldazo.Launcher
         public Activity CurrentActivity => stack.Count == 0 ? null : stack[stack.Count - 1].Activity;
         public IMenu CurrentMenu => stack.Count == 0 ? null : stack[stack.Count - 1].Menu;
         /// <summary>The topmost dialog now showing, or null.</summary>
-        public Dialog CurrentDialog { get { lock (dialogs) return dialogs.LastOrDefault(d => d.IsShowing); } }
-        public IReadOnlyList<Dialog> ShowingDialogs { get { lock (dialogs) return dialogs.Where(d => d.IsShowing).ToList(); } }
+        public Dialog CurrentDialog => ShowingDialogs.LastOrDefault();
+        /// <summary>The dialogs showing on the screen now: those of the top activity's window (or of no activity), in order.</summary>
+        public IReadOnlyList<Dialog> ShowingDialogs
+        {
+            get
+            {
+                List<Dialog> showing;
+                lock (dialogs) showing = dialogs.Where(d => d.IsShowing).ToList();
+                return showing.Where(d => OwnerActivity(d.Context) is not Activity a || a == CurrentActivity).ToList();
+            }
+        }
+
+        // A destroyed activity's window goes with its dialogs (Android removes them without the dialogs' dismiss callbacks).
+        void DropDialogs(Activity activity) { lock (dialogs) dialogs.RemoveAll(d => OwnerActivity(d.Context) == activity); }
+
+        static Activity OwnerActivity(Context context)
+        {
+            for (int i = 0; context != null && i < 10; i++, context = (context as ContextWrapper)?.BaseContext)
+                if (context is Activity a) return a;
+            return null;
+        }
 
         /// <summary>
         /// Called during a step when the app waits (on a timer or its async work) with another screen up than when the
@@ -490,7 +509,7 @@ namespace Zaldazo.Launcher
             if (record.State == State.Resumed) MoveTo(record, State.Started);
             instrumentation.CallActivityOnSaveInstanceState(activity, saved);
             MoveTo(record, State.Destroyed);
-            foreach (var d in ShowingDialogs.Where(d => d.Context == activity)) d.Dismiss();
+            DropDialogs(activity);
             var fresh = (Activity)Create(record.Type);
             Instrumentation.Attach(fresh, Application, activity.Intent);
             record.Activity = fresh;
@@ -530,7 +549,7 @@ namespace Zaldazo.Launcher
                 instrumentation.CallActivityOnActivityResult(record.Caller, record.RequestCode, record.Activity.ResultCode, record.Activity.ResultData);
             if (wasTop && next != null && Top == next) MoveTo(next, State.Resumed);
             MoveTo(record, State.Destroyed);
-            foreach (var d in ShowingDialogs.Where(d => d.Context == record.Activity)) d.Dismiss();
+            DropDialogs(record.Activity);
         }
 
         // The system clears an activity (task flags, launch modes, NoHistory): it is destroyed without resuming what was below.
@@ -538,7 +557,7 @@ namespace Zaldazo.Launcher
         {
             if (!stack.Remove(record)) return;
             MoveTo(record, State.Destroyed);
-            foreach (var d in ShowingDialogs.Where(d => d.Context == record.Activity)) d.Dismiss();
+            DropDialogs(record.Activity);
         }
 
         void MoveTo(Record r, State target)
