@@ -403,6 +403,7 @@ namespace Android.App
 
         public virtual void SetTitle(string title) => Title = title;
         public virtual void SetTitle(int titleId) => Title = Context?.GetString(titleId);
+        public virtual void SetTitle(Java.Lang.ICharSequence title) => SetTitle(title?.ToString());
         public virtual void SetContentView(int layoutResID) => contentView = LayoutInflater.Inflate(layoutResID, null);
         public virtual void SetContentView(View view) => contentView = view;
         public virtual View FindViewById(int id) => contentView?.FindViewById(id);
@@ -512,6 +513,8 @@ namespace Android.App
         internal bool Cancelable = true;
         internal View View;
         internal string[] Items;
+        /// <summary>A list adapter given instead of items; the rows' text is read from it when the dialog is made.</summary>
+        internal Android.Widget.IListAdapter Adapter;
         internal int CheckedItem = -1;
         internal View CustomTitle;
         internal EventHandler<DialogClickEventArgs> ItemHandler;
@@ -526,6 +529,11 @@ namespace Android.App
         internal void CopyTo(AlertParams o)
         {
             o.Title = Title; o.Message = Message; o.Cancelable = Cancelable; o.View = View; o.Items = Items; o.ItemHandler = ItemHandler;
+            if (Adapter != null)
+            {
+                o.Items = new string[Adapter.Count];
+                for (var i = 0; i < o.Items.Length; i++) o.Items[i] = Adapter.GetItem(i)?.ToString();
+            }
             o.CheckedItem = CheckedItem; o.CustomTitle = CustomTitle; o.SingleChoice = SingleChoice;
             foreach (var b in Buttons) o.Buttons[b.Key] = b.Value;
         }

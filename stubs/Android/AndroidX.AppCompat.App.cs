@@ -135,6 +135,7 @@ namespace AndroidX.AppCompat.App
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) => SetPositiveButton(Context.GetString(textId), handler);
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) { p.SetButton(AlertParams.Negative, text, handler); return this; }
             public Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) { p.Items = items; p.CheckedItem = checkedItem; p.SingleChoice = true; p.ItemHandler = handler; return this; }
+            public Builder SetSingleChoiceItems(Android.Widget.IListAdapter adapter, int checkedItem, EventHandler<DialogClickEventArgs> handler) { p.Adapter = adapter; p.CheckedItem = checkedItem; p.SingleChoice = true; p.ItemHandler = handler; return this; }
             public Builder SetCustomTitle(View customTitleView) { p.CustomTitle = customTitleView; return this; }
 
             public AlertDialog Create()
