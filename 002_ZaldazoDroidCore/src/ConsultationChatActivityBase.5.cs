@@ -35,6 +35,7 @@ using Xamarin.Android.ChatInputView.Lib.Enums;
 using AndroidX.RecyclerView.Widget;
 using Humanizer;
 using ServiceStack;
+using StringBuilder = System.Text.StringBuilder;
 
 namespace Zaldazo.Droid.Core
 {

@@ -33,6 +33,11 @@ namespace Zaldazo.Backend.Service.ServiceModel
         /// Filled only when Allowed is true; ErrorMessage carries the reason otherwise.
         /// </summary>
         public String OpenTokSessionIdToken { get; set; }
+        public String OpenTokPublicKey { get; set; }
+        public String OpenTokSessionId { get; set; }
+        public String OpenTokKey { get; set; }
+        public String GUID { get; set; }
+        public String CallId { get; set; }
         public ResponseStatus ResponseStatus { get; set; }
     }
     #endregion

@@ -31,6 +31,11 @@ namespace Zaldazo.Backend.Service.ServiceModel
         public Boolean Allowed { get; set; }
         public String ErrorMessage { get; set; }
         public String OpenTokSessionIdToken { get; set; }
+        public String OpenTokPublicKey { get; set; }
+        public String OpenTokSessionId { get; set; }
+        public String OpenTokKey { get; set; }
+        public String GUID { get; set; }
+        public String CallId { get; set; }
         public ResponseStatus ResponseStatus { get; set; }
     }
     #endregion

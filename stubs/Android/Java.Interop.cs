@@ -494,6 +494,14 @@ namespace Java.Interop
         }
     }
 
+    public static class JavaObjectExtensions
+    {
+        /// <summary>The same Java object seen as another bound type (checked like a Java cast).</summary>
+        public static TResult? JavaCast<TResult> (this Android.Runtime.IJavaObject? instance)
+            where TResult : class, Android.Runtime.IJavaObject
+            => Android.Runtime.Extensions.JavaCast<TResult> (instance);
+    }
+
     public static class EventHelper
     {
         /// <summary>

@@ -394,6 +394,28 @@ namespace Java.Lang
         public static ICharSequence? SubSequence (this ICharSequence self, int start, int end) => self.SubSequenceFormatted (start, end);
     }
 
+    /// <summary>java.lang.StringBuilder: a growing text.</summary>
+    [Register ("java/lang/StringBuilder", DoNotGenerateAcw = true)]
+    public sealed class StringBuilder : Object, ICharSequence
+    {
+        readonly System.Text.StringBuilder text = new System.Text.StringBuilder ();
+
+        public StringBuilder () { }
+
+        public StringBuilder Append (string? value)
+        {
+            text.Append (value ?? "null");
+            return this;
+        }
+
+        public char CharAt (int index) => text [index];
+        public int Length () => text.Length;
+        public ICharSequence? SubSequenceFormatted (int start, int end) => new String (text.ToString (start, end - start));
+        public override string ToString () => text.ToString ();
+        public IEnumerator<char> GetEnumerator () => text.ToString ().GetEnumerator ();
+        IEnumerator IEnumerable.GetEnumerator () => GetEnumerator ();
+    }
+
     [Register ("java/lang/String", DoNotGenerateAcw = true)]
     public sealed partial class String : Object, ICharSequence, IComparable, Java.IO.ISerializable
     {
