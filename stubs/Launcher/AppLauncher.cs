@@ -113,6 +113,7 @@ namespace Zaldazo.Launcher
         public AppLauncher(string appAssemblyPath = null)
         {
             NetworkActivity.Start();
+            Toast.Shown += ToastShown;
             var path = Path.GetFullPath(appAssemblyPath ?? FindDefaultApp());
             AppDirectory = Path.GetDirectoryName(path);
             AppDomain.CurrentDomain.AssemblyResolve += ResolveFromAppDirectory;
@@ -189,9 +190,8 @@ namespace Zaldazo.Launcher
                 LayoutInflater.Resolver = Inflater.Inflate;
                 MenuInflater.Resolver = Inflater.InflateMenu;
                 Android.Content.Res.Resources.Source = Resources;
-                // The window's action bar comes from the theme (when the stand-in has the hook for it).
-                typeof(AndroidX.AppCompat.App.AppCompatActivity).GetProperty("WindowActionBar", BindingFlags.Public | BindingFlags.Static)
-                    ?.SetValue(null, new Func<Activity, bool>(HasWindowActionBar));
+                // The window's action bar comes from the theme.
+                AndroidX.AppCompat.App.AppCompatActivity.WindowActionBar = HasWindowActionBar;
 
                 // The process lives on until Kill(): a later start finds the application made and its task as it was.
                 if (Application == null)
@@ -626,11 +626,10 @@ namespace Zaldazo.Launcher
             BindMainThread();
             SynchronizationContext.SetSynchronizationContext(context);
             var crashes = new List<Exception>();
-            Toasts.Clear();
+            lock (Toasts) Toasts.Clear();
             try
             {
                 Guard(action, crashes);
-                CaptureToast();
                 Settle(crashes);
                 if (Top is Record top && top.State == State.Resumed) Guard(() => CreateMenu(top), crashes);
             }
@@ -664,7 +663,6 @@ namespace Zaldazo.Launcher
                 while (TakePending() is Action op)
                 {
                     Guard(op, crashes);
-                    CaptureToast();
                     progressed = true;
                 }
                 int ran = 0;
@@ -704,17 +702,12 @@ namespace Zaldazo.Launcher
             bool changed = false;
             foreach (var root in Roots())
                 changed |= Layout(root);
-            CaptureToast();
             return changed;
         }
 
-        void CaptureToast()
+        void ToastShown(Toast toast)
         {
-            if (Toast.LastShown is Toast toast)
-            {
-                Toasts.Add(toast.ToString());
-                Toast.LastShown = null;
-            }
+            if (ActivityHost.Current == this) lock (Toasts) Toasts.Add(toast.ToString());
         }
 
         bool Layout(View v)
