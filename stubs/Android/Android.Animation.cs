@@ -104,26 +104,6 @@ namespace Android.Animation
         }
     }
 
-    [Register("android/animation/AnimatorListenerAdapter", DoNotGenerateAcw = true)]
-    public abstract class AnimatorListenerAdapter : Java.Lang.Object, Animator.IAnimatorListener
-    {
-        public virtual void OnAnimationCancel(Animator animation)
-        {
-        }
-
-        public virtual void OnAnimationEnd(Animator animation)
-        {
-        }
-
-        public virtual void OnAnimationRepeat(Animator animation)
-        {
-        }
-
-        public virtual void OnAnimationStart(Animator animation)
-        {
-        }
-    }
-
     // The animated value jumps to its last value on Start; update listeners see that value once.
     [Register("android/animation/ValueAnimator", DoNotGenerateAcw = true)]
     public class ValueAnimator : Animator
@@ -292,89 +272,6 @@ namespace Android.Animation
         }
     }
 
-    [Register("android/animation/AnimatorSet", DoNotGenerateAcw = true)]
-    public sealed class AnimatorSet : Animator
-    {
-        readonly List<Animator> _items = new List<Animator>();
-        long _duration = -1;
-
-        public override long Duration => _duration;
-        public override long StartDelay { get; set; }
-        public override bool IsRunning => false;
-
-        public override Animator SetDuration(long duration)
-        {
-            _duration = duration;
-            return this;
-        }
-
-        public void PlayTogether(params Animator[] items) => _items.AddRange(items);
-
-        public void PlaySequentially(params Animator[] items) => _items.AddRange(items);
-
-        public Builder Play(Animator anim)
-        {
-            _items.Add(anim);
-            return new Builder(this);
-        }
-
-        internal override void RunToEnd()
-        {
-            foreach (var item in _items)
-                item.Start();
-        }
-
-        public sealed class Builder : Java.Lang.Object
-        {
-            readonly AnimatorSet _set;
-
-            internal Builder(AnimatorSet set) => _set = set;
-
-            public Builder With(Animator anim)
-            {
-                _set._items.Add(anim);
-                return this;
-            }
-
-            public Builder Before(Animator anim)
-            {
-                _set._items.Add(anim);
-                return this;
-            }
-
-            public Builder After(Animator anim)
-            {
-                _set._items.Insert(0, anim);
-                return this;
-            }
-        }
-    }
-
-    [Register("android/animation/LayoutTransition", DoNotGenerateAcw = true)]
-    public class LayoutTransition : Java.Lang.Object
-    {
-        public virtual void EnableTransitionType(LayoutTransitionType transitionType)
-        {
-        }
-
-        public virtual void SetDuration(long duration)
-        {
-        }
-    }
-
-    public enum LayoutTransitionType
-    {
-        ChangeAppearing = 0,
-        ChangeDisappearing = 1,
-        Appearing = 2,
-        Disappearing = 3,
-        Changing = 4,
-    }
-
-    [Register("android/animation/ArgbEvaluator", DoNotGenerateAcw = true)]
-    public class ArgbEvaluator : Java.Lang.Object
-    {
-    }
 }
 
 namespace Android.Transitions
@@ -433,16 +330,6 @@ namespace Android.Transitions
         public Slide(GravityFlags slideEdge)
         {
         }
-    }
-
-    [Register("android/transition/AutoTransition", DoNotGenerateAcw = true)]
-    public class AutoTransition : Transition
-    {
-    }
-
-    [Register("android/transition/ChangeBounds", DoNotGenerateAcw = true)]
-    public class ChangeBounds : Transition
-    {
     }
 
     // Changes made after this call simply take effect; no transition runs.

@@ -225,29 +225,6 @@ namespace Android.Graphics
         }
     }
 
-    [Register("android/graphics/PointF", DoNotGenerateAcw = true)]
-    public class PointF : Java.Lang.Object
-    {
-        public PointF()
-        {
-        }
-
-        public PointF(float x, float y)
-        {
-            X = x;
-            Y = y;
-        }
-
-        public float X { get; set; }
-        public float Y { get; set; }
-
-        public void Set(float x, float y)
-        {
-            X = x;
-            Y = y;
-        }
-    }
-
     [Register("android/graphics/Rect", DoNotGenerateAcw = true)]
     public sealed class Rect : Java.Lang.Object
     {
@@ -483,46 +460,6 @@ namespace Android.Graphics
         internal PorterDuff.Mode Mode { get; }
     }
 
-    [Register("android/graphics/ColorMatrixColorFilter", DoNotGenerateAcw = true)]
-    public class ColorMatrixColorFilter : ColorFilter
-    {
-        public ColorMatrixColorFilter(ColorMatrix matrix)
-        {
-        }
-
-        public ColorMatrixColorFilter(float[] array)
-        {
-        }
-    }
-
-    [Register("android/graphics/ColorMatrix", DoNotGenerateAcw = true)]
-    public class ColorMatrix : Java.Lang.Object
-    {
-        public virtual void SetSaturation(float sat)
-        {
-        }
-    }
-
-    [Register("android/graphics/BlendModeColorFilter", DoNotGenerateAcw = true)]
-    public sealed class BlendModeColorFilter : ColorFilter
-    {
-        public BlendModeColorFilter(int color, BlendMode mode)
-        {
-        }
-    }
-
-    [Register("android/graphics/BlendMode", DoNotGenerateAcw = true)]
-    public sealed class BlendMode : Java.Lang.Object
-    {
-        BlendMode()
-        {
-        }
-
-        public static BlendMode SrcAtop { get; } = new BlendMode();
-        public static BlendMode SrcIn { get; } = new BlendMode();
-        public static BlendMode Multiply { get; } = new BlendMode();
-    }
-
     [Register("android/graphics/Xfermode", DoNotGenerateAcw = true)]
     public class Xfermode : Java.Lang.Object
     {
@@ -572,19 +509,6 @@ namespace Android.Graphics
         }
     }
 
-    [Register("android/graphics/BitmapShader", DoNotGenerateAcw = true)]
-    public class BitmapShader : Shader
-    {
-        public BitmapShader(Bitmap bitmap, Shader.TileMode tileX, Shader.TileMode tileY)
-        {
-        }
-    }
-
-    [Register("android/graphics/MaskFilter", DoNotGenerateAcw = true)]
-    public class MaskFilter : Java.Lang.Object
-    {
-    }
-
     [Flags]
     public enum PaintFlags
     {
@@ -606,11 +530,6 @@ namespace Android.Graphics
         Opaque = -1,
         Rgba8888 = 1,
         Rgb565 = 4,
-    }
-
-    public enum FontMetricsInt
-    {
-        None = 0,
     }
 
     [Register("android/graphics/Paint", DoNotGenerateAcw = true)]
@@ -666,7 +585,6 @@ namespace Android.Graphics
         public virtual Shader SetShader(Shader shader) => Shader = shader;
         public virtual ColorFilter SetColorFilter(ColorFilter filter) => ColorFilter = filter;
         public virtual Xfermode SetXfermode(Xfermode xfermode) => Xfermode = xfermode;
-        public virtual MaskFilter SetMaskFilter(MaskFilter maskfilter) => maskfilter;
         public virtual void SetARGB(int a, int r, int g, int b) => Color = new Color(r, g, b, a);
         public virtual void SetShadowLayer(float radius, float dx, float dy, Color shadowColor)
         {
@@ -876,16 +794,6 @@ namespace Android.Graphics
         public virtual void DrawText(Java.Lang.ICharSequence text, int start, int end, float x, float y, Paint paint)
         {
         }
-    }
-
-    public enum BitmapConfigValue
-    {
-        Alpha8 = 1,
-        Rgb565 = 3,
-        Argb4444 = 4,
-        Argb8888 = 5,
-        RgbaF16 = 6,
-        Hardware = 7,
     }
 
     // A bitmap keeps its size and, when decoded from a file or stream, the encoded bytes; it holds no pixels.
@@ -1139,24 +1047,6 @@ namespace Android.Graphics
         }
     }
 
-    [Register("android/graphics/Outline", DoNotGenerateAcw = true)]
-    public sealed class Outline : Java.Lang.Object
-    {
-        public float Alpha { get; set; }
-
-        public void SetRect(int left, int top, int right, int bottom)
-        {
-        }
-
-        public void SetRoundRect(int left, int top, int right, int bottom, float radius)
-        {
-        }
-
-        public void SetOval(int left, int top, int right, int bottom)
-        {
-        }
-    }
-
     [Register("android/graphics/ImageDecoder", DoNotGenerateAcw = true)]
     public sealed class ImageDecoder : Java.Lang.Object
     {
@@ -1249,18 +1139,12 @@ namespace Android.Graphics.Drawables
         {
         }
 
-        public virtual ConstantState GetConstantState() => null;
-
         public static Drawable CreateFromPath(string pathName)
         {
             var bitmap = BitmapFactory.DecodeFile(pathName);
             return bitmap == null ? null : new BitmapDrawable(bitmap);
         }
 
-        public abstract class ConstantState : Java.Lang.Object
-        {
-            public abstract Drawable NewDrawable();
-        }
     }
 
     /// <summary>A drawable from a resource id (what ContextCompat.GetDrawable and SetImageResource give here).</summary>
@@ -1456,96 +1340,6 @@ namespace Android.Graphics.Drawables
         public virtual bool SetDrawableByLayerId(int id, Drawable drawable) => false;
     }
 
-    [Register("android/graphics/drawable/StateListDrawable", DoNotGenerateAcw = true)]
-    public class StateListDrawable : Drawable
-    {
-        readonly List<KeyValuePair<int[], Drawable>> _states = new List<KeyValuePair<int[], Drawable>>();
-
-        public virtual void AddState(int[] stateSet, Drawable drawable) => _states.Add(new KeyValuePair<int[], Drawable>(stateSet, drawable));
-    }
-
-    [Register("android/graphics/drawable/InsetDrawable", DoNotGenerateAcw = true)]
-    public class InsetDrawable : Drawable
-    {
-        public InsetDrawable(Drawable drawable, int inset)
-        {
-            Drawable = drawable;
-        }
-
-        public InsetDrawable(Drawable drawable, int insetLeft, int insetTop, int insetRight, int insetBottom)
-        {
-            Drawable = drawable;
-        }
-
-        public Drawable Drawable { get; }
-    }
-
-    [Register("android/graphics/drawable/RippleDrawable", DoNotGenerateAcw = true)]
-    public class RippleDrawable : LayerDrawable
-    {
-        public RippleDrawable(ColorStateList color, Drawable content, Drawable mask) : base(content == null ? Array.Empty<Drawable>() : new[] { content })
-        {
-        }
-    }
-
-    [Register("android/graphics/drawable/ShapeDrawable", DoNotGenerateAcw = true)]
-    public class ShapeDrawable : Drawable
-    {
-        public ShapeDrawable()
-        {
-        }
-
-        public ShapeDrawable(Shapes.Shape s)
-        {
-            Shape = s;
-        }
-
-        public virtual Shapes.Shape Shape { get; set; }
-        public virtual Paint Paint { get; } = new Paint();
-        public virtual int IntrinsicWidthValue { get; set; }
-
-        public virtual void SetIntrinsicWidth(int width)
-        {
-        }
-
-        public virtual void SetIntrinsicHeight(int height)
-        {
-        }
-    }
-
-    [Register("android/graphics/drawable/AnimationDrawable", DoNotGenerateAcw = true)]
-    public class AnimationDrawable : Drawable
-    {
-        public virtual bool IsRunning { get; private set; }
-        public virtual bool OneShot { get; set; }
-
-        public virtual void Start() => IsRunning = true;
-
-        public virtual void Stop() => IsRunning = false;
-
-        public virtual void AddFrame(Drawable frame, int duration)
-        {
-        }
-    }
-
-    [Register("android/graphics/drawable/TransitionDrawable", DoNotGenerateAcw = true)]
-    public class TransitionDrawable : LayerDrawable
-    {
-        public TransitionDrawable(Drawable[] layers) : base(layers)
-        {
-        }
-
-        public virtual void StartTransition(int durationMillis)
-        {
-        }
-
-        public virtual void ReverseTransition(int duration)
-        {
-        }
-
-        public virtual bool CrossFadeEnabled { get; set; }
-    }
-
     [Register("android/graphics/drawable/Icon", DoNotGenerateAcw = true)]
     public sealed class Icon : Java.Lang.Object
     {
@@ -1558,48 +1352,13 @@ namespace Android.Graphics.Drawables
         public static Icon CreateWithBitmap(Bitmap bits) => new Icon();
     }
 
-    [Register("android/graphics/drawable/Animatable", "", "Android.Graphics.Drawables.IAnimatableInvoker")]
-    public interface IAnimatable : IJavaObject
-    {
-        bool IsRunning { get; }
-        void Start();
-        void Stop();
-    }
 }
 
 namespace Android.Graphics.Drawables.Shapes
 {
-    [Register("android/graphics/drawable/shapes/Shape", DoNotGenerateAcw = true)]
-    public abstract class Shape : Java.Lang.Object
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
     {
-        public virtual float Width { get; private set; }
-        public virtual float Height { get; private set; }
-
-        public virtual void Resize(float width, float height)
-        {
-            Width = width;
-            Height = height;
-        }
-
-        public abstract void Draw(Canvas canvas, Paint paint);
-    }
-
-    public class RectShape : Shape
-    {
-        public override void Draw(Canvas canvas, Paint paint)
-        {
-        }
-    }
-
-    public class OvalShape : RectShape
-    {
-    }
-
-    public class RoundRectShape : RectShape
-    {
-        public RoundRectShape(float[] outerRadii, RectF inset, float[] innerRadii)
-        {
-        }
     }
 }
 
@@ -1689,10 +1448,8 @@ namespace Android.Graphics.Pdf
 
 namespace Android.Graphics.Fonts
 {
-    [Register("android/graphics/fonts/FontStyle", DoNotGenerateAcw = true)]
-    public sealed class FontStyle : Java.Lang.Object
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
     {
-        public const int FontWeightNormal = 400;
-        public const int FontWeightBold = 700;
     }
 }

@@ -127,40 +127,6 @@ namespace Android.Text
         ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend);
     }
 
-    // Keeps at most Max characters, as InputFilter.LengthFilter does.
-    [Register("android/text/InputFilter$LengthFilter", DoNotGenerateAcw = true)]
-    public class InputFilterLengthFilter : Java.Lang.Object, IInputFilter
-    {
-        public InputFilterLengthFilter(int max)
-        {
-            Max = max;
-        }
-
-        public virtual int Max { get; }
-
-        public virtual ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
-        {
-            int keep = Max - (dest.Length() - (dend - dstart));
-            if (keep <= 0)
-                return new Java.Lang.String("");
-            if (keep >= end - start)
-                return null;
-            keep += start;
-            return source.SubSequenceFormatted(start, keep);
-        }
-    }
-
-    [Register("android/text/InputFilter$AllCaps", DoNotGenerateAcw = true)]
-    public class InputFilterAllCaps : Java.Lang.Object, IInputFilter
-    {
-        public virtual ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
-        {
-            var text = source.ToString().Substring(start, end - start);
-            var upper = text.ToUpperInvariant();
-            return upper == text ? null : new Java.Lang.String(upper);
-        }
-    }
-
     public class TextChangedEventArgs : EventArgs
     {
         public TextChangedEventArgs(IEnumerable<char> text, int start, int beforeCount, int afterCount)
@@ -458,14 +424,6 @@ namespace Android.Text
         public SpannableStringBuilder Append(string text, Java.Lang.Object what, SpanTypes flags) => Append(new Java.Lang.String(text), what, flags);
     }
 
-    [Register("android/text/Editable$Factory", DoNotGenerateAcw = true)]
-    public class EditableFactory : Java.Lang.Object
-    {
-        public static EditableFactory Instance { get; } = new EditableFactory();
-
-        public virtual IEditable NewEditable(ICharSequence source) => new SpannableStringBuilder(source);
-    }
-
     [Register("android/text/TextUtils", DoNotGenerateAcw = true)]
     public class TextUtils : Java.Lang.Object
     {
@@ -546,13 +504,6 @@ namespace Android.Text
         SeparatorLineBreakBlockquote = 32,
     }
 
-    [Flags]
-    public enum ToHtmlOptions
-    {
-        ParagraphLinesConsecutive = 0,
-        ParagraphLinesIndividual = 1,
-    }
-
     // Converts HTML to its text: tags go, line and paragraph breaks become new lines and entities are decoded.
     [Register("android/text/Html", DoNotGenerateAcw = true)]
     public class Html : Java.Lang.Object
@@ -597,13 +548,6 @@ namespace Android.Text
         public int LinkColor { get; set; }
         public float Density { get; set; } = 1f;
         public int[] DrawableState { get; set; }
-    }
-
-    public enum LayoutAlignment
-    {
-        AlignNormal = 0,
-        AlignOpposite = 1,
-        AlignCenter = 2,
     }
 
     // Lines are the text's new-line separated parts; offsets count characters.
@@ -666,20 +610,6 @@ namespace Android.Text
             public static Alignment AlignCenter { get; } = new Alignment();
             public static Alignment AlignNormal { get; } = new Alignment();
             public static Alignment AlignOpposite { get; } = new Alignment();
-        }
-    }
-
-    [Register("android/text/StaticLayout", DoNotGenerateAcw = true)]
-    public class StaticLayout : Layout
-    {
-        public StaticLayout(ICharSequence source, TextPaint paint, int width, Alignment align, float spacingmult, float spacingadd, bool includepad)
-            : base(source, paint, width, align, spacingmult, spacingadd)
-        {
-        }
-
-        public StaticLayout(string source, TextPaint paint, int width, Alignment align, float spacingmult, float spacingadd, bool includepad)
-            : base(new Java.Lang.String(source), paint, width, align, spacingmult, spacingadd)
-        {
         }
     }
 
@@ -771,25 +701,6 @@ namespace Android.Text.Style
         public virtual int SpanTypeId => 2;
 
         public override void UpdateDrawState(TextPaint ds) => ds.Color = new Color(ForegroundColor);
-    }
-
-    [Register("android/text/style/BackgroundColorSpan", DoNotGenerateAcw = true)]
-    public class BackgroundColorSpan : CharacterStyle, IUpdateAppearance, IParcelableSpan
-    {
-        public BackgroundColorSpan(Color color)
-        {
-            BackgroundColor = color;
-        }
-
-        public BackgroundColorSpan(int color)
-        {
-            BackgroundColor = color;
-        }
-
-        public virtual int BackgroundColor { get; }
-        public virtual int SpanTypeId => 12;
-
-        public override void UpdateDrawState(TextPaint ds) => ds.BgColor = BackgroundColor;
     }
 
     [Register("android/text/style/RelativeSizeSpan", DoNotGenerateAcw = true)]
@@ -894,16 +805,6 @@ namespace Android.Text.Style
         public override void UpdateMeasureState(TextPaint textPaint) => textPaint.BaselineShift += (int)(textPaint.Ascent() / 2);
     }
 
-    [Register("android/text/style/SubscriptSpan", DoNotGenerateAcw = true)]
-    public class SubscriptSpan : MetricAffectingSpan, IParcelableSpan
-    {
-        public virtual int SpanTypeId => 15;
-
-        public override void UpdateDrawState(TextPaint textPaint) => textPaint.BaselineShift -= (int)(textPaint.Ascent() / 2);
-
-        public override void UpdateMeasureState(TextPaint textPaint) => textPaint.BaselineShift -= (int)(textPaint.Ascent() / 2);
-    }
-
     [Register("android/text/style/ClickableSpan", DoNotGenerateAcw = true)]
     public abstract class ClickableSpan : CharacterStyle, IUpdateAppearance
     {
@@ -943,34 +844,6 @@ namespace Android.Text.Style
         }
     }
 
-    [Register("android/text/style/ImageSpan", DoNotGenerateAcw = true)]
-    public class ImageSpan : MetricAffectingSpan
-    {
-        public ImageSpan(Android.Graphics.Drawables.Drawable drawable)
-        {
-            Drawable = drawable;
-        }
-
-        public ImageSpan(Context context, int resourceId)
-        {
-            Drawable = new Android.Graphics.Drawables.ResourceDrawable(resourceId);
-        }
-
-        public ImageSpan(Context context, Bitmap bitmap)
-        {
-            Drawable = new Android.Graphics.Drawables.BitmapDrawable(bitmap);
-        }
-
-        public virtual Android.Graphics.Drawables.Drawable Drawable { get; }
-
-        public override void UpdateDrawState(TextPaint tp)
-        {
-        }
-
-        public override void UpdateMeasureState(TextPaint textPaint)
-        {
-        }
-    }
 }
 
 namespace Android.Text.Method
@@ -990,12 +863,6 @@ namespace Android.Text.Method
         void OnFocusChanged(View view, ICharSequence sourceText, bool focused, FocusSearchDirection direction, Android.Graphics.Rect previouslyFocusedRect);
     }
 
-    [Register("android/text/method/KeyListener", "", "Android.Text.Method.IKeyListenerInvoker")]
-    public interface IKeyListener : IJavaObject, IDisposable
-    {
-        InputTypes InputType { get; }
-    }
-
     [Register("android/text/method/BaseMovementMethod", DoNotGenerateAcw = true)]
     public class BaseMovementMethod : Java.Lang.Object, IMovementMethod
     {
@@ -1012,14 +879,6 @@ namespace Android.Text.Method
     public class ScrollingMovementMethod : BaseMovementMethod
     {
         public static IMovementMethod Instance { get; } = new ScrollingMovementMethod();
-    }
-
-    [Register("android/text/method/ArrowKeyMovementMethod", DoNotGenerateAcw = true)]
-    public class ArrowKeyMovementMethod : BaseMovementMethod
-    {
-        public static IMovementMethod Instance { get; } = new ArrowKeyMovementMethod();
-
-        public override bool CanSelectArbitrarily() => true;
     }
 
     // A tap (Up) on a ClickableSpan runs its OnClick; the offset comes from the text layout.
@@ -1091,56 +950,6 @@ namespace Android.Text.Method
         }
     }
 
-    [Register("android/text/method/SingleLineTransformationMethod", DoNotGenerateAcw = true)]
-    public class SingleLineTransformationMethod : ReplacementTransformationMethod
-    {
-        public static SingleLineTransformationMethod Instance { get; } = new SingleLineTransformationMethod();
-    }
-
-    [Register("android/text/method/NumberKeyListener", DoNotGenerateAcw = true)]
-    public abstract class NumberKeyListener : Java.Lang.Object, IKeyListener, IInputFilter
-    {
-        protected abstract char[] GetAcceptedChars();
-
-        public abstract InputTypes InputType { get; }
-
-        public virtual ICharSequence FilterFormatted(ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend)
-        {
-            var accepted = new HashSet<char>(GetAcceptedChars());
-            var text = source.ToString().Substring(start, end - start);
-            var kept = new System.Text.StringBuilder();
-            foreach (var c in text)
-                if (accepted.Contains(c))
-                    kept.Append(c);
-            return kept.Length == text.Length ? null : new Java.Lang.String(kept.ToString());
-        }
-    }
-
-    // Accepts only the given characters.
-    [Register("android/text/method/DigitsKeyListener", DoNotGenerateAcw = true)]
-    public class DigitsKeyListener : NumberKeyListener
-    {
-        readonly char[] _accepted;
-
-        public DigitsKeyListener() : this("0123456789")
-        {
-        }
-
-        DigitsKeyListener(string accepted)
-        {
-            _accepted = accepted.ToCharArray();
-        }
-
-        public static DigitsKeyListener GetInstance(string accepted) => new DigitsKeyListener(accepted);
-
-        public static DigitsKeyListener GetInstance(bool sign, bool @decimal) => new DigitsKeyListener("0123456789" + (sign ? "-+" : "") + (@decimal ? "." : ""));
-
-        public static DigitsKeyListener GetInstance(Java.Util.Locale locale) => new DigitsKeyListener();
-
-        protected override char[] GetAcceptedChars() => _accepted;
-
-        public override InputTypes InputType => InputTypes.ClassNumber;
-    }
 }
 
 namespace Android.Text.Util
@@ -1212,42 +1021,8 @@ namespace Android.Text.Util
 
 namespace Android.Text.Format
 {
-    [Register("android/text/format/DateFormat", DoNotGenerateAcw = true)]
-    public class DateFormat : Java.Lang.Object
+    /// <summary>Anchors the namespace in the assembly (the code names it in a using; no type from it is used).</summary>
+    internal static class NamespaceAnchor
     {
-        public static bool Is24HourFormat(Context context) => true;
-    }
-
-    [Register("android/text/format/DateUtils", DoNotGenerateAcw = true)]
-    public class DateUtils : Java.Lang.Object
-    {
-        public const long SecondInMillis = 1000;
-        public const long MinuteInMillis = 60000;
-        public const long HourInMillis = 3600000;
-        public const long DayInMillis = 86400000;
-        public const long WeekInMillis = 604800000;
-
-        public static bool IsToday(long when)
-        {
-            return DateTimeOffset.FromUnixTimeMilliseconds(when).LocalDateTime.Date == DateTime.Today;
-        }
-    }
-
-    [Register("android/text/format/Formatter", DoNotGenerateAcw = true)]
-    public sealed class Formatter : Java.Lang.Object
-    {
-        // Sizes in kB/MB/GB with one decimal place under 100, as Formatter.formatFileSize shows them.
-        public static string FormatFileSize(Context context, long sizeBytes)
-        {
-            string[] units = { "B", "kB", "MB", "GB", "TB" };
-            double value = sizeBytes;
-            int unit = 0;
-            while (value > 900 && unit < units.Length - 1)
-            {
-                value /= 1000;
-                unit++;
-            }
-            return (value < 100 && unit > 0 ? value.ToString("0.0") : value.ToString("0")) + " " + units[unit];
-        }
     }
 }

@@ -65,14 +65,6 @@ namespace Android.Views
         Hardware = 2,
     }
 
-    public enum ScrollbarStyles
-    {
-        InsideOverlay = 0,
-        InsideInset = 16777216,
-        OutsideOverlay = 33554432,
-        OutsideInset = 50331648,
-    }
-
     public enum OverScrollMode
     {
         Always = 0,
@@ -140,14 +132,6 @@ namespace Android.Views
         RelativeHorizontalGravityMask = 8388615,
         HorizontalGravityMask = 7,
         VerticalGravityMask = 112,
-    }
-
-    public enum HapticFeedbackConstants
-    {
-        LongPress = 0,
-        VirtualKey = 1,
-        KeyboardTap = 3,
-        ContextClick = 6,
     }
 
     public enum FocusSearchDirection
@@ -268,7 +252,6 @@ namespace Android.Views
         public virtual bool SaveEnabled { get; set; } = true;
         public virtual bool FitsSystemWindows { get; set; }
         public virtual OverScrollMode OverScrollMode { get; set; }
-        public virtual ScrollbarStyles ScrollBarStyle { get; set; }
         public virtual ImportantForAccessibility ImportantForAccessibility { get; set; }
         public virtual string ContentDescription { get; set; }
         public virtual Java.Lang.ICharSequence ContentDescriptionFormatted { get; set; }
@@ -657,8 +640,6 @@ namespace Android.Views
         {
         }
 
-        public virtual bool PerformHapticFeedback(HapticFeedbackConstants feedbackConstant) => false;
-
         public virtual void GetLocationOnScreen(int[] outLocation)
         {
             GetLocationInWindow(outLocation);
@@ -769,12 +750,6 @@ namespace Android.Views
         public virtual bool CanScrollVertically(int direction) => false;
         public virtual bool CanScrollHorizontally(int direction) => false;
 
-        public virtual void SetOutlineProvider(ViewOutlineProvider provider)
-        {
-        }
-
-        public virtual ViewOutlineProvider OutlineProvider { get; set; }
-
         public virtual Bitmap DrawingCache => null;
 
         public virtual void BuildDrawingCache()
@@ -786,10 +761,6 @@ namespace Android.Views
         }
 
         public virtual void CancelLongPress()
-        {
-        }
-
-        public virtual void PlaySoundEffect(SoundEffects soundConstant)
         {
         }
 
@@ -992,22 +963,6 @@ namespace Android.Views
         }
     }
 
-    public enum SoundEffects
-    {
-        Click = 0,
-    }
-
-    public class ViewOutlineProvider : Java.Lang.Object
-    {
-        public static ViewOutlineProvider Background { get; } = new ViewOutlineProvider();
-        public static ViewOutlineProvider Bounds { get; } = new ViewOutlineProvider();
-        public static ViewOutlineProvider PaddedBounds { get; } = new ViewOutlineProvider();
-
-        public virtual void GetOutline(View view, Outline outline)
-        {
-        }
-    }
-
     // A group keeps its children in order; FindViewById searches them depth first.
     [Register("android/view/ViewGroup", DoNotGenerateAcw = true)]
     public abstract class ViewGroup : View, IViewParent, IViewManager
@@ -1182,7 +1137,6 @@ namespace Android.Views
         public virtual bool ClipToPadding { get; set; } = true;
         public virtual DescendantFocusability DescendantFocusability { get; set; } = DescendantFocusability.BeforeDescendants;
         public virtual bool MotionEventSplittingEnabled { get; set; } = true;
-        public virtual Android.Animation.LayoutTransition LayoutTransition { get; set; }
         public virtual View FocusedChild
         {
             get
@@ -2015,15 +1969,6 @@ namespace Android.Views
         public virtual void SetDecorFitsSystemWindows(bool decorFitsSystemWindows)
         {
         }
-
-        public virtual IWindowInsetsController InsetsController => null;
-    }
-
-    public interface IWindowInsetsController : IJavaObject
-    {
-        void Hide(int types);
-        void Show(int types);
-        int SystemBarsBehavior { get; set; }
     }
 
     [Register("android/view/MenuItem", "", "Android.Views.IMenuItemInvoker")]
@@ -2054,14 +1999,6 @@ namespace Android.Views
         IMenuItem SetShowAsActionFlags(ShowAsAction actionEnum);
         void SetShowAsAction(ShowAsAction actionEnum);
         IMenuItem SetOnMenuItemClickListener(IMenuItemOnMenuItemClickListener menuItemClickListener);
-    }
-
-    public static class IMenuItemExtensions
-    {
-        public static IMenuItem SetTitle(this IMenuItem self, string title)
-        {
-            return self.SetTitle(title == null ? null : new Java.Lang.String(title));
-        }
     }
 
     [Register("android/view/MenuItem$OnMenuItemClickListener", "", "Android.Views.IMenuItemOnMenuItemClickListenerInvoker")]
@@ -2100,19 +2037,6 @@ namespace Android.Views
     public interface ISubMenu : IMenu
     {
         IMenuItem Item { get; }
-    }
-
-    public static class IMenuExtensions
-    {
-        public static IMenuItem Add(this IMenu self, string title)
-        {
-            return self.Add(title == null ? null : new Java.Lang.String(title));
-        }
-
-        public static IMenuItem Add(this IMenu self, int groupId, int itemId, int order, string title)
-        {
-            return self.Add(groupId, itemId, order, title == null ? null : new Java.Lang.String(title));
-        }
     }
 
     /// <summary>A menu that keeps its items, used for options and popup menus.</summary>
@@ -2274,15 +2198,6 @@ namespace Android.Views
         {
             Resolver?.Invoke(_context, menuRes, menu);
         }
-    }
-
-    [Register("android/view/ContextMenu", "", "Android.Views.IContextMenuInvoker")]
-    public interface IContextMenu : IMenu
-    {
-    }
-
-    public interface IContextMenuContextMenuInfo : IJavaObject
-    {
     }
 
     [Register("android/view/ViewConfiguration", DoNotGenerateAcw = true)]
@@ -2525,12 +2440,6 @@ namespace Android.Views.InputMethods
         }
     }
 
-    [Register("android/view/inputmethod/EditorInfo", DoNotGenerateAcw = true)]
-    public class EditorInfo : Java.Lang.Object
-    {
-        public ImeAction ImeOptions { get; set; }
-        public Android.Text.InputTypes InputType { get; set; }
-    }
 }
 
 namespace Android.Views.Animations
@@ -2565,22 +2474,6 @@ namespace Android.Views.Animations
         public override float GetInterpolation(float input) => input;
     }
 
-    public class AccelerateInterpolator : BaseInterpolator
-    {
-        readonly float _factor = 1f;
-
-        public AccelerateInterpolator()
-        {
-        }
-
-        public AccelerateInterpolator(float factor)
-        {
-            _factor = factor;
-        }
-
-        public override float GetInterpolation(float input) => (float)Math.Pow(input, 2 * _factor);
-    }
-
     public class DecelerateInterpolator : BaseInterpolator
     {
         readonly float _factor = 1f;
@@ -2595,29 +2488,6 @@ namespace Android.Views.Animations
         }
 
         public override float GetInterpolation(float input) => 1f - (float)Math.Pow(1f - input, 2 * _factor);
-    }
-
-    public class AccelerateDecelerateInterpolator : BaseInterpolator
-    {
-        public override float GetInterpolation(float input) => (float)(Math.Cos((input + 1) * Math.PI) / 2.0 + 0.5);
-    }
-
-    public class OvershootInterpolator : BaseInterpolator
-    {
-        public OvershootInterpolator()
-        {
-        }
-
-        public OvershootInterpolator(float tension)
-        {
-        }
-
-        public override float GetInterpolation(float input) => input;
-    }
-
-    public class BounceInterpolator : BaseInterpolator
-    {
-        public override float GetInterpolation(float input) => input;
     }
 
     // Animations do not run here: starting one reports start and end at once and leaves the view as it is.
@@ -2740,47 +2610,6 @@ namespace Android.Views.Animations
 
         internal float FromAlpha { get; }
         internal float ToAlpha { get; }
-    }
-
-    public class TranslateAnimation : Animation
-    {
-        public TranslateAnimation(float fromXDelta, float toXDelta, float fromYDelta, float toYDelta)
-        {
-        }
-
-        public TranslateAnimation(Dimension fromXType, float fromXValue, Dimension toXType, float toXValue, Dimension fromYType, float fromYValue, Dimension toYType, float toYValue)
-        {
-        }
-    }
-
-    public class ScaleAnimation : Animation
-    {
-        public ScaleAnimation(float fromX, float toX, float fromY, float toY)
-        {
-        }
-
-        public ScaleAnimation(float fromX, float toX, float fromY, float toY, float pivotX, float pivotY)
-        {
-        }
-
-        public ScaleAnimation(float fromX, float toX, float fromY, float toY, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue)
-        {
-        }
-    }
-
-    public class RotateAnimation : Animation
-    {
-        public RotateAnimation(float fromDegrees, float toDegrees)
-        {
-        }
-
-        public RotateAnimation(float fromDegrees, float toDegrees, float pivotX, float pivotY)
-        {
-        }
-
-        public RotateAnimation(float fromDegrees, float toDegrees, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue)
-        {
-        }
     }
 
     [Register("android/view/animation/LayoutAnimationController", DoNotGenerateAcw = true)]

@@ -482,15 +482,9 @@ namespace Android.Widget
         public virtual void SetMaxWidth(int maxPixels) => MaxWidth = maxPixels;
         public virtual void SetMaxHeight(int maxPixels) => MaxHeight = maxPixels;
 
-        public virtual void SetAutoSizeTextTypeWithDefaults(AutoSizeTextType autoSizeTextType)
-        {
-        }
-
         public virtual void SetAutoSizeTextTypeUniformWithConfiguration(int autoSizeMinTextSize, int autoSizeMaxTextSize, int autoSizeStepGranularity, ComplexUnitType unit)
         {
         }
-
-        public virtual JustificationMode JustificationMode { get; set; }
 
         public virtual int TotalPaddingLeft => PaddingLeft;
         public virtual int TotalPaddingTop => PaddingTop;
@@ -523,18 +517,6 @@ namespace Android.Widget
             public ImeAction ActionId { get; }
             public KeyEvent Event { get; }
         }
-    }
-
-    public enum AutoSizeTextType
-    {
-        None = 0,
-        Uniform = 1,
-    }
-
-    public enum JustificationMode
-    {
-        None = 0,
-        InterWord = 1,
     }
 
     [Register("android/widget/EditText", DoNotGenerateAcw = true)]
@@ -830,21 +812,6 @@ namespace Android.Widget
         public virtual ColorStateList TrackTintList { get; set; }
     }
 
-    [Register("android/widget/ToggleButton", DoNotGenerateAcw = true)]
-    public class ToggleButton : CompoundButton
-    {
-        public ToggleButton(Context context) : base(context)
-        {
-        }
-
-        public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public virtual string TextOn { get; set; }
-        public virtual string TextOff { get; set; }
-    }
-
     // ---- Images ----
 
     [Register("android/widget/ImageView", DoNotGenerateAcw = true)]
@@ -1052,7 +1019,6 @@ namespace Android.Widget
         public virtual float WeightSum { get; set; } = -1f;
         public virtual bool BaselineAligned { get; set; } = true;
         public virtual Drawable DividerDrawable { get; set; }
-        public virtual ShowDividers ShowDividers { get; set; }
 
         public virtual void SetGravity(GravityFlags gravity) => Gravity = gravity;
 
@@ -1109,15 +1075,6 @@ namespace Android.Widget
             public float Weight { get; set; }
             public GravityFlags Gravity { get; set; } = (GravityFlags)(-1);
         }
-    }
-
-    [Flags]
-    public enum ShowDividers
-    {
-        None = 0,
-        Beginning = 1,
-        Middle = 2,
-        End = 4,
     }
 
     [Register("android/widget/RelativeLayout", DoNotGenerateAcw = true)]
@@ -1240,33 +1197,6 @@ namespace Android.Widget
             {
             }
         }
-    }
-
-    [Register("android/widget/TableRow", DoNotGenerateAcw = true)]
-    public class TableRow : LinearLayout
-    {
-        public TableRow(Context context) : base(context)
-        {
-        }
-
-        public TableRow(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
-    [Register("android/widget/GridLayout", DoNotGenerateAcw = true)]
-    public class GridLayout : ViewGroup
-    {
-        public GridLayout(Context context) : base(context)
-        {
-        }
-
-        public GridLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public virtual int ColumnCount { get; set; }
-        public virtual int RowCount { get; set; }
     }
 
     [Register("android/widget/Space", DoNotGenerateAcw = true)]
@@ -1420,30 +1350,6 @@ namespace Android.Widget
         public virtual void Reset()
         {
         }
-    }
-
-    [Register("android/widget/ViewFlipper", DoNotGenerateAcw = true)]
-    public class ViewFlipper : ViewAnimator
-    {
-        public ViewFlipper(Context context) : base(context)
-        {
-        }
-
-        public ViewFlipper(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public virtual bool IsFlipping => false;
-
-        public virtual void StartFlipping()
-        {
-        }
-
-        public virtual void StopFlipping()
-        {
-        }
-
-        public virtual int FlipInterval { get; set; }
     }
 
     // ---- Progress ----
@@ -2524,36 +2430,6 @@ namespace Android.Widget
         }
     }
 
-    [Register("android/widget/GridView", DoNotGenerateAcw = true)]
-    public class GridView : AbsListView
-    {
-        public GridView(Context context) : base(context)
-        {
-        }
-
-        public GridView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        protected GridView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        public virtual int NumColumns { get; set; } = 1;
-        public virtual int HorizontalSpacing { get; set; }
-        public virtual int VerticalSpacing { get; set; }
-        public virtual StretchMode StretchMode { get; set; }
-        public virtual int ColumnWidth { get; set; }
-    }
-
-    public enum StretchMode
-    {
-        NoStretch = 0,
-        StretchSpacing = 1,
-        StretchColumnWidth = 2,
-        StretchSpacingUniform = 3,
-    }
-
     [Register("android/widget/AbsSpinner", DoNotGenerateAcw = true)]
     public abstract class AbsSpinner : AdapterView<ISpinnerAdapter>
     {
@@ -2818,7 +2694,6 @@ namespace Android.Widget
         public virtual float Elevation { get; set; }
         public virtual bool IsShowing { get; private set; }
         public virtual SoftInput SoftInputMode { get; set; }
-        public virtual InputMethod InputMethodMode { get; set; }
         public virtual bool ClippingEnabled { get; set; } = true;
 
         public virtual void SetBackgroundDrawable(Drawable background) => Background = background;
@@ -2885,13 +2760,6 @@ namespace Android.Widget
         {
             void OnDismiss();
         }
-    }
-
-    public enum InputMethod
-    {
-        FromFocusable = 0,
-        Needed = 1,
-        NotNeeded = 2,
     }
 
     [Register("android/widget/PopupMenu", DoNotGenerateAcw = true)]
@@ -2988,57 +2856,6 @@ namespace Android.Widget
 
     // ---- Pickers ----
 
-    [Register("android/widget/NumberPicker", DoNotGenerateAcw = true)]
-    public class NumberPicker : LinearLayout
-    {
-        int _value;
-
-        public NumberPicker(Context context) : base(context)
-        {
-        }
-
-        public NumberPicker(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public virtual int MinValue { get; set; }
-        public virtual int MaxValue { get; set; }
-        public virtual bool WrapSelectorWheel { get; set; }
-        public virtual string[] GetDisplayedValues() => _displayedValues;
-        public virtual void SetDisplayedValues(string[] displayedValues) => _displayedValues = displayedValues;
-        string[] _displayedValues;
-
-        public virtual int Value
-        {
-            get => _value;
-            set
-            {
-                int old = _value;
-                _value = value;
-                if (old != value)
-                    ValueChanged?.Invoke(this, new ValueChangeEventArgs(this, old, value));
-            }
-        }
-
-        public virtual DescendantFocusability DescendantFocusabilityValue { get; set; }
-
-        public event EventHandler<ValueChangeEventArgs> ValueChanged;
-
-        public class ValueChangeEventArgs : EventArgs
-        {
-            public ValueChangeEventArgs(NumberPicker picker, int oldVal, int newVal)
-            {
-                Picker = picker;
-                OldVal = oldVal;
-                NewVal = newVal;
-            }
-
-            public NumberPicker Picker { get; }
-            public int OldVal { get; }
-            public int NewVal { get; }
-        }
-    }
-
     [Register("android/widget/DatePicker", DoNotGenerateAcw = true)]
     public class DatePicker : FrameLayout
     {
@@ -3094,26 +2911,4 @@ namespace Android.Widget
         }
     }
 
-    [Register("android/widget/Chronometer", DoNotGenerateAcw = true)]
-    public class Chronometer : TextView
-    {
-        public Chronometer(Context context) : base(context)
-        {
-        }
-
-        public Chronometer(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public virtual long Base { get; set; }
-        public virtual string Format { get; set; }
-
-        public virtual void Start()
-        {
-        }
-
-        public virtual void Stop()
-        {
-        }
-    }
 }

@@ -1024,11 +1024,6 @@ namespace AndroidX.RecyclerView.Widget
         public override int FindTargetSnapPosition(RecyclerView.LayoutManager layoutManager, int velocityX, int velocityY) => RecyclerView.NoPosition;
     }
 
-    [Register("androidx/recyclerview/widget/PagerSnapHelper", DoNotGenerateAcw = true)]
-    public class PagerSnapHelper : LinearSnapHelper
-    {
-    }
-
     [Register("androidx/recyclerview/widget/ItemTouchHelper", DoNotGenerateAcw = true)]
     public class ItemTouchHelper : RecyclerView.ItemDecoration
     {

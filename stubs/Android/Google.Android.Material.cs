@@ -1,5 +1,5 @@
 // Stand-in for Android: Google.Android.Material widgets — Tabs (TabLayout), FloatingActionButton,
-// BottomNavigation, Card (MaterialCardView) and TextField (TextInputLayout) — with only the members the
+// TextField (TextInputLayout) — with only the members the
 // project calls. A TabLayout keeps its tabs and selection and tells its listeners; nothing is drawn.
 using System;
 using System.Collections.Generic;
@@ -386,107 +386,6 @@ namespace Google.Android.Material.FloatingActionButton
         }
     }
 
-    [Register("com/google/android/material/floatingactionbutton/ExtendedFloatingActionButton", DoNotGenerateAcw = true)]
-    public class ExtendedFloatingActionButton : Button
-    {
-        public ExtendedFloatingActionButton(Context context) : base(context)
-        {
-        }
-
-        public ExtendedFloatingActionButton(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public virtual bool Extended { get; private set; } = true;
-
-        public virtual void Extend() => Extended = true;
-
-        public virtual void Shrink() => Extended = false;
-
-        public virtual void Show() => Visibility = ViewStates.Visible;
-
-        public virtual void Hide() => Visibility = ViewStates.Gone;
-    }
-}
-
-namespace Google.Android.Material.BottomNavigation
-{
-    // Keeps its menu and selected item; selecting an item tells the listener.
-    [Register("com/google/android/material/bottomnavigation/BottomNavigationView", DoNotGenerateAcw = true)]
-    public class BottomNavigationView : FrameLayout
-    {
-        readonly MenuStandIn _menu = new MenuStandIn();
-        int _selectedItemId;
-
-        public BottomNavigationView(Context context) : base(context)
-        {
-        }
-
-        public BottomNavigationView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public virtual IMenu Menu => _menu;
-
-        public virtual void InflateMenu(int resId) => new MenuInflater(Context).Inflate(resId, _menu);
-
-        public virtual int SelectedItemId
-        {
-            get => _selectedItemId;
-            set
-            {
-                var item = _menu.FindItem(value);
-                if (item == null)
-                    return;
-                var args = new NavigationItemSelectedEventArgs(true, item);
-                NavigationItemSelected?.Invoke(this, args);
-                if (args.Handled)
-                    _selectedItemId = value;
-            }
-        }
-
-        public virtual ColorStateList ItemIconTintList { get; set; }
-        public virtual ColorStateList ItemTextColor { get; set; }
-        public virtual int LabelVisibilityMode { get; set; }
-
-        public event EventHandler<NavigationItemSelectedEventArgs> NavigationItemSelected;
-
-        public class NavigationItemSelectedEventArgs : EventArgs
-        {
-            public NavigationItemSelectedEventArgs(bool handled, IMenuItem item)
-            {
-                Handled = handled;
-                Item = item;
-            }
-
-            public bool Handled { get; set; }
-            public IMenuItem Item { get; }
-        }
-    }
-}
-
-namespace Google.Android.Material.Card
-{
-    [Register("com/google/android/material/card/MaterialCardView", DoNotGenerateAcw = true)]
-    public class MaterialCardView : AndroidX.CardView.Widget.CardView
-    {
-        public MaterialCardView(Context context) : base(context)
-        {
-        }
-
-        public MaterialCardView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public MaterialCardView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        public virtual int StrokeColor { get; set; }
-        public virtual int StrokeWidth { get; set; }
-        public virtual bool Checkable { get; set; }
-        public virtual bool Checked { get; set; }
-    }
 }
 
 namespace Google.Android.Material.TextField
@@ -535,19 +434,4 @@ namespace Google.Android.Material.TextField
         public virtual int EndIconMode { get; set; }
     }
 
-    [Register("com/google/android/material/textfield/TextInputEditText", DoNotGenerateAcw = true)]
-    public class TextInputEditText : AndroidX.AppCompat.Widget.AppCompatEditText
-    {
-        public TextInputEditText(Context context) : base(context)
-        {
-        }
-
-        public TextInputEditText(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public TextInputEditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-    }
 }
