@@ -2001,6 +2001,14 @@ namespace Android.Views
         IMenuItem SetOnMenuItemClickListener(IMenuItemOnMenuItemClickListener menuItemClickListener);
     }
 
+    public static class IMenuItemExtensions
+    {
+        public static IMenuItem SetTitle(this IMenuItem self, string title)
+        {
+            return self.SetTitle(title == null ? null : new Java.Lang.String(title));
+        }
+    }
+
     [Register("android/view/MenuItem$OnMenuItemClickListener", "", "Android.Views.IMenuItemOnMenuItemClickListenerInvoker")]
     public interface IMenuItemOnMenuItemClickListener : IJavaObject, IDisposable
     {
