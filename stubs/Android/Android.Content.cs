@@ -581,8 +581,25 @@ namespace Android.Content
 
         public ParcelFileDescriptor OpenFileDescriptor(Android.Net.Uri uri, string mode, CancellationSignal cancellationSignal) => OpenFileDescriptor(uri, mode);
 
+        /// <summary>
+        /// A URI naming a local file answers with one row describing it (_data, _display_name, _size, mime_type, as the
+        /// media and file providers do); any other query finds no rows.
+        /// </summary>
         public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
-            => new Android.Database.EmptyCursor(projection);
+        {
+            var columns = projection ?? new[] { "_display_name", "_size" };
+            var path = LocalPath(uri);
+            if (path == null || !System.IO.File.Exists(path)) return new Android.Database.RowsCursor(columns);
+            var row = columns.Select(c => c switch
+            {
+                "_data" => path,
+                "_display_name" => Path.GetFileName(path),
+                "_size" => new FileInfo(path).Length,
+                "mime_type" => (object)Android.Webkit.MimeTypeMap.Singleton.GetMimeTypeFromExtension(Path.GetExtension(path).TrimStart('.')),
+                _ => null,
+            }).ToArray();
+            return new Android.Database.RowsCursor(columns, row);
+        }
 
         public Android.Net.Uri Insert(Android.Net.Uri url, ContentValues values)
             => url.BuildUpon().AppendPath(Guid.NewGuid().ToString("N")).Build();

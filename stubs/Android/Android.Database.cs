@@ -1,5 +1,5 @@
-// Stand-in for Android: Android.Database (DataSetObserver, ICursor, and the empty cursor the stand-in's ContentResolver answers
-// queries with) and Android.Database.Sqlite (SQLiteOpenHelper, for the bindings).
+// Stand-in for Android: Android.Database (DataSetObserver, ICursor, and the fixed-row cursor the stand-in's ContentResolver
+// answers queries with) and Android.Database.Sqlite (SQLiteOpenHelper, for the bindings).
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -29,14 +29,16 @@ namespace Android.Database
         bool MoveToNext();
     }
 
-    /// <summary>A cursor over no rows, with the projection's columns.</summary>
-    internal sealed class EmptyCursor : Java.Lang.Object, ICursor
+    /// <summary>A cursor over fixed rows (none, or the one row describing a file), with the projection's columns.</summary>
+    internal sealed class RowsCursor : Java.Lang.Object, ICursor
     {
         private readonly string[] columns;
+        private readonly object[][] rows;
+        private int position = -1;
 
-        internal EmptyCursor(string[] projection) { columns = projection ?? new string[0]; }
+        internal RowsCursor(string[] columns, params object[][] rows) { this.columns = columns ?? new string[0]; this.rows = rows; }
 
-        public int Count => 0;
+        public int Count => rows.Length;
         public bool IsClosed { get; private set; }
         public void Close() => IsClosed = true;
         public int GetColumnIndex(string columnName) => Array.IndexOf(columns, columnName);
@@ -46,12 +48,19 @@ namespace Android.Database
             if (i < 0) throw new Java.Lang.IllegalArgumentException("column '" + columnName + "' does not exist");
             return i;
         }
-        private static T NoRow<T>() => throw new CursorIndexOutOfBoundsException("Index -1 requested, with a size of 0");
-        public string GetString(int columnIndex) => NoRow<string>();
-        public int GetInt(int columnIndex) => NoRow<int>();
-        public long GetLong(int columnIndex) => NoRow<long>();
-        public bool MoveToFirst() => false;
-        public bool MoveToNext() => false;
+
+        private object Value(int columnIndex)
+        {
+            if (position < 0 || position >= rows.Length)
+                throw new CursorIndexOutOfBoundsException("Index " + position + " requested, with a size of " + rows.Length);
+            return rows[position][columnIndex];
+        }
+
+        public string GetString(int columnIndex) => Value(columnIndex)?.ToString();
+        public int GetInt(int columnIndex) => Convert.ToInt32(Value(columnIndex) ?? 0);
+        public long GetLong(int columnIndex) => Convert.ToInt64(Value(columnIndex) ?? 0L);
+        public bool MoveToFirst() { position = 0; return rows.Length > 0; }
+        public bool MoveToNext() { if (position < rows.Length) position++; return position < rows.Length; }
     }
 
     public class CursorIndexOutOfBoundsException : Java.Lang.IndexOutOfBoundsException
