@@ -1,0 +1,24 @@
+using Xunit;
+using Zaldazo.Tests.AppHost;
+
+namespace Zaldazo.Tests.Jobs
+{
+    [Collection("App")]
+    public class StartTests
+    {
+        readonly Host host;
+        public StartTests(Host host) => this.host = host;
+
+        // With no stored user the start goes through the splash to the walkthrough.
+        [Fact]
+        public void First_start_shows_the_walkthrough()
+        {
+            var app = host.StartApp();
+            try
+            {
+                Assert.Equal("ProductOnboardingCarouselActivity", app.CurrentActivity.GetType().Name);
+            }
+            finally { app.Kill(); }
+        }
+    }
+}
