@@ -49,10 +49,6 @@ namespace Android.Animation
                 _listeners.Add(listener);
         }
 
-        public virtual void RemoveListener(IAnimatorListener listener) => _listeners.Remove(listener);
-
-        public virtual void RemoveAllListeners() => _listeners.Clear();
-
         public event EventHandler AnimationStart;
         public event EventHandler AnimationEnd;
         public event EventHandler AnimationCancel;
@@ -130,7 +126,6 @@ namespace Android.Animation
         public virtual ValueAnimatorRepeatMode RepeatMode { get; set; } = ValueAnimatorRepeatMode.Restart;
         public virtual Java.Lang.Object AnimatedValue => LastValue;
         public virtual float AnimatedFraction { get; private set; }
-        public virtual long CurrentPlayTime { get; set; }
 
         public override Animator SetDuration(long duration)
         {
@@ -161,16 +156,6 @@ namespace Android.Animation
         {
             LastValue = values != null && values.Length > 0 ? new Java.Lang.Float(values[values.Length - 1]) : null;
         }
-
-        public virtual void AddUpdateListener(IAnimatorUpdateListener listener)
-        {
-            if (listener != null)
-                _updateListeners.Add(listener);
-        }
-
-        public virtual void RemoveUpdateListener(IAnimatorUpdateListener listener) => _updateListeners.Remove(listener);
-
-        public virtual void RemoveAllUpdateListeners() => _updateListeners.Clear();
 
         public event EventHandler<AnimatorUpdateEventArgs> Update;
 
@@ -271,7 +256,6 @@ namespace Android.Animation
             property.SetValue(_target, Convert.ChangeType(value, property.PropertyType));
         }
     }
-
 }
 
 namespace Android.Transitions
@@ -341,10 +325,6 @@ namespace Android.Transitions
         }
 
         public static void BeginDelayedTransition(ViewGroup sceneRoot, Transition transition)
-        {
-        }
-
-        public static void EndTransitions(ViewGroup sceneRoot)
         {
         }
     }

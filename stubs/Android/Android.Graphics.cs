@@ -79,7 +79,6 @@ namespace Android.Graphics
         public static int GetBlueComponent(int color) => color & 0xFF;
 
         public static Color Argb(int alpha, int red, int green, int blue) => new Color(red, green, blue, alpha);
-        public static Color Rgb(int red, int green, int blue) => new Color(red, green, blue);
 
         // Parses "#RRGGBB", "#AARRGGBB" or a color name, as android.graphics.Color.parseColor does.
         public static Color ParseColor(string colorString)
@@ -124,40 +123,20 @@ namespace Android.Graphics
         static Color K(uint argb) => new Color(unchecked((int)argb));
 
         public static Color Transparent => K(0x00FFFFFF);
-        public static Color AliceBlue => K(0xFFF0F8FF);
-        public static Color Aqua => K(0xFF00FFFF);
-        public static Color Beige => K(0xFFF5F5DC);
         public static Color Black => K(0xFF000000);
         public static Color Blue => K(0xFF0000FF);
-        public static Color Brown => K(0xFFA52A2A);
-        public static Color Coral => K(0xFFFF7F50);
-        public static Color Cyan => K(0xFF00FFFF);
         public static Color DarkBlue => K(0xFF00008B);
-        public static Color DarkGray => K(0xFFA9A9A9);
-        public static Color DarkGreen => K(0xFF006400);
-        public static Color DarkOrange => K(0xFFFF8C00);
-        public static Color DarkRed => K(0xFF8B0000);
         public static Color DimGray => K(0xFF696969);
-        public static Color Gainsboro => K(0xFFDCDCDC);
         public static Color Gold => K(0xFFFFD700);
         public static Color Gray => K(0xFF808080);
         public static Color Green => K(0xFF008000);
         public static Color LightBlue => K(0xFFADD8E6);
         public static Color LightGray => K(0xFFD3D3D3);
-        public static Color LightGreen => K(0xFF90EE90);
         public static Color LimeGreen => K(0xFF32CD32);
-        public static Color Magenta => K(0xFFFF00FF);
-        public static Color Navy => K(0xFF000080);
         public static Color Orange => K(0xFFFFA500);
-        public static Color Pink => K(0xFFFFC0CB);
-        public static Color Purple => K(0xFF800080);
         public static Color Red => K(0xFFFF0000);
-        public static Color Silver => K(0xFFC0C0C0);
-        public static Color SkyBlue => K(0xFF87CEEB);
-        public static Color Teal => K(0xFF008080);
         public static Color White => K(0xFFFFFFFF);
         public static Color WhiteSmoke => K(0xFFF5F5F5);
-        public static Color Yellow => K(0xFFFFFF00);
     }
 
     public enum TypefaceStyle
@@ -180,20 +159,12 @@ namespace Android.Graphics
         internal string FamilyName { get; }
 
         public virtual TypefaceStyle Style { get; }
-        public bool IsBold => (Style & TypefaceStyle.Bold) != 0;
-        public bool IsItalic => (Style & TypefaceStyle.Italic) != 0;
 
         public static Typeface Default { get; } = new Typeface("sans-serif", TypefaceStyle.Normal);
-        public static Typeface DefaultBold { get; } = new Typeface("sans-serif", TypefaceStyle.Bold);
-        public static Typeface SansSerif { get; } = new Typeface("sans-serif", TypefaceStyle.Normal);
-        public static Typeface Serif { get; } = new Typeface("serif", TypefaceStyle.Normal);
-        public static Typeface Monospace { get; } = new Typeface("monospace", TypefaceStyle.Normal);
 
         public static Typeface Create(string familyName, TypefaceStyle style) => new Typeface(familyName, style);
 
         public static Typeface Create(Typeface family, TypefaceStyle style) => new Typeface(family?.FamilyName ?? "sans-serif", style);
-
-        public static Typeface DefaultFromStyle(TypefaceStyle style) => new Typeface("sans-serif", style);
 
         public static Typeface CreateFromAsset(AssetManager mgr, string path) => new Typeface(path, TypefaceStyle.Normal);
 
@@ -264,23 +235,7 @@ namespace Android.Graphics
 
         public void Set(Rect src) => Set(src.Left, src.Top, src.Right, src.Bottom);
 
-        public void SetEmpty() => Set(0, 0, 0, 0);
-
         public bool Contains(int x, int y) => Left < Right && Top < Bottom && x >= Left && x < Right && y >= Top && y < Bottom;
-
-        public void Offset(int dx, int dy) => Set(Left + dx, Top + dy, Right + dx, Bottom + dy);
-
-        public void Inset(int dx, int dy) => Set(Left + dx, Top + dy, Right - dx, Bottom - dy);
-
-        public bool Intersect(Rect r)
-        {
-            if (Left < r.Right && r.Left < Right && Top < r.Bottom && r.Top < Bottom)
-            {
-                Set(Math.Max(Left, r.Left), Math.Max(Top, r.Top), Math.Min(Right, r.Right), Math.Min(Bottom, r.Bottom));
-                return true;
-            }
-            return false;
-        }
     }
 
     [Register("android/graphics/RectF", DoNotGenerateAcw = true)]
@@ -336,31 +291,8 @@ namespace Android.Graphics
         {
         }
 
-        public virtual void SetScale(float sx, float sy)
-        {
-        }
-
-        public virtual void SetRotate(float degrees)
-        {
-        }
-
-        public virtual void SetTranslate(float dx, float dy)
-        {
-        }
-
-        public virtual bool PostScale(float sx, float sy) => true;
         public virtual bool PostRotate(float degrees) => true;
         public virtual bool PostRotate(float degrees, float px, float py) => true;
-        public virtual bool PostTranslate(float dx, float dy) => true;
-        public virtual bool PreScale(float sx, float sy) => true;
-        public virtual bool PreRotate(float degrees) => true;
-        public virtual bool PreTranslate(float dx, float dy) => true;
-
-        public virtual bool Invert(Matrix inverse) => true;
-
-        public virtual void MapPoints(float[] pts)
-        {
-        }
     }
 
     [Register("android/graphics/Path", DoNotGenerateAcw = true)]
@@ -377,9 +309,6 @@ namespace Android.Graphics
         public virtual bool IsEmpty { get; private set; } = true;
 
         public virtual void MoveTo(float x, float y) => IsEmpty = false;
-        public virtual void LineTo(float x, float y) => IsEmpty = false;
-        public virtual void QuadTo(float x1, float y1, float x2, float y2) => IsEmpty = false;
-        public virtual void CubicTo(float x1, float y1, float x2, float y2, float x3, float y3) => IsEmpty = false;
 
         public virtual void Close()
         {
@@ -387,22 +316,14 @@ namespace Android.Graphics
 
         public virtual void Reset() => IsEmpty = true;
 
-        public virtual void Rewind() => IsEmpty = true;
-
-        public virtual void AddRect(RectF rect, Direction dir) => IsEmpty = false;
         public virtual void AddRoundRect(RectF rect, float rx, float ry, Direction dir) => IsEmpty = false;
         public virtual void AddRoundRect(RectF rect, float[] radii, Direction dir) => IsEmpty = false;
-        public virtual void AddCircle(float x, float y, float radius, Direction dir) => IsEmpty = false;
-        public virtual void AddOval(RectF oval, Direction dir) => IsEmpty = false;
 
         public sealed class Direction : Java.Lang.Object
         {
             Direction()
             {
             }
-
-            public static Direction Cw { get; } = new Direction();
-            public static Direction Ccw { get; } = new Direction();
         }
     }
 
@@ -423,22 +344,10 @@ namespace Android.Graphics
 
             public static Mode Add { get; } = new Mode("ADD");
             public static Mode Clear { get; } = new Mode("CLEAR");
-            public static Mode Darken { get; } = new Mode("DARKEN");
-            public static Mode Dst { get; } = new Mode("DST");
-            public static Mode DstAtop { get; } = new Mode("DST_ATOP");
-            public static Mode DstIn { get; } = new Mode("DST_IN");
-            public static Mode DstOut { get; } = new Mode("DST_OUT");
-            public static Mode DstOver { get; } = new Mode("DST_OVER");
-            public static Mode Lighten { get; } = new Mode("LIGHTEN");
             public static Mode Multiply { get; } = new Mode("MULTIPLY");
             public static Mode Overlay { get; } = new Mode("OVERLAY");
             public static Mode Screen { get; } = new Mode("SCREEN");
-            public static Mode Src { get; } = new Mode("SRC");
             public static Mode SrcAtop { get; } = new Mode("SRC_ATOP");
-            public static Mode SrcIn { get; } = new Mode("SRC_IN");
-            public static Mode SrcOut { get; } = new Mode("SRC_OUT");
-            public static Mode SrcOver { get; } = new Mode("SRC_OVER");
-            public static Mode Xor { get; } = new Mode("XOR");
         }
     }
 
@@ -486,10 +395,6 @@ namespace Android.Graphics
             public static TileMode Clamp { get; } = new TileMode();
             public static TileMode Mirror { get; } = new TileMode();
             public static TileMode Repeat { get; } = new TileMode();
-        }
-
-        public virtual void SetLocalMatrix(Matrix localM)
-        {
         }
     }
 
@@ -566,18 +471,12 @@ namespace Android.Graphics
         public virtual bool UnderlineText { get; set; }
         public virtual bool StrikeThruText { get; set; }
         public virtual bool FakeBoldText { get; set; }
-        public virtual float TextSkewX { get; set; }
-        public virtual float TextScaleX { get; set; } = 1f;
         public virtual float LetterSpacing { get; set; }
         public virtual Typeface Typeface { get; private set; }
         public virtual Shader Shader { get; private set; }
         public virtual ColorFilter ColorFilter { get; private set; }
         public virtual Xfermode Xfermode { get; private set; }
-        public virtual Style GetStyle() => _style;
         Style _style = Style.Fill;
-        public virtual Cap StrokeCap { get; set; }
-        public virtual Join StrokeJoin { get; set; }
-        public virtual Align TextAlign { get; set; }
         public virtual int BaselineShift { get; set; }
 
         public virtual void SetStyle(Style style) => _style = style;
@@ -585,12 +484,7 @@ namespace Android.Graphics
         public virtual Shader SetShader(Shader shader) => Shader = shader;
         public virtual ColorFilter SetColorFilter(ColorFilter filter) => ColorFilter = filter;
         public virtual Xfermode SetXfermode(Xfermode xfermode) => Xfermode = xfermode;
-        public virtual void SetARGB(int a, int r, int g, int b) => Color = new Color(r, g, b, a);
         public virtual void SetShadowLayer(float radius, float dx, float dy, Color shadowColor)
-        {
-        }
-
-        public virtual void ClearShadowLayer()
         {
         }
 
@@ -599,13 +493,7 @@ namespace Android.Graphics
 
         public virtual float MeasureText(string text, int start, int end) => (end - start) * TextSize * 0.5f;
 
-        public virtual void GetTextBounds(string text, int start, int end, Rect bounds)
-        {
-            bounds.Set(0, 0, (int)MeasureText(text, start, end), (int)TextSize);
-        }
-
         public virtual float Ascent() => -TextSize * 0.8f;
-        public virtual float Descent() => TextSize * 0.2f;
 
         public sealed class Style : Java.Lang.Object
         {
@@ -614,8 +502,6 @@ namespace Android.Graphics
             }
 
             public static Style Fill { get; } = new Style();
-            public static Style Stroke { get; } = new Style();
-            public static Style FillAndStroke { get; } = new Style();
         }
 
         public sealed class Cap : Java.Lang.Object
@@ -624,7 +510,6 @@ namespace Android.Graphics
             {
             }
 
-            public static Cap Butt { get; } = new Cap();
             public static Cap Round { get; } = new Cap();
             public static Cap Square { get; } = new Cap();
         }
@@ -635,8 +520,6 @@ namespace Android.Graphics
             {
             }
 
-            public static Join Bevel { get; } = new Join();
-            public static Join Miter { get; } = new Join();
             public static Join Round { get; } = new Join();
         }
 
@@ -670,18 +553,8 @@ namespace Android.Graphics
         public virtual int Width => Bitmap?.Width ?? 0;
         public virtual int Height => Bitmap?.Height ?? 0;
 
-        public virtual void SetBitmap(Bitmap bitmap) => Bitmap = bitmap;
-
         public virtual int Save() => 1;
         public virtual void Restore()
-        {
-        }
-
-        public virtual void RestoreToCount(int saveCount)
-        {
-        }
-
-        public virtual void Translate(float dx, float dy)
         {
         }
 
@@ -701,25 +574,12 @@ namespace Android.Graphics
         public virtual bool ClipRect(RectF rect) => true;
         public virtual bool ClipRect(int left, int top, int right, int bottom) => true;
         public virtual bool ClipRect(float left, float top, float right, float bottom) => true;
-        public virtual bool ClipPath(Path path) => true;
 
         public virtual void DrawColor(Color color)
         {
         }
 
         public virtual void DrawColor(Color color, PorterDuff.Mode mode)
-        {
-        }
-
-        public virtual void DrawARGB(int a, int r, int g, int b)
-        {
-        }
-
-        public virtual void DrawRGB(int r, int g, int b)
-        {
-        }
-
-        public virtual void DrawPaint(Paint paint)
         {
         }
 
@@ -759,27 +619,7 @@ namespace Android.Graphics
         {
         }
 
-        public virtual void DrawCircle(float cx, float cy, float radius, Paint paint)
-        {
-        }
-
-        public virtual void DrawOval(RectF oval, Paint paint)
-        {
-        }
-
-        public virtual void DrawArc(RectF oval, float startAngle, float sweepAngle, bool useCenter, Paint paint)
-        {
-        }
-
         public virtual void DrawLine(float startX, float startY, float stopX, float stopY, Paint paint)
-        {
-        }
-
-        public virtual void DrawPath(Path path, Paint paint)
-        {
-        }
-
-        public virtual void DrawPoint(float x, float y, Paint paint)
         {
         }
 
@@ -818,10 +658,7 @@ namespace Android.Graphics
         public bool IsMutable { get; }
         public bool IsRecycled { get; private set; }
         public int Density { get; set; } = 160;
-        public bool HasAlpha => GetConfig != Config.Rgb565;
         public int ByteCount => Width * Height * (GetConfig == Config.Alpha8 ? 1 : GetConfig == Config.Rgb565 ? 2 : 4);
-        public int AllocationByteCount => ByteCount;
-        public int RowBytes => Width * (GetConfig == Config.Alpha8 ? 1 : GetConfig == Config.Rgb565 ? 2 : 4);
 
         public void Recycle() => IsRecycled = true;
 
@@ -861,33 +698,6 @@ namespace Android.Graphics
             return true;
         }
 
-        public System.Threading.Tasks.Task<bool> CompressAsync(CompressFormat format, int quality, Stream stream)
-        {
-            return System.Threading.Tasks.Task.FromResult(Compress(format, quality, stream));
-        }
-
-        public int GetPixel(int x, int y) => 0;
-
-        public void SetPixel(int x, int y, int color)
-        {
-        }
-
-        public void GetPixels(int[] pixels, int offset, int stride, int x, int y, int width, int height)
-        {
-        }
-
-        public void EraseColor(int c)
-        {
-        }
-
-        public void SetHasAlpha(bool hasAlpha)
-        {
-        }
-
-        public int GetScaledWidth(int targetDensity) => Width * targetDensity / Density;
-
-        public int GetScaledHeight(int targetDensity) => Height * targetDensity / Density;
-
         internal byte[] EncodedBytes => _encoded;
 
         [Register("android/graphics/Bitmap$Config", DoNotGenerateAcw = true)]
@@ -903,7 +713,6 @@ namespace Android.Graphics
             public override string ToString() => _name;
 
             public static Config Alpha8 { get; } = new Config("ALPHA_8");
-            public static Config Argb4444 { get; } = new Config("ARGB_4444");
             public static Config Argb8888 { get; } = new Config("ARGB_8888");
             public static Config Rgb565 { get; } = new Config("RGB_565");
             public static Config Hardware { get; } = new Config("HARDWARE");
@@ -923,9 +732,6 @@ namespace Android.Graphics
 
             public static CompressFormat Jpeg { get; } = new CompressFormat("JPEG");
             public static CompressFormat Png { get; } = new CompressFormat("PNG");
-            public static CompressFormat Webp { get; } = new CompressFormat("WEBP");
-            public static CompressFormat WebpLossless { get; } = new CompressFormat("WEBP_LOSSLESS");
-            public static CompressFormat WebpLossy { get; } = new CompressFormat("WEBP_LOSSY");
         }
     }
 
@@ -1035,15 +841,8 @@ namespace Android.Graphics
             public int InSampleSize { get; set; }
             public Bitmap.Config InPreferredConfig { get; set; }
             public bool InMutable { get; set; }
-            public bool InScaled { get; set; } = true;
-            public int InDensity { get; set; }
-            public int InTargetDensity { get; set; }
-            public bool InPurgeable { get; set; }
-            public bool InInputShareable { get; set; }
-            public byte[] InTempStorage { get; set; }
             public int OutWidth { get; set; }
             public int OutHeight { get; set; }
-            public string OutMimeType { get; set; }
         }
     }
 
@@ -1053,8 +852,6 @@ namespace Android.Graphics
         public static Source CreateSource(ContentResolver cr, Android.Net.Uri uri) => new Source(uri?.Path);
 
         public static Source CreateSource(Java.IO.File file) => new Source(file?.Path);
-
-        public static Bitmap DecodeBitmap(Source src) => BitmapFactory.DecodeFile(src.Path);
 
         public sealed class Source : Java.Lang.Object
         {
@@ -1096,7 +893,6 @@ namespace Android.Graphics.Drawables
         public virtual int IntrinsicWidth => -1;
         public virtual int IntrinsicHeight => -1;
         public virtual int Alpha { get; set; } = 255;
-        public virtual int Opacity => (int)Format.Translucent;
         public virtual ColorFilter ColorFilter { get; private set; }
         public virtual int[] GetState() => _state;
         int[] _state = Array.Empty<int>();
@@ -1117,12 +913,6 @@ namespace Android.Graphics.Drawables
 
         public virtual void SetTint(int tintColor) => TintColor = tintColor;
 
-        public virtual void SetTintList(ColorStateList tint) => TintList = tint;
-
-        public virtual void SetTintMode(PorterDuff.Mode tintMode)
-        {
-        }
-
         public virtual bool SetState(int[] stateSet)
         {
             _state = stateSet ?? Array.Empty<int>();
@@ -1131,20 +921,9 @@ namespace Android.Graphics.Drawables
 
         public virtual bool SetVisible(bool visible, bool restart) => true;
 
-        public virtual void InvalidateSelf()
-        {
-        }
-
         public virtual void Draw(Canvas canvas)
         {
         }
-
-        public static Drawable CreateFromPath(string pathName)
-        {
-            var bitmap = BitmapFactory.DecodeFile(pathName);
-            return bitmap == null ? null : new BitmapDrawable(bitmap);
-        }
-
     }
 
     /// <summary>A drawable from a resource id (what ContextCompat.GetDrawable and SetImageResource give here).</summary>
@@ -1233,7 +1012,6 @@ namespace Android.Graphics.Drawables
         public virtual ShapeType Shape { get; private set; }
         public virtual GradientType GradientType { get; private set; }
         public virtual float CornerRadius { get; private set; }
-        public virtual float[] GetCornerRadii() => _cornerRadii;
         float[] _cornerRadii;
         public virtual ColorStateList Color { get; private set; }
         internal int? SolidColor { get; private set; }
@@ -1246,8 +1024,6 @@ namespace Android.Graphics.Drawables
         internal Rect Padding { get; private set; }
 
         public virtual void SetPadding(int left, int top, int right, int bottom) => Padding = new Rect(left, top, right, bottom);
-
-        public virtual int[] GetColors() => _colors;
 
         public virtual void SetColors(int[] colors) => _colors = colors;
 
@@ -1298,8 +1074,6 @@ namespace Android.Graphics.Drawables
 
             public override string ToString() => _name;
 
-            public static Orientation BlTr { get; } = new Orientation("BL_TR");
-            public static Orientation BottomTop { get; } = new Orientation("BOTTOM_TOP");
             public static Orientation BrTl { get; } = new Orientation("BR_TL");
             public static Orientation LeftRight { get; } = new Orientation("LEFT_RIGHT");
             public static Orientation RightLeft { get; } = new Orientation("RIGHT_LEFT");
@@ -1319,25 +1093,13 @@ namespace Android.Graphics.Drawables
             _layers = new List<Drawable>(layers ?? Array.Empty<Drawable>());
         }
 
-        public virtual int NumberOfLayers => _layers.Count;
-
         public virtual Drawable GetDrawable(int index) => _layers[index];
-
-        public virtual Drawable FindDrawableByLayerId(int id) => null;
-
-        public virtual int AddLayer(Drawable dr)
-        {
-            _layers.Add(dr);
-            return _layers.Count - 1;
-        }
 
         public virtual void SetDrawable(int index, Drawable drawable) => _layers[index] = drawable;
 
         public virtual void SetLayerInset(int index, int l, int t, int r, int b)
         {
         }
-
-        public virtual bool SetDrawableByLayerId(int id, Drawable drawable) => false;
     }
 
     [Register("android/graphics/drawable/Icon", DoNotGenerateAcw = true)]
@@ -1348,10 +1110,7 @@ namespace Android.Graphics.Drawables
         }
 
         public static Icon CreateWithResource(Context context, int resId) => new Icon();
-
-        public static Icon CreateWithBitmap(Bitmap bits) => new Icon();
     }
-
 }
 
 namespace Android.Graphics.Drawables.Shapes
@@ -1401,8 +1160,6 @@ namespace Android.Graphics.Pdf
         }
 
         public int PageCount => _pageCount;
-
-        public bool ShouldScaleForPrinting() => false;
 
         public Page OpenPage(int index)
         {

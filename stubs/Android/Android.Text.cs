@@ -484,7 +484,6 @@ namespace Android.Text
             public override string ToString() => _name;
 
             public static TruncateAt End { get; } = new TruncateAt("END");
-            public static TruncateAt Marquee { get; } = new TruncateAt("MARQUEE");
             public static TruncateAt Middle { get; } = new TruncateAt("MIDDLE");
             public static TruncateAt Start { get; } = new TruncateAt("START");
         }
@@ -523,10 +522,6 @@ namespace Android.Text
             text = WebUtility.HtmlDecode(text);
             return new SpannedString(text.TrimEnd('\n'));
         }
-
-        public static string ToHtml(ISpanned text) => WebUtility.HtmlEncode(text?.ToString() ?? "");
-
-        public static string EscapeHtml(ICharSequence text) => WebUtility.HtmlEncode(text?.ToString() ?? "");
     }
 
     [Register("android/text/TextPaint", DoNotGenerateAcw = true)]
@@ -544,10 +539,8 @@ namespace Android.Text
         {
         }
 
-        public int BgColor { get; set; }
         public int LinkColor { get; set; }
         public float Density { get; set; } = 1f;
-        public int[] DrawableState { get; set; }
     }
 
     // Lines are the text's new-line separated parts; offsets count characters.
@@ -578,38 +571,17 @@ namespace Android.Text
             return Math.Min(pos, _text.Length);
         }
 
-        public virtual int GetLineEnd(int line) => line + 1 >= LineCount ? _text.Length : GetLineStart(line + 1);
-
-        public virtual int GetLineForOffset(int offset)
-        {
-            int line = 0;
-            for (int i = 0; i < offset && i < _text.Length; i++)
-                if (_text[i] == '\n')
-                    line++;
-            return line;
-        }
-
         public virtual int GetLineForVertical(int vertical) => Math.Max(0, Math.Min(LineCount - 1, vertical / Math.Max(1, (int)((Paint?.TextSize ?? 14f) * 1.2f))));
 
         public virtual int GetOffsetForHorizontal(int line, float horiz) => GetLineStart(line);
 
-        public virtual int GetEllipsisCount(int line) => 0;
-
-        public virtual float GetLineWidth(int line) => 0f;
-
         public virtual int GetLineTop(int line) => line * (int)((Paint?.TextSize ?? 14f) * 1.2f);
-
-        public virtual int GetLineBottom(int line) => GetLineTop(line + 1);
 
         public sealed class Alignment : Java.Lang.Object
         {
             Alignment()
             {
             }
-
-            public static Alignment AlignCenter { get; } = new Alignment();
-            public static Alignment AlignNormal { get; } = new Alignment();
-            public static Alignment AlignOpposite { get; } = new Alignment();
         }
     }
 
@@ -623,14 +595,6 @@ namespace Android.Text
         public static void SetSelection(ISpannable text, int start, int stop)
         {
         }
-
-        public static void RemoveSelection(ISpannable text)
-        {
-        }
-
-        public static int GetSelectionStart(ICharSequence text) => -1;
-
-        public static int GetSelectionEnd(ICharSequence text) => -1;
     }
 }
 
@@ -664,8 +628,6 @@ namespace Android.Text.Style
         }
 
         public abstract void UpdateDrawState(TextPaint tp);
-
-        public virtual CharacterStyle Underlying => this;
 
         public static CharacterStyle Wrap(CharacterStyle cs) => cs;
     }
@@ -843,7 +805,6 @@ namespace Android.Text.Style
             widget.Context.StartActivity(intent);
         }
     }
-
 }
 
 namespace Android.Text.Method
@@ -949,7 +910,6 @@ namespace Android.Text.Method
             return new Java.Lang.String((source?.ToString() ?? "").Replace('\r', '\uFEFF'));
         }
     }
-
 }
 
 namespace Android.Text.Util

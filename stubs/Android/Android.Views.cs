@@ -236,21 +236,11 @@ namespace Android.Views
         }
 
         public virtual bool Selected { get; set; }
-        public virtual bool Activated { get; set; }
         public virtual bool Clickable { get; set; }
         public virtual bool LongClickable { get; set; }
         public virtual bool Focusable { get; set; }
-        public virtual bool FocusableInTouchMode { get; set; }
-        public virtual bool HapticFeedbackEnabled { get; set; } = true;
-        public virtual bool SoundEffectsEnabled { get; set; } = true;
         public virtual bool KeepScreenOn { get; set; }
-        public virtual bool NestedScrollingEnabled { get; set; }
-        public virtual bool VerticalScrollBarEnabled { get; set; } = true;
-        public virtual bool HorizontalScrollBarEnabled { get; set; } = true;
         public virtual bool ClipToOutline { get; set; }
-        public virtual bool DrawingCacheEnabled { get; set; }
-        public virtual bool SaveEnabled { get; set; } = true;
-        public virtual bool FitsSystemWindows { get; set; }
         public virtual OverScrollMode OverScrollMode { get; set; }
         public virtual ImportantForAccessibility ImportantForAccessibility { get; set; }
         public virtual string ContentDescription { get; set; }
@@ -276,10 +266,7 @@ namespace Android.Views
         public virtual float RotationY { get; set; }
         public virtual float ScaleX { get; set; } = 1f;
         public virtual float ScaleY { get; set; } = 1f;
-        public virtual float PivotX { get; set; }
-        public virtual float PivotY { get; set; }
         public virtual float Elevation { get; set; }
-        public virtual float CameraDistance { get; set; }
 
         public virtual int Left { get; set; }
         public virtual int Top { get; set; }
@@ -305,8 +292,6 @@ namespace Android.Views
         public virtual int PaddingTop { get; private set; }
         public virtual int PaddingRight { get; private set; }
         public virtual int PaddingBottom { get; private set; }
-        public virtual int PaddingStart => PaddingLeft;
-        public virtual int PaddingEnd => PaddingRight;
 
         public virtual void SetPadding(int left, int top, int right, int bottom)
         {
@@ -316,17 +301,10 @@ namespace Android.Views
             PaddingBottom = bottom;
         }
 
-        public virtual void SetPaddingRelative(int start, int top, int end, int bottom)
-        {
-            SetPadding(start, top, end, bottom);
-        }
-
         public virtual void SetMinimumWidth(int minWidth) => MinimumWidth = minWidth;
-        public virtual void SetMinimumHeight(int minHeight) => MinimumHeight = minHeight;
 
         public virtual Drawable Background { get; set; }
         public virtual Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
-        public virtual PorterDuff.Mode BackgroundTintMode { get; set; }
 
         public virtual void SetBackgroundColor(Color color)
         {
@@ -339,11 +317,6 @@ namespace Android.Views
         }
 
         public virtual void SetBackgroundDrawable(Drawable background)
-        {
-            Background = background;
-        }
-
-        public virtual void SetBackground(Drawable background)
         {
             Background = background;
         }
@@ -366,8 +339,6 @@ namespace Android.Views
         public virtual Handler Handler => new Handler(Looper.MainLooper);
 
         public virtual IBinder WindowToken => null;
-
-        public virtual bool IsAttachedToWindow => Parent != null;
 
         public virtual bool IsShown
         {
@@ -400,13 +371,6 @@ namespace Android.Views
         public T FindViewById<T>(int id) where T : View
         {
             return FindViewById(id) as T;
-        }
-
-        public View FindViewWithTag(Java.Lang.Object tag)
-        {
-            if (tag == null)
-                return null;
-            return FindViewWithTagTraversal(tag);
         }
 
         internal virtual View FindViewTraversal(int id)
@@ -453,9 +417,6 @@ namespace Android.Views
             set => _onFocusChangeListener = value;
         }
 
-        public virtual void AddOnAttachStateChangeListener(IOnAttachStateChangeListener listener) => _attachStateListeners.Add(listener);
-        public virtual void RemoveOnAttachStateChangeListener(IOnAttachStateChangeListener listener) => _attachStateListeners.Remove(listener);
-
         public virtual bool HasOnClickListeners => _onClickListener != null || Click != null;
 
         public virtual bool PerformClick()
@@ -475,20 +436,6 @@ namespace Android.Views
         }
 
         public virtual bool CallOnClick() => PerformClick();
-
-        public virtual bool PerformLongClick()
-        {
-            bool handled = false;
-            if (_onLongClickListener != null)
-                handled = _onLongClickListener.OnLongClick(this);
-            if (LongClick != null)
-            {
-                var args = new LongClickEventArgs(true);
-                LongClick(this, args);
-                handled |= args.Handled;
-            }
-            return handled;
-        }
 
         // A touch goes to the touch listener and Touch handlers first, then to OnTouchEvent.
         public virtual bool DispatchTouchEvent(MotionEvent e)
@@ -512,22 +459,7 @@ namespace Android.Views
             return Clickable;
         }
 
-        public virtual bool DispatchKeyEvent(KeyEvent e)
-        {
-            if (_onKeyListener != null && _onKeyListener.OnKey(this, e.KeyCode, e))
-                return true;
-            if (KeyPress != null)
-            {
-                var args = new KeyEventArgs(true, e.KeyCode, e);
-                KeyPress(this, args);
-                if (args.Handled)
-                    return true;
-            }
-            return false;
-        }
-
         public virtual bool OnKeyUp(Keycode keyCode, KeyEvent e) => false;
-        public virtual bool OnKeyDown(Keycode keyCode, KeyEvent e) => false;
 
         public virtual bool RequestFocus()
         {
@@ -598,8 +530,6 @@ namespace Android.Views
             animation?.RunInstantly();
         }
 
-        public virtual void ClearAnimation() => Animation = null;
-
         public virtual void Invalidate()
         {
         }
@@ -618,15 +548,7 @@ namespace Android.Views
             Focusable = focusable == ViewFocusability.Focusable || (focusable == ViewFocusability.FocusableAuto && Clickable);
         }
 
-        public virtual void PostInvalidate()
-        {
-        }
-
         public virtual void RequestLayout()
-        {
-        }
-
-        public virtual void ForceLayout()
         {
         }
 
@@ -634,10 +556,6 @@ namespace Android.Views
         {
             if (Parent is ViewGroup group)
                 group.BringChildToFront(this);
-        }
-
-        public virtual void SetLayerType(LayerType layerType, Paint paint)
-        {
         }
 
         public virtual void GetLocationOnScreen(int[] outLocation)
@@ -671,10 +589,6 @@ namespace Android.Views
             var root = RootView;
             outRect.Set(0, 0, root.Width, root.Height);
         }
-
-        public virtual void GetHitRect(Rect outRect) => outRect.Set(Left, Top, Right, Bottom);
-
-        public virtual void GetDrawingRect(Rect outRect) => outRect.Set(ScrollX, ScrollY, ScrollX + Width, ScrollY + Height);
 
         public void Measure(int widthMeasureSpec, int heightMeasureSpec)
         {
@@ -750,31 +664,9 @@ namespace Android.Views
         public virtual bool CanScrollVertically(int direction) => false;
         public virtual bool CanScrollHorizontally(int direction) => false;
 
-        public virtual Bitmap DrawingCache => null;
-
-        public virtual void BuildDrawingCache()
-        {
-        }
-
-        public virtual void DestroyDrawingCache()
-        {
-        }
-
-        public virtual void CancelLongPress()
-        {
-        }
-
         public virtual void SetOnScrollChangeListener(IOnScrollChangeListener l)
         {
             ScrollChange += (s, e) => l.OnScrollChange(e.V, e.ScrollX, e.ScrollY, e.OldScrollX, e.OldScrollY);
-        }
-
-        public virtual void OnInitializeAccessibilityEvent(Android.Views.Accessibility.AccessibilityEvent e)
-        {
-        }
-
-        public virtual void SendAccessibilityEvent(Android.Views.Accessibility.EventTypes eventType)
-        {
         }
 
         public virtual void AnnounceForAccessibility(Java.Lang.ICharSequence text)
@@ -805,8 +697,6 @@ namespace Android.Views
             {
                 return (size & ~ModeMask) | ((int)mode & ModeMask);
             }
-
-            public static MeasureSpecMode GetMode(int measureSpec) => (MeasureSpecMode)(measureSpec & ModeMask);
 
             public static int GetSize(int measureSpec) => measureSpec & ~ModeMask;
         }
@@ -1054,21 +944,11 @@ namespace Android.Views
             child.DispatchDetached();
         }
 
-        public virtual void RemoveViewInLayout(View view) => RemoveView(view);
-
-        public virtual void RemoveViews(int start, int count)
-        {
-            for (int i = 0; i < count; i++)
-                RemoveViewAt(start);
-        }
-
         public virtual void RemoveAllViews()
         {
             while (_children.Count > 0)
                 RemoveViewAt(_children.Count - 1);
         }
-
-        public virtual void RemoveAllViewsInLayout() => RemoveAllViews();
 
         public virtual void UpdateViewLayout(View view, ViewGroup.LayoutParams @params)
         {
@@ -1120,11 +1000,6 @@ namespace Android.Views
             return new ViewGroup.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
         }
 
-        public virtual ViewGroup.LayoutParams GenerateLayoutParams(IAttributeSet attrs)
-        {
-            return new ViewGroup.LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
-        }
-
         public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
 
         public override bool DispatchTouchEvent(MotionEvent e) => base.DispatchTouchEvent(e);
@@ -1133,10 +1008,8 @@ namespace Android.Views
         {
         }
 
-        public virtual bool ClipChildren { get; set; } = true;
         public virtual bool ClipToPadding { get; set; } = true;
         public virtual DescendantFocusability DescendantFocusability { get; set; } = DescendantFocusability.BeforeDescendants;
-        public virtual bool MotionEventSplittingEnabled { get; set; } = true;
         public virtual View FocusedChild
         {
             get
@@ -1159,7 +1032,6 @@ namespace Android.Views
         [Register("android/view/ViewGroup$LayoutParams", DoNotGenerateAcw = true)]
         public class LayoutParams : Java.Lang.Object
         {
-            public const int FillParent = -1;
             public const int MatchParent = -1;
             public const int WrapContent = -2;
 
@@ -1224,9 +1096,6 @@ namespace Android.Views
                 RightMargin = right;
                 BottomMargin = bottom;
             }
-
-            public virtual void SetMarginStart(int start) => MarginStart = start;
-            public virtual void SetMarginEnd(int end) => MarginEnd = end;
         }
     }
 
@@ -1257,8 +1126,6 @@ namespace Android.Views
             return new LayoutInflater(context);
         }
 
-        public virtual LayoutInflater CloneInContext(Context newContext) => new LayoutInflater(newContext);
-
         public virtual View Inflate(int resource, ViewGroup root)
         {
             return Inflate(resource, root, root != null);
@@ -1277,7 +1144,6 @@ namespace Android.Views
         }
 
         public virtual IFactory Factory { get; set; }
-        public virtual IFactory2 Factory2 { get; set; }
 
         public interface IFactory : IJavaObject, IDisposable
         {
@@ -1349,20 +1215,14 @@ namespace Android.Views
         }
 
         public MotionEventActions ActionMasked => _action & MotionEventActions.Mask;
-        public int ActionIndex => ((int)_action & (int)MotionEventActions.PointerIndexMask) >> 8;
         public long DownTime { get; }
         public override long EventTime { get; }
-        public int PointerCount => 1;
         public float RawX => _rawX;
         public float RawY => _rawY;
         public float GetX() => _x;
         public float GetY() => _y;
         public float GetX(int pointerIndex) => _x;
         public float GetY(int pointerIndex) => _y;
-        public float GetRawX(int pointerIndex) => _rawX;
-        public float GetRawY(int pointerIndex) => _rawY;
-        public int GetPointerId(int pointerIndex) => 0;
-        public int FindPointerIndex(int pointerId) => pointerId == 0 ? 0 : -1;
         public float X => _x;
         public float Y => _y;
 
@@ -1370,12 +1230,6 @@ namespace Android.Views
         {
             _x = x;
             _y = y;
-        }
-
-        public void OffsetLocation(float deltaX, float deltaY)
-        {
-            _x += deltaX;
-            _y += deltaY;
         }
 
         public void Recycle()
@@ -1476,8 +1330,6 @@ namespace Android.Views
         public long DownTime { get; }
         public override long EventTime => _eventTime;
         public int RepeatCount { get; }
-        public virtual bool IsCanceled => false;
-        public virtual int UnicodeChar => 0;
     }
 
     [Register("android/view/ViewTreeObserver", DoNotGenerateAcw = true)]
@@ -1496,39 +1348,9 @@ namespace Android.Views
 
         public event EventHandler GlobalLayout;
         public event EventHandler<PreDrawEventArgs> PreDraw;
-        public event EventHandler ScrollChanged;
 
         public void AddOnGlobalLayoutListener(IOnGlobalLayoutListener victim) => _globalLayoutListeners.Add(victim);
         public void RemoveOnGlobalLayoutListener(IOnGlobalLayoutListener victim) => _globalLayoutListeners.Remove(victim);
-        public void RemoveGlobalOnLayoutListener(IOnGlobalLayoutListener victim) => _globalLayoutListeners.Remove(victim);
-        public void AddOnPreDrawListener(IOnPreDrawListener listener) => _preDrawListeners.Add(listener);
-        public void RemoveOnPreDrawListener(IOnPreDrawListener victim) => _preDrawListeners.Remove(victim);
-        public void AddOnScrollChangedListener(IOnScrollChangedListener listener) => _scrollChangedListeners.Add(listener);
-        public void RemoveOnScrollChangedListener(IOnScrollChangedListener victim) => _scrollChangedListeners.Remove(victim);
-        public void AddOnGlobalFocusChangeListener(IOnGlobalFocusChangeListener listener) => _globalFocusChangeListeners.Add(listener);
-        public void RemoveOnGlobalFocusChangeListener(IOnGlobalFocusChangeListener victim) => _globalFocusChangeListeners.Remove(victim);
-
-        /// <summary>Raises a global layout pass (the host calls this after a screen is set up).</summary>
-        public void DispatchOnGlobalLayout()
-        {
-            foreach (var l in _globalLayoutListeners.ToArray())
-                l.OnGlobalLayout();
-            GlobalLayout?.Invoke(this, EventArgs.Empty);
-        }
-
-        public bool DispatchOnPreDraw()
-        {
-            bool cancel = false;
-            foreach (var l in _preDrawListeners.ToArray())
-                cancel |= !l.OnPreDraw();
-            if (PreDraw != null)
-            {
-                var args = new PreDrawEventArgs(true);
-                PreDraw(this, args);
-                cancel |= !args.Handled;
-            }
-            return cancel;
-        }
 
         public class PreDrawEventArgs : EventArgs
         {
@@ -1592,22 +1414,14 @@ namespace Android.Views
         }
 
         public virtual ViewPropertyAnimator Alpha(float value) => Add(v => v.Alpha = value);
-        public virtual ViewPropertyAnimator AlphaBy(float value) => Add(v => v.Alpha += value);
         public virtual ViewPropertyAnimator TranslationX(float value) => Add(v => v.TranslationX = value);
-        public virtual ViewPropertyAnimator TranslationXBy(float value) => Add(v => v.TranslationX += value);
         public virtual ViewPropertyAnimator TranslationY(float value) => Add(v => v.TranslationY = value);
-        public virtual ViewPropertyAnimator TranslationYBy(float value) => Add(v => v.TranslationY += value);
         public virtual ViewPropertyAnimator TranslationZ(float value) => Add(v => v.TranslationZ = value);
         public virtual ViewPropertyAnimator X(float value) => Add(v => v.SetX(value));
         public virtual ViewPropertyAnimator Y(float value) => Add(v => v.SetY(value));
-        public virtual ViewPropertyAnimator XBy(float value) => Add(v => v.SetX(v.GetX() + value));
-        public virtual ViewPropertyAnimator YBy(float value) => Add(v => v.SetY(v.GetY() + value));
         public virtual ViewPropertyAnimator ScaleX(float value) => Add(v => v.ScaleX = value);
         public virtual ViewPropertyAnimator ScaleY(float value) => Add(v => v.ScaleY = value);
-        public virtual ViewPropertyAnimator ScaleXBy(float value) => Add(v => v.ScaleX += value);
-        public virtual ViewPropertyAnimator ScaleYBy(float value) => Add(v => v.ScaleY += value);
         public virtual ViewPropertyAnimator Rotation(float value) => Add(v => v.Rotation = value);
-        public virtual ViewPropertyAnimator RotationBy(float value) => Add(v => v.Rotation += value);
         public virtual ViewPropertyAnimator RotationX(float value) => Add(v => v.RotationX = value);
         public virtual ViewPropertyAnimator RotationY(float value) => Add(v => v.RotationY = value);
 
@@ -1635,12 +1449,6 @@ namespace Android.Views
             return this;
         }
 
-        public virtual ViewPropertyAnimator SetUpdateListener(ValueAnimator.IAnimatorUpdateListener listener)
-        {
-            _updateListener = listener;
-            return this;
-        }
-
         public virtual ViewPropertyAnimator WithEndAction(Action action)
         {
             _endAction = action;
@@ -1652,14 +1460,6 @@ namespace Android.Views
             _endAction = runnable == null ? null : runnable.Run;
             return this;
         }
-
-        public virtual ViewPropertyAnimator WithStartAction(Action action)
-        {
-            _startAction = action;
-            return this;
-        }
-
-        public virtual ViewPropertyAnimator WithLayer() => this;
 
         public virtual void Start()
         {
@@ -1818,15 +1618,12 @@ namespace Android.Views
         public int Y { get; set; }
         public float DimAmount { get; set; }
         public float Alpha { get; set; } = 1f;
-        public float ScreenBrightness { get; set; } = -1f;
         public int WindowAnimations { get; set; }
     }
 
     [Register("android/view/Display", DoNotGenerateAcw = true)]
     public sealed class Display : Java.Lang.Object
     {
-        public int DisplayId => 0;
-
         [Obsolete]
         public int Width => 0;
 
@@ -1843,10 +1640,6 @@ namespace Android.Views
         }
 
         public void GetSize(Point outSize)
-        {
-        }
-
-        public void GetRealSize(Point outSize)
         {
         }
     }
@@ -1934,8 +1727,6 @@ namespace Android.Views
 
         public virtual void ClearFlags(WindowManagerFlags flags) => SetFlags(0, flags);
 
-        public virtual void SetSoftInputMode(SoftInput mode) => _attributes.SoftInputMode = mode;
-
         public virtual void SetLayout(int width, int height)
         {
             _attributes.Width = width;
@@ -1948,27 +1739,15 @@ namespace Android.Views
 
         public virtual void SetBackgroundDrawable(Drawable drawable) => DecorView.Background = drawable;
 
-        public virtual void SetBackgroundDrawableResource(int resId) => DecorView.SetBackgroundResource(resId);
-
-        public virtual void SetDimAmount(float amount) => _attributes.DimAmount = amount;
-
         public virtual void SetStatusBarColor(Color color) => StatusBarColor = color;
-
-        public virtual void SetNavigationBarColor(Color color) => NavigationBarColor = color;
 
         public virtual Color StatusBarColor { get; set; }
 
         public virtual Color NavigationBarColor { get; set; }
 
-        public virtual bool RequestFeature(WindowFeatures featureId) => true;
-
         public virtual void SetType(WindowManagerTypes type) => _attributes.Type = type;
 
         public virtual IWindowManager WindowManager => null;
-
-        public virtual void SetDecorFitsSystemWindows(bool decorFitsSystemWindows)
-        {
-        }
     }
 
     [Register("android/view/MenuItem", "", "Android.Views.IMenuItemInvoker")]
@@ -2213,14 +1992,7 @@ namespace Android.Views
     {
         public static ViewConfiguration Get(Context context) => new ViewConfiguration();
 
-        public virtual int ScaledTouchSlop => 8;
         public virtual int ScaledEdgeSlop => 12;
-        public virtual int ScaledMinimumFlingVelocity => 50;
-        public virtual int ScaledMaximumFlingVelocity => 8000;
-        public virtual int ScaledPagingTouchSlop => 16;
-        public static int TapTimeout => 100;
-        public static int LongPressTimeout => 400;
-        public static int DoubleTapTimeout => 300;
     }
 
     [Register("android/view/GestureDetector", DoNotGenerateAcw = true)]
@@ -2304,14 +2076,6 @@ namespace Android.Views
         }
 
         protected SurfaceView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        public virtual void SetZOrderOnTop(bool onTop)
-        {
-        }
-
-        public virtual void SetZOrderMediaOverlay(bool isMediaOverlay)
         {
         }
     }
@@ -2417,11 +2181,6 @@ namespace Android.Views.InputMethods
     [Register("android/view/inputmethod/InputMethodManager", DoNotGenerateAcw = true)]
     public sealed class InputMethodManager : Java.Lang.Object
     {
-        public const int ResultUnchangedShown = 0;
-        public const int ResultUnchangedHidden = 1;
-        public const int ResultShown = 2;
-        public const int ResultHidden = 3;
-
         internal InputMethodManager()
         {
         }
@@ -2429,25 +2188,11 @@ namespace Android.Views.InputMethods
         public bool IsActive => false;
         public bool IsAcceptingText => false;
 
-        public bool IsActiveFor(View view) => view != null && view.IsFocused;
-
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags) => false;
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags, ResultReceiver resultReceiver) => false;
         public bool ShowSoftInput(View view, ShowFlags flags) => false;
         public bool ShowSoftInput(View view, ShowSoftInputFlags flags) => false;
-        public void ToggleSoftInput(ShowFlags showFlags, HideSoftInputFlags hideFlags)
-        {
-        }
-
-        public void ToggleSoftInputFromWindow(IBinder windowToken, ShowFlags showFlags, HideSoftInputFlags hideFlags)
-        {
-        }
-
-        public void RestartInput(View view)
-        {
-        }
     }
-
 }
 
 namespace Android.Views.Animations
@@ -2521,12 +2266,8 @@ namespace Android.Views.Animations
         }
 
         public virtual long Duration { get; set; }
-        public virtual long StartOffset { get; set; }
         public virtual int RepeatCount { get; set; }
         public virtual RepeatMode RepeatMode { get; set; } = RepeatMode.Restart;
-        public virtual bool FillAfter { get; set; }
-        public virtual bool FillBefore { get; set; } = true;
-        public virtual bool FillEnabled { get; set; }
         public virtual IInterpolator Interpolator { get; set; }
         public virtual bool HasStarted { get; private set; }
         public virtual bool HasEnded { get; private set; }
@@ -2544,10 +2285,6 @@ namespace Android.Views.Animations
         public event EventHandler<AnimationRepeatEventArgs> AnimationRepeat;
 
         public virtual void Start()
-        {
-        }
-
-        public virtual void StartNow()
         {
         }
 
@@ -2653,8 +2390,6 @@ namespace Android.Views.Animations
         {
         }
 
-        public virtual void AddAnimation(Animation a) => _animations.Add(a);
-
         public virtual IList<Animation> Animations => _animations;
     }
 
@@ -2663,9 +2398,5 @@ namespace Android.Views.Animations
     public class AnimationUtils : Java.Lang.Object
     {
         public static Animation LoadAnimation(Context context, int id) => new AnimationSet(true);
-
-        public static IInterpolator LoadInterpolator(Context context, int id) => new LinearInterpolator();
-
-        public static long CurrentAnimationTimeMillis() => System.Environment.TickCount64;
     }
 }

@@ -272,8 +272,6 @@ namespace Android.Widget
                 _watchers.Add(watcher);
         }
 
-        public virtual void RemoveTextChangedListener(ITextWatcher watcher) => _watchers.Remove(watcher);
-
         public virtual void SetOnEditorActionListener(IOnEditorActionListener l) => _editorActionListener = l;
 
         /// <summary>Runs the editor action (the keyboard's action key) as Android does.</summary>
@@ -296,8 +294,6 @@ namespace Android.Widget
 
         public virtual Java.Lang.ICharSequence HintFormatted { get; set; }
 
-        public virtual void SetHint(int resid) => Hint = Context?.Resources?.GetString(resid);
-
         public virtual void SetTextColor(Color color)
         {
             _textColor = color;
@@ -308,21 +304,11 @@ namespace Android.Widget
 
         public virtual ColorStateList TextColors { get; private set; }
 
-        public virtual int CurrentTextColor => _textColor.ToArgb();
-
         public virtual void SetHintTextColor(Color color) => HintTextColors = ColorStateList.ValueOf(color);
 
         public virtual void SetHintTextColor(ColorStateList colors) => HintTextColors = colors;
 
         public virtual ColorStateList HintTextColors { get; private set; }
-
-        public virtual void SetLinkTextColor(Color color)
-        {
-        }
-
-        public virtual void SetHighlightColor(Color color)
-        {
-        }
 
         public virtual float TextSize { get; set; } = 14f;
 
@@ -356,16 +342,8 @@ namespace Android.Widget
         public virtual void SetLines(int lines) => MaxLines = MinLines = lines;
         public virtual void SetSingleLine() => SetSingleLine(true);
         public virtual void SetSingleLine(bool singleLine) => MaxLines = singleLine ? 1 : int.MaxValue;
-        public virtual void SetMaxEms(int maxEms)
-        {
-        }
-
-        public virtual void SetEms(int ems)
-        {
-        }
 
         public virtual int LineCount => string.IsNullOrEmpty(Text) ? 0 : Text.Split('\n').Length;
-        public virtual int LineHeight => (int)(TextSize * 1.2f);
         public virtual Layout Layout => null;
         public virtual TextPaint Paint { get; } = new TextPaint();
         public virtual PaintFlags PaintFlags { get; set; }
@@ -374,28 +352,15 @@ namespace Android.Widget
 
         public virtual InputTypes InputType { get; set; } = InputTypes.ClassText;
         public virtual ImeAction ImeOptions { get; set; }
-        public virtual void SetImeActionLabel(Java.Lang.ICharSequence label, ImeAction actionId)
-        {
-        }
-
-        public virtual void SetRawInputType(InputTypes type) => InputType = type;
 
         public virtual IMovementMethod MovementMethod { get; set; }
         public virtual ITransformationMethod TransformationMethod { get; set; }
         public virtual bool LinksClickable { get; set; } = true;
-        public virtual MatchOptions AutoLinkMask { get; set; }
         public virtual bool TextIsSelectable { get; set; }
-        public virtual void SetTextIsSelectable(bool selectable) => TextIsSelectable = selectable;
         public virtual bool HorizontallyScrolling { get; set; }
-        public virtual void SetHorizontallyScrolling(bool whether) => HorizontallyScrolling = whether;
         public virtual bool AllCaps { get; set; }
-        public virtual void SetAllCaps(bool allCaps) => AllCaps = allCaps;
         public virtual int CompoundDrawablePadding { get; set; }
-        public virtual bool IncludeFontPadding { get; set; } = true;
         public virtual float LetterSpacing { get; set; }
-        public virtual void SetLineSpacing(float add, float mult)
-        {
-        }
 
         public virtual void SetShadowLayer(float radius, float dx, float dy, Color color)
         {
@@ -408,10 +373,6 @@ namespace Android.Widget
         IInputFilter[] _filters = Array.Empty<IInputFilter>();
 
         readonly Drawable[] _compoundDrawables = new Drawable[4];
-
-        public virtual Drawable[] GetCompoundDrawables() => (Drawable[])_compoundDrawables.Clone();
-
-        public virtual Drawable[] GetCompoundDrawablesRelative() => (Drawable[])_compoundDrawables.Clone();
 
         public virtual void SetCompoundDrawables(Drawable left, Drawable top, Drawable right, Drawable bottom)
         {
@@ -448,26 +409,14 @@ namespace Android.Widget
 
         static Drawable Res(int id) => id == 0 ? null : new ResourceDrawable(id);
 
-        public virtual ColorStateList CompoundDrawableTintList { get; set; }
-
         public virtual int SelectionStart { get; private set; }
         public virtual int SelectionEnd { get; private set; }
-
-        public virtual bool HasSelection => SelectionStart != SelectionEnd;
 
         internal void SetSelectionInternal(int start, int stop)
         {
             SelectionStart = start;
             SelectionEnd = stop;
         }
-
-        public virtual void SetCursorVisible(bool visible)
-        {
-        }
-
-        public virtual bool CursorVisible { get; set; } = true;
-
-        public virtual void SetError(string error, Drawable icon) => Error = error;
 
         public virtual string Error { get; set; }
 
@@ -482,14 +431,8 @@ namespace Android.Widget
         public virtual void SetMaxWidth(int maxPixels) => MaxWidth = maxPixels;
         public virtual void SetMaxHeight(int maxPixels) => MaxHeight = maxPixels;
 
-        public virtual void SetAutoSizeTextTypeUniformWithConfiguration(int autoSizeMinTextSize, int autoSizeMaxTextSize, int autoSizeStepGranularity, ComplexUnitType unit)
-        {
-        }
-
         public virtual int TotalPaddingLeft => PaddingLeft;
         public virtual int TotalPaddingTop => PaddingTop;
-
-        public virtual float GetTextSizeInternal() => TextSize;
 
         public enum BufferType
         {
@@ -560,10 +503,6 @@ namespace Android.Widget
         public virtual void SetSelection(int index) => SetSelectionInternal(index, index);
 
         public virtual void SetSelection(int start, int stop) => SetSelectionInternal(start, stop);
-
-        public virtual void SelectAll() => SetSelectionInternal(0, Text.Length);
-
-        public virtual void ExtendSelection(int index) => SetSelectionInternal(SelectionStart, index);
     }
 
     // A text view with a check mark; tapping it does not toggle it (its list does).
@@ -591,10 +530,6 @@ namespace Android.Widget
         public virtual void Toggle() => Checked = !Checked;
 
         public virtual Drawable CheckMarkDrawable { get; set; }
-
-        public virtual void SetCheckMarkDrawable(int resId) => CheckMarkDrawable = resId == 0 ? null : new ResourceDrawable(resId);
-
-        public virtual ColorStateList CheckMarkTintList { get; set; }
     }
 
     [Register("android/widget/AutoCompleteTextView", DoNotGenerateAcw = true)]
@@ -616,18 +551,6 @@ namespace Android.Widget
         public virtual int Threshold { get; set; } = 2;
         public virtual AdapterView.IOnItemClickListener OnItemClickListener { get; set; }
         public event EventHandler<AdapterView.ItemClickEventArgs> ItemClick;
-
-        public virtual void ShowDropDown()
-        {
-        }
-
-        public virtual void DismissDropDown()
-        {
-        }
-
-        public virtual void SetDropDownBackgroundResource(int id)
-        {
-        }
     }
 
     [Register("android/widget/Button", DoNotGenerateAcw = true)]
@@ -847,10 +770,6 @@ namespace Android.Widget
 
         public virtual void SetImageURI(Android.Net.Uri uri) => Drawable = uri == null ? null : new UriDrawable(uri);
 
-        public virtual void SetImageIcon(Icon icon)
-        {
-        }
-
         public virtual void SetScaleType(ScaleType scaleType) => GetScaleType = scaleType;
 
         public virtual ScaleType GetScaleType { get; private set; } = ScaleType.FitCenter;
@@ -869,11 +788,8 @@ namespace Android.Widget
         public virtual void ClearColorFilter() => ColorFilter = null;
 
         public virtual ColorStateList ImageTintList { get; set; }
-        public virtual PorterDuff.Mode ImageTintMode { get; set; }
         public virtual int ImageAlpha { get; set; } = 255;
-        public virtual void SetImageAlpha(int alpha) => ImageAlpha = alpha;
         public virtual void SetAlpha(int alpha) => ImageAlpha = alpha;
-        public virtual Matrix ImageMatrix { get; set; } = new Matrix();
         public virtual void SetMaxHeight(int maxHeight)
         {
         }
@@ -881,8 +797,6 @@ namespace Android.Widget
         public virtual void SetMaxWidth(int maxWidth)
         {
         }
-
-        public virtual bool CropToPadding { get; set; }
 
         [Register("android/widget/ImageView$ScaleType", DoNotGenerateAcw = true)]
         public sealed class ScaleType : Java.Lang.Object
@@ -898,8 +812,6 @@ namespace Android.Widget
             public static ScaleType CenterCrop { get; } = new ScaleType("CENTER_CROP", 6);
             public static ScaleType CenterInside { get; } = new ScaleType("CENTER_INSIDE", 7);
             public static ScaleType FitCenter { get; } = new ScaleType("FIT_CENTER", 3);
-            public static ScaleType FitEnd { get; } = new ScaleType("FIT_END", 4);
-            public static ScaleType FitStart { get; } = new ScaleType("FIT_START", 2);
             public static ScaleType FitXy { get; } = new ScaleType("FIT_XY", 1);
             public static ScaleType Matrix { get; } = new ScaleType("MATRIX", 0);
 
@@ -954,10 +866,6 @@ namespace Android.Widget
         protected FrameLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
-
-        public virtual Drawable Foreground { get; set; }
-        public virtual GravityFlags ForegroundGravity { get; set; }
-        public virtual bool MeasureAllChildren { get; set; }
 
         protected override ViewGroup.LayoutParams GenerateDefaultLayoutParams()
         {
@@ -1016,9 +924,6 @@ namespace Android.Widget
         }
 
         public virtual Orientation Orientation { get; set; } = Orientation.Horizontal;
-        public virtual float WeightSum { get; set; } = -1f;
-        public virtual bool BaselineAligned { get; set; } = true;
-        public virtual Drawable DividerDrawable { get; set; }
 
         public virtual void SetGravity(GravityFlags gravity) => Gravity = gravity;
 
@@ -1156,10 +1061,6 @@ namespace Android.Widget
             public virtual void AddRule(LayoutRules verb) => _rules[(int)verb] = True;
 
             public virtual void AddRule(LayoutRules verb, int subject) => _rules[(int)verb] = subject;
-
-            public virtual void RemoveRule(LayoutRules verb) => _rules[(int)verb] = 0;
-
-            public virtual int GetRule(LayoutRules verb) => _rules[(int)verb];
 
             public virtual int[] GetRules() => (int[])_rules.Clone();
         }
@@ -1315,19 +1216,6 @@ namespace Android.Widget
             base.OnViewAdded(child);
             child.Visibility = ChildCount == 1 ? ViewStates.Visible : ViewStates.Gone;
         }
-
-        public virtual Android.Views.Animations.Animation InAnimation { get; set; }
-        public virtual Android.Views.Animations.Animation OutAnimation { get; set; }
-
-        public virtual void SetInAnimation(Context context, int resourceID)
-        {
-        }
-
-        public virtual void SetOutAnimation(Context context, int resourceID)
-        {
-        }
-
-        public virtual bool AnimateFirstView { get; set; }
     }
 
     [Register("android/widget/ViewSwitcher", DoNotGenerateAcw = true)]
@@ -1344,8 +1232,6 @@ namespace Android.Widget
         protected ViewSwitcher(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
-
-        public virtual View NextView => GetChildAt(DisplayedChild == 0 ? 1 : 0);
 
         public virtual void Reset()
         {
@@ -1397,16 +1283,8 @@ namespace Android.Widget
         {
         }
 
-        public virtual int SecondaryProgress { get; set; }
         public virtual bool Indeterminate { get; set; }
-        public virtual Drawable IndeterminateDrawable { get; set; }
-        public virtual Drawable ProgressDrawable { get; set; }
         public virtual ColorStateList ProgressTintList { get; set; }
-        public virtual ColorStateList ProgressBackgroundTintList { get; set; }
-        public virtual ColorStateList IndeterminateTintList { get; set; }
-        public virtual ColorStateList SecondaryProgressTintList { get; set; }
-
-        public virtual void IncrementProgressBy(int diff) => Progress += diff;
     }
 
     [Register("android/widget/AbsSeekBar", DoNotGenerateAcw = true)]
@@ -1428,9 +1306,7 @@ namespace Android.Widget
         {
         }
 
-        public virtual Drawable Thumb { get; set; }
         public virtual ColorStateList ThumbTintList { get; set; }
-        public virtual int ThumbOffset { get; set; }
     }
 
     [Register("android/widget/SeekBar", DoNotGenerateAcw = true)]
@@ -1450,11 +1326,7 @@ namespace Android.Widget
         {
         }
 
-        public virtual void SetOnSeekBarChangeListener(IOnSeekBarChangeListener l) => _listener = l;
-
         public event EventHandler<ProgressChangedEventArgs> ProgressChanged;
-        public event EventHandler<StartTrackingTouchEventArgs> StartTrackingTouch;
-        public event EventHandler<StopTrackingTouchEventArgs> StopTrackingTouch;
 
         internal override void OnProgressRefresh(int progress, bool fromUser)
         {
@@ -1519,8 +1391,6 @@ namespace Android.Widget
         {
         }
 
-        public virtual int NumStars { get; set; } = 5;
-        public virtual float StepSize { get; set; } = 0.5f;
         public virtual bool IsIndicator { get; set; }
 
         public virtual float Rating
@@ -1535,8 +1405,6 @@ namespace Android.Widget
                 RatingBarChange?.Invoke(this, new RatingBarChangeEventArgs(this, value, false));
             }
         }
-
-        public virtual void SetIsIndicator(bool isIndicator) => IsIndicator = isIndicator;
 
         public virtual IOnRatingBarChangeListener OnRatingBarChangeListener
         {
@@ -1603,8 +1471,6 @@ namespace Android.Widget
                 SetCheckedStateForView(id, true);
             SetCheckedId(id);
         }
-
-        public virtual void ClearCheck() => Check(NoId);
 
         void SetCheckedStateForView(int viewId, bool @checked)
         {
@@ -1772,12 +1638,6 @@ namespace Android.Widget
             foreach (var o in _observers.ToArray())
                 o.OnChanged();
         }
-
-        public virtual void NotifyDataSetInvalidated()
-        {
-            foreach (var o in _observers.ToArray())
-                o.OnInvalidated();
-        }
     }
 
     public abstract class BaseAdapter<T> : BaseAdapter
@@ -1885,13 +1745,6 @@ namespace Android.Widget
             NotifyDataSetChanged();
         }
 
-        public virtual void AddAll(IList collection)
-        {
-            foreach (var o in collection)
-                _items.Add(o);
-            NotifyDataSetChanged();
-        }
-
         public virtual void Clear()
         {
             _items.Clear();
@@ -1911,12 +1764,6 @@ namespace Android.Widget
         }
 
         public virtual int GetPosition(Java.Lang.Object item) => _items.IndexOf(item);
-
-        public virtual void SetDropDownViewResource(int resource) => _dropDownResource = resource;
-
-        public virtual void SetNotifyOnChange(bool notifyOnChange)
-        {
-        }
 
         // Builds the row from the adapter's row layout and puts the item's text in its TextView.
         public override View GetView(int position, View convertView, ViewGroup parent)
@@ -2068,23 +1915,7 @@ namespace Android.Widget
             return adapter == null || position < 0 ? InvalidRowId : adapter.GetItemId(position);
         }
 
-        public virtual int GetPositionForView(View view)
-        {
-            for (View v = view; v != null; v = v.Parent as View)
-            {
-                if (v.Parent == this)
-                    return IndexOfChild(v);
-            }
-            return InvalidPosition;
-        }
-
-        public virtual int SelectedItemPosition => _selectedPosition;
-
-        public virtual long SelectedItemId => GetItemIdAtPosition(_selectedPosition);
-
         public virtual Java.Lang.Object SelectedItem => GetItemAtPosition(_selectedPosition);
-
-        public virtual View SelectedView => null;
 
         public virtual void SetSelection(int position)
         {
@@ -2122,20 +1953,6 @@ namespace Android.Widget
             {
                 ItemClick(this, new ItemClickEventArgs(this, view, position, id));
                 handled = true;
-            }
-            return handled;
-        }
-
-        public virtual bool PerformItemLongClick(View view, int position, long id)
-        {
-            bool handled = false;
-            if (_onItemLongClickListener != null)
-                handled = _onItemLongClickListener.OnItemLongClick(this, view, position, id);
-            if (ItemLongClick != null)
-            {
-                var args = new ItemLongClickEventArgs(true, this, view, position, id);
-                ItemLongClick(this, args);
-                handled |= args.Handled;
             }
             return handled;
         }
@@ -2289,32 +2106,15 @@ namespace Android.Widget
         public View GetRowView(int position) => _adapter?.GetView(position, null, this);
 
         public virtual ChoiceMode ChoiceMode { get; set; }
-        public virtual bool FastScrollEnabled { get; set; }
         public virtual bool SmoothScrollbarEnabled { get; set; } = true;
-        public virtual bool StackFromBottom { get; set; }
-        public virtual bool ScrollingCacheEnabled { get; set; }
         public virtual TranscriptMode TranscriptMode { get; set; }
         public virtual Drawable Selector { get; set; }
         public virtual int FirstVisiblePosition => 0;
-        public virtual int LastVisiblePosition => Count - 1;
         public virtual int CheckedItemPosition { get; private set; } = InvalidPosition;
-
-        public virtual void SetSelector(int resID)
-        {
-        }
-
-        public virtual void SetItemChecked(int position, bool value)
-        {
-            if (value)
-                CheckedItemPosition = position;
-            else if (CheckedItemPosition == position)
-                CheckedItemPosition = InvalidPosition;
-        }
 
         public virtual void SetOnScrollListener(IOnScrollListener l) => _scrollListener = l;
 
         public event EventHandler<ScrollEventArgs> Scroll;
-        public event EventHandler<ScrollStateChangedEventArgs> ScrollStateChanged;
 
         public virtual void SmoothScrollToPosition(int position)
         {
@@ -2325,10 +2125,6 @@ namespace Android.Widget
         }
 
         public virtual void SmoothScrollBy(int distance, int duration)
-        {
-        }
-
-        public virtual void InvalidateViews()
         {
         }
 
@@ -2412,18 +2208,12 @@ namespace Android.Widget
 
         public virtual Drawable Divider { get; set; }
         public virtual int DividerHeight { get; set; }
-        public virtual bool ItemsCanFocus { get; set; }
-        public virtual int HeaderViewsCount => _headers.Count;
-        public virtual int FooterViewsCount => _footers.Count;
 
         public virtual void AddHeaderView(View v) => _headers.Add(v);
         public virtual void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => _headers.Add(v);
-        public virtual bool RemoveHeaderView(View v) => _headers.Remove(v);
         public virtual void AddFooterView(View v) => _footers.Add(v);
         public virtual void AddFooterView(View v, Java.Lang.Object data, bool isSelectable) => _footers.Add(v);
         public virtual bool RemoveFooterView(View v) => _footers.Remove(v);
-
-        public virtual void SetSelectionFromTop(int position, int y) => SetSelection(position);
 
         public virtual void SmoothScrollToPositionFromTop(int position, int offset, int duration)
         {
@@ -2490,19 +2280,7 @@ namespace Android.Widget
         {
         }
 
-        public virtual string Prompt { get; set; }
         public virtual GravityFlags Gravity { get; set; }
-        public virtual int DropDownWidth { get; set; }
-        public virtual int DropDownVerticalOffset { get; set; }
-        public virtual int DropDownHorizontalOffset { get; set; }
-
-        public virtual void SetPopupBackgroundResource(int resId)
-        {
-        }
-
-        public virtual void SetPopupBackgroundDrawable(Drawable background)
-        {
-        }
     }
 
     // ---- Video ----
@@ -2563,8 +2341,6 @@ namespace Android.Widget
             _playing = false;
             _position = 0;
         }
-
-        public virtual void Suspend() => _playing = false;
 
         public virtual void SeekTo(int msec) => _position = msec;
 
@@ -2688,21 +2464,15 @@ namespace Android.Widget
         public virtual int Width { get; set; }
         public virtual int Height { get; set; }
         public virtual bool Focusable { get; set; }
-        public virtual bool Touchable { get; set; } = true;
         public virtual bool OutsideTouchable { get; set; }
         public virtual int AnimationStyle { get; set; }
         public virtual float Elevation { get; set; }
         public virtual bool IsShowing { get; private set; }
         public virtual SoftInput SoftInputMode { get; set; }
-        public virtual bool ClippingEnabled { get; set; } = true;
 
         public virtual void SetBackgroundDrawable(Drawable background) => Background = background;
 
         public virtual Drawable Background { get; set; }
-
-        public virtual void SetTouchInterceptor(View.IOnTouchListener l)
-        {
-        }
 
         public virtual void ShowAsDropDown(View anchor) => Show();
 
@@ -2870,8 +2640,6 @@ namespace Android.Widget
         public virtual int Year { get; private set; } = DateTime.Today.Year;
         public virtual int Month { get; private set; } = DateTime.Today.Month - 1;
         public virtual int DayOfMonth { get; private set; } = DateTime.Today.Day;
-        public virtual long MinDate { get; set; }
-        public virtual long MaxDate { get; set; }
         public virtual DateTime DateTime => new DateTime(Year, Month + 1, DayOfMonth);
 
         public virtual void UpdateDate(int year, int month, int dayOfMonth)
@@ -2903,12 +2671,5 @@ namespace Android.Widget
         public TimePicker(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public virtual int Hour { get; set; }
-        public virtual int Minute { get; set; }
-        public virtual void SetIs24HourView(Java.Lang.Boolean is24HourView)
-        {
-        }
     }
-
 }

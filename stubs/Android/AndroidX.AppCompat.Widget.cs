@@ -54,36 +54,9 @@ namespace AndroidX.AppCompat.Widget
             set => SubtitleFormatted = value == null ? null : new Java.Lang.String(value);
         }
 
-        public virtual void SetTitleTextColor(Color color)
-        {
-        }
-
-        public virtual void SetSubtitleTextColor(Color color)
-        {
-        }
-
-        public virtual void SetTitleTextAppearance(Context context, int resId)
-        {
-        }
-
         public virtual Drawable NavigationIcon { get; set; }
 
-        public virtual void SetNavigationIcon(int resId) => NavigationIcon = resId == 0 ? null : new ResourceDrawable(resId);
-
-        public virtual Drawable OverflowIcon { get; set; }
         public virtual Drawable Logo { get; set; }
-
-        public virtual void SetLogo(int resId) => Logo = resId == 0 ? null : new ResourceDrawable(resId);
-
-        public virtual void SetContentInsetsAbsolute(int contentInsetLeft, int contentInsetRight)
-        {
-        }
-
-        public virtual void SetContentInsetsRelative(int contentInsetStart, int contentInsetEnd)
-        {
-        }
-
-        public virtual int ContentInsetStartWithNavigation { get; set; }
 
         public virtual void SetPadding(int left, int top, int right, int bottom, bool unused)
         {
@@ -100,29 +73,11 @@ namespace AndroidX.AppCompat.Widget
 
         View.IOnClickListener _navigationListener;
 
-        public virtual void SetNavigationOnClickListener(View.IOnClickListener listener) => _navigationListener = listener;
-
         /// <summary>Taps the navigation (up) button.</summary>
         public virtual void PerformNavigationClick()
         {
             _navigationListener?.OnClick(this);
             NavigationClick?.Invoke(this, EventArgs.Empty);
-        }
-
-        /// <summary>Taps a menu item of this toolbar.</summary>
-        public virtual bool PerformMenuItemClick(IMenuItem item)
-        {
-            if (item is MenuItemStandIn standIn && standIn.InvokeClickListener())
-                return true;
-            if (_menuItemClickListener != null && _menuItemClickListener.OnMenuItemClick(item))
-                return true;
-            if (MenuItemClick != null)
-            {
-                var args = new MenuItemClickEventArgs(true, item);
-                MenuItemClick(this, args);
-                return args.Handled;
-            }
-            return false;
         }
 
         [Register("androidx/appcompat/widget/Toolbar$OnMenuItemClickListener", "", "AndroidX.AppCompat.Widget.Toolbar/IOnMenuItemClickListenerInvoker")]
@@ -190,8 +145,6 @@ namespace AndroidX.AppCompat.Widget
 
         public virtual string Query => _query;
 
-        public virtual Java.Lang.ICharSequence QueryFormatted => new Java.Lang.String(_query);
-
         public virtual void SetQuery(string query, bool submit) => SetQuery(new Java.Lang.String(query ?? ""), submit);
 
         public virtual void SetQuery(Java.Lang.ICharSequence query, bool submit)
@@ -239,8 +192,6 @@ namespace AndroidX.AppCompat.Widget
 
         public virtual bool SubmitButtonEnabled { get; set; }
 
-        public virtual void SetSubmitButtonEnabled(bool enabled) => SubmitButtonEnabled = enabled;
-
         public virtual int MaxWidth { get; set; }
 
         public virtual void SetMaxWidth(int maxpixels) => MaxWidth = maxpixels;
@@ -251,15 +202,7 @@ namespace AndroidX.AppCompat.Widget
 
         public virtual void OnActionViewExpanded() => Iconified = false;
 
-        public virtual void OnActionViewCollapsed()
-        {
-            SetQuery("", false);
-            Iconified = true;
-        }
-
         public virtual void SetOnQueryTextListener(IOnQueryTextListener listener) => _queryTextListener = listener;
-
-        public virtual void SetOnCloseListener(IOnCloseListener listener) => _closeListener = listener;
 
         public event EventHandler<QueryTextChangeEventArgs> QueryTextChange;
         public event EventHandler<QueryTextSubmitEventArgs> QueryTextSubmit;
@@ -334,9 +277,6 @@ namespace AndroidX.AppCompat.Widget
 
         public virtual Android.Content.Res.ColorStateList ThumbTintList { get; set; }
         public virtual Android.Content.Res.ColorStateList TrackTintList { get; set; }
-        public virtual Drawable ThumbDrawable { get; set; }
-        public virtual Drawable TrackDrawable { get; set; }
-        public virtual bool ShowText { get; set; }
         public virtual string TextOn { get; set; }
         public virtual string TextOff { get; set; }
     }

@@ -74,8 +74,6 @@ namespace AndroidX.RecyclerView.Widget
 
         public virtual Adapter GetAdapter() => _adapter;
 
-        public virtual void SwapAdapter(Adapter adapter, bool removeAndRecycleExistingViews) => SetAdapter(adapter);
-
         public virtual void SetLayoutManager(LayoutManager layout)
         {
             if (_layoutManager != null)
@@ -140,16 +138,6 @@ namespace AndroidX.RecyclerView.Widget
             return null;
         }
 
-        public virtual ViewHolder FindViewHolderForLayoutPosition(int position) => FindViewHolderForAdapterPosition(position);
-
-        public virtual ViewHolder FindViewHolderForItemId(long id)
-        {
-            foreach (var holder in _holders)
-                if (holder.ItemId == id)
-                    return holder;
-            return null;
-        }
-
         public virtual ViewHolder GetChildViewHolder(View child)
         {
             foreach (var holder in _holders)
@@ -158,22 +146,9 @@ namespace AndroidX.RecyclerView.Widget
             return null;
         }
 
-        public virtual ViewHolder FindContainingViewHolder(View view)
-        {
-            for (View v = view; v != null; v = v.Parent as View)
-            {
-                var holder = GetChildViewHolder(v);
-                if (holder != null)
-                    return holder;
-            }
-            return null;
-        }
-
         public virtual int GetChildAdapterPosition(View child) => GetChildViewHolder(child)?.AdapterPosition ?? NoPosition;
 
         public virtual int GetChildLayoutPosition(View child) => GetChildViewHolder(child)?.LayoutPosition ?? NoPosition;
-
-        public virtual long GetChildItemId(View child) => GetChildViewHolder(child)?.ItemId ?? NoId;
 
         public virtual void AddItemDecoration(ItemDecoration decor) => _decorations.Add(decor);
 
@@ -185,20 +160,14 @@ namespace AndroidX.RecyclerView.Widget
 
         public virtual int ItemDecorationCount => _decorations.Count;
 
-        public virtual ItemDecoration GetItemDecorationAt(int index) => _decorations[index];
-
         public virtual void AddOnScrollListener(OnScrollListener listener) => _scrollListeners.Add(listener);
 
         public virtual void RemoveOnScrollListener(OnScrollListener listener) => _scrollListeners.Remove(listener);
-
-        public virtual void ClearOnScrollListeners() => _scrollListeners.Clear();
 
         [Obsolete]
         public virtual void SetOnScrollListener(OnScrollListener listener) => _legacyScrollListener = listener;
 
         public virtual void AddOnItemTouchListener(IOnItemTouchListener listener) => _itemTouchListeners.Add(listener);
-
-        public virtual void RemoveOnItemTouchListener(IOnItemTouchListener listener) => _itemTouchListeners.Remove(listener);
 
         public virtual int ScrollState { get; private set; }
 
@@ -296,17 +265,7 @@ namespace AndroidX.RecyclerView.Widget
 
         public virtual bool HasFixedSize { get; private set; }
 
-        public virtual void SetHasFixedSize(bool hasFixedSize) => HasFixedSize = hasFixedSize;
-
-        public virtual ItemAnimator GetItemAnimator() => _itemAnimator;
-
-        public virtual void SetItemAnimator(ItemAnimator animator) => _itemAnimator = animator;
-
         ItemAnimator _itemAnimator = new DefaultItemAnimator();
-
-        public virtual void SetItemViewCacheSize(int size)
-        {
-        }
 
         RecycledViewPool _pool = new RecycledViewPool();
         OnFlingListener _onFlingListener;
@@ -318,18 +277,6 @@ namespace AndroidX.RecyclerView.Widget
         public virtual OnFlingListener GetOnFlingListener() => _onFlingListener;
 
         public virtual void SetOnFlingListener(OnFlingListener onFlingListener) => _onFlingListener = onFlingListener;
-
-        public virtual void InvalidateItemDecorations()
-        {
-        }
-
-        public virtual int ComputeVerticalScrollOffset() => ScrollY;
-
-        public virtual int ComputeHorizontalScrollOffset() => ScrollX;
-
-        public virtual bool IsComputingLayout => false;
-
-        public virtual bool IsAnimating => false;
 
         sealed class DataObserver : AdapterDataObserver
         {
@@ -392,8 +339,6 @@ namespace AndroidX.RecyclerView.Widget
                 }
             }
 
-            public bool HasObservers => _observers.Count > 0;
-
             public ViewHolder CreateViewHolder(ViewGroup parent, int viewType)
             {
                 var holder = OnCreateViewHolder(parent, viewType);
@@ -417,8 +362,6 @@ namespace AndroidX.RecyclerView.Widget
             public virtual void OnViewRecycled(ViewHolder holder)
             {
             }
-
-            public virtual bool OnFailedToRecycleView(ViewHolder holder) => false;
 
             public virtual void OnViewAttachedToWindow(Java.Lang.Object holder)
             {
@@ -466,8 +409,6 @@ namespace AndroidX.RecyclerView.Widget
                     o.OnItemRangeChanged(positionStart, itemCount, payload);
             }
 
-            public void NotifyItemInserted(int position) => NotifyItemRangeInserted(position, 1);
-
             public void NotifyItemRangeInserted(int positionStart, int itemCount)
             {
                 foreach (var o in _observers.ToArray())
@@ -480,12 +421,6 @@ namespace AndroidX.RecyclerView.Widget
             {
                 foreach (var o in _observers.ToArray())
                     o.OnItemRangeRemoved(positionStart, itemCount);
-            }
-
-            public void NotifyItemMoved(int fromPosition, int toPosition)
-            {
-                foreach (var o in _observers.ToArray())
-                    o.OnItemRangeMoved(fromPosition, toPosition, 1);
             }
         }
 
@@ -542,10 +477,6 @@ namespace AndroidX.RecyclerView.Widget
             public int AdapterPosition { get; internal set; } = NoPosition;
             public int LayoutPosition { get; internal set; } = NoPosition;
             public int Position { get; internal set; } = NoPosition;
-            public int OldPosition => NoPosition;
-            public int BindingAdapterPosition => AdapterPosition;
-            public int AbsoluteAdapterPosition => AdapterPosition;
-            public Adapter BindingAdapter => BoundAdapter;
             public int ItemViewType { get; internal set; } = InvalidType;
             public long ItemId { get; internal set; } = NoId;
 
@@ -554,8 +485,6 @@ namespace AndroidX.RecyclerView.Widget
                 get => _recyclable;
                 set => _recyclable = value;
             }
-
-            public void SetIsRecyclable(bool recyclable) => _recyclable = recyclable;
 
             public override string ToString() => GetType().Name + "{position=" + Position + " id=" + ItemId + "}";
         }
@@ -599,10 +528,6 @@ namespace AndroidX.RecyclerView.Widget
 
             public abstract LayoutParams GenerateDefaultLayoutParams();
 
-            public virtual bool IsAutoMeasureEnabled { get; set; } = true;
-
-            public virtual bool IsItemPrefetchEnabled { get; set; } = true;
-
             public virtual int Width => RecyclerView?.Width ?? 0;
             public virtual int Height => RecyclerView?.Height ?? 0;
             public virtual int PaddingLeft => RecyclerView?.PaddingLeft ?? 0;
@@ -617,14 +542,6 @@ namespace AndroidX.RecyclerView.Widget
             public virtual int GetDecoratedMeasuredWidth(View child) => child.MeasuredWidth;
             public virtual int GetDecoratedMeasuredHeight(View child) => child.MeasuredHeight;
 
-            public virtual void OnLayoutChildren(Recycler recycler, State state)
-            {
-            }
-
-            public virtual int ScrollHorizontallyBy(int dx, Recycler recycler, State state) => 0;
-
-            public virtual int ScrollVerticallyBy(int dy, Recycler recycler, State state) => 0;
-
             public virtual void RequestLayout() => RecyclerView?.RequestLayout();
         }
 
@@ -637,8 +554,6 @@ namespace AndroidX.RecyclerView.Widget
         public class State : Java.Lang.Object
         {
             public virtual int ItemCount { get; internal set; }
-            public virtual bool IsPreLayout => false;
-            public virtual bool WillRunPredictiveAnimations() => false;
         }
 
         [Register("androidx/recyclerview/widget/RecyclerView$LayoutParams", DoNotGenerateAcw = true)]
@@ -659,18 +574,11 @@ namespace AndroidX.RecyclerView.Widget
             public LayoutParams(Context c, IAttributeSet attrs) : base(c, attrs)
             {
             }
-
-            public virtual int ViewLayoutPosition => NoPosition;
-            public virtual int ViewAdapterPosition => NoPosition;
         }
 
         [Register("androidx/recyclerview/widget/RecyclerView$RecycledViewPool", DoNotGenerateAcw = true)]
         public class RecycledViewPool : Java.Lang.Object
         {
-            public virtual void SetMaxRecycledViews(int viewType, int max)
-            {
-            }
-
             public virtual void Clear()
             {
             }
@@ -754,17 +662,12 @@ namespace AndroidX.RecyclerView.Widget
         [Register("androidx/recyclerview/widget/RecyclerView$ItemAnimator", DoNotGenerateAcw = true)]
         public abstract class ItemAnimator : Java.Lang.Object
         {
-            public virtual long AddDuration { get; set; } = 120;
-            public virtual long RemoveDuration { get; set; } = 120;
-            public virtual long MoveDuration { get; set; } = 250;
-            public virtual long ChangeDuration { get; set; } = 250;
         }
     }
 
     [Register("androidx/recyclerview/widget/SimpleItemAnimator", DoNotGenerateAcw = true)]
     public abstract class SimpleItemAnimator : RecyclerView.ItemAnimator
     {
-        public virtual bool SupportsChangeAnimations { get; set; } = true;
     }
 
     [Register("androidx/recyclerview/widget/DefaultItemAnimator", DoNotGenerateAcw = true)]
@@ -778,7 +681,6 @@ namespace AndroidX.RecyclerView.Widget
     {
         public const int Horizontal = 0;
         public const int Vertical = 1;
-        public const int InvalidOffset = int.MinValue;
 
         public LinearLayoutManager(Context context) : this(context, Vertical, false)
         {
@@ -800,9 +702,7 @@ namespace AndroidX.RecyclerView.Widget
 
         public virtual int Orientation { get; set; }
         public virtual bool ReverseLayout { get; set; }
-        public virtual bool StackFromEnd { get; set; }
         public virtual bool SmoothScrollbarEnabled { get; set; } = true;
-        public virtual int InitialPrefetchItemCount { get; set; } = 2;
 
         public override bool CanScrollHorizontally() => Orientation == Horizontal;
 
@@ -850,20 +750,10 @@ namespace AndroidX.RecyclerView.Widget
 
         public virtual int SpanCount { get; set; }
 
-        public virtual SpanSizeLookup GetSpanSizeLookup() => _spanSizeLookup;
-
-        public virtual void SetSpanSizeLookup(SpanSizeLookup spanSizeLookup) => _spanSizeLookup = spanSizeLookup ?? new DefaultSpanSizeLookup();
-
         [Register("androidx/recyclerview/widget/GridLayoutManager$SpanSizeLookup", DoNotGenerateAcw = true)]
         public abstract class SpanSizeLookup : Java.Lang.Object
         {
             public abstract int GetSpanSize(int position);
-
-            public virtual int GetSpanIndex(int position, int spanCount) => position % spanCount;
-
-            public virtual int GetSpanGroupIndex(int adapterPosition, int spanCount) => adapterPosition / spanCount;
-
-            public virtual bool SpanIndexCacheEnabled { get; set; }
         }
 
         [Register("androidx/recyclerview/widget/GridLayoutManager$DefaultSpanSizeLookup", DoNotGenerateAcw = true)]
@@ -914,11 +804,6 @@ namespace AndroidX.RecyclerView.Widget
         public static OrientationHelper CreateHorizontalHelper(RecyclerView.LayoutManager layoutManager) => new HorizontalHelper(layoutManager);
 
         public static OrientationHelper CreateVerticalHelper(RecyclerView.LayoutManager layoutManager) => new VerticalHelper(layoutManager);
-
-        public static OrientationHelper CreateOrientationHelper(RecyclerView.LayoutManager layoutManager, int orientation)
-        {
-            return orientation == Horizontal ? CreateHorizontalHelper(layoutManager) : CreateVerticalHelper(layoutManager);
-        }
 
         public abstract int GetDecoratedStart(View view);
         public abstract int GetDecoratedEnd(View view);
@@ -1054,25 +939,6 @@ namespace AndroidX.RecyclerView.Widget
             recyclerView?.AddItemDecoration(this);
         }
 
-        public virtual void StartDrag(RecyclerView.ViewHolder viewHolder)
-        {
-        }
-
-        public virtual void StartSwipe(RecyclerView.ViewHolder viewHolder)
-        {
-        }
-
-        /// <summary>Swipes a row as a finger would: the callback's OnSwiped runs when it allows that direction.</summary>
-        public virtual bool Swipe(RecyclerView.ViewHolder viewHolder, int direction)
-        {
-            int flags = _callback.GetMovementFlags(_recyclerView, viewHolder);
-            int swipeFlags = (flags >> 8) & 0xFF;
-            if ((swipeFlags & direction) == 0)
-                return false;
-            _callback.OnSwiped(viewHolder, direction);
-            return true;
-        }
-
         [Register("androidx/recyclerview/widget/ItemTouchHelper$Callback", DoNotGenerateAcw = true)]
         public abstract class Callback : Java.Lang.Object
         {
@@ -1096,16 +962,6 @@ namespace AndroidX.RecyclerView.Widget
             public abstract bool OnMove(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder, RecyclerView.ViewHolder target);
 
             public abstract void OnSwiped(RecyclerView.ViewHolder viewHolder, int direction);
-
-            public virtual bool IsLongPressDragEnabled => true;
-
-            public virtual bool IsItemViewSwipeEnabled => true;
-
-            public virtual float GetSwipeThreshold(RecyclerView.ViewHolder viewHolder) => 0.5f;
-
-            public virtual void OnSelectedChanged(RecyclerView.ViewHolder viewHolder, int actionState)
-            {
-            }
 
             public virtual void ClearView(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder)
             {
@@ -1135,10 +991,6 @@ namespace AndroidX.RecyclerView.Widget
             protected SimpleCallback(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
             {
             }
-
-            public virtual void SetDefaultDragDirs(int defaultDragDirs) => _dragDirs = defaultDragDirs;
-
-            public virtual void SetDefaultSwipeDirs(int defaultSwipeDirs) => _swipeDirs = defaultSwipeDirs;
 
             public virtual int GetDragDirs(RecyclerView recyclerView, RecyclerView.ViewHolder viewHolder) => _dragDirs;
 

@@ -58,16 +58,6 @@ namespace AndroidX.ViewPager.Widget
 
         public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
 
-        public string GetPageTitle(int position) => GetPageTitleFormatted(position)?.ToString();
-
-        public virtual float GetPageWidth(int position) => 1f;
-
-        public virtual IParcelable SaveState() => null;
-
-        public virtual void RestoreState(IParcelable state, Java.Lang.ClassLoader loader)
-        {
-        }
-
         public virtual void NotifyDataSetChanged()
         {
             PagerObserver?.Invoke();
@@ -166,8 +156,6 @@ namespace AndroidX.ViewPager.Widget
             set => _offscreenPageLimit = Math.Max(1, value);
         }
 
-        public virtual int PageMargin { get; set; }
-
         public virtual void SetPageMarginDrawable(Android.Graphics.Drawables.Drawable d)
         {
         }
@@ -194,12 +182,7 @@ namespace AndroidX.ViewPager.Widget
 
         public virtual void ClearOnPageChangeListeners() => _listeners.Clear();
 
-        [Obsolete]
-        public virtual void SetOnPageChangeListener(IOnPageChangeListener listener) => _legacyListener = listener;
-
         public event EventHandler<PageSelectedEventArgs> PageSelected;
-        public event EventHandler<PageScrolledEventArgs> PageScrolled;
-        public event EventHandler<PageScrollStateChangedEventArgs> PageScrollStateChanged;
 
         void DispatchPageSelected(int position)
         {
@@ -286,14 +269,6 @@ namespace AndroidX.ViewPager.Widget
         }
 
         public virtual bool ArrowScroll(FocusSearchDirection direction) => false;
-
-        public virtual bool BeginFakeDrag() => false;
-
-        public virtual void EndFakeDrag()
-        {
-        }
-
-        public virtual bool IsFakeDragging => false;
 
         [Register("androidx/viewpager/widget/ViewPager$OnPageChangeListener", "", "AndroidX.ViewPager.Widget.ViewPager/IOnPageChangeListenerInvoker")]
         public interface IOnPageChangeListener : IJavaObject, IDisposable
@@ -383,8 +358,6 @@ namespace AndroidX.ViewPager2.Widget
     [Register("androidx/viewpager2/widget/ViewPager2", DoNotGenerateAcw = true)]
     public sealed class ViewPager2 : ViewGroup
     {
-        public const int OrientationHorizontal = 0;
-        public const int OrientationVertical = 1;
         public const int OffscreenPageLimitDefault = -1;
         public const int ScrollStateIdle = 0;
         public const int ScrollStateDragging = 1;
@@ -437,7 +410,6 @@ namespace AndroidX.ViewPager2.Widget
 
         public int Orientation { get; set; }
         public int OffscreenPageLimit { get; set; } = OffscreenPageLimitDefault;
-        public bool UserInputEnabled { get; set; } = true;
         public int ScrollState => ScrollStateIdle;
 
         public void RegisterOnPageChangeCallback(OnPageChangeCallback callback)

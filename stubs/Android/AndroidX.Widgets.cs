@@ -36,49 +36,13 @@ namespace AndroidX.SwipeRefreshLayout.Widget
 
         public event EventHandler Refresh;
 
-        /// <summary>Pulls to refresh, as a swipe down does: shows the spinner and tells the refresh listeners.</summary>
-        public virtual void PerformRefresh()
-        {
-            if (!Enabled || Refreshing)
-                return;
-            Refreshing = true;
-            _listener?.OnRefresh();
-            Refresh?.Invoke(this, EventArgs.Empty);
-        }
-
-        public virtual void SetColorSchemeResources(params int[] colorResIds)
-        {
-        }
-
         public virtual void SetColorSchemeColors(params int[] colors)
-        {
-        }
-
-        public virtual void SetProgressBackgroundColorSchemeResource(int colorRes)
-        {
-        }
-
-        public virtual void SetProgressBackgroundColorSchemeColor(int color)
-        {
-        }
-
-        public virtual void SetProgressViewOffset(bool scale, int start, int end)
-        {
-        }
-
-        public virtual void SetProgressViewEndTarget(bool scale, int end)
-        {
-        }
-
-        public virtual void SetDistanceToTriggerSync(int distance)
         {
         }
 
         public virtual void SetSize(int size)
         {
         }
-
-        public virtual bool CanChildScrollUp() => false;
 
         [Register("androidx/swiperefreshlayout/widget/SwipeRefreshLayout$OnRefreshListener", "", "AndroidX.SwipeRefreshLayout.Widget.SwipeRefreshLayout/IOnRefreshListenerInvoker")]
         public interface IOnRefreshListener : IJavaObject, IDisposable
@@ -111,16 +75,12 @@ namespace AndroidX.CardView.Widget
 
         public virtual float Radius { get; set; }
         public virtual float CardElevation { get; set; }
-        public virtual float MaxCardElevation { get; set; }
         public virtual bool UseCompatPadding { get; set; }
-        public virtual bool PreventCornerOverlap { get; set; } = true;
         public virtual ColorStateList CardBackgroundColor { get; private set; }
 
         public virtual void SetCardBackgroundColor(Color color) => CardBackgroundColor = ColorStateList.ValueOf(color);
 
         public virtual void SetCardBackgroundColor(ColorStateList color) => CardBackgroundColor = color;
-
-        public virtual void SetContentPadding(int left, int top, int right, int bottom) => SetPadding(left, top, right, bottom);
     }
 }
 
@@ -173,8 +133,6 @@ namespace AndroidX.CoordinatorLayout.Widget
 
             public virtual Behavior Behavior { get; set; }
             public int Gravity { get; set; }
-            public int AnchorGravity { get; set; }
-            public int AnchorId { get; set; } = View.NoId;
         }
 
         [Register("androidx/coordinatorlayout/widget/CoordinatorLayout$Behavior", DoNotGenerateAcw = true)]
@@ -195,12 +153,6 @@ namespace AndroidX.CoordinatorLayout.Widget
             public virtual bool OnInterceptTouchEvent(CoordinatorLayout parent, Java.Lang.Object child, MotionEvent ev) => false;
 
             public virtual bool OnTouchEvent(CoordinatorLayout parent, Java.Lang.Object child, MotionEvent ev) => false;
-
-            public virtual bool LayoutDependsOn(CoordinatorLayout parent, Java.Lang.Object child, View dependency) => false;
-
-            public virtual bool OnDependentViewChanged(CoordinatorLayout parent, Java.Lang.Object child, View dependency) => false;
-
-            public virtual bool OnLayoutChild(CoordinatorLayout parent, Java.Lang.Object child, int layoutDirection) => false;
         }
     }
 }

@@ -17,12 +17,8 @@ namespace Google.Android.Material.Tabs
     [Register("com/google/android/material/tabs/TabLayout", DoNotGenerateAcw = true)]
     public class TabLayout : HorizontalScrollView
     {
-        public const int ModeScrollable = 0;
         public const int ModeFixed = 1;
-        public const int ModeAuto = 2;
         public const int GravityFill = 0;
-        public const int GravityCenter = 1;
-        public const int GravityStart = 2;
 
         readonly List<Tab> _tabs = new List<Tab>();
         readonly List<IOnTabSelectedListener> _listeners = new List<IOnTabSelectedListener>();
@@ -50,35 +46,13 @@ namespace Google.Android.Material.Tabs
 
         public virtual int SelectedTabPosition => _selected?.Position ?? -1;
 
-        public virtual int TabMode { get; set; } = ModeFixed;
-
-        public virtual int TabGravity { get; set; } = GravityFill;
-
         public virtual bool TabIndicatorFullWidth { get; set; } = true;
-
-        public virtual bool InlineLabel { get; set; }
-
-        public virtual ColorStateList TabTextColors { get; set; }
-
-        public virtual ColorStateList TabIconTint { get; set; }
 
         public virtual Drawable TabSelectedIndicator { get; private set; }
 
         public virtual void SetSelectedTabIndicator(Drawable tabSelectedIndicator) => TabSelectedIndicator = tabSelectedIndicator;
 
         public virtual void SetSelectedTabIndicator(int tabSelectedIndicatorResourceId) => TabSelectedIndicator = tabSelectedIndicatorResourceId == 0 ? null : new ResourceDrawable(tabSelectedIndicatorResourceId);
-
-        public virtual void SetSelectedTabIndicatorColor(Color color)
-        {
-        }
-
-        public virtual void SetSelectedTabIndicatorHeight(int height)
-        {
-        }
-
-        public virtual void SetTabTextColors(Color normalColor, Color selectedColor)
-        {
-        }
 
         public virtual Tab NewTab() => new Tab(this);
 
@@ -97,8 +71,6 @@ namespace Google.Android.Material.Tabs
             if (setSelected)
                 tab.Select();
         }
-
-        public virtual void RemoveTab(Tab tab) => RemoveTabAt(tab.Position);
 
         public virtual void RemoveTabAt(int position)
         {
@@ -159,25 +131,10 @@ namespace Google.Android.Material.Tabs
             }
         }
 
-        public virtual void SetScrollPosition(int position, float positionOffset, bool updateSelectedText)
-        {
-        }
-
         public virtual void AddOnTabSelectedListener(IOnTabSelectedListener listener)
         {
             if (listener != null && !_listeners.Contains(listener))
                 _listeners.Add(listener);
-        }
-
-        public virtual void RemoveOnTabSelectedListener(IOnTabSelectedListener listener) => _listeners.Remove(listener);
-
-        public virtual void ClearOnTabSelectedListeners() => _listeners.Clear();
-
-        [Obsolete]
-        public virtual void SetOnTabSelectedListener(IOnTabSelectedListener listener)
-        {
-            _listeners.Clear();
-            AddOnTabSelectedListener(listener);
         }
 
         public event EventHandler<TabSelectedEventArgs> TabSelected;
@@ -290,12 +247,6 @@ namespace Google.Android.Material.Tabs
                 return this;
             }
 
-            public virtual Tab SetContentDescription(Java.Lang.ICharSequence contentDesc)
-            {
-                ContentDescriptionFormatted = contentDesc;
-                return this;
-            }
-
             public virtual void Select()
             {
                 if (Parent == null)
@@ -369,23 +320,13 @@ namespace Google.Android.Material.FloatingActionButton
 
         public virtual void Hide() => Visibility = ViewStates.Gone;
 
-        public virtual bool IsOrWillBeShown => Visibility == ViewStates.Visible;
-
-        public virtual bool IsOrWillBeHidden => Visibility != ViewStates.Visible;
-
         public virtual int Size { get; set; }
         public virtual bool UseCompatPadding { get; set; }
-        public virtual float CompatElevation { get; set; }
 
         public override global::Android.Content.Res.ColorStateList BackgroundTintList { get; set; }
 
         public virtual global::Android.Content.Res.ColorStateList RippleColorStateList { get; set; }
-
-        public virtual void SetRippleColor(Color color)
-        {
-        }
     }
-
 }
 
 namespace Google.Android.Material.TextField
@@ -427,11 +368,5 @@ namespace Google.Android.Material.TextField
             get => ErrorFormatted?.ToString();
             set => ErrorFormatted = value == null ? null : new Java.Lang.String(value);
         }
-
-        public virtual bool ErrorEnabled { get; set; }
-        public virtual bool HintEnabled { get; set; } = true;
-        public virtual bool PasswordVisibilityToggleEnabled { get; set; }
-        public virtual int EndIconMode { get; set; }
     }
-
 }
