@@ -141,6 +141,15 @@ namespace Zaldazo.Backend.StandIn
                 return new SectionsDataResponse { Results = new List<BrowserSectionDto>() };
             });
 
+            // A call in an open consultation of the caller's: the OpenTok session is the consultation's, the call new.
+            On<VideoCallRequest>((req, call) => NewCall(call, req.ConsultationId, req.CallerUserId, out var key, out var session, out var token, out var guid, out var callId)
+                ? new VideoCallResponse { Allowed = true, OpenTokKey = key, OpenTokPublicKey = key, OpenTokSessionId = session, OpenTokSessionIdToken = token, GUID = guid, CallId = callId }
+                : new VideoCallResponse { Allowed = false, ErrorMessage = "The consultation is closed" });
+
+            On<VoiceCallOpenTokRequest>((req, call) => NewCall(call, req.ConsultationId, req.CallerUserId, out var key, out var session, out var token, out var guid, out var callId)
+                ? new VoiceCallOpenTokResponse { Allowed = true, OpenTokKey = key, OpenTokPublicKey = key, OpenTokSessionId = session, OpenTokSessionIdToken = token, GUID = guid, CallId = callId }
+                : new VoiceCallOpenTokResponse { Allowed = false, ErrorMessage = "The consultation is closed" });
+
             On<SubmitFeedbackRequest>((req, call) =>
             {
                 var user = call.RequireUser(store);
@@ -207,6 +216,24 @@ namespace Zaldazo.Backend.StandIn
                 Message = $"Your consultation with Dr. {doctor.FirstName} {doctor.LastName} has started"
             });
             return consultation;
+        }
+
+        bool NewCall(Call call, string consultationId, string callerUserId, out string key, out string session, out string token, out string guid, out string callId)
+        {
+            int.TryParse(consultationId, out var id);
+            var c = OwnConsultation(call, id);
+            if (!string.IsNullOrEmpty(callerUserId) && callerUserId != c.CustomerId.ToString())
+                throw new ApiError(403, "Forbidden", "The caller is not the consultation's patient");
+            key = session = token = guid = callId = null;
+            if (IsClosed(c.LastState))
+                return false;
+            var n = store.NewId();
+            key = "standin-key";
+            session = $"session_consultation_{c.Id}";
+            token = $"token_{c.CustomerId}_{n}";
+            guid = Guid.NewGuid().ToString();
+            callId = n.ToString();
+            return true;
         }
 
         Consultation OwnConsultation(Call call, int id)

@@ -107,6 +107,8 @@ namespace Zaldazo.Backend.StandIn
 
         public async Task Handle(HttpContext http)
         {
+            if (await ServeObject(http))
+                return;
             var path = http.Request.Path.Value ?? "/";
             var verb = http.Request.Method.ToUpperInvariant();
             var match = Match(path, verb);

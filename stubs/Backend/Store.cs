@@ -20,11 +20,11 @@ namespace Zaldazo.Backend.StandIn
         public List<InsuranceProvider> InsuranceProviders { get; set; } = new List<InsuranceProvider>();
         public List<User> Users { get; set; } = new List<User>();
         public WireTransferInfo WireTransfer { get; set; }
+        public List<Consultation> Consultations { get; set; } = new List<Consultation>();
 
         // Run-time state (fields, so they are not read from the seed).
         public Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
         public Dictionary<string, PendingCode> Codes = new Dictionary<string, PendingCode>();
-        public List<Consultation> Consultations = new List<Consultation>();
         public List<Transaction> Transactions = new List<Transaction>();
         public List<Notification> Notifications = new List<Notification>();
         public List<WireTransferSender> WireTransferSenders = new List<WireTransferSender>();
@@ -246,20 +246,20 @@ namespace Zaldazo.Backend.StandIn
 
     public class Consultation
     {
-        public int Id;
-        public int DoctorId;
-        public int CustomerId;
-        public int SessionType;
-        public int ProductId;
-        public string LastState = "New";
-        public int CompletionPercentage;
-        public bool? DidRate;
-        public string Rating;
-        public string Review;
-        public string RejectionReason;
-        public bool LegalPatientInfoRejected;
-        public DateTime Created;
-        public DateTime Modified;
+        public int Id { get; set; }
+        public int DoctorId { get; set; }
+        public int CustomerId { get; set; }
+        public int SessionType { get; set; }
+        public int ProductId { get; set; }
+        public string LastState { get; set; } = "New";
+        public int CompletionPercentage { get; set; }
+        public bool? DidRate { get; set; }
+        public string Rating { get; set; }
+        public string Review { get; set; }
+        public string RejectionReason { get; set; }
+        public bool LegalPatientInfoRejected { get; set; }
+        public DateTime Created { get; set; }
+        public DateTime Modified { get; set; }
         public List<(string State, DateTime Date)> PreviousStates = new List<(string, DateTime)>();
     }
 

@@ -17,9 +17,13 @@ namespace Zaldazo.Droid.Core
         public static string secretKey = "<AWS_SECRET_KEY>";
         public static string bucketName = "<AWS_S3_BUCKET>";
         public static RegionEndpoint Region = RegionEndpoint.USEast1;
+        /// <summary>An S3-compatible server to use instead of AWS (path-style addresses), from the setting ZALDAZO_S3_URL.</summary>
+        public static string ServiceUrl = Environment.GetEnvironmentVariable("ZALDAZO_S3_URL");
 
         static TransferUtility NewTransferUtility()
         {
+            if (ServiceUrl != null)
+                return new TransferUtility(new AmazonS3Client(accessKey, secretKey, new AmazonS3Config { ServiceURL = ServiceUrl, ForcePathStyle = true }));
             return new TransferUtility(new AmazonS3Client(accessKey, secretKey, Region));
         }
 
@@ -85,6 +89,8 @@ namespace Zaldazo.Droid.Core
         {
             if (string.IsNullOrEmpty(key))
                 return null;
+            if (ServiceUrl != null)
+                return $"{ServiceUrl.TrimEnd('/')}/{Uri.EscapeDataString(bucketName)}/{key.TrimStart('/')}";
             return $"https://{bucketName}.s3.amazonaws.com/{key.TrimStart('/')}";
         }
     }

@@ -37,6 +37,7 @@ namespace Zaldazo.Tests.AppHost
                 var url = server.Urls.First();
                 Environment.SetEnvironmentVariable("ZALDAZO_BACKEND_URL", url);
                 Environment.SetEnvironmentVariable("ZALDAZO_PAYMENT_URL", url + "/api");
+                Environment.SetEnvironmentVariable("ZALDAZO_S3_URL", url);
             }
         }
 
