@@ -148,7 +148,7 @@ namespace Zaldazo.Droid.Core
                 // The stored cookie string, in the "name=value;" form written by
                 // SaveSessionCookie, is sent as the Cookie header alongside the handler's own
                 // cookie container.
-                req.Headers.Add("Cookie", AppPreferencesHelper.Get("CookiesValue"));
+                req.Headers.TryAddWithoutValidation("Cookie", AppPreferencesHelper.Get("CookiesValue"));
             };
 
             // 40-second ceiling per request on the shared HttpClient.

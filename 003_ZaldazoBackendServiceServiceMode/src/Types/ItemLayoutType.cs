@@ -78,7 +78,6 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         Review_Compact,
         Review_Detailed1,
         Review_Detailed2,
-        Compact_Numbered,
         Plain_Grid,
         Quick_Links,
         Feature_Simple,
@@ -132,7 +131,6 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         CondensedCard,
         CondensedCardWithDivider,
         HeaderLayout,
-        SimpleCard,
         SimpleCardWithDivider,
         CompactCard,
         CompactCardWithDivider,
@@ -140,7 +138,6 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         CardLayoutWithDivider,
         CardLayoutWithButton,
         Compact2Card,
-        CompactCardWithNumber,
         PlainCard,
         CategoryCard,
         CategoryCard2,
@@ -158,6 +155,10 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         SimpleImageCard,
         VideoCard,
         OrganizationLayout,
-        TilesDoctorCategory
+        TilesDoctorCategory,
+        // Other names of the layouts above, as the cell adapters and the item mapper read them
+        Compact_Numbered = CompactNumbered,
+        CompactCardWithNumber = CompactNumbered,
+        SimpleCard = Simple
     }
 }
