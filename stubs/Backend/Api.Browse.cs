@@ -312,7 +312,7 @@ namespace Zaldazo.Backend.StandIn
             {
                 new BrowserSectionDto
                 {
-                    Id = 1, Order = 0, Title_En = "Specialties", Title_Ar = "التخصصات", LayoutType = ItemLayoutType.Category, Slug = "specialties",
+                    Id = 1, Order = 0, Title_En = "Specialties", Title_Ar = "التخصصات", LayoutType = ItemLayoutType.Simple, Slug = "specialties",
                     Items = categories.Select((c, n) => new BrowserSectionItemDto
                     {
                         Id = c.Id, PrimaryEntityId = c.Id, Order = n, Title_En = c.Title_en, Title_Ar = c.Title_ar, WebSlugName = Slug(c.Title_en),
