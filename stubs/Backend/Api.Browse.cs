@@ -339,7 +339,7 @@ namespace Zaldazo.Backend.StandIn
             Id = id,
             Title_En = title,
             Title_Ar = titleAr,
-            LayoutType = ItemLayoutType.CompactNumbered,
+            LayoutType = ItemLayoutType.Compact,
             RenderType = SlugRenderType.DoctorSearch,
             Slug = Slug(title),
             TotalCount = total,

@@ -132,7 +132,6 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         CondensedCardWithDivider,
         HeaderLayout,
         SimpleCardWithDivider,
-        CompactCard,
         CompactCardWithDivider,
         CardLayout,
         CardLayoutWithDivider,
@@ -159,6 +158,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         // Other names of the layouts above, as the cell adapters and the item mapper read them
         Compact_Numbered = CompactNumbered,
         CompactCardWithNumber = CompactNumbered,
-        SimpleCard = Simple
+        SimpleCard = Simple,
+        CompactCard = Compact
     }
 }
