@@ -500,9 +500,9 @@ namespace Zaldazo.Droid.Core
                             var isInComing = msgs[i].SenderId != SenderId ? 1 : 0;
                             bool showChatMessage = false;
                             // On the first history load, messages from both parties are shown.
-                            // After that, only our own echoes are shown from this path; incoming
-                            // ones are skipped here. System-sent messages are shown only when
-                            // addressed to this user.
+                            // After that, only incoming ones are shown from this path; our own
+                            // echoes are skipped here (they were shown when sent). System-sent
+                            // messages are shown only when addressed to this user.
                             if (RetrivedFromHistoryAPI && isFirstTimeInitiated)
                             {
                                 if (msgs[i].SenderId == "System")
@@ -514,7 +514,7 @@ namespace Zaldazo.Droid.Core
                                     showChatMessage = true;
                                 }
                             }
-                            else if (isInComing == 0)
+                            else if (isInComing == 1)
                             {
                                 if (msgs[i].SenderId == "System")
                                 {

@@ -559,21 +559,25 @@ namespace Android.Widget
         public Button(Context context) : base(context)
         {
             Clickable = true;
+            Background = new GradientDrawable(); // the theme's button background
         }
 
         public Button(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             Clickable = true;
+            Background = new GradientDrawable(); // the theme's button background
         }
 
         public Button(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
             Clickable = true;
+            Background = new GradientDrawable(); // the theme's button background
         }
 
         public Button(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
         {
             Clickable = true;
+            Background = new GradientDrawable(); // the theme's button background
         }
 
         protected Button(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)

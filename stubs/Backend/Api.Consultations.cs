@@ -70,8 +70,10 @@ namespace Zaldazo.Backend.StandIn
                 var c = OwnConsultation(call, req.Id);
                 if (!string.IsNullOrEmpty(req.Rating))
                 {
-                    if (!int.TryParse(req.Rating, out var stars) || stars < 1 || stars > 5)
-                        throw new ApiError(400, "InvalidRating", "The rating must be 1 to 5");
+                    // The user app rates in words (its rating form's three choices); stars 1 to 5 are taken too.
+                    var stars = req.Rating switch { "Good" => 5, "Ok" => 3, "Bad" => 1, _ => int.TryParse(req.Rating, out var n) ? n : 0 };
+                    if (stars < 1 || stars > 5)
+                        throw new ApiError(400, "InvalidRating", "The rating must be Good, Ok, Bad or 1 to 5");
                     var doctor = store.Doctor(c.DoctorId);
                     if (doctor != null && c.DidRate != true)
                     {

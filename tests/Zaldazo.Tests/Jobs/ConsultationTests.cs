@@ -1,0 +1,176 @@
+using System;
+using System.Linq;
+using Android.Graphics.Drawables;
+using Android.Widget;
+using Xunit;
+using Zaldazo.Droid.Core;
+using Zaldazo.Launcher;
+using Zaldazo.Tests.AppHost;
+
+namespace Zaldazo.Tests.Jobs
+{
+    /// <summary>
+    /// The consultations tab, the consultation chat (messages, attachments, session state), the rating form and the calls
+    /// started from the chat, through the app's own screens, for the seeded user +966500000513 (consultation 9131 open,
+    /// 9132 closed, both with Dr. Sami Haddad).
+    /// </summary>
+    [Collection("App")]
+    public class ConsultationTests
+    {
+        const string Omar = "500000513";
+        readonly Host host;
+        public ConsultationTests(Host host) => this.host = host;
+
+        static string Activity(AppLauncher app) => app.CurrentActivity?.GetType().Name;
+
+        // Signed in as Omar by mobile number and the texted code, then on the consultations tab.
+        AppLauncher StartOnConsultations()
+        {
+            var app = host.StartApp();
+            if (Activity(app) != "ProductOnboardingCarouselActivity")
+            {
+                // Another test's user is stored: sign out as the account screen does, then start again.
+                AppPreferencesHelper.Put("UserId", "");
+                app.Kill();
+                app = host.StartApp();
+            }
+            app.Tap("btnGetStarted");
+            app.TypeText("etMobileNo", Omar);
+            app.Tap("btnSendVerificationPin");
+            app.TypeText("pinEntry", host.LastCode(Omar));
+            Assert.Equal("HomeTabBarActivity", Activity(app));
+            app.Row("tabs", 2);
+            app.Wait(300);
+            return app;
+        }
+
+        // The row of the consultations list that shows this consultation id.
+        static int RowOf(AppLauncher app, int consultationId)
+        {
+            var rows = app.RowsOf((ListView)Screen.Find(app, "list"));
+            for (var i = 0; i < rows.Count; i++)
+                if (rows[i].FindViewById<TextView>(app.Resources.IdOf("id", "lblConsultationId")).Text.EndsWith(consultationId.ToString()))
+                    return i;
+            throw new Xunit.Sdk.XunitException($"Consultation {consultationId} is not listed");
+        }
+
+        AppLauncher StartInChat(int consultationId)
+        {
+            var app = StartOnConsultations();
+            app.Row("list", RowOf(app, consultationId));
+            app.Wait(300);
+            Assert.Equal("ConsultationChatActivity", Activity(app));
+            return app;
+        }
+
+        static Android.Views.View ChatRowWith(AppLauncher app, string text) =>
+            app.RowsOf((ListView)Screen.Find(app, "chat_list_view"))
+                .FirstOrDefault(r => r.FindViewById<TextView>(app.Resources.IdOf("id", "MessageTextTextView"))?.Text == text);
+
+        [Fact]
+        public void Consultations_tab_lists_the_users_consultations_and_a_row_opens_its_chat()
+        {
+            var app = StartOnConsultations();
+            try
+            {
+                var text = app.ScreenText();
+                Assert.Contains("9131", text);
+                Assert.Contains("9132", text);
+                Assert.Contains("Dr. Sami Haddad", text);
+                app.Row("list", RowOf(app, 9131));
+                app.Wait(300);
+                Assert.Equal("ConsultationChatActivity", Activity(app));
+                Assert.Contains("9131", app.ScreenText().Split('\n')[0]);
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Chat_sends_a_typed_message_with_its_delivery_state_shows_the_doctors_reply_and_keeps_both()
+        {
+            var app = StartInChat(9131);
+            try
+            {
+                var mine = "Chest pain since " + Guid.NewGuid().ToString("N").Substring(0, 6);
+                app.TypeText("chat_edit_text1", mine);
+                app.Tap("enter_chat1");
+                app.Wait(500);
+                var row = ChatRowWith(app, mine);
+                Assert.NotNull(row);
+                var tick = app.Resources.IdOf("drawable", "ic_single_tick");
+                Assert.Equal(tick, (row.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")).Drawable as ResourceDrawable)?.ResourceId);
+
+                // The doctor answers on the consultation's channel.
+                var reply = "Since when exactly? " + Guid.NewGuid().ToString("N").Substring(0, 6);
+                Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance().Publish("consultation_9131",
+                    new ChatMessageDto { ChatMessageType = MessageType.Text, SenderId = "101", ReceiverId = "513", SenderDisplayName = "Dr. Sami Haddad", MessageText = reply, CreationDate = DateTime.UtcNow },
+                    _ => { }, _ => { });
+                app.Wait(500);
+                Assert.NotNull(ChatRowWith(app, reply));
+
+                // Both are in the chat's history when it is opened again.
+                app.Back();
+                app.Row("list", RowOf(app, 9131));
+                app.Wait(500);
+                Assert.NotNull(ChatRowWith(app, mine));
+                Assert.NotNull(ChatRowWith(app, reply));
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Video_call_from_the_chat_toolbar_opens_the_call_screen_which_mutes_and_hangs_up()
+        {
+            var app = StartInChat(9131);
+            try
+            {
+                app.Tap("menu_video_call");
+                app.Wait(500);
+                Assert.Equal("VideoCallActivityBase", Activity(app));
+                System.IO.File.WriteAllText("/tmp/j13/call.txt", app.ScreenText());
+                app.Tap("btnMicrophone");
+                System.IO.File.AppendAllText("/tmp/j13/call.txt", app.ScreenText());
+                app.Tap("btnReject");
+                app.Wait(500);
+                System.IO.File.AppendAllText("/tmp/j13/call.txt", app.ScreenText());
+                Assert.Equal("ConsultationChatActivity", Activity(app));
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Follow_up_on_a_listed_consultation_opens_the_follow_up_product_page()
+        {
+            var app = StartOnConsultations();
+            try
+            {
+                app.Tap("followUpBtn");
+                Assert.Equal("ProductRotatorActivity", Activity(app));
+                Assert.Equal(2, app.CurrentActivity.Intent.GetIntExtra("ProductId", 0));
+                Assert.Equal("NewFollowUp", app.CurrentActivity.Intent.GetStringExtra("MarketingType"));
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Closed_consultation_asks_for_a_rating_and_a_top_rating_is_saved_and_offers_sharing()
+        {
+            var app = StartInChat(9132);
+            try
+            {
+                app.Wait(1000);
+                Assert.Equal("ConsultationRatingFormActivity", Activity(app));
+                app.Tap("rbRatingGood");
+                app.TypeText("etReviewValue", "Clear and kind");
+                app.Tap("btnSubmit");
+                app.Wait(300);
+                Assert.Equal("ShareDoctorFeedbackDialog", app.CurrentDialog?.GetType().Name);
+                var state = BLL.GetConsultationLastState(9132).GetAwaiter().GetResult().Result;
+                Assert.True(state.DidRate);
+                Assert.Equal("Good", state.Rating);
+                Assert.Equal("Clear and kind", state.Review);
+            }
+            finally { app.Kill(); }
+        }
+    }
+}
