@@ -126,6 +126,7 @@ namespace Zaldazo.Backend.StandIn
                     SessionId = session.Id,
                     BearerToken = session.BearerToken,
                     CountryName_en = store.Country(user.CountryId)?.Name_en,
+                    OrganizationId = user.OrganizationId.ToString(),
                     Meta = Meta(user)
                 };
                 return response;

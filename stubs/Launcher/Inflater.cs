@@ -96,6 +96,8 @@ namespace Zaldazo.Launcher
             }
             v.LayoutParameters = Params(parent, e);
             ApplyCommon(v, e);
+            var onClick = (string)e.Attribute(AndroidNs + "onClick");
+            if (onClick != null) v.SetOnClickListener(new DeclaredOnClickListener(v, onClick));
             if (v is TextView tv)
             {
                 var text = resources.Text((string)e.Attribute(AndroidNs + "text"));
@@ -246,6 +248,34 @@ namespace Zaldazo.Launcher
                 var id = kind == "id" ? owner.IdOf(value) : owner.resources.IdOf(kind, value.Substring(slash + 1));
                 return id != 0 ? id : defaultValue;
             }
+        }
+    }
+
+    // android:onClick="name", as Android's DeclaredOnClickListener: on the first tap, the public method of that
+    // (Java) name taking a View is looked up on the view's context, then its base contexts, and called.
+    sealed class DeclaredOnClickListener : Java.Lang.Object, View.IOnClickListener
+    {
+        readonly View host;
+        readonly string name;
+
+        public DeclaredOnClickListener(View host, string name) { this.host = host; this.name = name; }
+
+        public void OnClick(View v)
+        {
+            for (var context = host.Context; context != null; context = (context as ContextWrapper)?.BaseContext)
+            {
+                var method = context.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance)
+                    .Where(m => m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType.IsAssignableFrom(typeof(View)))
+                    .FirstOrDefault(m => (m.GetCustomAttribute<Java.Interop.ExportAttribute>()?.Name ?? m.Name) == name);
+                if (method != null)
+                {
+                    try { method.Invoke(context, new object[] { v }); }
+                    catch (TargetInvocationException e) when (e.InnerException != null) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+                    return;
+                }
+                if (!(context is ContextWrapper)) break;
+            }
+            throw new InvalidOperationException("Could not find method " + name + "(View) in a parent or ancestor Context for android:onClick attribute defined on view " + host.GetType().Name);
         }
     }
 }

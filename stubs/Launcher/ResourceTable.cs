@@ -38,7 +38,7 @@ namespace Zaldazo.Launcher
                         {
                             var kind = AaptKinds.TryGetValue(nested.Name, out var k) ? k : nested.Name.ToLowerInvariant();
                             var id = (int)f.GetValue(null);
-                            if (!byKind.TryGetValue(kind, out var names)) byKind[kind] = names = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
+                            if (!byKind.TryGetValue(kind, out var names)) byKind[kind] = names = new Dictionary<string, int>(StringComparer.Ordinal);
                             names.TryAdd(f.Name, id);
                             byId.TryAdd(id, (kind, f.Name));
                         }
