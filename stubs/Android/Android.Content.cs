@@ -741,7 +741,27 @@ namespace Android.Content.PM
         public virtual Permission CheckPermission(string permName, string pkgName)
             => DeniedPermissions.Contains(permName) ? Permission.Denied : Permission.Granted;
         public virtual bool HasSystemFeature(string name) => false;
-        public virtual Android.Content.Intent GetLaunchIntentForPackage(string packageName) => null;
+        /// <summary>
+        /// The app's own launch intent: MAIN/LAUNCHER for the activity marked MainLauncher (found among the loaded
+        /// assemblies), in a new task. Other packages are not installed here, so they have none.
+        /// </summary>
+        public virtual Android.Content.Intent GetLaunchIntentForPackage(string packageName)
+        {
+            if (packageName != Android.App.Application.AppPackageName) return null;
+            Type main = null;
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            {
+                Type[] types;
+                try { types = asm.GetTypes(); }
+                catch (System.Reflection.ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+                main = types.FirstOrDefault(t => Attribute.GetCustomAttribute(t, typeof(Android.App.ActivityAttribute), false) is Android.App.ActivityAttribute a && a.MainLauncher);
+                if (main != null) break;
+            }
+            if (main == null) return null;
+            var intent = new Android.Content.Intent(Android.Content.Intent.ActionMain).AddCategory(Android.Content.Intent.CategoryLauncher).SetPackage(packageName);
+            intent.Component = new Android.Content.ComponentName(Android.App.Application.Context, main);
+            return intent.AddFlags(ActivityFlags.NewTask);
+        }
 
         public class NameNotFoundException : Android.Util.AndroidException
         {
