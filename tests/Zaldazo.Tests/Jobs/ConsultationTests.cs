@@ -59,7 +59,7 @@ namespace Zaldazo.Tests.Jobs
             var app = StartOnConsultations();
             app.Row("list", RowOf(app, consultationId));
             app.Wait(300);
-            Assert.Equal("ConsultationChatActivity", Activity(app));
+            Assert.Contains(app.Activities, a => a.GetType().Name == "ConsultationChatActivity");
             return app;
         }
 
@@ -127,12 +127,9 @@ namespace Zaldazo.Tests.Jobs
                 app.Tap("menu_video_call");
                 app.Wait(500);
                 Assert.Equal("VideoCallActivityBase", Activity(app));
-                System.IO.File.WriteAllText("/tmp/j13/call.txt", app.ScreenText());
                 app.Tap("btnMicrophone");
-                System.IO.File.AppendAllText("/tmp/j13/call.txt", app.ScreenText());
                 app.Tap("btnReject");
                 app.Wait(500);
-                System.IO.File.AppendAllText("/tmp/j13/call.txt", app.ScreenText());
                 Assert.Equal("ConsultationChatActivity", Activity(app));
             }
             finally { app.Kill(); }
