@@ -1,0 +1,191 @@
+using System;
+using System.Net.Http;
+using System.Text;
+using System.Threading;
+using Android.Views;
+using Android.Widget;
+using Xunit;
+using Zaldazo.Droid.Core;
+using Zaldazo.Launcher;
+using Zaldazo.Tests.AppHost;
+
+namespace Zaldazo.Tests.Jobs
+{
+    /// <summary>
+    /// The Account tab and what it opens: settings and its rows, language, logout, account deletion, saved cards,
+    /// transaction history and profile editing, each through the app's own screens. Users of their own in seed.json
+    /// (Layla 1501; Fahad 1510 signs out; Mona 1511 deletes her account) keep the other tests' seeded user as it is.
+    /// </summary>
+    [Collection("App")]
+    public class AccountTests
+    {
+        const string Layla = "500001501", Fahad = "500001510", Mona = "500001511";
+        readonly Host host;
+        public AccountTests(Host host) => this.host = host;
+
+        static string Activity(AppLauncher app) => app.CurrentActivity?.GetType().Name;
+        static View Find(AppLauncher app, string id) => Screen.Find(app, id);
+
+        // Signed out, then the walkthrough → mobile number → texted code → home tabs → the Account tab.
+        AppLauncher SignInToAccountTab(string number)
+        {
+            var app = host.StartApp();
+            if (Activity(app) != "ProductOnboardingCarouselActivity")
+            {
+                app.Kill();
+                AppPreferencesHelper.Put("UserId", "");
+                app = host.StartApp();
+            }
+            app.Tap("btnGetStarted");
+            app.TypeText("etMobileNo", number);
+            app.Tap("btnSendVerificationPin");
+            app.TypeText("pinEntry", host.LastCode(number));
+            Assert.Equal("HomeTabBarActivity", Activity(app));
+            app.Row("tabs", 4);
+            return app;
+        }
+
+        AppLauncher OpenSettings(string number)
+        {
+            var app = SignInToAccountTab(number);
+            app.Tap("rowSettings");
+            Assert.Equal("SettingsActivity", Activity(app));
+            return app;
+        }
+
+        [Fact]
+        public void Account_tab_shows_the_user_and_settings_rows_open_their_screens()
+        {
+            var app = SignInToAccountTab(Layla);
+            try
+            {
+                Assert.Equal("+966500001501", ((TextView)Find(app, "tvUserMobile")).Text);
+                app.Tap("rowSettings");
+                Assert.Equal("SettingsActivity", Activity(app));
+                Assert.Contains("1501", ((TextView)Find(app, "tvLogOut")).Text);
+                foreach (var (row, screen) in new[] { ("creditCardRow", "EditCreditCardsActivity"), ("transactionHistoryRow", "TransactionHistoryActivity") })
+                {
+                    app.Tap(row);
+                    Assert.Equal(screen, Activity(app));
+                    app.Back();
+                    Assert.Equal("SettingsActivity", Activity(app));
+                }
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Language_rows_store_the_choice_and_move_the_checkmark_then_english_again()
+        {
+            var app = OpenSettings(Layla);
+            try
+            {
+                foreach (var (row, locale, mark) in new[] { ("arabicRow", "ar", "imgViewArabicSettingsCheckmark"), ("turkishRow", "tr", "imgViewTurkishSettingsCheckmark"), ("englishRow", "en", "imgViewEnglishSettingsCheckmark") })
+                {
+                    app.Tap(row);
+                    Assert.Equal("SettingsActivity", Activity(app));
+                    Assert.Equal(locale, AppPreferencesHelper.Get("UserOverridenAppleLanguages1"));
+                    Assert.Equal(locale, Globalization.ActiveLocaleId);
+                    Assert.Equal(ViewStates.Visible, Find(app, mark).Visibility);
+                }
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Logout_clears_the_stored_user_and_the_next_start_shows_the_walkthrough()
+        {
+            var app = OpenSettings(Fahad);
+            try
+            {
+                app.Tap("tvLogOut");
+                app.Tap("button1");
+                Assert.True(string.IsNullOrEmpty(AppPreferencesHelper.Get("UserId")));
+                Assert.True(string.IsNullOrEmpty(AppPreferencesHelper.Get("CookiesValue")));
+            }
+            finally { app.Kill(); }
+            app = host.StartApp();
+            try { Assert.Equal("ProductOnboardingCarouselActivity", Activity(app)); }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Account_deletion_clears_the_stored_user_and_the_next_start_shows_the_walkthrough()
+        {
+            var app = OpenSettings(Mona);
+            try
+            {
+                app.Tap("tvAccountDelete");
+                app.Tap("button1");
+                Assert.True(string.IsNullOrEmpty(AppPreferencesHelper.Get("UserId")));
+            }
+            finally { app.Kill(); }
+            app = host.StartApp();
+            try { Assert.Equal("ProductOnboardingCarouselActivity", Activity(app)); }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Saved_cards_list_the_seeded_card()
+        {
+            var app = OpenSettings(Layla);
+            try
+            {
+                app.Tap("creditCardRow");
+                Assert.Equal("EditCreditCardsActivity", Activity(app));
+                Assert.Contains("5151", app.ScreenText());
+            }
+            finally { app.Kill(); }
+        }
+
+        // Two voucher credits the back end records for the signed-in user (redeemed with the app's stored session).
+        static void Redeem(string code)
+        {
+            using var http = new HttpClient();
+            var post = new HttpRequestMessage(HttpMethod.Post, Environment.GetEnvironmentVariable("ZALDAZO_PAYMENT_URL") + "/VoucherCodeRedemption/")
+            { Content = new StringContent("{\"VoucherCode\":\"" + code + "\"}", Encoding.UTF8, "application/json") };
+            post.Headers.Add("Cookie", AppPreferencesHelper.Get("CookiesValue"));
+            http.Send(post).EnsureSuccessStatusCode();
+        }
+
+        [Fact]
+        public void Transaction_history_lists_the_voucher_credits_newest_first()
+        {
+            var app = OpenSettings(Layla);
+            try
+            {
+                Redeem("J15-GIFT-40");
+                Thread.Sleep(20);
+                Redeem("J15-GIFT-60");
+                app.Tap("transactionHistoryRow");
+                Assert.Equal("TransactionHistoryActivity", Activity(app));
+                Assert.Equal(2, ((ListView)Find(app, "tableView")).Adapter.Count);
+                Assert.Contains("60", ((TextView)Find(app, "tvCost")).Text);
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Profile_edit_refuses_an_empty_first_name_then_saves_the_new_name()
+        {
+            var app = SignInToAccountTab(Layla);
+            try
+            {
+                app.Tap("rowEditProfile");
+                Assert.Equal("EditUserProfileActivity", Activity(app));
+                Assert.Equal("Layla", ((TextView)Find(app, "etFirstName")).Text);
+                app.TypeText("etFirstName", "");
+                app.Tap("btnSave");
+                Assert.Equal("EditUserProfileActivity", Activity(app));
+                Assert.NotNull(app.CurrentDialog);
+                app.Back();
+                app.TypeText("etFirstName", "Laila");
+                app.Tap("btnSave");
+                if (app.CurrentDialog != null) app.Back();
+                Assert.Equal("HomeTabBarActivity", Activity(app));
+                Assert.Equal("Laila Hamdan", ((TextView)Find(app, "tvUserName")).Text);
+            }
+            finally { app.Kill(); }
+        }
+    }
+}
