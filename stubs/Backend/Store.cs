@@ -21,12 +21,12 @@ namespace Zaldazo.Backend.StandIn
         public List<User> Users { get; set; } = new List<User>();
         public WireTransferInfo WireTransfer { get; set; }
         public List<Consultation> Consultations { get; set; } = new List<Consultation>();
+        public List<Notification> Notifications { get; set; } = new List<Notification>();
 
         // Run-time state (fields, so they are not read from the seed).
         public Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
         public Dictionary<string, PendingCode> Codes = new Dictionary<string, PendingCode>();
         public List<Transaction> Transactions = new List<Transaction>();
-        public List<Notification> Notifications = new List<Notification>();
         public List<WireTransferSender> WireTransferSenders = new List<WireTransferSender>();
         public List<Feedback> Feedback = new List<Feedback>();
         /// <summary>Card, SMS carrier, Qitaf, Tabby and processor-page billing: unpaid unless a test sets it.</summary>
@@ -277,13 +277,13 @@ namespace Zaldazo.Backend.StandIn
 
     public class Notification
     {
-        public int ReceiverId;
-        public int SenderId;
-        public string Message;
-        public string EntityType;
-        public string EntityId;
-        public DateTime Date;
-        public bool Read;
+        public int ReceiverId { get; set; }
+        public int SenderId { get; set; }
+        public string Message { get; set; }
+        public string EntityType { get; set; }
+        public string EntityId { get; set; }
+        public DateTime Date { get; set; }
+        public bool Read { get; set; }
     }
 
     public class WireTransferSender

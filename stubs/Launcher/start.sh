@@ -12,5 +12,5 @@ dotnet run --no-build --project stubs/Backend -- --port 5080 >/tmp/zaldazo-backe
 backend=$!
 trap 'kill $backend 2>/dev/null' EXIT
 for i in $(seq 100); do (exec 3<>/dev/tcp/127.0.0.1/5080) 2>/dev/null && break; sleep 0.2; done
-ZALDAZO_BACKEND_URL=http://127.0.0.1:5080 ZALDAZO_PAYMENT_URL=http://127.0.0.1:5080/api ZALDAZO_S3_URL=http://127.0.0.1:5080 \
+ZALDAZO_BACKEND_URL=http://127.0.0.1:5080 ZALDAZO_PAYMENT_URL=http://127.0.0.1:5080/api ZALDAZO_S3_URL=http://127.0.0.1:5080 ZALDAZO_SNS_URL=http://127.0.0.1:5080 ZALDAZO_PACKAGE_NAME=com.cyrovo.zaldazo.userapp.droid \
   dotnet run --no-build --project stubs/Launcher -- "$@"

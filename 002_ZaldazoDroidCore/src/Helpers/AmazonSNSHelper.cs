@@ -17,8 +17,13 @@ namespace Zaldazo.Droid.Core
         public const string EndPointArnKey = "SNSEndPointArn";
         public const string VoIPEndPointArnKey = "SNSVoIPEndPointArn";
 
+        /// <summary>An SNS-compatible server to use instead of AWS, from the setting ZALDAZO_SNS_URL.</summary>
+        public static string ServiceUrl = Environment.GetEnvironmentVariable("ZALDAZO_SNS_URL");
+
         static AmazonSimpleNotificationServiceClient NewClient(string arn)
         {
+            if (ServiceUrl != null)
+                return new AmazonSimpleNotificationServiceClient(AmazonS3Helper.accessKey, AmazonS3Helper.secretKey, new AmazonSimpleNotificationServiceConfig { ServiceURL = ServiceUrl });
             return new AmazonSimpleNotificationServiceClient(AmazonS3Helper.accessKey, AmazonS3Helper.secretKey, RegionOf(arn));
         }
 

@@ -38,6 +38,9 @@ namespace Zaldazo.Tests.AppHost
                 Environment.SetEnvironmentVariable("ZALDAZO_BACKEND_URL", url);
                 Environment.SetEnvironmentVariable("ZALDAZO_PAYMENT_URL", url + "/api");
                 Environment.SetEnvironmentVariable("ZALDAZO_S3_URL", url);
+                Environment.SetEnvironmentVariable("ZALDAZO_SNS_URL", url);
+                // The package the app's manifest names (the app tells its user side from the doctor side by it).
+                Environment.SetEnvironmentVariable("ZALDAZO_PACKAGE_NAME", "com.cyrovo.zaldazo.userapp.droid");
             }
         }
 
