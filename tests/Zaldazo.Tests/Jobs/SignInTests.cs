@@ -86,6 +86,25 @@ namespace Zaldazo.Tests.Jobs
         }
 
         [Fact]
+        public void Country_code_sheet_picks_the_dial_code_the_code_is_sent_with()
+        {
+            var app = StartSignedOut();
+            try
+            {
+                app.Tap("btnGetStarted");
+                Assert.Equal("+966", Field(app, "tvAreaCode").Text);
+                app.Tap("tvAreaCode");
+                app.TypeText("country_code_search", "Egypt");
+                app.Row("country_code_listview", 0);
+                Assert.Equal("+20", Field(app, "tvAreaCode").Text);
+                app.TypeText("etMobileNo", "1001234567");
+                app.Tap("btnSendVerificationPin");
+                Assert.NotNull(host.LastCode("201001234567"));
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
         public void Wrong_code_shows_the_error_and_stays_on_the_code_step()
         {
             var app = StartSignedOut();
@@ -132,6 +151,10 @@ namespace Zaldazo.Tests.Jobs
             try
             {
                 app.Tap("btnGetStarted");
+                app.Tap("tvSignin");
+                Assert.Equal("LoginActivity", Activity(app));
+                app.Tap("tvDonthaveaccount");
+                Assert.Equal("UserMobileVerificationActivity", Activity(app));
                 app.Tap("tvSignin");
                 Assert.Equal("LoginActivity", Activity(app));
                 app.TypeText("etUsername", "nora.saleh");

@@ -14,9 +14,19 @@ namespace Zaldazo.Tests.Jobs
         public void First_start_shows_the_walkthrough()
         {
             var app = host.StartApp();
+            if (app.CurrentActivity.GetType().Name == "HomeTabBarActivity")
+            {
+                // A user stored by an earlier test in this process: dropped, as a sign-out does.
+                app.Kill();
+                Zaldazo.Droid.Core.AppPreferencesHelper.Put("UserId", "");
+                app = host.StartApp();
+            }
             try
             {
                 Assert.Equal("ProductOnboardingCarouselActivity", app.CurrentActivity.GetType().Name);
+                Assert.NotEqual("", ((Android.Widget.TextView)Zaldazo.Launcher.Screen.Find(app, "labTitle")).Text);
+                app.Tap("btnGetStarted");
+                Assert.Equal("UserMobileVerificationActivity", app.CurrentActivity.GetType().Name);
             }
             finally { app.Kill(); }
         }
