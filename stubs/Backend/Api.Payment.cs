@@ -49,7 +49,10 @@ namespace Zaldazo.Backend.StandIn
                     FeaturesList2 = new List<FeatureList>(),
                     SubscriptionPriceAmount = price.ToString("0.##"),
                     SubscriptionPriceCurrency = country?.Currency_en,
-                    SubscriptionPriceForDisplay = $"{price:0.##} {country?.Currency_en}"
+                    SubscriptionPriceForDisplay = $"{price:0.##} {country?.Currency_en}",
+                    // A doctor's consultation bought without membership benefits goes straight to checkout.
+                    BypassToCheckout = (req.MarketingType == MarketingTypeEnum.FullConsultation || req.MarketingType == MarketingTypeEnum.FollowUpConsultation
+                        || req.MarketingType == MarketingTypeEnum.SpecializedConsultation) && user.Subscription?.IsActive(DateTime.UtcNow) != true
                 };
             });
 
@@ -57,7 +60,24 @@ namespace Zaldazo.Backend.StandIn
             {
                 var user = call.RequireUser(store);
                 var result = ValidatePromo(req.PromoCode, user, req.ProductId);
-                return new ApplyPromoCodeResponse { Result = result };
+                if (!result.isValidPromoCode)
+                    throw new ApiError(400, "InvalidPromoCode", result.ErrorMsg);
+                // The order repriced with the code, as checkout shows it.
+                var product = store.Product(req.ProductId ?? 0) ?? throw new ApiError(404, "NotFound", "Product not found");
+                var listPrice = store.PriceOf(product, user.CountryId)?.Amount ?? 0;
+                var total = FinalPrice(product, user, result, req.IgnoreProductPromotion, out var country);
+                var vat = country?.VATPercentage ?? 0;
+                return new ApplyPromoCodeResponse
+                {
+                    Result = result,
+                    NewBalance = user.CreditBalance,
+                    Price = listPrice,
+                    TotalPrice = total,
+                    DiscountAmount = (float)Math.Round(listPrice - total, 2),
+                    DiscountPercentage = listPrice == 0 ? 0 : (float)Math.Round((listPrice - total) * 100 / listPrice, 2),
+                    VatPercentage = vat / 100,
+                    VatValue = (float)Math.Round(total - total / (1 + vat / 100), 2)
+                };
             });
 
             On<ProductPurchaseRequest>((req, call) => Purchase(req, call.RequireUser(store)));
@@ -317,7 +337,8 @@ namespace Zaldazo.Backend.StandIn
                     PresentationCurrencyLongName = country?.Currency_en,
                     PresentationCurrencyISOCode_en = country?.CurrencyISOCode,
                     ProductCountryISOCode = country?.ISOCode,
-                    VATPercentage = country?.VATPercentage,
+                    // A fraction (0.15 for 15 %): the app shows it times 100.
+                    VATPercentage = country?.VATPercentage / 100,
                     VATValue = country == null ? null : (float)Math.Round(final - final / (1 + country.VATPercentage / 100), 2),
                     CurrencyCode_En = country?.Currency_en,
                     CurrencyCode_Ar = country?.Currency_ar,
