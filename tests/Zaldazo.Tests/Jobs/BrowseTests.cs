@@ -10,9 +10,11 @@ namespace Zaldazo.Tests.Jobs
         readonly Host host;
         public BrowseTests(Host host) => this.host = host;
 
-        // The seeded user signs in with user name and password from the start screen.
+        // The seeded user signs in with user name and password from the start screen (the device keeps a
+        // signed-in user between starts, as a phone does).
         static void SignIn(AppLauncher app)
         {
+            if (app.CurrentActivity.GetType().Name == "HomeTabBarActivity") { app.Wait(500); return; }
             app.Tap("btnGetStarted");
             app.Tap("tvSignin");
             app.TypeText("etPassword", "Nora#2024");
@@ -46,6 +48,28 @@ namespace Zaldazo.Tests.Jobs
                 app.Wait(300);
                 Assert.Equal("DoctorProfileCustomerViewActivity", app.CurrentActivity.GetType().Name);
                 Assert.Contains("Dr. Omar Fayed", app.ScreenText());
+            }
+            finally { app.Kill(); }
+        }
+
+        // Tab 1: a popular search runs the search and lists only the seeded doctors it matches.
+        [Fact]
+        public void Search_tab_lists_the_doctors_matching_a_popular_search()
+        {
+            var app = host.StartApp();
+            try
+            {
+                SignIn(app);
+                app.Row("tabs", 1);
+                app.Wait(300);
+                Assert.Contains("Popular searches", app.ScreenText());
+
+                app.Row("searchChildRecyclerView", 2);
+                app.Wait(500);
+                var results = app.ScreenText();
+                Assert.Contains("AutoCompleteTextView \"heart\"", results);
+                Assert.Contains("Dr. Sami Haddad", results);
+                Assert.DoesNotContain("Dr. Omar Fayed", results);
             }
             finally { app.Kill(); }
         }
