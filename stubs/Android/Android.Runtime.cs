@@ -2,7 +2,8 @@
 // XAPeerMembers, JNINativeWrapper, JavaList/JavaSet/JavaDictionary, CharSequence). No Java VM runs here. A Java
 // object is an entry of an in-memory handle table (JniHandles): its class name, its Java-side value (a string,
 // a boxed number, an array, the items of a collection), its field values and a weak link to its managed peer.
-// Methods looked up through JNIEnv are recorded in Java.Interop.JniCallLog and return the type's default value.
+// Methods looked up through JNIEnv are recorded in Java.Interop.JniCallLog and return the type's default value
+// (a method returning an object of a bound library class returns a new object of it: JniHandles.ReturnedObject).
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -421,6 +422,53 @@ namespace Android.Runtime
             }
         }
 
+        static readonly ConcurrentDictionary<string, Type?> boundTypes = new ConcurrentDictionary<string, Type?> ();
+        static readonly string [] platformPackages = { "java/", "javax/", "android/", "androidx/", "kotlin/", "dalvik/", "org/json/", "com/google/android/" };
+
+        /// <summary>
+        /// What a called method that returns a reference gives back here. A Java VM would hand back a Java object;
+        /// where the returned class is one a binding binds (a library's getInstance() singleton, a builder step's
+        /// builder) a new object of that class is made, so calls on it go on to their Java methods. Anything else
+        /// (strings, boxed values, collections, Android objects, interfaces) has no Java object behind it: null.
+        /// </summary>
+        public static IntPtr ReturnedObject (string signature)
+        {
+            int close = signature.IndexOf (')');
+            if (close < 0 || close + 1 >= signature.Length || signature [close + 1] != 'L' || !signature.EndsWith (";", StringComparison.Ordinal))
+                return IntPtr.Zero;
+            string className = signature.Substring (close + 2, signature.Length - close - 3);
+            foreach (var package in platformPackages)
+                if (className.StartsWith (package, StringComparison.Ordinal))
+                    return IntPtr.Zero;
+            return BoundType (className) == null ? IntPtr.Zero : NewObject (className);
+        }
+
+        public static IntPtr ReturnedObject (IntPtr jmethod) =>
+            methods.TryGetValue (jmethod, out var m) ? ReturnedObject (m.Signature) : IntPtr.Zero;
+
+        static Type? BoundType (string className)
+        {
+            if (peerTypes.TryGetValue (className, out var known))
+                return known;
+            return boundTypes.GetOrAdd (className, n => {
+                foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ()) {
+                    Type [] types;
+                    try { types = assembly.GetTypes (); } catch (ReflectionTypeLoadException e) { types = e.Types.Where (t => t != null).ToArray ()!; }
+                    foreach (var t in types) {
+                        // An abstract class is bound too: its object is wrapped by its Invoker.
+                        if (t.IsInterface || !typeof (IJavaPeerable).IsAssignableFrom (t))
+                            continue;
+                        var register = t.GetCustomAttribute<RegisterAttribute> (false);
+                        if (register != null && register.Name.Replace ('.', '/') == n) {
+                            RegisterPeerType (n, t, false);
+                            return t;
+                        }
+                    }
+                }
+                return null;
+            });
+        }
+
         public static IntPtr MethodId (IntPtr kls, string name, string signature, bool isStatic)
         {
             var id = (IntPtr) Interlocked.Increment (ref nextId);
@@ -503,7 +551,7 @@ namespace Android.Runtime
         public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod) => CallVoidMethod (jobject, jmethod, (JValue*) null);
         public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { fixed (JValue* p = parms) CallVoidMethod (jobject, jmethod, p); }
 
-        public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("virtual", jmethod, parms); return IntPtr.Zero; }
+        public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("virtual", jmethod, parms); return JniHandles.ReturnedObject (jmethod); }
         public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod) => CallObjectMethod (jobject, jmethod, (JValue*) null);
         public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) { fixed (JValue* p = parms) return CallObjectMethod (jobject, jmethod, p); }
 
@@ -522,7 +570,7 @@ namespace Android.Runtime
         public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("nonvirtual", jmethod, parms); return default; }
         public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod) => CallNonvirtualIntMethod (jobject, jclass, jmethod, (JValue*) null);
 
-        public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("static", jmethod, parms); return IntPtr.Zero; }
+        public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) { JniHandles.RecordCall ("static", jmethod, parms); return JniHandles.ReturnedObject (jmethod); }
         public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod) => CallStaticObjectMethod (jclass, jmethod, (JValue*) null);
         public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) { fixed (JValue* p = parms) return CallStaticObjectMethod (jclass, jmethod, p); }
 

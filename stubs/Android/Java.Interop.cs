@@ -2,7 +2,8 @@
 // JniObjectReference, IJavaPeerable, ExportAttribute, TypeManager, EventHelper). There is no Java VM here:
 // handles live in an in-memory table (Android.Runtime.JniHandles), a method or field is looked up by its JNI
 // name and signature and the lookup is recorded in JniCallLog; a call with no Java code behind it returns the
-// type's default value. Field values that were set are kept per object and read back.
+// type's default value, except that a method returning an object of a bound library class returns a new object
+// of that class (as a getInstance() or a builder step would). Field values that were set are kept per object and read back.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
@@ -265,6 +266,10 @@ namespace Java.Interop
                 // The constructor has no Java code to run here; the peer was already bound to its handle.
             }
 
+            // A method returning an object of a bound library class returns a new object of it (see JniHandles.ReturnedObject).
+            internal static JniObjectReference Returned (string encodedMember) =>
+                new JniObjectReference (JniHandles.ReturnedObject (encodedMember.Substring (encodedMember.IndexOf ('.') + 1)), JniObjectReferenceType.Local);
+
             unsafe void Call (string kind, string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
             {
                 if (self == null)
@@ -281,7 +286,7 @@ namespace Java.Interop
             public unsafe long InvokeAbstractInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("abstract", encodedMember, self, parameters); return default; }
             public unsafe float InvokeAbstractSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("abstract", encodedMember, self, parameters); return default; }
             public unsafe double InvokeAbstractDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("abstract", encodedMember, self, parameters); return default; }
-            public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("abstract", encodedMember, self, parameters); return default; }
+            public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("abstract", encodedMember, self, parameters); return Returned (encodedMember); }
 
             public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call ("virtual", encodedMember, self, parameters);
             public unsafe bool InvokeVirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return default; }
@@ -292,7 +297,7 @@ namespace Java.Interop
             public unsafe long InvokeVirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return default; }
             public unsafe float InvokeVirtualSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return default; }
             public unsafe double InvokeVirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return default; }
-            public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return default; }
+            public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return Returned (encodedMember); }
 
             public unsafe void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call ("nonvirtual", encodedMember, self, parameters);
             public unsafe bool InvokeNonvirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return default; }
@@ -303,7 +308,7 @@ namespace Java.Interop
             public unsafe long InvokeNonvirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return default; }
             public unsafe float InvokeNonvirtualSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return default; }
             public unsafe double InvokeNonvirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return default; }
-            public unsafe JniObjectReference InvokeNonvirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return default; }
+            public unsafe JniObjectReference InvokeNonvirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return Returned (encodedMember); }
         }
 
         public sealed class JniStaticMethods
@@ -323,7 +328,7 @@ namespace Java.Interop
             public unsafe long InvokeInt64Method (string encodedMember, JniArgumentValue* parameters) { Call (encodedMember, parameters); return default; }
             public unsafe float InvokeSingleMethod (string encodedMember, JniArgumentValue* parameters) { Call (encodedMember, parameters); return default; }
             public unsafe double InvokeDoubleMethod (string encodedMember, JniArgumentValue* parameters) { Call (encodedMember, parameters); return default; }
-            public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) { Call (encodedMember, parameters); return default; }
+            public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) { Call (encodedMember, parameters); return JniInstanceMethods.Returned (encodedMember); }
         }
 
         public sealed class JniInstanceFields

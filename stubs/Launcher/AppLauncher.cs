@@ -322,7 +322,8 @@ namespace Zaldazo.Launcher
             var jni = type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), typeof(JniHandleOwnership) }, null);
             if (type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) is ConstructorInfo plain)
                 return plain.Invoke(null);
-            if (jni != null) return jni.Invoke(new object[] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer });
+            // As Android does, the Java object is made first and the managed peer is bound to it.
+            if (jni != null) return jni.Invoke(new object[] { JNIEnv.StartCreateInstance(type, "()V"), JniHandleOwnership.TransferLocalRef });
             throw new MissingMethodException(type.FullName + " has no constructor Android can call");
         }
 
