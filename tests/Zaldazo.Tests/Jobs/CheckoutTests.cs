@@ -45,6 +45,13 @@ namespace Zaldazo.Tests.Jobs
             Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
         }
 
+        /// <summary>Ends the app and clears its data (the stored sign-in), so that later tests start as a first install.</summary>
+        internal static void Close(AppLauncher app)
+        {
+            if (app.Application != null) Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(app.Application).Edit().Clear().Commit();
+            app.Kill();
+        }
+
         internal static string Text(AppLauncher app, string id) => app.Views().First(v => v.Id == id).Text;
 
         // Product pages lead to checkout; an unknown promo code shows the server's error, a valid one lowers the
@@ -74,7 +81,7 @@ namespace Zaldazo.Tests.Jobs
                 app.Tap("button1");
                 Assert.Equal("ConsultationChatActivity", app.CurrentActivity.GetType().Name);
             }
-            finally { app.Kill(); }
+            finally { Close(app); }
         }
     }
 }

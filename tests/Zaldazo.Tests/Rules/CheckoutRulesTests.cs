@@ -25,7 +25,7 @@ namespace Zaldazo.Tests.Rules
                 app.Tap("button1");
                 Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
             }
-            finally { app.Kill(); }
+            finally { Close(app); }
         }
 
         // A saved card is a billing service: its stand-in answers unpaid and the app shows the failure, nothing bought.
@@ -43,7 +43,7 @@ namespace Zaldazo.Tests.Rules
                 app.Tap("button1");
                 Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
             }
-            finally { app.Kill(); }
+            finally { Close(app); }
         }
 
         // A promo code that makes the total 0 forces credit as the method: the saved card chosen is overridden
@@ -63,7 +63,7 @@ namespace Zaldazo.Tests.Rules
                 app.Tap("button1");
                 Assert.Contains("Thank you for your purchase", app.ScreenText());
             }
-            finally { app.Kill(); }
+            finally { Close(app); }
         }
     }
 }
