@@ -221,39 +221,7 @@ namespace Zaldazo.UserApp.Droid
         [Export("btnZaldazoCreditRowClicked")]
         public void btnZaldazoCreditRowClicked(View v)
         {
-            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Visible;
-
-            imgViewCreditCardCheckmark.Visibility = ViewStates.Invisible;
-            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
-
-            SelectedPaymentProviderCode = PaymentProviderCodeEnum.ZaldazoCredit;
-            SelectedPaymentMethod = PaymentMethods.ZaldazoCredit;
-            useZaldazoCredit = true;
-            useCreditCard = false;
-            useCreditCard3DSecurePayment = false;
-            useMadaPayment = false;
-            useSMSPayment = false;
-            useWirePayment = false;
-            useQitafPointsPayment = false;
-            useApplePayPayment = false;
-            useSTCPayPayment = false;
-            useBalanceRechargePayment = false;
-
-            if (!providerFeesHidden)
-            {
-                HidePaymentProviderFees();
-                PaymentProviderFees = 0;
-                UpdatePricePerProviderFees();
-                UpdateLocalData();
-                BindData();
-            }
+            SelectFeeFreePaymentRow(imgViewZaldazoCreditCheckmark, PaymentProviderCodeEnum.ZaldazoCredit, PaymentMethods.ZaldazoCredit, () => useZaldazoCredit = true);
         }
 
         /// <summary>
@@ -263,39 +231,7 @@ namespace Zaldazo.UserApp.Droid
         [Export("btnCreditCardRowClicked")]
         public void btnCreditCardRowClicked(View v)
         {
-            imgViewCreditCardCheckmark.Visibility = ViewStates.Visible;
-
-            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Invisible;
-            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
-
-            SelectedPaymentProviderCode = PaymentProviderCodeEnum.CreditCard;
-            SelectedPaymentMethod = PaymentMethods.CreditCard;
-            useCreditCard = true;
-            useZaldazoCredit = false;
-            useCreditCard3DSecurePayment = false;
-            useMadaPayment = false;
-            useSMSPayment = false;
-            useWirePayment = false;
-            useQitafPointsPayment = false;
-            useApplePayPayment = false;
-            useSTCPayPayment = false;
-            useBalanceRechargePayment = false;
-
-            if (!providerFeesHidden)
-            {
-                HidePaymentProviderFees();
-                PaymentProviderFees = 0;
-                UpdatePricePerProviderFees();
-                UpdateLocalData();
-                BindData();
-            }
+            SelectFeeFreePaymentRow(imgViewCreditCardCheckmark, PaymentProviderCodeEnum.CreditCard, PaymentMethods.CreditCard, () => useCreditCard = true);
         }
 
         /// <summary>
@@ -305,39 +241,7 @@ namespace Zaldazo.UserApp.Droid
         [Export("btnCreditCard3DsPaymentRowClicked")]
         public void btnCreditCard3DsPaymentRowClicked(View v)
         {
-            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Visible;
-
-            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Invisible;
-            imgViewCreditCardCheckmark.Visibility = ViewStates.Invisible;
-            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
-
-            SelectedPaymentProviderCode = PaymentProviderCodeEnum.CreditCard3DSecure;
-            SelectedPaymentMethod = PaymentMethods.CreditCard3DSecure;
-            useCreditCard3DSecurePayment = true;
-            useZaldazoCredit = false;
-            useCreditCard = false;
-            useMadaPayment = false;
-            useSMSPayment = false;
-            useWirePayment = false;
-            useQitafPointsPayment = false;
-            useApplePayPayment = false;
-            useSTCPayPayment = false;
-            useBalanceRechargePayment = false;
-
-            if (!providerFeesHidden)
-            {
-                HidePaymentProviderFees();
-                PaymentProviderFees = 0;
-                UpdatePricePerProviderFees();
-                UpdateLocalData();
-                BindData();
-            }
+            SelectFeeFreePaymentRow(imgViewCreditCard3DsPaymentCheckmark, PaymentProviderCodeEnum.CreditCard3DSecure, PaymentMethods.CreditCard3DSecure, () => useCreditCard3DSecurePayment = true);
         }
 
         /// <summary>
@@ -347,39 +251,7 @@ namespace Zaldazo.UserApp.Droid
         [Export("btnMadaCardPaymentRowClicked")]
         public void btnMadaCardPaymentRowClicked(View v)
         {
-            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Visible;
-
-            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Invisible;
-            imgViewCreditCardCheckmark.Visibility = ViewStates.Invisible;
-            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
-
-            SelectedPaymentProviderCode = PaymentProviderCodeEnum.Mada;
-            SelectedPaymentMethod = PaymentMethods.Mada;
-            useMadaPayment = true;
-            useZaldazoCredit = false;
-            useCreditCard = false;
-            useCreditCard3DSecurePayment = false;
-            useSMSPayment = false;
-            useWirePayment = false;
-            useQitafPointsPayment = false;
-            useApplePayPayment = false;
-            useSTCPayPayment = false;
-            useBalanceRechargePayment = false;
-
-            if (!providerFeesHidden)
-            {
-                HidePaymentProviderFees();
-                PaymentProviderFees = 0;
-                UpdatePricePerProviderFees();
-                UpdateLocalData();
-                BindData();
-            }
+            SelectFeeFreePaymentRow(imgViewMadaCardPaymentCheckmark, PaymentProviderCodeEnum.Mada, PaymentMethods.Mada, () => useMadaPayment = true);
         }
 
         /// <summary>
@@ -389,30 +261,25 @@ namespace Zaldazo.UserApp.Droid
         [Export("btnApplePayPaymentRowClicked")]
         public void btnApplePayPaymentRowClicked(View v)
         {
-            imgViewApplePayPaymentCheckmark.Visibility = ViewStates.Visible;
+            SelectFeeFreePaymentRow(imgViewApplePayPaymentCheckmark, PaymentProviderCodeEnum.ApplePay, PaymentMethods.ApplePay, () => useApplePayPayment = true);
+        }
 
-            imgViewZaldazoCreditCheckmark.Visibility = ViewStates.Invisible;
-            imgViewCreditCardCheckmark.Visibility = ViewStates.Invisible;
-            imgViewCreditCard3DsPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewSMSPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewWireTransferPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewQitafPointsPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewMadaCardPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewSTCPayPaymentCheckmark.Visibility = ViewStates.Invisible;
-            imgViewBalanceRechargePaymentCheckmark.Visibility = ViewStates.Invisible;
+        /// <summary>
+        /// Shows the checkmark of the chosen row only, records its provider and method, clears every
+        /// method flag but the row's own (useRow) and drops the provider fee, which these rows do not carry.
+        /// </summary>
+        void SelectFeeFreePaymentRow(ImageView checkmark, PaymentProviderCodeEnum code, PaymentMethods method, Action useRow)
+        {
+            foreach (var mark in new[] { imgViewZaldazoCreditCheckmark, imgViewCreditCardCheckmark, imgViewCreditCard3DsPaymentCheckmark,
+                imgViewSMSPaymentCheckmark, imgViewWireTransferPaymentCheckmark, imgViewQitafPointsPaymentCheckmark, imgViewApplePayPaymentCheckmark,
+                imgViewMadaCardPaymentCheckmark, imgViewSTCPayPaymentCheckmark, imgViewBalanceRechargePaymentCheckmark })
+                mark.Visibility = mark == checkmark ? ViewStates.Visible : ViewStates.Invisible;
 
-            SelectedPaymentProviderCode = PaymentProviderCodeEnum.ApplePay;
-            SelectedPaymentMethod = PaymentMethods.ApplePay;
-            useApplePayPayment = true;
-            useZaldazoCredit = false;
-            useCreditCard = false;
-            useCreditCard3DSecurePayment = false;
-            useMadaPayment = false;
-            useSMSPayment = false;
-            useWirePayment = false;
-            useQitafPointsPayment = false;
-            useSTCPayPayment = false;
-            useBalanceRechargePayment = false;
+            SelectedPaymentProviderCode = code;
+            SelectedPaymentMethod = method;
+            useZaldazoCredit = useCreditCard = useCreditCard3DSecurePayment = useMadaPayment = useSMSPayment = false;
+            useWirePayment = useQitafPointsPayment = useApplePayPayment = useSTCPayPayment = useBalanceRechargePayment = false;
+            useRow();
 
             if (!providerFeesHidden)
             {
