@@ -2558,6 +2558,9 @@ namespace Android.Widget
 
         public View Anchor { get; }
 
+        /// <summary>Stand-in only: the context it was made with (the host shows it over that activity).</summary>
+        public Context Context => _context;
+
         public virtual IMenu Menu { get; } = new MenuStandIn();
 
         public virtual MenuInflater MenuInflater => new MenuInflater(_context);

@@ -98,6 +98,8 @@ namespace Zaldazo.Backend.StandIn
             On<TransactionHistoryRequest>((req, call) =>
             {
                 var user = call.RequireUser(store);
+                // Code_en/_ar/_tr name the amount's currency (the app shows the amount with it).
+                var country = store.Country(user.CountryId);
                 return new TransactionHistoryResponse
                 {
                     Result = store.Transactions.Where(t => t.UserId == user.Id).OrderByDescending(t => t.Created).Select(t => new TransactionHistoryDto
@@ -105,14 +107,18 @@ namespace Zaldazo.Backend.StandIn
                         UserAuthId = t.UserId,
                         IntegratorShortId = "T" + t.Id,
                         Amount = t.Amount,
-                        Code_en = t.Description,
+                        Code_en = country?.Currency_en,
+                        Code_ar = country?.Currency_ar,
+                        Code_tr = country?.Currency_en,
+                        Currency = country?.CurrencyISOCode,
                         Result = t.Result,
                         CreatedDate = t.Created,
                         CardHolder = t.Card?.CardHolder,
                         CardBin = t.Card?.CardBin,
                         CardLast4Digits = t.Card?.Last4,
                         CardExpiryMonth = t.Card?.ExpiryMonth,
-                        CardExpiryYear = t.Card?.ExpiryYear
+                        CardExpiryYear = t.Card?.ExpiryYear,
+                        CardBrand = t.Card?.Brand
                     }).ToList()
                 };
             });

@@ -36,6 +36,7 @@ namespace Zaldazo.Launcher
             public bool WasStopped;
             public bool PostCreated;
             public IMenu Menu;
+            public List<AndroidX.Fragment.App.Fragment> MenuFragments;
             public bool NoHistory;
         }
 
@@ -517,6 +518,7 @@ namespace Zaldazo.Launcher
             record.WasStopped = false;
             record.PostCreated = false;
             record.Menu = null;
+            record.MenuFragments = null;
             instrumentation.CallActivityOnCreate(fresh, saved);
             record.State = State.Created;
             if (target >= State.Started) { MoveTo(record, State.Started); instrumentation.CallActivityOnRestoreInstanceState(fresh, saved); }
@@ -592,15 +594,23 @@ namespace Zaldazo.Launcher
             }
         }
 
-        // The options menu as the action bar shows it after a step: the activity's, then its fragments' (made anew each
-        // step, as InvalidateOptionsMenu would).
+        // The options menu as the action bar holds it: the activity's, then its fragments'. Made once the activity
+        // shows (AppCompat posts that from SetContentView, so it comes before the replies to the calls OnCreate made),
+        // then kept with the item states the app sets; made again when the fragments adding to it change, as the
+        // FragmentManager invalidates it when such a fragment is added, shown or hidden.
+        static List<AndroidX.Fragment.App.Fragment> MenuFragmentsOf(Record r) =>
+            (r.Activity as AndroidX.Fragment.App.FragmentActivity)?.SupportFragmentManager.Fragments
+                .Where(f => f.HasOptionsMenu && !f.IsHidden && f.IsResumed).ToList() ?? new List<AndroidX.Fragment.App.Fragment>();
+
+        bool MenuStale(Record r) => r.State == State.Resumed && (r.MenuFragments == null || !r.MenuFragments.SequenceEqual(MenuFragmentsOf(r)));
+
         void CreateMenu(Record r)
         {
             var menu = new MenuStandIn();
             var inflater = new MenuInflater(r.Activity);
+            var fragments = MenuFragmentsOf(r);
+            r.MenuFragments = fragments;
             bool show = r.Activity.OnCreateOptionsMenu(menu);
-            var fragments = (r.Activity as AndroidX.Fragment.App.FragmentActivity)?.SupportFragmentManager.Fragments
-                .Where(f => f.HasOptionsMenu && !f.IsHidden && f.IsResumed).ToList() ?? new List<AndroidX.Fragment.App.Fragment>();
             foreach (var f in fragments) f.OnCreateOptionsMenu(menu, inflater);
             if (show) show = r.Activity.OnPrepareOptionsMenu(menu);
             foreach (var f in fragments) f.OnPrepareOptionsMenu(menu);
@@ -632,7 +642,7 @@ namespace Zaldazo.Launcher
             {
                 Guard(action, crashes);
                 Settle(crashes);
-                if (Top is Record top && top.State == State.Resumed) Guard(() => CreateMenu(top), crashes);
+                if (Top is Record top && MenuStale(top)) Guard(() => CreateMenu(top), crashes);
             }
             finally
             {
@@ -664,6 +674,11 @@ namespace Zaldazo.Launcher
                 while (TakePending() is Action op)
                 {
                     Guard(op, crashes);
+                    progressed = true;
+                }
+                if (Top is Record shownTop && MenuStale(shownTop))
+                {
+                    Guard(() => CreateMenu(shownTop), crashes);
                     progressed = true;
                 }
                 int ran = 0;
@@ -778,6 +793,12 @@ namespace Zaldazo.Launcher
         /// <summary>Taps the view named <paramref name="id"/> (an id name) as a finger would; a menu item of that id if no view has it.</summary>
         public void Tap(string id)
         {
+            // A popup menu shows over the screen: its items take the tap.
+            if (ShowingPopupMenu is PopupMenu popup && popup.Menu.FindItem(Resources.IdOf("id", id)) is IMenuItem popupItem && popupItem.IsVisible)
+            {
+                Step(() => popup.PerformItemClick(popupItem));
+                return;
+            }
             var view = Screen.Find(this, id);
             var item = view == null ? MenuItem(id) : null;
             if (view == null && item == null && id == "home" && UpButton() is Action up) { Step(up); return; }
@@ -832,6 +853,9 @@ namespace Zaldazo.Launcher
                 };
             return null;
         }
+
+        /// <summary>The popup menu (PopupMenu.Show) the current activity shows, or null.</summary>
+        public PopupMenu ShowingPopupMenu => PopupMenu.Showing is PopupMenu p && CurrentActivity != null && OwnerActivity(p.Context) == CurrentActivity ? p : null;
 
         IMenuItem MenuItem(string id)
         {
@@ -920,6 +944,11 @@ namespace Zaldazo.Launcher
             if (dialog != null)
             {
                 if (dialog.Cancelable) dialog.Cancel();
+                return;
+            }
+            if (ShowingPopupMenu is PopupMenu popup)
+            {
+                popup.Dismiss();
                 return;
             }
             CurrentActivity?.OnBackPressed();

@@ -181,6 +181,9 @@ namespace Zaldazo.Launcher
             if (menu != null && launcher.CurrentDialog == null && menu.Size() > 0)
                 sb.AppendLine("menu: " + string.Join(" | ", Enumerable.Range(0, menu.Size()).Select(menu.GetItem).Where(i => i.IsVisible)
                     .Select(i => (IdName(launcher, i.ItemId) ?? "-") + (i.TitleFormatted != null ? " " + Quote(i.TitleFormatted.ToString()) : ""))));
+            if (launcher.ShowingPopupMenu is PopupMenu popup && launcher.CurrentDialog == null)
+                sb.AppendLine("popup: " + string.Join(" | ", Enumerable.Range(0, popup.Menu.Size()).Select(popup.Menu.GetItem).Where(i => i.IsVisible)
+                    .Select(i => (IdName(launcher, i.ItemId) ?? "-") + (i.TitleFormatted != null ? " " + Quote(i.TitleFormatted.ToString()) : ""))));
             foreach (var toast in launcher.Toasts) sb.AppendLine("toast: " + Quote(toast));
             foreach (var n in launcher.Notifications)
                 sb.AppendLine("notification " + n.Id + ": " + Quote(n.Notification.Title ?? "") + " " + Quote(n.Notification.Text ?? ""));

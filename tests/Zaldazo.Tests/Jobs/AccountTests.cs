@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net.Http;
 using System.Text;
 using System.Threading;
@@ -19,7 +20,7 @@ namespace Zaldazo.Tests.Jobs
     [Collection("App")]
     public class AccountTests
     {
-        const string Layla = "500001501", Fahad = "500001510", Mona = "500001511";
+        const string Layla = "500001501", Fahad = "500001510", Mona = "500001511", Omar = "500001512", Rana = "500001514";
         readonly Host host;
         public AccountTests(Host host) => this.host = host;
 
@@ -125,42 +126,54 @@ namespace Zaldazo.Tests.Jobs
             finally { app.Kill(); }
         }
 
+        // The toolbar's list item opens the popup; Select checks the first card; Delete asks, then the back end drops it.
         [Fact]
-        public void Saved_cards_list_the_seeded_card()
+        public void Saved_cards_list_the_seeded_card_and_select_then_delete_removes_it()
         {
-            var app = OpenSettings(Layla);
+            var app = OpenSettings(Omar);
             try
             {
                 app.Tap("creditCardRow");
                 Assert.Equal("EditCreditCardsActivity", Activity(app));
-                Assert.Contains("5151", app.ScreenText());
+                Assert.Contains("7070", app.ScreenText());
+                app.Tap("ListMenuItem");
+                app.Tap("select");
+                Assert.True(((RadioButton)Find(app, "radioDefault")).Checked);
+                app.Tap("DeleteMenuItem");
+                app.Tap("button1");
+                Assert.Equal(ViewStates.Visible, Find(app, "emptyContainerLayout").Visibility);
+                Assert.DoesNotContain("7070", app.ScreenText());
             }
             finally { app.Kill(); }
         }
 
-        // Two voucher credits the back end records for the signed-in user (redeemed with the app's stored session).
-        static void Redeem(string code)
+        // What the back end records for the signed-in user, sent with the app's stored session as the app's payment client does.
+        static void Post(string route, string json)
         {
             using var http = new HttpClient();
-            var post = new HttpRequestMessage(HttpMethod.Post, Environment.GetEnvironmentVariable("ZALDAZO_PAYMENT_URL") + "/VoucherCodeRedemption/")
-            { Content = new StringContent("{\"VoucherCode\":\"" + code + "\"}", Encoding.UTF8, "application/json") };
+            var post = new HttpRequestMessage(HttpMethod.Post, Environment.GetEnvironmentVariable("ZALDAZO_PAYMENT_URL") + route)
+            { Content = new StringContent(json, Encoding.UTF8, "application/json") };
             post.Headers.Add("Cookie", AppPreferencesHelper.Get("CookiesValue"));
             http.Send(post).EnsureSuccessStatusCode();
         }
 
+        // A voucher credit, a purchase paid from that credit, another voucher credit: listed newest first.
         [Fact]
-        public void Transaction_history_lists_the_voucher_credits_newest_first()
+        public void Transaction_history_lists_purchases_and_voucher_credits_newest_first()
         {
-            var app = OpenSettings(Layla);
+            var app = OpenSettings(Rana);
             try
             {
-                Redeem("J15-GIFT-40");
+                Post("/VoucherCodeRedemption/", "{\"VoucherCode\":\"J15-GIFT-40\"}");
                 Thread.Sleep(20);
-                Redeem("J15-GIFT-60");
+                Post("/ProductPurchase/", "{\"ProductId\":3,\"TotalCalculatedPrice\":99,\"UseZaldazoCredit\":true}");
+                Thread.Sleep(20);
+                Post("/VoucherCodeRedemption/", "{\"VoucherCode\":\"J15-GIFT-60\"}");
                 app.Tap("transactionHistoryRow");
                 Assert.Equal("TransactionHistoryActivity", Activity(app));
-                Assert.Equal(2, ((ListView)Find(app, "tableView")).Adapter.Count);
-                Assert.Contains("60", ((TextView)Find(app, "tvCost")).Text);
+                var costId = app.Resources.IdOf("id", "tvCost");
+                var costs = app.RowsOf((ListView)Find(app, "tableView")).Select(r => r.FindViewById<TextView>(costId).Text).ToList();
+                Assert.Equal(new[] { "60 SAR", "-99 SAR", "40 SAR" }, costs);
             }
             finally { app.Kill(); }
         }
