@@ -585,20 +585,20 @@ namespace Android.App
         }
     }
 
-    /// <summary>Keeps the date it shows; its OK button hands that date to the listener, as Android's does.</summary>
+    /// <summary>Shows its DatePicker on the given date; its OK button hands the picker and the date it shows to the listener, as Android's does.</summary>
     public class DatePickerDialog : AlertDialog
     {
         public DatePickerDialog(Context context, IOnDateSetListener listener, int year, int month, int dayOfMonth) : base(context)
         {
-            Year = year; Month = month; DayOfMonth = dayOfMonth;
-            P.SetButton(AlertParams.Positive, context?.GetString(Android.Resource.String.Ok), (s, e) => listener?.OnDateSet(null, Year, Month, DayOfMonth));
+            DatePicker = new Android.Widget.DatePicker(context);
+            DatePicker.UpdateDate(year, month, dayOfMonth);
+            SetContentView(DatePicker);
+            P.SetButton(AlertParams.Positive, context?.GetString(Android.Resource.String.Ok), (s, e) => listener?.OnDateSet(DatePicker, DatePicker.Year, DatePicker.Month, DatePicker.DayOfMonth));
             P.SetButton(AlertParams.Negative, context?.GetString(Android.Resource.String.Cancel), (EventHandler<DialogClickEventArgs>)null);
         }
 
-        /// <summary>Stand-in only: the date shown (month 0-11, as Android).</summary>
-        public int Year { get; set; }
-        public int Month { get; set; }
-        public int DayOfMonth { get; set; }
+        /// <summary>The picker the dialog shows (month 0-11, as Android).</summary>
+        public Android.Widget.DatePicker DatePicker { get; }
 
         public interface IOnDateSetListener : IJavaObject, IDisposable
         {

@@ -866,9 +866,16 @@ namespace Zaldazo.Launcher
             return item != null && item.IsVisible ? item : null;
         }
 
-        /// <summary>Types <paramref name="text"/> into the text field <paramref name="id"/> (replacing what it held).</summary>
+        /// <summary>Types <paramref name="text"/> into the text field <paramref name="id"/> (replacing what it held); for a date picker, a yyyy-MM-dd date.</summary>
         public void TypeText(string id, string text)
         {
+            // A date picker is set as a user turns its wheels, to the date given as yyyy-MM-dd.
+            if (Screen.Find(this, id) is DatePicker picker)
+            {
+                var date = DateTime.ParseExact(text, "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
+                Step(() => picker.UpdateDate(date.Year, date.Month - 1, date.Day));
+                return;
+            }
             var view = Screen.Find(this, id) as TextView ?? throw new ArgumentException("No text field '" + id + "' on the screen");
             if (!view.Enabled) throw new InvalidOperationException("'" + id + "' is disabled");
             Step(() =>

@@ -79,7 +79,8 @@ namespace Zaldazo.Launcher
         static void Walk(AppLauncher launcher, View v, int depth, bool inDialog, List<ScreenView> list)
         {
             if (v == null || v.Visibility != ViewStates.Visible) return;
-            var id = IdName(launcher, v.Id);
+            // A date picker dialog's picker has Android's internal id datePicker (its layout date_picker_dialog names it so).
+            var id = IdName(launcher, v.Id) ?? (v is DatePicker && inDialog ? "datePicker" : null);
             var text = Describe(launcher, v);
             if (id != null || text != null)
                 list.Add(new ScreenView { Id = id, Kind = v.GetType().Name, Text = text, Depth = depth, View = v, InDialog = inDialog });
@@ -136,6 +137,7 @@ namespace Zaldazo.Launcher
                 TextView t => t.Text.Length > 0 || v.Id != View.NoId ? Quote(t.Text) : null,
                 AndroidX.AppCompat.Widget.Toolbar bar => bar.Title != null ? Quote(bar.Title) : null,
                 AbsSpinner s => s.SelectedItem != null ? Quote(s.SelectedItem.ToString()) : null,
+                DatePicker picker => Quote(picker.Year + "-" + (picker.Month + 1).ToString("00") + "-" + picker.DayOfMonth.ToString("00")),
                 AbsListView l => "(" + (l.Adapter?.Count ?? 0) + " rows)",
                 RecyclerView r => "(" + (r.GetAdapter()?.ItemCount ?? 0) + " rows)",
                 AndroidX.ViewPager.Widget.ViewPager p => p.Adapter == null ? null : "(page " + p.CurrentItem + " of " + p.Adapter.Count + ")",

@@ -122,24 +122,56 @@ namespace Zaldazo.Tests.Jobs
             finally { app.Kill(); }
         }
 
+        // A new number's code, email and password, up to the account-created screen.
+        void SignUp(AppLauncher app, string number)
+        {
+            SendCode(app, number);
+            app.TypeText("pinEntry", host.LastCode(number));
+            Assert.Equal("EmailAddressSetupActivity", Activity(app));
+            app.TypeText("etEmailAddress", "user" + number + "@example.org");
+            app.Tap("btnContinue");
+            app.TypeText("etPassword", "Secret#123");
+            app.Tap("btnCompleteSignup");
+            Assert.Equal("AccountCreatedSuccessfullyActivity", Activity(app));
+        }
+
         [Fact]
         public void New_number_signs_up_with_code_email_and_password_to_the_home_tabs()
         {
             var app = StartSignedOut();
             try
             {
-                var number = NewNumber();
-                SendCode(app, number);
-                app.TypeText("pinEntry", host.LastCode(number));
-                Assert.Equal("EmailAddressSetupActivity", Activity(app));
-                app.TypeText("etEmailAddress", "user" + number + "@example.org");
-                app.Tap("btnContinue");
-                app.TypeText("etPassword", "Secret#123");
-                app.Tap("btnCompleteSignup");
-                Assert.Equal("AccountCreatedSuccessfullyActivity", Activity(app));
+                SignUp(app, NewNumber());
                 app.Tap("btnGetStarted");
                 Assert.Equal("HomeTabBarActivity", Activity(app));
                 Assert.False(string.IsNullOrEmpty(AppPreferencesHelper.Get("UserId")));
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Complete_profile_after_sign_up_saves_name_gender_and_birth_date_and_loads_them_again()
+        {
+            var app = StartSignedOut();
+            try
+            {
+                SignUp(app, NewNumber());
+                app.Tap("btnCompleteProfile");
+                app.TypeText("etfirstname", "lina");
+                app.TypeText("etlastname", "haddad");
+                app.Row("spinnerGender", 1);
+                app.Tap("tvEditProfileDOB");
+                app.TypeText("datePicker", "1990-05-14");
+                app.Tap("button1");
+                Assert.Equal("14/05/1990", Field(app, "tvEditProfileDOB").Text);
+                app.Tap("btnProceed");
+                Assert.Null(Screen.Find(app, "btnProceed"));
+
+                // Opened again, the sheet loads what was saved from the back end.
+                app.Tap("btnCompleteProfile");
+                Assert.Equal("Lina", Field(app, "etfirstname").Text);
+                Assert.Equal("Haddad", Field(app, "etlastname").Text);
+                Assert.Equal("14/05/1990", Field(app, "tvEditProfileDOB").Text);
             }
             finally { app.Kill(); }
         }
