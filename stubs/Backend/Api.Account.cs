@@ -420,7 +420,7 @@ namespace Zaldazo.Backend.StandIn
                 ["CanUseSubscriptionBenefits"] = user.Subscription?.IsActive(DateTime.UtcNow) == true ? "1" : "0",
                 ["DidUserConsumeAFreeTrialBefore"] = "0",
                 ["ZaldazoPremiumSubscriptionProductId"] = (store.Products.FirstOrDefault(p => p.IsSubscription)?.Id ?? 0).ToString(),
-                ["isZaldazoAnyTimeServiceEnabledForUser"] = "0",
+                ["isZaldazoAnyTimeServiceEnabledForUser"] = user.AnyTimeServiceEnabled ? "1" : "0",
                 ["isWellnessProgramsServiceEnabledForUser"] = "0"
             };
             if (user.Subscription != null)

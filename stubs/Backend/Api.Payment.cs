@@ -162,7 +162,7 @@ namespace Zaldazo.Backend.StandIn
                         SubscriptionId = req.SubscriptionId, SubscriptionCancelled = false, ErrorMessage = "There is no active subscription to cancel",
                         LastSubscripitonStatus = ToSubscriptionDto(user)
                     };
-                sub.Status = "Cancelled";
+                sub.Status = "Canceled";
                 return new SubscriptionCancellationResponse { SubscriptionId = sub.Id, SubscriptionCancelled = true, LastSubscripitonStatus = ToSubscriptionDto(user) };
             });
 
@@ -353,6 +353,11 @@ namespace Zaldazo.Backend.StandIn
             };
         }
 
+        static MobileOperator ToOperator(SmsCarrier c) => new MobileOperator
+        {
+            CountryId = c.CountryId, CurrencyId = c.CurrencyId, OperatorCode = c.Code, OperatorName = c.Name, InternationalCountryDialCode = c.DialCode, OperatorFees = c.Fees
+        };
+
         UserPaymentMethods PaymentMethodsOf(User user)
         {
             var country = store.Country(user.CountryId);
@@ -375,6 +380,21 @@ namespace Zaldazo.Backend.StandIn
                         Id = card.Id, UserAuthId = user.Id, CardHolder = card.CardHolder, CardBin = card.CardBin, CardLast4Digits = card.Last4,
                         CardExpiryMonth = card.ExpiryMonth, CardExpiryYear = card.ExpiryYear, CardBrand = card.Brand
                     }
+                },
+                SMSPaymentMethod = store.SmsCarriers.Count == 0 ? null : new Zaldazo.Backend.Service.ServiceModel.PaymentGateway.SMSPayment.SMSPaymentMethod
+                {
+                    isEnabled = true,
+                    SupportedCarriers = store.SmsCarriers.Where(c => c.CountryId == user.CountryId).Select(ToOperator).ToList()
+                },
+                QitafPoints = store.Qitaf == null ? null : new QitafPoints { isEnabled = true, MobileOperator = ToOperator(store.Qitaf) },
+                ZaldazoCreditTopUpPaymentMethod = store.CreditTopUp == null ? null : new CreditTopUpPaymentMethod
+                {
+                    isEnabled = true,
+                    isPaymentMehodEnabled = true,
+                    Title = store.CreditTopUp.Title,
+                    WebUrl_en = store.CreditTopUp.WebUrl,
+                    WebUrl_ar = store.CreditTopUp.WebUrl,
+                    WebUrl_tr = store.CreditTopUp.WebUrl
                 },
                 WireTransferMethod = store.WireTransfer == null ? null : new WireTransferPaymentMethod
                 {

@@ -20,6 +20,10 @@ namespace Zaldazo.Backend.StandIn
         public List<InsuranceProvider> InsuranceProviders { get; set; } = new List<InsuranceProvider>();
         public List<User> Users { get; set; } = new List<User>();
         public WireTransferInfo WireTransfer { get; set; }
+        /// <summary>Carrier billing operators (SMS payment) and the Qitaf points operator the payment methods list.</summary>
+        public List<SmsCarrier> SmsCarriers { get; set; } = new List<SmsCarrier>();
+        public SmsCarrier Qitaf { get; set; }
+        public CreditTopUpInfo CreditTopUp { get; set; }
         public List<Consultation> Consultations { get; set; } = new List<Consultation>();
         public List<Notification> Notifications { get; set; } = new List<Notification>();
 
@@ -197,6 +201,7 @@ namespace Zaldazo.Backend.StandIn
         public int OrganizationId { get; set; }
         public float CreditBalance { get; set; }
         public string QitafMobileNumber { get; set; }
+        public bool AnyTimeServiceEnabled { get; set; }
         public Subscription Subscription { get; set; }
         public bool Deleted { get; set; }
         public DateTime Created { get; set; }
@@ -215,6 +220,22 @@ namespace Zaldazo.Backend.StandIn
         public string ExpiryMonth { get; set; }
         public string ExpiryYear { get; set; }
         public string Brand { get; set; }
+    }
+
+    public class SmsCarrier
+    {
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public int CountryId { get; set; }
+        public int CurrencyId { get; set; }
+        public string DialCode { get; set; }
+        public float Fees { get; set; }
+    }
+
+    public class CreditTopUpInfo
+    {
+        public string Title { get; set; }
+        public string WebUrl { get; set; }
     }
 
     public class WireTransferInfo
@@ -316,6 +337,6 @@ namespace Zaldazo.Backend.StandIn
         public DateTime NextBillingDate { get; set; }
 
         /// <summary>Paid time lasts to the next billing date, also after a cancellation.</summary>
-        public bool IsActive(DateTime now) => NextBillingDate > now && (Status == "Active" || Status == "Cancelled");
+        public bool IsActive(DateTime now) => NextBillingDate > now && (Status == "Active" || Status == "Canceled");
     }
 }

@@ -1,6 +1,8 @@
 using System.Linq;
 using Android.Content;
+using Android.Widget;
 using Xunit;
+using Zaldazo.Droid.Core;
 using Zaldazo.Launcher;
 using Zaldazo.Tests.AppHost;
 
@@ -80,6 +82,202 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Contains("Thank you for your purchase", app.ScreenText());
                 app.Tap("button1");
                 Assert.Equal("ConsultationChatActivity", app.CurrentActivity.GetType().Name);
+            }
+            finally { Close(app); }
+        }
+
+        /// <summary>A deep link the messaging SDK opens (zaldazo-syrelin://open/&lt;entity&gt;/&lt;id&gt;), delivered to the running app.</summary>
+        internal static void OpenLink(AppLauncher app, string entity)
+        {
+            var view = new Intent(Intent.ActionView, Android.Net.Uri.Parse("zaldazo-syrelin://open/" + entity + "/1"));
+            view.AddCategory(Intent.CategoryBrowsable);
+            app.Deliver(view);
+        }
+
+        static string Activity(AppLauncher app) => app.CurrentActivity?.GetType().Name;
+
+        // Hala (1207) may use the any-time service. Before she is a member the instant consultation link opens the
+        // product pages; she buys the membership from credit (product page, checkout, thanks alert), the app marks her
+        // a subscriber with benefits, and the same link now opens the contact-centre request.
+        [Fact]
+        public void Membership_bought_from_credit_makes_the_user_a_subscriber()
+        {
+            var app = SignedIn(host, "500001207");
+            try
+            {
+                OpenLink(app, "instantconsult");
+                Assert.Equal("ProductRotatorActivity", Activity(app));
+                app.Back();
+
+                var marketing = new Intent(app.Application, app.AppAssembly.GetType("Zaldazo.UserApp.Droid.ProductMarketingActivity"));
+                marketing.PutExtra("ProductId", CurrentUser.SubscriptionProductId);
+                app.Deliver(marketing);
+                app.Tap("btnContinue");
+                Assert.Equal("ProductCheckoutActivity", Activity(app));
+                app.Tap("zaldazoCreditRow");
+                app.Tap("btnCheckout");
+                app.Tap("button1");
+                Assert.Contains("SubscriptionSuccess", app.ScreenText());
+                app.Tap("button1");
+                Assert.True(CurrentUser.isSubscriber && CurrentUser.isSubscriptionActive && CurrentUser.CanUseSubscriptionBenefits);
+                Assert.Equal("Active", CurrentUser.SubscriptionStatus);
+
+                OpenLink(app, "instantconsult");
+                Assert.Equal("ContactCenterRequestActivity", Activity(app));
+            }
+            finally { Close(app); }
+        }
+
+        // Tariq (1208) is a member: the membership page (upgrade call to action) loads the features, price and his
+        // plan and offers to cancel; he confirms, the cancellation keeps the paid time, and the app's state says so.
+        // The membership link then opens the membership benefits page.
+        [Fact]
+        public void Membership_page_cancels_the_subscription()
+        {
+            var app = SignedIn(host, "500001208");
+            try
+            {
+                var step2 = new Intent(app.Application, app.AppAssembly.GetType("Zaldazo.UserApp.Droid.ProductMarketingStep2Activity"));
+                step2.PutExtra("ProductId", CurrentUser.SubscriptionProductId);
+                step2.PutExtra("MarketingType", "UpgradeMembershipViaPrimaryCta");
+                app.Deliver(step2);
+                Assert.Equal("\"CancelSubscription\"", Text(app, "go_premium_button"));
+                app.Tap("go_premium_button");
+                app.Tap("button1");
+                Assert.Contains("SubscriptionCancelledButCanStillBeUsed", app.ScreenText());
+                app.Tap("button1");
+                Assert.Equal("HomeTabBarActivity", Activity(app));
+                Assert.Equal("Canceled", CurrentUser.SubscriptionStatus);
+                Assert.True(CurrentUser.CanUseSubscriptionBenefits);
+
+                OpenLink(app, "membership");
+                Assert.Equal("ProductMarketingStep2Activity", Activity(app));
+                Assert.Equal("Renew", app.CurrentActivity.Intent.GetStringExtra("MarketingType"));
+            }
+            finally { Close(app); }
+        }
+
+        // Wire transfer from checkout: the company's bank details page refuses an empty sender; the sender's name and
+        // bank are sent, the page closes, wire transfer is the chosen method and checkout gives its instructions.
+        [Fact]
+        public void Wire_transfer_sender_details_are_sent_and_confirmed()
+        {
+            var app = SignedIn(host, "500001201");
+            try
+            {
+                OpenCheckout(app, 1);
+                app.Tap("WireTransferPaymentRow");
+                Assert.Equal("WireTransferPaymentModalActivity", Activity(app));
+                app.Tap("btnSubmit");
+                Assert.Contains("GeneralReqVal", app.ScreenText());
+                app.Tap("button1");
+
+                app.TypeText("etSenderName", "Salma Rashed");
+                app.TypeText("etSenderBankName", "Example Bank");
+                app.Tap("btnSubmit");
+                Assert.Equal("ProductCheckoutActivity", Activity(app));
+                Assert.Equal("Salma Rashed", AppPreferencesHelper.Get("WireTransferSenderFullName"));
+                Assert.Equal(Android.Views.ViewStates.Visible, app.Views().First(v => v.Id == "imgViewWireTransferPaymentCheckmark").View.Visibility);
+                app.Tap("btnCheckout");
+                Assert.Contains("WireTransferPurchaseInstruction", app.ScreenText());
+            }
+            finally { Close(app); }
+        }
+
+        // SMS payment from checkout: the carrier and number are sent; carrier billing is a billing service whose
+        // stand-in answers unpaid, so the app shows the carrier's error and no pin is asked.
+        [Fact]
+        public void Sms_payment_number_is_refused_by_the_unpaid_carrier()
+        {
+            var app = SignedIn(host, "500001201");
+            try
+            {
+                OpenCheckout(app, 1);
+                app.Tap("SMSPaymentRow");
+                Assert.Equal("SMSPaymentModalActivity", Activity(app));
+                var stc = (RadioButton)app.Views().First(v => v.View is RadioButton r && r.Text == "STC").View;
+                app.Step(() => stc.PerformClick());
+                app.TypeText("etMobileNo", "500001201");
+                app.Tap("btnSendVerificationPin");
+                Assert.Contains("This payment service is not available", app.ScreenText());
+                app.Tap("button1");
+                Assert.Equal("SMSPaymentModalActivity", Activity(app));
+                Assert.Equal(0, app.Views().Select(v => v.View).OfType<ViewSwitcher>().First().DisplayedChild);
+            }
+            finally { Close(app); }
+        }
+
+        /// <summary>Signs in and opens Settings from the Account tab.</summary>
+        static AppLauncher SettingsOf(Host host, string mobileDigits)
+        {
+            var app = SignedIn(host, mobileDigits);
+            app.Row("tabs", 4);
+            app.Tap("rowSettings");
+            Assert.Equal("SettingsActivity", Activity(app));
+            return app;
+        }
+
+        // Vouchers from Settings: an unknown and a used code show the server's error; J12-GIFT-50 adds 50 to Dana's credit.
+        [Fact]
+        public void Voucher_codes_add_credit_or_show_the_error()
+        {
+            var app = SettingsOf(host, "500001209");
+            try
+            {
+                app.Tap("redeemVoucherRow");
+                Assert.Equal("VoucherRedeemActivity", Activity(app));
+                foreach (var (code, error) in new[] { ("NOSUCH-CODE", "Invalid voucher code"), ("J12-USED-30", "This voucher code was already used") })
+                {
+                    app.TypeText("textVoucherTextBox", code);
+                    app.Tap("btnRedeemVoucher");
+                    Assert.Contains(error, app.ScreenText());
+                    app.Tap("button1");
+                }
+                app.TypeText("textVoucherTextBox", "J12-GIFT-50");
+                app.Tap("btnRedeemVoucher");
+                Assert.Contains("50 SAR was added to your credit", app.ScreenText());
+            }
+            finally { Close(app); }
+        }
+
+        // Qitaf from Settings: its page opens the earn-points page, where a mobile number is linked; the top-up row
+        // opens the top-up web page the payment methods name.
+        [Fact]
+        public void Qitaf_number_is_linked_and_top_up_opens_its_page()
+        {
+            var app = SettingsOf(host, "500001209");
+            try
+            {
+                app.Tap("qitafRow");
+                app.Tap("btnAddNumberToEarn");
+                Assert.Equal("QitafEarnPointsSubscriptionActivity", Activity(app));
+                app.TypeText("etMobileNo", "966500001209");
+                app.Tap("btnSaveMobileNumber");
+                Assert.Contains("966500001209", Text(app, "tvCurrentMobileNumber"));
+                app.Back();
+                app.Back();
+
+                app.Tap("topUpCreditRow");
+                Assert.Equal("WebViewActivity", Activity(app));
+                Assert.Equal("http://127.0.0.1/topup", app.CurrentActivity.Intent.GetStringExtra("Url"));
+            }
+            finally { Close(app); }
+        }
+
+        // The Tabby promo pages (info and steps fragments) lead to its web page in the in-app browser.
+        [Fact]
+        public void Tabby_promo_learn_more_opens_the_in_app_browser()
+        {
+            var app = SignedIn(host, "500001201");
+            try
+            {
+                var tabby = new Intent(app.Application, app.AppAssembly.GetType("Zaldazo.UserApp.Droid.Activities.Payment.TabbyPromoRotatorActivity"));
+                tabby.PutExtra("weburl", "http://127.0.0.1/tabby");
+                app.Deliver(tabby);
+                Assert.Equal("TabbyPromoRotatorActivity", Activity(app));
+                app.Tap("btnLearnMore");
+                Assert.Equal("InAppWebBrowserActivity", Activity(app));
+                Assert.Equal("http://127.0.0.1/tabby", app.CurrentActivity.Intent.GetStringExtra("linkURL"));
             }
             finally { Close(app); }
         }
