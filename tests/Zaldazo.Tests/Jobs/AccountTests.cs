@@ -178,8 +178,9 @@ namespace Zaldazo.Tests.Jobs
             finally { app.Kill(); }
         }
 
+        // Name, birth date (the picker dialog) and gender changed and saved; the screen opened again loads them from the back end.
         [Fact]
-        public void Profile_edit_refuses_an_empty_first_name_then_saves_the_new_name()
+        public void Profile_edit_refuses_an_empty_first_name_then_saves_name_birth_date_and_gender()
         {
             var app = SignInToAccountTab(Layla);
             try
@@ -187,16 +188,28 @@ namespace Zaldazo.Tests.Jobs
                 app.Tap("rowEditProfile");
                 Assert.Equal("EditUserProfileActivity", Activity(app));
                 Assert.Equal("Layla", ((TextView)Find(app, "etFirstName")).Text);
+                Assert.Equal("14/03/1991", ((TextView)Find(app, "tvDob")).Text);
+                Assert.Equal("GenderItemFemale", ((Spinner)Find(app, "spinner_gender")).SelectedItem.ToString());
                 app.TypeText("etFirstName", "");
                 app.Tap("btnSave");
                 Assert.Equal("EditUserProfileActivity", Activity(app));
                 Assert.NotNull(app.CurrentDialog);
                 app.Back();
                 app.TypeText("etFirstName", "Laila");
+                app.Tap("tvDob");
+                app.TypeText("datePicker", "1990-05-03");
+                app.Tap("button1");
+                Assert.Equal("03/05/1990", ((TextView)Find(app, "tvDob")).Text);
+                app.Row("spinner_gender", 0);
                 app.Tap("btnSave");
                 if (app.CurrentDialog != null) app.Back();
                 Assert.Equal("HomeTabBarActivity", Activity(app));
                 Assert.Equal("Laila Hamdan", ((TextView)Find(app, "tvUserName")).Text);
+
+                app.Tap("rowEditProfile");
+                Assert.Equal("Laila", ((TextView)Find(app, "etFirstName")).Text);
+                Assert.Equal("03/05/1990", ((TextView)Find(app, "tvDob")).Text);
+                Assert.Equal("GenderItemMale", ((Spinner)Find(app, "spinner_gender")).SelectedItem.ToString());
             }
             finally { app.Kill(); }
         }
