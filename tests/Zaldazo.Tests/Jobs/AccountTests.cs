@@ -75,6 +75,39 @@ namespace Zaldazo.Tests.Jobs
             finally { app.Kill(); }
         }
 
+        // Legal pages open the in-app web view on the site's page for the app's language; feedback opens the feedback
+        // form as a suggestion; share goes out of the app (WhatsApp's web page when WhatsApp is not installed, the mail
+        // chooser, the SMS app).
+        [Fact]
+        public void Settings_legal_feedback_and_share_rows_open_what_the_code_says()
+        {
+            var app = OpenSettings(Layla);
+            try
+            {
+                foreach (var (row, page) in new[] { ("termsRow", "/read-me/"), ("privacyRow", "/privacy-policy/"), ("supportRow", "/support/") })
+                {
+                    app.Tap(row);
+                    Assert.Equal("WebViewActivity", Activity(app));
+                    Assert.EndsWith(page, app.CurrentActivity.Intent.GetStringExtra("Url"));
+                    app.Back();
+                }
+                app.Tap("feedbackRow");
+                Assert.Equal("FeedbackFormActivity", Activity(app));
+                Assert.Contains("Send Feedback", app.CurrentActivity.Intent.GetStringExtra("ViewModel"));
+                app.Back();
+
+                Assert.Equal("SettingsActivity", Activity(app));
+                app.Tap("shareWhatsappRow");
+                Assert.StartsWith("https://wa.me/?text=", app.OutsideIntents[^1].Data?.ToString());
+                app.Tap("shareMailRow");
+                Assert.Equal(Android.Content.Intent.ActionChooser, app.OutsideIntents[^1].Action);
+                app.Tap("shareSmsRow");
+                Assert.Equal("sms:", app.OutsideIntents[^1].Data?.ToString());
+                Assert.Equal("SettingsActivity", Activity(app));
+            }
+            finally { app.Kill(); }
+        }
+
         [Fact]
         public void Language_rows_store_the_choice_and_move_the_checkmark_then_english_again()
         {
