@@ -32,13 +32,15 @@ namespace Zaldazo.Backend.StandIn
                 var user = store.UserByMobile(req.MobileNumber);
                 if (user == null && req.IsLoginOnly == true)
                     return new SendVerificationCodeResponse { IsSent = false, ErrorMessage = "No account uses this mobile number", AuthFlowType = "Invalid" };
-                var pending = SendCode(req.MobileNumber, req.IsoCode);
+                // A user who signs in by password only is sent no code; a new number always gets one.
+                var otpEnabled = user?.OtpEnabled ?? true;
+                var pending = otpEnabled ? SendCode(req.MobileNumber, req.IsoCode) : null;
                 return new SendVerificationCodeResponse
                 {
-                    IsSent = true,
-                    RequestId = pending.RequestId,
+                    IsSent = otpEnabled,
+                    RequestId = pending?.RequestId,
                     AuthFlowType = user != null ? "Login" : "Register",
-                    IsOtpEnabled = true
+                    IsOtpEnabled = otpEnabled
                 };
             });
 
@@ -288,19 +290,21 @@ namespace Zaldazo.Backend.StandIn
             {
                 // StepNo One sends a code to the account's mobile; Two checks it; the last step sets the password.
                 var step = (int)req.StepNo;
+                // The account is named by its mobile number, its user name (the method then picked on the app's sheet) or its email.
                 var user = !string.IsNullOrEmpty(req.MobileNumber) ? store.UserByMobile(req.MobileNumber)
+                    : !string.IsNullOrEmpty(req.Username) ? store.Users.FirstOrDefault(u => !u.Deleted && string.Equals(u.UserName, req.Username, StringComparison.OrdinalIgnoreCase))
                     : store.Users.FirstOrDefault(u => !u.Deleted && string.Equals(u.Email, req.UserEmail, StringComparison.OrdinalIgnoreCase));
                 if (user == null)
                     return new PasswordResetResponse { isValid = false, ErrorMsg = "No account matches" };
-                if (string.IsNullOrEmpty(req.RequestId) || !store.Codes.ContainsKey(req.RequestId))
+                // StepNo One (also a resend, which carries the earlier request id) sends a new code.
+                if (req.StepNo == PasswordResetStep.One)
                 {
                     var pending = SendCode(user.MobileNumber, null);
                     return new PasswordResetResponse { isValid = true, RequestId = pending.RequestId, MobileNumber = user.MobileNumber, UserEmail = user.Email };
                 }
                 if (!string.IsNullOrEmpty(req.NewPassword))
                 {
-                    var pending = store.Codes[req.RequestId];
-                    if (!pending.Verified || Store.Digits(pending.Mobile) != Store.Digits(user.MobileNumber))
+                    if (!store.Codes.TryGetValue(req.RequestId ?? "", out var pending) || !pending.Verified || Store.Digits(pending.Mobile) != Store.Digits(user.MobileNumber))
                         return new PasswordResetResponse { isValid = false, ErrorMsg = "The code is not verified", RequestId = req.RequestId };
                     if (req.NewPassword != req.NewPasswordConfirmation && req.NewPasswordConfirmation != null)
                         return new PasswordResetResponse { isValid = false, ErrorMsg = "The passwords do not match", RequestId = req.RequestId };

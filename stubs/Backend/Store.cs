@@ -202,6 +202,8 @@ namespace Zaldazo.Backend.StandIn
         public float CreditBalance { get; set; }
         public string QitafMobileNumber { get; set; }
         public bool AnyTimeServiceEnabled { get; set; }
+        /// <summary>Whether this user signs in with a texted one-time code; false: by password only (no code is sent).</summary>
+        public bool OtpEnabled { get; set; } = true;
         public Subscription Subscription { get; set; }
         public bool Deleted { get; set; }
         public DateTime Created { get; set; }

@@ -86,6 +86,23 @@ namespace Zaldazo.Tests.Jobs
         }
 
         [Fact]
+        public void Known_number_of_a_user_without_codes_goes_to_password_sign_in_by_that_number()
+        {
+            var app = StartSignedOut();
+            try
+            {
+                SendCode(app, "500000591");
+                Assert.Equal("LoginActivity", Activity(app));
+                Assert.Null(host.LastCode("500000591"));
+                app.TypeText("etPassword", "Sami#2024");
+                app.Tap("btnLogin");
+                Assert.Equal("HomeTabBarActivity", Activity(app));
+                Assert.Equal("591", AppPreferencesHelper.Get("UserId"));
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
         public void Country_code_sheet_picks_the_dial_code_the_code_is_sent_with()
         {
             var app = StartSignedOut();
@@ -231,6 +248,66 @@ namespace Zaldazo.Tests.Jobs
                 app.TypeText("etPassword", "Reem#Renewed1");
                 app.Tap("btnLogin");
                 Assert.Equal("HomeTabBarActivity", Activity(app));
+            }
+            finally { app.Kill(); }
+        }
+
+        // The reset's second and third steps (the texted code, the new password), then sign-in from the mobile screen:
+        // the old password is refused and the new one signs in.
+        void FinishResetByMobile(AppLauncher app, string mobile, string userName, string oldPassword, string newPassword)
+        {
+            app.TypeText("txt_pin_entry", host.LastCode(mobile));
+            Assert.Equal("EmailAddressSetupActivity", Activity(app));
+            app.TypeText("etPassword", newPassword);
+            app.Tap("btnCompleteSignup");
+            Assert.Equal("AccountCreatedSuccessfullyActivity", Activity(app));
+            app.Tap("btnGetStarted");
+            Assert.Equal("UserMobileVerificationActivity", Activity(app));
+
+            app.Tap("tvSignin");
+            app.TypeText("etUsername", userName);
+            app.TypeText("etPassword", oldPassword);
+            app.Tap("btnLogin");
+            Assert.NotNull(app.CurrentDialog);
+            app.Tap("button1");
+            app.TypeText("etPassword", newPassword);
+            app.Tap("btnLogin");
+            Assert.Equal("HomeTabBarActivity", Activity(app));
+        }
+
+        [Fact]
+        public void Password_reset_by_typed_mobile_number_takes_the_new_password_and_refuses_the_old()
+        {
+            var app = StartSignedOut();
+            try
+            {
+                app.Tap("btnGetStarted");
+                app.Tap("tvSignin");
+                app.Tap("tvResetPassword");
+                app.TypeText("etInput", "500000592");
+                app.Tap("btnSendVerificationCode");
+                FinishResetByMobile(app, "500000592", "adel.karim", "Adel#2024", "Adel#Renewed1");
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Password_reset_by_user_name_with_mobile_picked_on_the_sheet_takes_the_new_password()
+        {
+            var app = StartSignedOut();
+            try
+            {
+                app.Tap("btnGetStarted");
+                app.Tap("tvSignin");
+                app.Tap("tvResetPassword");
+                app.TypeText("etInput", "maha.zaki");
+                app.Tap("btnSendVerificationCode");
+                app.Tap("btnpickup");
+                Assert.NotNull(app.CurrentDialog);   // nothing picked yet: the sheet asks for a choice
+                app.Tap("button1");
+                app.Tap("mobilenumberById");
+                app.Tap("btnpickup");
+                FinishResetByMobile(app, "500000593", "maha.zaki", "Maha#2024", "Maha#Renewed1");
             }
             finally { app.Kill(); }
         }
