@@ -333,6 +333,7 @@ namespace Zaldazo.Backend.StandIn
                 PromotionDiscountPercentage = product.PromotionDiscountPercentage,
                 PromotionTitle = product.PromotionTitle,
                 ProductFinalPrice = final,
+                InsuranceProvidersInfo = InsuranceOf(store.Doctor(sellerId ?? 0), product),
                 TenantInfo = new TenantInfoDto
                 {
                     ProductCountryID = price?.CountryId ?? 0,
@@ -357,6 +358,20 @@ namespace Zaldazo.Backend.StandIn
         {
             CountryId = c.CountryId, CurrencyId = c.CurrencyId, OperatorCode = c.Code, OperatorName = c.Name, InternationalCountryDialCode = c.DialCode, OperatorFees = c.Fees
         };
+
+        /// <summary>The insurers the seller accepts, after the "no insurance" row checkout starts on (row 0).</summary>
+        InsuranceProvidersInfo InsuranceOf(Doctor doctor, Product product)
+        {
+            var accepted = store.InsuranceProviders.Where(i => doctor?.InsuranceProviderIds.Contains(i.Id) == true).ToList();
+            if (accepted.Count == 0)
+                return new InsuranceProvidersInfo { isInsuranceAccepted = false };
+            var rows = new List<Zaldazo.Backend.Service.ServiceModel.InsuranceProvider> { new Zaldazo.Backend.Service.ServiceModel.InsuranceProvider { isNoInsuranceItem = true, isEnabled = true, Name_en = "No insurance", Name_ar = "بدون تأمين", Name_tr = "No insurance", ConsultationProductId = product.Id } };
+            rows.AddRange(accepted.Select(i => new Zaldazo.Backend.Service.ServiceModel.InsuranceProvider
+            {
+                Id = i.Id, CountryId = i.CountryId, Code = "INS" + i.Id, Name_en = i.Name_en, Name_ar = i.Name_ar, Name_tr = i.Name_en, isEnabled = true, ConsultationProductId = product.Id
+            }));
+            return new InsuranceProvidersInfo { isInsuranceAccepted = true, AcceptedInsuranceProviders = rows };
+        }
 
         UserPaymentMethods PaymentMethodsOf(User user)
         {

@@ -25,6 +25,9 @@ namespace Zaldazo.Tests.Jobs
                 app.Kill();
                 app = host.StartApp();
             }
+            // The app starts in Arabic unless the user chose another language: the walkthrough's toggle picks English,
+            // which the checks of prices and names below read.
+            if (Globalization.isArabic) app.Tap("btnChangeLanguage");
             app.Tap("btnGetStarted");
             app.TypeText("etMobileNo", mobileDigits);
             app.Tap("btnSendVerificationPin");
@@ -180,6 +183,26 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Equal(Android.Views.ViewStates.Visible, app.Views().First(v => v.Id == "imgViewWireTransferPaymentCheckmark").View.Visibility);
                 app.Tap("btnCheckout");
                 Assert.Contains("WireTransferPurchaseInstruction", app.ScreenText());
+            }
+            finally { Close(app); }
+        }
+
+        // Checkout lists the insurers the doctor accepts after "no insurance"; choosing one opens the eligibility check
+        // page (the payment host's signed web page) for this user, doctor, product and insurer.
+        [Fact]
+        public void Insurer_choice_opens_the_eligibility_page()
+        {
+            var app = SignedIn(host, "500001201");
+            try
+            {
+                OpenCheckout(app, 1);
+                var insurer = app.Views().First(v => v.Id == "tvInsuranceProviderName" && v.Text.Contains("Gulf Care Insurance")).View;
+                app.Step(() => ((Android.Views.View)insurer.Parent).PerformClick());
+                Assert.Equal("WebViewActivity", Activity(app));
+                var url = app.CurrentActivity.Intent.GetStringExtra("Url");
+                Assert.StartsWith(PaymentBLL.InsuranceEligibilityCheckUrl + "?UserId=1201&DoctorId=101&ProductId=1&", url);
+                Assert.EndsWith("&InsuranceProviderId=1", url);
+                Assert.False(string.IsNullOrEmpty(app.CurrentActivity.Intent.GetStringExtra("RequestSignature")));
             }
             finally { Close(app); }
         }
