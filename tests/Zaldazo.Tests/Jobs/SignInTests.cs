@@ -14,11 +14,15 @@ namespace Zaldazo.Tests.Jobs
     /// password reset and the second start, each through the app's own screens against the back end's seeded data.
     /// </summary>
     [Collection("App")]
-    public class SignInTests
+    public class SignInTests : IDisposable
     {
         const string Nora = "501234567", NoraPassword = "Nora#2024";
         readonly Host host;
         public SignInTests(Host host) => this.host = host;
+
+        // Later tests start as a first install (the preferences are there once the app has started).
+        bool started;
+        public void Dispose() { if (started) AppPreferencesHelper.Put("UserId", ""); }
 
         static string Activity(AppLauncher app) => app.CurrentActivity?.GetType().Name;
         static TextView Field(AppLauncher app, string id) => Screen.Find(app, id) as TextView;
@@ -30,6 +34,7 @@ namespace Zaldazo.Tests.Jobs
         AppLauncher StartSignedOut()
         {
             var app = host.StartApp();
+            started = true;
             if (Activity(app) != "ProductOnboardingCarouselActivity")
             {
                 app.Kill();

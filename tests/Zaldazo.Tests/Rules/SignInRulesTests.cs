@@ -1,5 +1,8 @@
+using System;
 using Xunit;
 using Zaldazo.Droid.Core;
+using Zaldazo.Launcher;
+using Zaldazo.Tests.AppHost;
 
 namespace Zaldazo.Tests.Rules
 {
@@ -25,5 +28,89 @@ namespace Zaldazo.Tests.Rules
         [InlineData("", false)]
         public void Email_check(string typed, bool valid)
             => Assert.Equal(valid, ValidationHelper.checkIsEmailAddress(typed));
+    }
+
+    /// <summary>
+    /// The branches the server's AuthFlowType answer takes on the mobile screen, and MainActivity's routing from the
+    /// stored credentials at start, through the app's own screens.
+    /// </summary>
+    [Collection("App")]
+    public class SignInFlowRulesTests : IDisposable
+    {
+        readonly Host host;
+        public SignInFlowRulesTests(Host host) => this.host = host;
+
+        // Later tests start as a first install (the preferences are there once the app has started).
+        bool started;
+        public void Dispose() { if (started) AppPreferencesHelper.Put("UserId", ""); }
+
+        static string Activity(AppLauncher app) => app.CurrentActivity?.GetType().Name;
+
+        AppLauncher StartSignedOut()
+        {
+            var app = host.StartApp();
+            started = true;
+            if (Activity(app) != "ProductOnboardingCarouselActivity")
+            {
+                app.Kill();
+                AppPreferencesHelper.Put("UserId", "");
+                app = host.StartApp();
+            }
+            Assert.Equal("ProductOnboardingCarouselActivity", Activity(app));
+            return app;
+        }
+
+        // "Login" (a known number) marks the number as existing: the code step's help link opens password sign-in by
+        // that number (no user-name field); "Register" (a new number) keeps it a help link to the support page.
+        [Theory]
+        [InlineData("501234567", "LoginActivity")]
+        [InlineData(null, "WebViewActivity")]
+        public void Code_step_help_link_follows_the_auth_flow_type(string number, string opens)
+        {
+            number ??= "56" + Random.Shared.Next(1000000, 9999999);
+            var app = StartSignedOut();
+            try
+            {
+                app.Tap("btnGetStarted");
+                app.TypeText("etMobileNo", number);
+                app.Tap("btnSendVerificationPin");
+                Assert.NotNull(host.LastCode(number));
+                Assert.Equal("MobileValidationStepTwoContainer", Screen.IdName(app, ((Android.Widget.ViewSwitcher)Screen.Find(app, "vsLoginSMS")).CurrentView.Id));
+                app.Tap("tvNeedHelp");
+                Assert.Equal(opens, Activity(app));
+                if (opens == "LoginActivity") Assert.Null(Screen.Find(app, "etUsername"));
+            }
+            finally { app.Kill(); }
+        }
+
+        // A stored user still goes to the walkthrough once when the re-login marker of this configuration is missing
+        // (the marker is then written); with it, the stored user's live session opens the home tabs.
+        [Fact]
+        public void Stored_user_without_the_re_login_marker_goes_to_the_walkthrough_once()
+        {
+            var app = StartSignedOut();
+            try
+            {
+                app.Tap("btnGetStarted");
+                app.TypeText("etMobileNo", "501234567");
+                app.Tap("btnSendVerificationPin");
+                app.TypeText("pinEntry", host.LastCode("501234567"));
+                Assert.Equal("HomeTabBarActivity", Activity(app));
+            }
+            finally { app.Kill(); }
+
+            AppPreferencesHelper.Put("ForceReLoginSucceeded3", "");
+            app = host.StartApp();
+            try
+            {
+                Assert.Equal("ProductOnboardingCarouselActivity", Activity(app));
+                Assert.Equal("true", AppPreferencesHelper.Get("ForceReLoginSucceeded3"));
+            }
+            finally { app.Kill(); }
+
+            app = host.StartApp();
+            try { Assert.Equal("HomeTabBarActivity", Activity(app)); }
+            finally { app.Kill(); }
+        }
     }
 }
