@@ -230,6 +230,26 @@ namespace Zaldazo.Tests.Jobs
             finally { Close(app); }
         }
 
+        // Qitaf points from checkout: the Qitaf page takes the number (the user's own, filled in) and asks Qitaf, a
+        // billing service whose stand-in answers unpaid: its error shows and no pin is asked.
+        [Fact]
+        public void Qitaf_points_payment_is_refused_by_the_unpaid_service()
+        {
+            var app = SignedIn(host, "500001201");
+            try
+            {
+                OpenCheckout(app, 1);
+                app.Tap("QitafPointsPaymentRow");
+                Assert.Equal("QitafPaymentModalActivity", Activity(app));
+                Assert.Equal("500001201", Text(app, "etMobileNo").Trim('"'));
+                app.Tap("btnSendVerificationPin");
+                Assert.Contains("This payment service is not available", app.ScreenText());
+                app.Tap("button1");
+                Assert.Equal(0, app.Views().Select(v => v.View).OfType<ViewSwitcher>().First().DisplayedChild);
+            }
+            finally { Close(app); }
+        }
+
         /// <summary>Signs in and opens Settings from the Account tab.</summary>
         static AppLauncher SettingsOf(Host host, string mobileDigits)
         {
