@@ -2213,11 +2213,60 @@ namespace Android.Widget
         public virtual Drawable Divider { get; set; }
         public virtual int DividerHeight { get; set; }
 
-        public virtual void AddHeaderView(View v) => _headers.Add(v);
-        public virtual void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) => _headers.Add(v);
-        public virtual void AddFooterView(View v) => _footers.Add(v);
-        public virtual void AddFooterView(View v, Java.Lang.Object data, bool isSelectable) => _footers.Add(v);
-        public virtual bool RemoveFooterView(View v) => _footers.Remove(v);
+        IListAdapter _wrapped;
+
+        // As Android's ListView, an adapter set with header or footer views is wrapped (HeaderViewListAdapter): the
+        // headers come first and the footers last among the list's rows, and positions count them.
+        public override IListAdapter Adapter
+        {
+            get => base.Adapter;
+            set
+            {
+                _wrapped = value;
+                base.Adapter = value == null || (_headers.Count == 0 && _footers.Count == 0) ? value : new FixedViewsAdapter(this, value);
+            }
+        }
+
+        void Rewrap()
+        {
+            if (_wrapped != null) Adapter = _wrapped;
+        }
+
+        public virtual void AddHeaderView(View v) { _headers.Add(v); Rewrap(); }
+        public virtual void AddHeaderView(View v, Java.Lang.Object data, bool isSelectable) { _headers.Add(v); Rewrap(); }
+        public virtual void AddFooterView(View v) { _footers.Add(v); Rewrap(); }
+        public virtual void AddFooterView(View v, Java.Lang.Object data, bool isSelectable) { _footers.Add(v); Rewrap(); }
+        public virtual bool RemoveFooterView(View v)
+        {
+            var removed = _footers.Remove(v);
+            if (removed) Rewrap();
+            return removed;
+        }
+
+        sealed class FixedViewsAdapter : BaseAdapter
+        {
+            readonly ListView _list;
+            readonly IListAdapter _inner;
+
+            public FixedViewsAdapter(ListView list, IListAdapter inner)
+            {
+                _list = list;
+                _inner = inner;
+            }
+
+            public override int Count => _list._headers.Count + _inner.Count + _list._footers.Count;
+            int Inner(int position) => position - _list._headers.Count;
+            bool IsInner(int position) => Inner(position) >= 0 && Inner(position) < _inner.Count;
+            public override Java.Lang.Object GetItem(int position) => IsInner(position) ? _inner.GetItem(Inner(position)) : null;
+            public override long GetItemId(int position) => IsInner(position) ? _inner.GetItemId(Inner(position)) : -1;
+            public override View GetView(int position, View convertView, ViewGroup parent)
+                => position < _list._headers.Count ? _list._headers[position]
+                : IsInner(position) ? _inner.GetView(Inner(position), convertView, parent)
+                : _list._footers[position - _list._headers.Count - _inner.Count];
+            public override bool IsEnabled(int position) => IsInner(position) && _inner.IsEnabled(Inner(position));
+            public override void RegisterDataSetObserver(Android.Database.DataSetObserver observer) => _inner.RegisterDataSetObserver(observer);
+            public override void UnregisterDataSetObserver(Android.Database.DataSetObserver observer) => _inner.UnregisterDataSetObserver(observer);
+        }
 
         public virtual void SmoothScrollToPositionFromTop(int position, int offset, int duration)
         {

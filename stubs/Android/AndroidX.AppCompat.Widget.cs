@@ -125,18 +125,33 @@ namespace AndroidX.AppCompat.Widget
         string _query = "";
         IOnQueryTextListener _queryTextListener;
         IOnCloseListener _closeListener;
-        readonly EditText _searchSrcText;
+        EditText _searchSrcText;
 
         public SearchView(Context context) : base(context)
         {
-            _searchSrcText = new AutoCompleteTextView(context);
-            AddView(_searchSrcText);
+            AddQueryField(context);
         }
 
         public SearchView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            _searchSrcText = new AutoCompleteTextView(context);
-            AddView(_searchSrcText);
+            AddQueryField(context);
+        }
+
+        // As AppCompat's abc_search_view layout: the query field (id search_src_text) in the search plate (search_plate);
+        // typing in it sets the query and tells the listener, as SearchView's text watcher does.
+        void AddQueryField(Context context)
+        {
+            var plate = new LinearLayout(context) { Id = Android.Content.Res.Resources.System.GetIdentifier("search_plate", "id", null) };
+            _searchSrcText = new AutoCompleteTextView(context) { Id = Android.Content.Res.Resources.System.GetIdentifier("search_src_text", "id", null), ImeOptions = Android.Views.InputMethods.ImeAction.Search };
+            plate.AddView(_searchSrcText);
+            AddView(plate);
+            _searchSrcText.TextChanged += (sender, e) =>
+            {
+                var text = e.Text == null ? "" : string.Concat(e.Text);
+                if (text == _query) return;
+                _query = text;
+                OnQueryTextChanged(text);
+            };
         }
 
         protected SearchView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)

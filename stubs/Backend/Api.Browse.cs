@@ -466,7 +466,28 @@ namespace Zaldazo.Backend.StandIn
                 AvailabilityStatusTitleUser = titleEn,
                 DesignateAsDoctor = true,
                 Verified = true,
-                Suspended = false
+                Suspended = false,
+                Sections = ProfileSections(d, specialty, clinic, price == null ? null : $"Price: {price.Amount:0.##} {store.Country(price.CountryId)?.Currency_en}, VAT Included")
+            };
+        }
+
+        /// <summary>The profile's sections from the doctor's record: about, services (the fee), specialty, practice, languages, tags.</summary>
+        static List<DoctorProfileSectionDTO> ProfileSections(Doctor d, Specialty specialty, Clinic clinic, string fee)
+        {
+            DoctorProfileSectionDTO Section(DoctorProfileSectionTypesDTO type, string title, string titleAr, IEnumerable<ISectionItemDto> items) => new DoctorProfileSectionDTO
+            {
+                Type = type, ViewTitle = title, ViewTitle_ar = titleAr, MultiValued = true, Items = items.ToList()
+            };
+            IEnumerable<ISectionItemDto> Texts(params string[] texts) =>
+                texts.Where(t => !string.IsNullOrWhiteSpace(t)).Select((t, n) => (ISectionItemDto)new DefaultSectionItemDto { Id = n + 1, Title = t });
+            return new List<DoctorProfileSectionDTO>
+            {
+                Section(DoctorProfileSectionTypesDTO.AboutMe, "About me", "نبذة عني", Texts(d.Bio_en)),
+                Section(DoctorProfileSectionTypesDTO.MyServices, "My services", "خدماتي", Texts(fee)),
+                Section(DoctorProfileSectionTypesDTO.Specialties, "Specialties", "التخصصات", Texts(specialty?.Title_en)),
+                Section(DoctorProfileSectionTypesDTO.Practice, "Practice", "العيادة", Texts(clinic == null ? null : $"{clinic.Name_en}, {clinic.City}")),
+                Section(DoctorProfileSectionTypesDTO.Languages, "Languages", "اللغات", Texts(d.Languages.ToArray())),
+                Section(DoctorProfileSectionTypesDTO.UsecasesServices, "I can help with", "يمكنني المساعدة في", d.Tags.Select((t, n) => (ISectionItemDto)new UsecasesSectionItemDto { Id = n + 1, Title_En = t, Title_Ar = t }))
             };
         }
 

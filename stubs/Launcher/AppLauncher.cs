@@ -885,6 +885,17 @@ namespace Zaldazo.Launcher
             });
         }
 
+        /// <summary>
+        /// Presses the keyboard's action key (search, go, done...) while typing in the text field <paramref name="id"/>:
+        /// the field's editor action (its IME option; a search box's is search) goes to its editor action listener.
+        /// </summary>
+        public void PressImeAction(string id)
+        {
+            var view = Screen.Find(this, id) as TextView ?? throw new ArgumentException("No text field '" + id + "' on the screen");
+            var action = view.ImeOptions & Android.Views.InputMethods.ImeAction.ImeMaskAction;
+            Step(() => view.OnEditorAction(action == Android.Views.InputMethods.ImeAction.Unspecified ? Android.Views.InputMethods.ImeAction.Done : action));
+        }
+
         /// <summary>Picks row <paramref name="n"/> of a list (RecyclerView, ListView, Spinner), page n of a pager, or tab n of a tab bar.</summary>
         public void Row(string listId, int n)
         {
@@ -896,6 +907,11 @@ namespace Zaldazo.Launcher
                 return;
             }
             var view = Screen.Find(this, listId) ?? throw new ArgumentException("No list '" + listId + "' on the screen");
+            // A list widget that wraps a list view (StickyListHeadersListView) takes the rows of the list inside it.
+            if (view is ViewGroup wrapper && !(view is RecyclerView || view is AdapterView || view is AndroidX.ViewPager.Widget.ViewPager
+                || view is AndroidX.ViewPager2.Widget.ViewPager2 || view is Google.Android.Material.Tabs.TabLayout || view is RadioGroup)
+                && Enumerable.Range(0, wrapper.ChildCount).Select(wrapper.GetChildAt).OfType<AbsListView>().FirstOrDefault() is AbsListView inner)
+                view = inner;
             int count = view switch
             {
                 RecyclerView r => r.GetAdapter()?.ItemCount ?? 0,

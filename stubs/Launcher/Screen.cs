@@ -157,7 +157,23 @@ namespace Zaldazo.Launcher
             var views = Collect(launcher);
             var inDialog = views.Where(v => v.InDialog).ToList();
             var scope = launcher.CurrentDialog != null ? inDialog : views;
-            return scope.FirstOrDefault(v => v.Id == id)?.View;
+            var matches = scope.Where(v => v.Id == id && v.View != null).Select(v => v.View).ToList();
+            // A FrameLayout stacks its children: one added later (a fragment added over another) lies on top and takes the touch.
+            var found = matches.FirstOrDefault();
+            foreach (var other in matches.Skip(1))
+                if (Above(other, found)) found = other;
+            return found ?? scope.FirstOrDefault(v => v.Id == id)?.View;
+        }
+
+        // Whether a lies over b: their nearest common parent is a FrameLayout that holds a's branch after b's.
+        static bool Above(View a, View b)
+        {
+            var branchOfA = new Dictionary<ViewGroup, View>();
+            for (View v = a; v?.Parent is ViewGroup p; v = p) branchOfA[p] = v;
+            for (View v = b; v?.Parent is ViewGroup p; v = p)
+                if (branchOfA.TryGetValue(p, out var ofA))
+                    return p is FrameLayout && p.IndexOfChild(ofA) > p.IndexOfChild(v);
+            return false;
         }
 
         public static string Print(AppLauncher launcher)

@@ -70,8 +70,19 @@ namespace ServiceStack
         public Task<TResponse> PutAsync<TResponse>(IReturn<TResponse> requestDto, CancellationToken token = default) =>
             SendAsync<TResponse>(HttpMethods.Put, ResolveTypedUrl(HttpMethods.Put, requestDto), requestDto, token);
 
+        // A response may name the concrete types of its interface-typed members in "__type" (the profile's section
+        // items). ServiceStack.Text reads only whitelisted runtime types; as a ServiceStack host whitelists its own
+        // service model, the client lets the assembly of the responses it reads (the service model) name its types.
+        static readonly ConcurrentDictionary<Assembly, bool> serviceModels = new ConcurrentDictionary<Assembly, bool>();
+
+        static JsonHttpClient()
+        {
+            JsConfig.AllowRuntimeType = type => serviceModels.ContainsKey(type.Assembly);
+        }
+
         public async Task<TResponse> SendAsync<TResponse>(string httpMethod, string absoluteUrl, object request, CancellationToken token = default)
         {
+            if (typeof(TResponse) != typeof(string)) serviceModels.TryAdd(typeof(TResponse).Assembly, true);
             var client = GetHttpClient();
             if (!HttpUtils.HasRequestBody(httpMethod) && request != null)
             {

@@ -8,6 +8,11 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         /// </summary>
         AdvancedSearchResultsLimiter,
         InsuranceFilterId,
+        // The app's filter sheet lists the filters in this order and makes the sub-specialty filter
+        // depend on the third one added (Specialty), so these three come before Specilities.
+        ServicesType,
+        Insurance,
+        Specialty,
         Specilities,
         SubSpecialties,
         AvailabilityFilter,
@@ -21,10 +26,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         DoctorsTitle,
         HomeArea,
         Price,
-        ServicesType,
-        Specialty,
         Home4Areas,
-        Insurance,
         Ratings,
         Language,
         DoctorTitles,
