@@ -109,18 +109,21 @@ namespace Zaldazo.Tests.Jobs
         }
 
         [Fact]
+        // The recreated screen shows the language as the code picks it: Layla's credit of 50 in Arabic digits in Arabic.
         public void Language_rows_store_the_choice_and_move_the_checkmark_then_english_again()
         {
             var app = OpenSettings(Layla);
             try
             {
-                foreach (var (row, locale, mark) in new[] { ("arabicRow", "ar", "imgViewArabicSettingsCheckmark"), ("turkishRow", "tr", "imgViewTurkishSettingsCheckmark"), ("englishRow", "en", "imgViewEnglishSettingsCheckmark") })
+                foreach (var (row, locale, mark, credit) in new[] { ("arabicRow", "ar", "imgViewArabicSettingsCheckmark", "\u0665\u0660 SAR"),
+                    ("turkishRow", "tr", "imgViewTurkishSettingsCheckmark", "50 SAR"), ("englishRow", "en", "imgViewEnglishSettingsCheckmark", "50 SAR") })
                 {
                     app.Tap(row);
                     Assert.Equal("SettingsActivity", Activity(app));
                     Assert.Equal(locale, AppPreferencesHelper.Get("UserOverridenAppleLanguages1"));
                     Assert.Equal(locale, Globalization.ActiveLocaleId);
                     Assert.Equal(ViewStates.Visible, Find(app, mark).Visibility);
+                    Assert.Equal(credit, ((TextView)Find(app, "tvZaldazoCreditBalance")).Text);
                 }
             }
             finally { app.Kill(); }
