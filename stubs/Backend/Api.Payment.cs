@@ -401,6 +401,8 @@ namespace Zaldazo.Backend.StandIn
                     isEnabled = true,
                     SupportedCarriers = store.SmsCarriers.Where(c => c.CountryId == user.CountryId).Select(ToOperator).ToList()
                 },
+                // A new card is paid on the payment processor's page (a billing service).
+                CreditCard3DSecurePaymentMethod = new CreditCard3DSecurePaymentMethod { isEnabled = true, isPaymentMehodEnabled = true },
                 QitafPoints = store.Qitaf == null ? null : new QitafPoints { isEnabled = true, MobileOperator = ToOperator(store.Qitaf) },
                 ZaldazoCreditTopUpPaymentMethod = store.CreditTopUp == null ? null : new CreditTopUpPaymentMethod
                 {

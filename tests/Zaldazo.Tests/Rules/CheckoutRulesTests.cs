@@ -55,6 +55,30 @@ namespace Zaldazo.Tests.Rules
             finally { Close(app); }
         }
 
+        // A new card is paid on the payment processor's signed page (a billing service), not by the purchase call: the
+        // page opens with the order; closed without an answer, checkout stays open for another try.
+        [Fact]
+        public void New_card_is_paid_on_the_processor_page()
+        {
+            var app = SignedIn(host, "500001203");
+            try
+            {
+                OpenCheckout(app, 3);
+                app.Tap("CreditCard3DsPaymentRow");
+                app.Tap("btnCheckout");
+                app.Tap("button1");
+                Assert.Equal("WebViewActivity", app.CurrentActivity.GetType().Name);
+                var url = app.CurrentActivity.Intent.GetStringExtra("Url");
+                Assert.StartsWith(Zaldazo.Droid.Core.PaymentBLL.PaymentProcessorUrl + "?", url);
+                Assert.Contains("ProductId=3", url);
+                Assert.False(string.IsNullOrEmpty(app.CurrentActivity.Intent.GetStringExtra("RequestSignature")));
+                app.Back();
+                Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
+                Assert.True(app.Views().First(v => v.Id == "btnCheckout").View.Enabled);
+            }
+            finally { Close(app); }
+        }
+
         // A promo code that makes the total 0 forces credit as the method: the saved card chosen is overridden
         // and the purchase goes through without the (unpaid) billing service.
         [Fact]
