@@ -256,6 +256,8 @@ namespace Zaldazo.Launcher
             lock (dialogs) dialogs.Clear();
             services.Clear();
             Application = null;
+            // The messaging stand-in runs in this process: the ended app's channel subscriptions go with it.
+            Type.GetType("PubNubMessaging.Core.Pubnub, PubNub")?.GetMethod("ProcessEnded")?.Invoke(null, null);
             Looper.MainLooper.Quit();
             if (ActivityHost.Current == this) ActivityHost.Current = null;
         }

@@ -263,6 +263,21 @@ namespace PubNubMessaging.Core
         {
         }
 
+        /// <summary>
+        /// Stand-in only: the app's process ended (the launcher's Kill). Its clients' connections end with it, so
+        /// their subscriptions go, with no callbacks; the channels' history stays on the "server".
+        /// </summary>
+        public static void ProcessEnded()
+        {
+            lock (sync)
+            {
+                foreach (var state in channels.Values)
+                {
+                    state.Subscribers.Clear();
+                }
+            }
+        }
+
         static void CheckChannel(string channel)
         {
             if (string.IsNullOrEmpty(channel) || string.IsNullOrEmpty(channel.Trim()))

@@ -57,6 +57,7 @@ namespace Zaldazo.Tests.Jobs
         AppLauncher StartInChat(int consultationId)
         {
             var app = StartOnConsultations();
+            app.VisibleRows = 1000; // the chat keeps every message of earlier runs on this device
             app.Row("list", RowOf(app, consultationId));
             app.Wait(300);
             Assert.Contains(app.Activities, a => a.GetType().Name == "ConsultationChatActivity");
@@ -66,6 +67,15 @@ namespace Zaldazo.Tests.Jobs
         static Android.Views.View ChatRowWith(AppLauncher app, string text) =>
             app.RowsOf((ListView)Screen.Find(app, "chat_list_view"))
                 .FirstOrDefault(r => r.FindViewById<TextView>(app.Resources.IdOf("id", "MessageTextTextView"))?.Text == text);
+
+        static int ChatRowsWith(AppLauncher app, string text) =>
+            app.RowsOf((ListView)Screen.Find(app, "chat_list_view"))
+                .Count(r => r.FindViewById<TextView>(app.Resources.IdOf("id", "MessageTextTextView"))?.Text == text);
+
+        static void DoctorSays(string text) =>
+            Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance().Publish("consultation_9131",
+                new ChatMessageDto { ChatMessageType = MessageType.Text, SenderId = "101", ReceiverId = "513", SenderDisplayName = "Dr. Sami Haddad", MessageText = text, CreationDate = DateTime.UtcNow },
+                _ => { }, _ => { });
 
         [Fact]
         public void Consultations_tab_lists_the_users_consultations_and_a_row_opens_its_chat()
@@ -102,9 +112,7 @@ namespace Zaldazo.Tests.Jobs
 
                 // The doctor answers on the consultation's channel.
                 var reply = "Since when exactly? " + Guid.NewGuid().ToString("N").Substring(0, 6);
-                Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance().Publish("consultation_9131",
-                    new ChatMessageDto { ChatMessageType = MessageType.Text, SenderId = "101", ReceiverId = "513", SenderDisplayName = "Dr. Sami Haddad", MessageText = reply, CreationDate = DateTime.UtcNow },
-                    _ => { }, _ => { });
+                DoctorSays(reply);
                 app.Wait(500);
                 Assert.NotNull(ChatRowWith(app, reply));
 
@@ -112,8 +120,8 @@ namespace Zaldazo.Tests.Jobs
                 app.Back();
                 app.Row("list", RowOf(app, 9131));
                 app.Wait(500);
-                Assert.NotNull(ChatRowWith(app, mine));
-                Assert.NotNull(ChatRowWith(app, reply));
+                Assert.Equal(1, ChatRowsWith(app, mine));
+                Assert.Equal(1, ChatRowsWith(app, reply));
             }
             finally { app.Kill(); }
         }
@@ -128,9 +136,13 @@ namespace Zaldazo.Tests.Jobs
                 app.Wait(500);
                 Assert.Equal("VideoCallActivityBase", Activity(app));
                 app.Tap("btnMicrophone");
+                // The doctor writes during the call: the chat, back in front, fetches what it missed, once.
+                var reply = "Send me a photo " + Guid.NewGuid().ToString("N").Substring(0, 6);
+                DoctorSays(reply);
                 app.Tap("btnReject");
                 app.Wait(500);
                 Assert.Equal("ConsultationChatActivity", Activity(app));
+                Assert.Equal(1, ChatRowsWith(app, reply));
             }
             finally { app.Kill(); }
         }
