@@ -12,6 +12,12 @@ namespace Zaldazo.Backend.StandIn
     {
         static readonly string[] EndStates = { "Rejected", "reject", "cancel", "complete", "Terminated", "TimedOut", "Lapsed", "SessionRejected", "SessionRejectedByProvider", "ConsultationTimeIsOver", "UserClosedSession" };
 
+        // The Arabic consultation type labels, as the app's type filter reads them.
+        static readonly Dictionary<string, string> TypeLabelsAr = new Dictionary<string, string>
+        {
+            ["Specialized"] = "متخصصة", ["Instant"] = "فورية", ["Wellness"] = "برامج العناية بالصحة", ["Others"] = "أخرى"
+        };
+
         /// <summary>A consultation is closed once its last state is a closing, ending or rejecting one.</summary>
         static bool IsClosed(string state) => state != null && (state.Contains("Closed") || state.Contains("Ended") || EndStates.Contains(state));
 
@@ -117,7 +123,7 @@ namespace Zaldazo.Backend.StandIn
                     {
                         new BrowserSectionDto
                         {
-                            Id = user.Id, Title_En = "My consultations", Title_Ar = "استشاراتي", LayoutType = ItemLayoutType.SimpleConsultation, TotalCount = mine.Count,
+                            Id = user.Id, Title_En = "My consultations", Title_Ar = "استشاراتي", LayoutType = ItemLayoutType.CompactInfoCard2, TotalCount = mine.Count,
                             Items = mine.Select((c, n) =>
                             {
                                 var doctor = store.Doctor(c.DoctorId);
@@ -127,6 +133,10 @@ namespace Zaldazo.Backend.StandIn
                                     Title_En = doctor == null ? null : $"Dr. {doctor.FirstName} {doctor.LastName}",
                                     Title_Ar = doctor == null ? null : $"د. {doctor.FirstName_ar} {doctor.LastName_ar}",
                                     Subtitle_En = c.LastState, Info_En = c.Created.ToString("yyyy-MM-dd"), DocUserName = doctor?.UserName,
+                                    // The details screen lists these under sticky headers by type (AdditionalInfo3), in the app's labels.
+                                    AdditionalInfo2_En = c.Created.ToString("yyyy-MM-dd"), AdditionalInfo2_Ar = c.Created.ToString("yyyy-MM-dd"),
+                                    AdditionalInfo3_En = c.Type ?? "Others", AdditionalInfo3_Ar = TypeLabelsAr.GetValueOrDefault(c.Type ?? "Others"),
+                                    AdditionalInfo4_En = c.LastState, AdditionalInfo4_Ar = c.LastState,
                                     ClickActionType = EnumOr("InAppNavigatable", ClickActionType.InAppNavigationType),
                                     InAppNavigationLink = InAppNavigationType.IndividualConsultation
                                 };

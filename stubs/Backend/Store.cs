@@ -274,6 +274,8 @@ namespace Zaldazo.Backend.StandIn
         public int CustomerId { get; set; }
         public int SessionType { get; set; }
         public int ProductId { get; set; }
+        /// <summary>The type the app's consultation type filter names (Specialized, Instant, Wellness, Others); unset: Others.</summary>
+        public string Type { get; set; }
         public string LastState { get; set; } = "New";
         public int CompletionPercentage { get; set; }
         public bool? DidRate { get; set; }

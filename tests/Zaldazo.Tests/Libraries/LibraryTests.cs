@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Android.Widget;
 using Java.Interop;
@@ -10,7 +11,8 @@ namespace Zaldazo.Tests.Libraries
 {
     /// <summary>
     /// The library parts as the app uses them: the country picker (001) behind mobile sign-in's country-code sheet,
-    /// the SyreLin Firebase module (009) on a new push token, and the install referrer library's README example (007).
+    /// the SyreLin Firebase module (009) on a new push token, the sticky headers (015) of the consultation details,
+    /// and the install referrer library's README example (007).
     /// </summary>
     [Collection("App")]
     public class LibraryTests
@@ -70,6 +72,48 @@ namespace Zaldazo.Tests.Libraries
                 Assert.Empty(app.Crashes);
             }
             finally { app.Kill(); }
+        }
+
+        // Nadia (seed.json) has three open consultations: Wellness (Dec 10), Specialized (Dec 5), Wellness (Nov 20).
+        // The home feed's tap routing (DoctorBrowserHelpers.ExecuteClickAction) for her consultations cell opens the
+        // consultation details, whose rows the sticky-header decoration (015) groups as it reads the app's adapter:
+        // a header where the header id changes, its text bound by the adapter.
+        [Fact]
+        public void Consultation_details_group_the_consultations_under_one_sticky_header_a_type()
+        {
+            var app = Zaldazo.Tests.Jobs.BrowseTests.SignedIn(host, "nadia.fawzi", "Nadia#2024");
+            try
+            {
+                var cell = new Zaldazo.Mobile.Foundation.CommonModels.CompactInfo2ItemVM
+                {
+                    Id = 1601, TitleText = "My consultations",
+                    ClickActionType = Zaldazo.Backend.Service.ServiceModel.Types.ClickActionType.InAppNavigatable,
+                    InAppNavigationLink = Zaldazo.Backend.Service.ServiceModel.Types.InAppNavigationType.IndividualConsultation
+                };
+                JniCallLog.Clear();
+                app.Step(() => DoctorBrowserHelpers.ExecuteClickAction(cell, app.CurrentActivity, new Zaldazo.Mobile.Foundation.CommonModels.SectionViewModel { Title = "Consultations" }));
+                Assert.Equal("ConsultationDetailActivity", Activity(app));
+
+                var list = (AndroidX.RecyclerView.Widget.RecyclerView)Screen.Find(app, "stickyRecyclerView");
+                var adapter = Assert.IsAssignableFrom<Lorletra.StickyHeadersRecyclerview.IStickyRecyclerHeadersAdapter>(list.GetAdapter());
+                var decoration = JniCallLog.Calls.Last(c => c.JniType == "com/lorletra/stickyheadersrecyclerview/StickyRecyclerHeadersDecoration" && c.Name == "<init>");
+                Assert.Equal("(Lcom/lorletra/stickyheadersrecyclerview/StickyRecyclerHeadersAdapter;)V", decoration.Signature);
+                Assert.Same(adapter, decoration.Arguments[0]);
+
+                var headers = new List<(int Position, string Text)>();
+                for (int i = 0; i < adapter.ItemCount; i++)
+                {
+                    if (i > 0 && adapter.GetHeaderId(i) == adapter.GetHeaderId(i - 1))
+                        continue;
+                    var holder = adapter.OnCreateHeaderViewHolder(list);
+                    adapter.OnBindHeaderViewHolder(holder, i);
+                    headers.Add((i, ((StickyRecyclerViewVH)holder).TitleTextView.Text));
+                }
+                Assert.Equal(new[] { (0, "Specialized"), (1, "Wellness") }, headers);
+                Assert.Equal(new[] { 9162, 9161, 9163 },
+                    Enumerable.Range(0, adapter.ItemCount).Select(i => ((ConsultationDetailRVAdapter)adapter).GetItem(i).Id));
+            }
+            finally { Zaldazo.Tests.Jobs.BrowseTests.Close(app); }
         }
 
         // The README example: connect, (the service answers OK) read the referrer details, end the connection.
