@@ -38,25 +38,31 @@ namespace Zaldazo.Tests.Rules
         }
 
         // The consult button decides: a complete profile and a doctor taking consultations go to the product pages with
-        // the doctor's consultation product; a doctor not taking them gives the alert; an incomplete profile (Rami has no
-        // gender or birth date) gets the edit-profile sheet first.
+        // the doctor's consultation product; a doctor not taking them gives the alert; a patient-support doctor (specialty
+        // 22) opens a new chat at once; an incomplete profile (Rami has no gender or birth date) gets the edit-profile
+        // sheet first.
         [Theory]
-        [InlineData("ziad.karam", "Ziad#2024", 0, "ProductRotatorActivity")]
-        [InlineData("ziad.karam", "Ziad#2024", 1, "NotAcceptingConsults")]
-        [InlineData("rami.saad", "Rami#2024", 0, "EditProfileBottomSheetFragment")]
-        public void Consult_goes_to_the_products_the_alert_or_the_profile_sheet(string user, string password, int category, string outcome)
+        [InlineData("ziad.karam", "Ziad#2024", 101, "ProductRotatorActivity")]
+        [InlineData("ziad.karam", "Ziad#2024", 103, "NotAcceptingConsults")]
+        [InlineData("ziad.karam", "Ziad#2024", 106, "ConsultationChatActivity")]
+        [InlineData("rami.saad", "Rami#2024", 101, "EditProfileBottomSheetFragment")]
+        public void Consult_goes_to_the_products_the_alert_a_chat_or_the_profile_sheet(string user, string password, int doctorId, string outcome)
         {
             var app = SignedIn(host, user, password);
             try
             {
-                app.Row("childRecyclerView", category);
-                app.Row("childRecyclerView", 0);
+                app.Deliver(View("zaldazo://deeplink/doctorprofile/" + doctorId));
                 Assert.Equal("DoctorProfileCustomerViewActivity", Activity(app));
                 app.Tap("btn_consult");
                 if (outcome == "ProductRotatorActivity")
                 {
                     Assert.Equal(outcome, Activity(app));
                     Assert.Equal(1, app.CurrentActivity.Intent.GetIntExtra("ProductId", 0));
+                }
+                else if (outcome == "ConsultationChatActivity")
+                {
+                    Assert.Equal(outcome, Activity(app));
+                    Assert.Contains("\"SubscriberDocId\":106", app.CurrentActivity.Intent.GetStringExtra("ViewModel"));
                 }
                 else if (outcome == "NotAcceptingConsults")
                 {
