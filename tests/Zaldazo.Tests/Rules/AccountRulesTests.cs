@@ -9,7 +9,7 @@ namespace Zaldazo.Tests.Rules
 {
     /// <summary>
     /// The rules the account jobs rest on: the language rows' early return, the profile's required fields and name
-    /// pattern, the saved cards' select mode (cancel, done, no cards). Users of their own in seed.json: Sami 1515 has
+    /// pattern in their order, the saved cards' select mode (cancel, done, no cards). Users of their own in seed.json: Sami 1515 has
     /// no gender or birth date stored; Rana 1514 has no saved card.
     /// </summary>
     [Collection("App")]
@@ -58,26 +58,11 @@ namespace Zaldazo.Tests.Rules
             finally { app.Kill(); }
         }
 
-        // A last name outside the letters pattern is refused before anything is sent; the screen stays open.
+        // The profile's checks before anything is sent, in their order. No stored gender: the spinner shows its
+        // placeholder (left out of the adapter's count), which save refuses; with a gender picked, the missing birth date
+        // is refused; with a date picked, a last name outside the letters pattern. The screen stays open throughout.
         [Fact]
-        public void Profile_refuses_a_last_name_with_digits()
-        {
-            var app = SignInToAccountTab(Layla);
-            try
-            {
-                app.Tap("rowEditProfile");
-                app.TypeText("etLastName", "Hamdan2");
-                app.Tap("btnSave");
-                Assert.Equal("EditUserProfileActivity", Activity(app));
-                Assert.NotNull(app.CurrentDialog);
-            }
-            finally { app.Kill(); }
-        }
-
-        // No stored gender: the spinner shows its placeholder (left out of the adapter's count), which save refuses;
-        // with a gender picked, the missing birth date is refused next. Nothing is sent.
-        [Fact]
-        public void Profile_refuses_the_gender_placeholder_then_a_missing_birth_date()
+        public void Profile_refuses_the_gender_placeholder_a_missing_birth_date_and_a_last_name_with_digits()
         {
             var app = SignInToAccountTab(Sami);
             try
@@ -92,6 +77,13 @@ namespace Zaldazo.Tests.Rules
                 app.Row("spinner_gender", 0);
                 app.Tap("btnSave");
                 Assert.Contains("DOBReqVal", app.ScreenText());
+                app.Back();
+                app.Tap("tvDob");
+                app.TypeText("datePicker", "1990-05-03");
+                app.Tap("button1");
+                app.TypeText("etLastName", "Nader2");
+                app.Tap("btnSave");
+                Assert.Contains("Validatelastname", app.ScreenText());
                 Assert.Equal("EditUserProfileActivity", Activity(app));
             }
             finally { app.Kill(); }
