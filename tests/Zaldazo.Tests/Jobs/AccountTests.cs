@@ -21,7 +21,7 @@ namespace Zaldazo.Tests.Jobs
     [Collection("App")]
     public class AccountTests
     {
-        const string Layla = "500001501", Fahad = "500001510", Mona = "500001511", Omar = "500001512", Rana = "500001514";
+        const string Layla = "500001501", Fahad = "500001510", Mona = "500001511", Omar = "500001512", Rana = "500001514", Khalid = "500001516";
         readonly Host host;
         public AccountTests(Host host) => this.host = host;
 
@@ -65,6 +65,7 @@ namespace Zaldazo.Tests.Jobs
                 app.Tap("rowSettings");
                 Assert.Equal("SettingsActivity", Activity(app));
                 Assert.Contains("1501", ((TextView)Find(app, "tvLogOut")).Text);
+                Assert.Null(Find(app, "subscriptionRow"));
                 foreach (var (row, screen) in new[] { ("creditCardRow", "EditCreditCardsActivity"), ("transactionHistoryRow", "TransactionHistoryActivity") })
                 {
                     app.Tap(row);
@@ -76,8 +77,24 @@ namespace Zaldazo.Tests.Jobs
             finally { app.Kill(); }
         }
 
-        // Legal pages open the in-app web view on the site's page for the app's language; feedback opens the feedback
-        // form as a suggestion; share goes out of the app (WhatsApp's web page when WhatsApp is not installed, the mail
+        // The subscription row shows once the back end confirms a member's benefits (not for Layla, who is none) and
+        // opens the membership page as presented from settings.
+        [Fact]
+        public void Settings_subscription_row_shows_for_a_member_and_opens_the_membership_page()
+        {
+            var app = OpenSettings(Khalid);
+            try
+            {
+                Assert.Equal("SubscriptionPlanTitleZaldazoPremium", ((TextView)Find(app, "tvSubscriptionValue")).Text);
+                app.Tap("subscriptionRow");
+                Assert.Equal("ProductMarketingStep2Activity", Activity(app));
+                Assert.True(app.CurrentActivity.Intent.GetBooleanExtra("IsFromSettingsPage", false));
+            }
+            finally { app.Kill(); }
+        }
+
+        // Legal pages open the in-app web view on the site's page for the app's language; feedback and report-a-problem
+        // open the feedback form of their kind; share goes out of the app (WhatsApp's web page when WhatsApp is not installed, the mail
         // chooser, the SMS app).
         [Fact]
         public void Settings_legal_feedback_and_share_rows_open_what_the_code_says()
@@ -92,10 +109,13 @@ namespace Zaldazo.Tests.Jobs
                     Assert.EndsWith(page, app.CurrentActivity.Intent.GetStringExtra("Url"));
                     app.Back();
                 }
-                app.Tap("feedbackRow");
-                Assert.Equal("FeedbackFormActivity", Activity(app));
-                Assert.Contains("Send Feedback", app.CurrentActivity.Intent.GetStringExtra("ViewModel"));
-                app.Back();
+                foreach (var (row, type) in new[] { ("feedbackRow", "Send Feedback"), ("reportProblemRow", "Report A Problem") })
+                {
+                    app.Tap(row);
+                    Assert.Equal("FeedbackFormActivity", Activity(app));
+                    Assert.Contains(type, app.CurrentActivity.Intent.GetStringExtra("ViewModel"));
+                    app.Back();
+                }
 
                 Assert.Equal("SettingsActivity", Activity(app));
                 app.Tap("shareWhatsappRow");
