@@ -133,7 +133,7 @@ namespace Zaldazo.Droid.Core
                             DeliveryStatusType.Pending,
                             0);
 
-                        RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Photo, text: (!string.IsNullOrWhiteSpace(item.FileText) ? item.FileText : null), senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: 0); });
+                        RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Photo, text: (!string.IsNullOrWhiteSpace(item.FileText) ? item.FileText : null), senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: true, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: 0); });
                     }
                     catch (Exception ex) { Logger.LogException(ex); }
                 }
@@ -162,7 +162,7 @@ namespace Zaldazo.Droid.Core
                             DeliveryStatusType.Pending,
                             duration);
 
-                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Video, text: (!string.IsNullOrWhiteSpace(item.FileText) ? item.FileText : null), senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: duration); });
+                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Video, text: (!string.IsNullOrWhiteSpace(item.FileText) ? item.FileText : null), senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: true, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: duration); });
 
                     }
                     catch (Exception ex) { Logger.LogException(ex); }
@@ -199,7 +199,7 @@ namespace Zaldazo.Droid.Core
                             null,
                             DeliveryStatusType.Pending,
                             duration);
-                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Audio, text: null, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: duration); });
+                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Audio, text: null, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: true, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: duration); });
 
                     }
                     catch (Exception ex) { Logger.LogException(ex); }
@@ -222,7 +222,7 @@ namespace Zaldazo.Droid.Core
                             null,
                             DeliveryStatusType.Pending,
                             0);
-                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Pdf, text: null, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: 0); });
+                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Pdf, text: null, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: true, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: 0); });
 
                     }
                     catch (Exception ex) { Logger.LogException(ex); }
@@ -245,7 +245,7 @@ namespace Zaldazo.Droid.Core
                             null, //thumbnail Shared location absolute path
                             DeliveryStatusType.Pending,
                             0);
-                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.File, text: null, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: 0); });
+                        ((Activity)this).RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.File, text: null, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow, mediaAssetUrl: item.FileDevicePath, isRemoteMedia: true, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: 0); });
 
                     }
                     catch (Exception ex) { Logger.LogException(ex); }

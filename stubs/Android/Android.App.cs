@@ -143,6 +143,10 @@ namespace Android.App
 
         public override Context ApplicationContext => this;
 
+        private Context appContext;
+        /// <summary>As on Android, the application wraps the process's own context, which answers for system services.</summary>
+        public override Context BaseContext => base.BaseContext ?? (appContext ??= new ContextWrapper(null));
+
         public virtual void OnCreate() { }
 
         private readonly List<IActivityLifecycleCallbacks> lifecycleCallbacks = new List<IActivityLifecycleCallbacks>();
@@ -366,8 +370,14 @@ namespace Android.App
         /// <summary>Stand-in only: true after StopSelf.</summary>
         public bool IsStopped { get; private set; }
         public void StopSelf(int startId) => IsStopped = true;
-        public void StartForeground(int id, Notification notification) => NotificationManager.Post(null, id, notification);
-        public void StopForeground(bool removeNotification) { }
+        private int? foregroundId;
+        public void StartForeground(int id, Notification notification) { foregroundId = id; NotificationManager.Post(null, id, notification); }
+        /// <summary>The service leaves the foreground; with removeNotification its foreground notification goes, as on Android.</summary>
+        public void StopForeground(bool removeNotification)
+        {
+            if (removeNotification && foregroundId is int id) new NotificationManager().Cancel(id);
+            foregroundId = null;
+        }
     }
 
     /// <summary>Dialog: keeps its content and whether it is showing; Show tells the ActivityHost.</summary>
@@ -675,6 +685,17 @@ namespace Android.App
         public PendingIntent ContentIntent;
         public PendingIntent FullScreenIntent;
         public NotificationFlags Flags;
+        /// <summary>The action buttons the notification shows, as its builder added them.</summary>
+        public Action[] Actions;
+
+        /// <summary>An action button: its title and the intent a press sends.</summary>
+        public class Action : Java.Lang.Object
+        {
+            public Action(int icon, Java.Lang.ICharSequence title, PendingIntent intent) { Title = title?.ToString(); ActionIntent = intent; }
+
+            public string Title { get; }
+            public PendingIntent ActionIntent;
+        }
     }
 
     [Flags]

@@ -26,6 +26,28 @@ namespace AndroidX.AppCompat.App
 
         public ActionBar SupportActionBar => actionBar ??= (WindowActionBar?.Invoke(this) ?? true) ? new ActionBar(this, null) : null;
 
+        private AndroidX.AppCompat.Widget.Toolbar windowToolbar;
+
+        /// <summary>
+        /// As AppCompat's window: its own action bar is a Toolbar (id action_bar) in a frame (action_bar_container)
+        /// of the window's ActionBarOverlayLayout, found by id like the content's views.
+        /// </summary>
+        public override View FindViewById(int id)
+        {
+            var view = base.FindViewById(id);
+            if (view != null || id == 0 || SupportActionBar is not ActionBar bar || bar.Toolbar != null
+                || id != global::Android.Content.Res.Resources.Source?.GetIdentifier("action_bar", "id", null)) return view;
+            if (windowToolbar == null)
+            {
+                var overlay = new AndroidX.AppCompat.Widget.ActionBarOverlayLayout(this);
+                var container = new global::Android.Widget.FrameLayout(this);
+                overlay.AddView(container, new AndroidX.AppCompat.Widget.ActionBarOverlayLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent));
+                windowToolbar = new AndroidX.AppCompat.Widget.Toolbar(this) { Id = id, Title = bar.Title ?? Title ?? "" };
+                container.AddView(windowToolbar, new global::Android.Widget.FrameLayout.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent));
+            }
+            return windowToolbar;
+        }
+
         public virtual void SetSupportActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar)
         {
             actionBar = toolbar == null ? null : new ActionBar(this, toolbar);

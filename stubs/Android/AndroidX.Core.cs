@@ -54,7 +54,13 @@ namespace AndroidX.Core.App
             public Builder SetFullScreenIntent(PendingIntent intent, bool highPriority) { n.FullScreenIntent = intent; return this; }
             public Builder AddAction(Action action) { MActions.Add(action); return this; }
             public Builder ClearActions() { MActions.Clear(); return this; }
-            public Notification Build() => n;
+            public Notification Build()
+            {
+                n.Actions = new Notification.Action[MActions.Count];
+                for (int i = 0; i < MActions.Count; i++)
+                    n.Actions[i] = new Notification.Action(0, MActions[i].Title == null ? null : new Java.Lang.String(MActions[i].Title), MActions[i].ActionIntent);
+                return n;
+            }
         }
 
         public class Action : Java.Lang.Object

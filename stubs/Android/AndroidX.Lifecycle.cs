@@ -51,6 +51,9 @@ namespace AndroidX.Lifecycle
 
         public Lifecycle Lifecycle { get; }
 
+        /// <summary>Stand-in only: the process ended, its activities gone without callbacks (a later start counts afresh).</summary>
+        public static void ProcessEnded() { started = 0; resumed = 0; }
+
         internal static void ActivityStarted() => Interlocked.Increment(ref started);
         internal static void ActivityStopped() => Interlocked.Decrement(ref started);
         internal static void ActivityResumed() => Interlocked.Increment(ref resumed);

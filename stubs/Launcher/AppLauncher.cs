@@ -256,6 +256,12 @@ namespace Zaldazo.Launcher
             lock (dialogs) dialogs.Clear();
             services.Clear();
             Application = null;
+            AndroidX.Lifecycle.ProcessLifecycleOwner.ProcessEnded();
+            // A new process starts with the app's static events unsubscribed: the ended process's handlers go with it.
+            foreach (var type in appAssemblies.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } }))
+                foreach (var e in type.GetEvents(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (type.GetField(e.Name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo handlers && typeof(Delegate).IsAssignableFrom(handlers.FieldType))
+                        handlers.SetValue(null, null);
             // The messaging stand-in runs in this process: the ended app's channel subscriptions go with it.
             Type.GetType("PubNubMessaging.Core.Pubnub, PubNub")?.GetMethod("ProcessEnded")?.Invoke(null, null);
             Looper.MainLooper.Quit();
@@ -995,6 +1001,25 @@ namespace Zaldazo.Launcher
                 posted.Notification.ContentIntent?.Send();
             });
         }
+
+        /// <summary>
+        /// Presses a notification's action button (by its title): the action's intent is sent, as the status bar does.
+        /// </summary>
+        public void TapNotificationAction(int id, string title)
+        {
+            var posted = Notifications.FirstOrDefault(n => n.Id == id) ?? throw new ArgumentException("No notification " + id);
+            var action = posted.Notification.Actions?.FirstOrDefault(a => a.Title == title) ?? throw new ArgumentException("Notification " + id + " has no action '" + title + "'");
+            Step(() => action.ActionIntent?.Send());
+        }
+
+        /// <summary>
+        /// The Home key: the app goes to the background, its activities paused and stopped (not destroyed), as Android
+        /// does; the app's icon (Start()) brings its task back.
+        /// </summary>
+        public void Home() => Step(() =>
+        {
+            foreach (var r in stack.AsEnumerable().Reverse().Where(r => r.State > State.Created).ToList()) MoveTo(r, State.Created);
+        });
 
         /// <summary>Lets <paramref name="ms"/> of time pass (work posted with a delay within it runs), as a user waiting on a screen.</summary>
         public void Wait(int ms = 1000)

@@ -1,6 +1,6 @@
 // The launcher as a console program: starts the app (with the launcher's intent, or a link or files shared into
 // it), prints each screen, and reads the user's commands from standard input: tap <id>, type <id> <text>,
-// row <list id> <n>, back, quit; and what Android delivers from outside: push key=value..., broadcast <action>.
+// row <list id> <n>, back, home, quit; and what Android delivers from outside: push key=value..., broadcast <action>.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -44,6 +44,7 @@ namespace Zaldazo.Launcher
                     case "ime" when parts.Length == 2: Run(launcher, () => launcher.PressImeAction(parts[1])); break;
                     case "row" when parts.Length == 3 && int.TryParse(parts[2], out var n): Run(launcher, () => launcher.Row(parts[1], n)); break;
                     case "back" when parts.Length == 1: Run(launcher, launcher.Back); break;
+                    case "home" when parts.Length == 1: Run(launcher, launcher.Home); break;
                     case "push": Run(launcher, () => launcher.Push(Pairs(line.Split(' ', StringSplitOptions.RemoveEmptyEntries).Skip(1)))); break;
                     case "broadcast" when parts.Length >= 2:
                         var broadcast = new Intent(parts[1]);
@@ -51,7 +52,7 @@ namespace Zaldazo.Launcher
                         Run(launcher, () => launcher.Broadcast(broadcast));
                         break;
                     default:
-                        Console.WriteLine("commands: tap <id> | type <id> <text> | ime <id> | row <list id> <n> | back | push key=value... | broadcast <action> [key=value...] | quit");
+                        Console.WriteLine("commands: tap <id> | type <id> <text> | ime <id> | row <list id> <n> | back | home | push key=value... | broadcast <action> [key=value...] | quit");
                         break;
                 }
             }

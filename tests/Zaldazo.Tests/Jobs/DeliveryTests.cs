@@ -19,31 +19,43 @@ namespace Zaldazo.Tests.Jobs
         public DeliveryTests(Host host) => this.host = host;
 
         // Huda (seed.json) has consultation 9141 and a notification of her own.
-        internal const string Mobile = "+966500000514", Password = "Huda#2024", Consultation = "9141";
+        internal const string MobileDigits = "500000514", Consultation = "9141";
 
         /// <summary>
-        /// A user who signed in before: the app's own login call is made and its answer stored as the login screen
-        /// stores it, so the next start goes to the home tabs. The caller signs out (SignOut) at the end.
+        /// Huda signs in as a user does (walkthrough, mobile number, the texted code) and is on the home tabs; an earlier
+        /// test's stored sign-in is dropped first (the app's data cleared, as Settings > Clear data does).
         /// </summary>
-        internal static void SignIn(Host host)
+        internal static AppLauncher SignedIn(Host host, string mobileDigits = MobileDigits)
         {
             var app = host.StartApp();
-            try
+            if (app.CurrentActivity.GetType().Name != "ProductOnboardingCarouselActivity")
             {
-                var q = Task.Run(() => BLL.LoginWithPassword(Mobile, Password)).GetAwaiter().GetResult();
-                AppPreferencesHelper.Put("UserName", q.UserName);
-                AppPreferencesHelper.Put("UserPassword", Password);
-                AppPreferencesHelper.Put("UserId", q.UserId);
+                Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(app.Application).Edit().Clear().Commit();
+                app.Kill();
+                app = host.StartApp();
             }
-            finally { app.Kill(); }
+            app.Tap("btnGetStarted");
+            app.TypeText("etMobileNo", mobileDigits);
+            app.Tap("btnSendVerificationPin");
+            app.TypeText("pinEntry", host.LastCode(mobileDigits));
+            Assert.Equal("HomeTabBarActivity", app.CurrentActivity.GetType().Name);
+            return app;
         }
 
+        /// <summary>Huda signed in earlier and the app's process has ended, so the next start finds her stored sign-in.</summary>
+        internal static void SignIn(Host host, string mobileDigits = MobileDigits) => SignedIn(host, mobileDigits).Kill();
+
+        /// <summary>Ends the app and clears its data (the stored sign-in), so that later tests start as a first install.</summary>
         internal static void SignOut(AppLauncher app)
         {
+            if (app.Application != null)
+            {
+                // Clearing an app's data stops it, and Android takes its notifications down with it.
+                var notifications = (Android.App.NotificationManager)app.Application.GetSystemService(Context.NotificationService);
+                foreach (var n in app.Notifications) notifications.Cancel(n.Tag, n.Id);
+                Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(app.Application).Edit().Clear().Commit();
+            }
             app.Kill();
-            AppPreferencesHelper.Remove("UserName");
-            AppPreferencesHelper.Remove("UserPassword");
-            AppPreferencesHelper.Remove("UserId");
         }
 
         internal static AppLauncher Start(Intent intent)
@@ -77,11 +89,12 @@ namespace Zaldazo.Tests.Jobs
             finally { SignOut(app); }
         }
 
-        // A shared photo is kept, the home tabs ask for the consultation, and the chat opens with the attachment.
+        // A shared photo is kept, the home tabs ask for the consultation, and the chat opens and sends it. Samir (seed.json)
+        // has a consultation of his own the doctor accepted (9143), so what is sent there changes no other test's data.
         [Fact]
         public void A_shared_file_reaches_the_chosen_consultation()
         {
-            SignIn(host);
+            SignIn(host, "500001414");
             var file = Path.Combine(Path.GetTempPath(), "j14-xray-" + Guid.NewGuid().ToString("N") + ".jpg");
             File.WriteAllBytes(file, new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 0, 0x10, 0x4A, 0x46, 0x49, 0x46, 0, 1, 0xFF, 0xD9 });
             var send = new Intent(Intent.ActionSend);
@@ -96,6 +109,16 @@ namespace Zaldazo.Tests.Jobs
                 app.Tap("menu_done");
                 Assert.Equal("ConsultationChatActivity", app.CurrentActivity.GetType().Name);
                 Assert.True(app.CurrentActivity.Intent.GetBooleanExtra("Attachments", false));
+                // The photo is uploaded and sent (the upload starts after a second): its bubble, the newest, shows the sent tick.
+                int? Status()
+                {
+                    var photo = app.RowsOf((Android.Widget.ListView)Screen.Find(app, "chat_list_view"))
+                        .Last(r => r.FindViewById<Android.Widget.ImageView>(app.Resources.IdOf("id", "ImgViewItemMedia")) != null);
+                    return (photo.FindViewById<Android.Widget.ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")).Drawable as Android.Graphics.Drawables.ResourceDrawable)?.ResourceId;
+                }
+                var tick = app.Resources.IdOf("drawable", "ic_single_tick");
+                for (int i = 0; i < 30 && Status() != tick; i++) { System.Threading.Thread.Sleep(100); app.Wait(100); }
+                Assert.Equal(tick, Status());
             }
             finally { SignOut(app); File.Delete(file); }
         }
@@ -104,10 +127,10 @@ namespace Zaldazo.Tests.Jobs
         [Fact]
         public void A_push_shows_its_notification_and_its_tap_opens_the_chat()
         {
-            SignIn(host);
-            var app = host.StartApp();
+            var app = SignedIn(host);
             try
             {
+                var before = app.Notifications.Select(n => n.Id).ToList();
                 app.NewToken("token-j14");
                 Assert.Equal("token-j14", AppPreferencesHelper.Get("DeviceToken"));
                 app.Push(new Dictionary<string, string>
@@ -115,7 +138,7 @@ namespace Zaldazo.Tests.Jobs
                     { "gcm.notification.body", "Dr. Sami replied" },
                     { "customPayLoad", "{\"ItemEntity\":\"chat\",\"ItemId\":\"" + Consultation + "\"}" },
                 });
-                var shown = Assert.Single(app.Notifications);
+                var shown = Assert.Single(app.Notifications, n => !before.Contains(n.Id));
                 Assert.Equal("Dr. Sami replied", shown.Notification.Text);
                 app.OpenNotification(shown.Id);
                 Assert.Equal("ConsultationChatActivity", app.CurrentActivity.GetType().Name);
@@ -127,8 +150,7 @@ namespace Zaldazo.Tests.Jobs
         [Fact]
         public void A_call_push_opens_the_call()
         {
-            SignIn(host);
-            var app = host.StartApp();
+            var app = SignedIn(host);
             try
             {
                 app.Push(new Dictionary<string, string>
@@ -141,12 +163,66 @@ namespace Zaldazo.Tests.Jobs
             finally { SignOut(app); }
         }
 
+        // With the app in the background (Home) a call push rings: the ringing notification's accept opens the call
+        // (through MainActivity, IncomingCallWorker and IncomingCallService), its reject ends the ringing and opens nothing.
+        [Theory]
+        [InlineData("AcceptTitle")]
+        [InlineData("RejectTitle")]
+        public void A_call_push_in_the_background_rings_and_accept_opens_the_call_reject_ends_it(string button)
+        {
+            var app = SignedIn(host);
+            try
+            {
+                app.Home();
+                var before = app.Notifications.Select(n => n.Id).ToList();
+                app.Push(new Dictionary<string, string>
+                {
+                    { "gcm.notification.body", "Incoming video call" },
+                    { "customPayLoad", "{\"ItemEntity\":\"videocall\",\"ItemId\":\"" + Consultation + "\",\"CallerName\":\"Dr. Sami\"}" },
+                });
+                Assert.DoesNotContain(app.Activities, a => a is VideoCallActivity);
+                var ringing = Assert.Single(app.Notifications, n => !before.Contains(n.Id) && n.Notification?.Actions?.Length == 2);
+                app.TapNotificationAction(ringing.Id, Globalization.LocalizedString(button));
+                Assert.DoesNotContain(app.Notifications, n => n.Id == ringing.Id);
+                if (button == "AcceptTitle") Assert.IsAssignableFrom<VideoCallActivity>(app.CurrentActivity);
+                else Assert.DoesNotContain(app.Activities, a => a is VideoCallActivity);
+            }
+            finally { SignOut(app); }
+        }
+
+        // What Android hands the app's other receivers: the boot broadcast starts the push services (GCMBootReceiver,
+        // FCMBootReceiver), an Intercom push goes to Intercom (no notification of the app's), and NotificationDismissedReceiver
+        // cancels the notification its intent names.
+        [Fact]
+        public void Boot_intercom_pushes_and_dismissed_notifications_reach_their_receivers()
+        {
+            var app = SignedIn(host);
+            try
+            {
+                app.Broadcast(new Intent("android.intent.action.BOOT_COMPLETED"));
+                Assert.Empty(app.OutsideIntents);
+                var before = app.Notifications.Select(n => n.Id).ToList();
+                app.Push(new Dictionary<string, string> { { "receiver", "intercom_sdk" }, { "gcm.notification.body", "Support replied" } });
+                Assert.DoesNotContain(app.Notifications, n => !before.Contains(n.Id));
+                app.Push(new Dictionary<string, string>
+                {
+                    { "gcm.notification.body", "Dr. Sami replied" },
+                    { "customPayLoad", "{\"ItemEntity\":\"chat\",\"ItemId\":\"" + Consultation + "\"}" },
+                });
+                var shown = Assert.Single(app.Notifications, n => !before.Contains(n.Id));
+                var dismissed = new Intent(app.Application, typeof(NotificationDismissedReceiver));
+                dismissed.PutExtra("NotificationId", shown.Id);
+                app.Broadcast(dismissed);
+                Assert.DoesNotContain(app.Notifications, n => n.Id == shown.Id);
+            }
+            finally { SignOut(app); }
+        }
+
         // Tab 3 lists the user's notifications from the back end.
         [Fact]
         public void The_notifications_tab_lists_the_users_notifications()
         {
-            SignIn(host);
-            var app = host.StartApp();
+            var app = SignedIn(host);
             try
             {
                 app.Row("tabs", 3);
@@ -172,7 +248,7 @@ namespace Zaldazo.Tests.Jobs
                 message.PutExtra("message", "Your lab results are ready");
                 message.PutExtra("customPayLoad", "{\"ItemEntity\":\"chat\",\"ItemId\":\"" + Consultation + "\"}");
                 app.Broadcast(message);
-                Assert.Contains(app.Notifications, n => n.Notification.Text == "Your lab results are ready");
+                Assert.Contains(app.Notifications, n => n.Notification?.Text == "Your lab results are ready");
             }
             finally { app.Kill(); }
         }

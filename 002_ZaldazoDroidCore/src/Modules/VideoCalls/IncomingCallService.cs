@@ -551,7 +551,7 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                 // The vibrate pattern waits 0 ms, then alternates 100 ms on and 100 ms off. On API
                 // 26+ the channel settings take over from these.
                 NotificationCompat.Builder builder = new NotificationCompat.Builder(this, VideoCallManager.NOTIFICATION_CHANNEL_NAME).
-                    SetContentTitle(new Java.Lang.String(contentTitle)).
+                    SetContentTitle(contentTitle == null ? null : new Java.Lang.String(contentTitle)).
                     SetContentText(new Java.Lang.String(Content))
                 .SetSmallIcon(ManifestInfo.PushIconId).SetAutoCancel(true).SetDefaults(-1).SetVibrate(
                         new long[] { 0l, 100, 100, 100, 100, 100 }).SetPriority(2).SetCategory("call")
@@ -778,7 +778,7 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                     
 
                     builder = new NotificationCompat.Builder(this, VideoCallManager.NOTIFICATION_CHANNEL_NAME).
-                          SetContentTitle(new Java.Lang.String(contentTitle)).
+                          SetContentTitle(contentTitle == null ? null : new Java.Lang.String(contentTitle)).
                           SetContentText(text2).SetSmallIcon(ManifestInfo.PushIconId).
                           SetContentIntent(pContentIntent).
                           SetAutoCancel(true).SetDefaults(-1).SetVibrate(new long[] { 0l, 100, 100, 100, 100, 100 })
@@ -1000,7 +1000,7 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
 
 
                 NotificationCompat.Builder builder = new NotificationCompat.Builder(this, VideoCallManager.NOTIFICATION_CHANNEL_NAME);
-                builder.SetContentTitle(new Java.Lang.String(contentTitle));
+                builder.SetContentTitle(contentTitle == null ? null : new Java.Lang.String(contentTitle));
                 builder.SetSmallIcon(ManifestInfo.PushIconId);
                 builder.SetContentText(new Java.Lang.String(Content));
                 builder.SetContentIntent(pendingIntent);
