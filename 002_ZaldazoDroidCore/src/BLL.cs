@@ -482,8 +482,7 @@ namespace Zaldazo.Droid.Core
         }
         public static async Task<SectionsDataResponse> GetBrowserData(int? requestedCountryId)
         {
-            // The stored values are longs narrowed to int. The same preferences are read with
-            // GetInt in GetBrowserDataV2 and GetDynamicRenderDataV2.
+            // The stored values are longs narrowed to int.
             var organizationId = (int)AppPreferencesHelper.GetLong("OrganizationId");
             var insuranceFilterId = (int)AppPreferencesHelper.GetLong("InsuranceProviderId");
 
@@ -501,7 +500,7 @@ namespace Zaldazo.Droid.Core
         public static async Task<SectionsDataResponse> GetBrowserDataV2(int? requestedCountryId)
         {
             var organizationId = (int)AppPreferencesHelper.GetLong("OrganizationId");
-            var insuranceFilterId = AppPreferencesHelper.GetInt("InsuranceProviderId");
+            var insuranceFilterId = (int)AppPreferencesHelper.GetLong("InsuranceProviderId");
 
             BrowserDataV2 request = new BrowserDataV2()
             {
@@ -590,8 +589,8 @@ namespace Zaldazo.Droid.Core
         public static async Task<SectionsDataResponse> GetDynamicRenderDataV2(BrowserDataRenderV2 request)
         {
             // Unlike the first version, RequestedCountryId is left as the caller set it.
-            request.OrganizationId = AppPreferencesHelper.GetInt("OrganizationId");
-            request.InsuranceFilterId = AppPreferencesHelper.GetInt("InsuranceProviderId");
+            request.OrganizationId = (int)AppPreferencesHelper.GetLong("OrganizationId");
+            request.InsuranceFilterId = (int)AppPreferencesHelper.GetLong("InsuranceProviderId");
 
             var response = await ServiceClient.GetAsync(request);
             return response;

@@ -870,6 +870,9 @@ namespace Zaldazo.Launcher
             var menu = CurrentMenu;
             var itemId = Resources.IdOf("id", id);
             if (menu == null || itemId == 0) return null;
+            // The activity's and its fragments' menus may hold items of the same id: the finger finds the one showing.
+            for (int i = 0; i < menu.Size(); i++)
+                if (menu.GetItem(i) is IMenuItem shown && shown.ItemId == itemId && shown.IsVisible) return shown;
             var item = menu.FindItem(itemId);
             return item != null && item.IsVisible ? item : null;
         }

@@ -53,8 +53,8 @@ namespace Zaldazo.Tests.Jobs
             return view;
         }
 
-        // Tab 0 shows the sections of GetBrowserDataV2 with their cards; a category card opens the
-        // category page, and a doctor card there opens the doctor's profile.
+        // Tab 0 shows the sections of GetBrowserDataV2 with their cards; the country picker and the insurance picker
+        // change what loads; a category card opens the category page, and a doctor card there opens the doctor's profile.
         [Fact]
         public void Home_feed_shows_sections_and_a_tap_goes_where_its_click_type_says()
         {
@@ -66,6 +66,21 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Contains("Pediatrics", home);
                 Assert.Contains("Top rated doctors", home);
                 Assert.Contains("Dr. Omar Fayed", home);
+
+                app.Tap("menu_tenant_flag");
+                app.Row("select_dialog_listview", 0);
+                app.Tap("button1");
+                var saudi = app.ScreenText();
+                Assert.Contains("Dr. Lina Qasim", saudi);
+                Assert.DoesNotContain("Dr. Maya Nasser", saudi);
+
+                // Najd Health Cover: Sami and Omar take it, Lina does not.
+                app.Tap("menu_insurance_filter");
+                app.Row("select_dialog_listview", 1);
+                app.Tap("button1");
+                var insured = app.ScreenText();
+                Assert.Contains("Dr. Sami Haddad", insured);
+                Assert.DoesNotContain("Dr. Lina Qasim", insured);
 
                 app.Row("childRecyclerView", 1);
                 app.Wait(300);
