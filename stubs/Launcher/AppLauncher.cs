@@ -262,8 +262,10 @@ namespace Zaldazo.Launcher
                 foreach (var e in type.GetEvents(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     if (type.GetField(e.Name, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) is FieldInfo handlers && typeof(Delegate).IsAssignableFrom(handlers.FieldType))
                         handlers.SetValue(null, null);
-            // The messaging stand-in runs in this process: the ended app's channel subscriptions go with it.
-            Type.GetType("PubNubMessaging.Core.Pubnub, PubNub")?.GetMethod("ProcessEnded")?.Invoke(null, null);
+            // The messaging and video-call stand-ins run in this process: the ended app's channel subscriptions and
+            // call sessions go with it.
+            foreach (var service in new[] { "PubNubMessaging.Core.Pubnub, PubNub", "Com.Opentok.Android.Session, OpenTok.Android" })
+                Type.GetType(service)?.GetMethod("ProcessEnded")?.Invoke(null, null);
             Looper.MainLooper.Quit();
             if (ActivityHost.Current == this) ActivityHost.Current = null;
         }

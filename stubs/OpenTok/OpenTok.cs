@@ -1,7 +1,9 @@
 // Stand-in for the OpenTok Android SDK binding (namespace Com.Opentok.Android): a video session, the local
 // publisher and the subscribers of streams, with the listeners the app sets. The stand-in reaches no server:
 // Connect reports OnConnected, Publish gives the publisher its stream (OnStreamCreated) and Disconnect ends the
-// published streams (OnStreamDestroyed) and reports OnDisconnected, each on the calling thread.
+// published streams (OnStreamDestroyed) and reports OnDisconnected, each on the calling thread. The sessions
+// connected in this process under one session id meet, as on the OpenTok server: each is told of the others'
+// streams (OnStreamReceived on connecting and when they publish, OnStreamDropped when they unpublish or leave).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -30,6 +32,33 @@ namespace Com.Opentok.Android
         readonly List<SubscriberKit> subscribers = new List<SubscriberKit>();
         bool paused;
 
+        // The connected clients of each session id ("the server").
+        static readonly Dictionary<string, List<Session>> connected = new Dictionary<string, List<Session>>();
+
+        List<Session> Others()
+        {
+            lock (connected)
+                return connected.TryGetValue(SessionId ?? "", out var all) ? all.FindAll(s => s != this) : new List<Session>();
+        }
+
+        /// <summary>
+        /// Stand-in only: the app's process ended (the launcher's Kill): its connections end with it, without
+        /// callbacks to it; the clients left in the session see its streams dropped.
+        /// </summary>
+        public static void ProcessEnded()
+        {
+            List<Session> all;
+            lock (connected)
+            {
+                all = new List<Session>();
+                foreach (var list in connected.Values) all.AddRange(list);
+            }
+            foreach (var session in all)
+                session.sessionListener = null;
+            foreach (var session in all)
+                session.Disconnect();
+        }
+
         public Session(Context context, string apiKey, string sessionId)
         {
             this.context = context;
@@ -57,7 +86,18 @@ namespace Com.Opentok.Android
                 return;
             }
             Connection = new Connection(Guid.NewGuid().ToString());
+            var others = Others();
+            lock (connected)
+            {
+                if (!connected.TryGetValue(SessionId ?? "", out var all))
+                    connected[SessionId ?? ""] = all = new List<Session>();
+                all.Add(this);
+            }
             sessionListener?.OnConnected(this);
+            foreach (var other in others)
+                foreach (var publisher in other.publishers.ToArray())
+                    if (publisher.Stream != null)
+                        sessionListener?.OnStreamReceived(this, publisher.Stream);
         }
 
         public void Disconnect()
@@ -73,8 +113,13 @@ namespace Com.Opentok.Android
                 var stream = publisher.Stream;
                 publisher.Stream = null;
                 publisher.Listener?.OnStreamDestroyed(publisher, stream);
+                foreach (var other in Others())
+                    other.sessionListener?.OnStreamDropped(other, stream);
             }
             publishers.Clear();
+            lock (connected)
+                if (connected.TryGetValue(SessionId ?? "", out var all))
+                    all.Remove(this);
             sessionListener?.OnDisconnected(this);
         }
 
@@ -90,6 +135,8 @@ namespace Com.Opentok.Android
             publishers.Add(publisher);
             publisher.Stream = new Stream(Guid.NewGuid().ToString(), Connection);
             publisher.Listener?.OnStreamCreated(publisher, publisher.Stream);
+            foreach (var other in Others())
+                other.sessionListener?.OnStreamReceived(other, publisher.Stream);
         }
 
         public void Subscribe(SubscriberKit subscriber)
@@ -113,6 +160,8 @@ namespace Com.Opentok.Android
             var stream = publisher.Stream;
             publisher.Stream = null;
             publisher.Listener?.OnStreamDestroyed(publisher, stream);
+            foreach (var other in Others())
+                other.sessionListener?.OnStreamDropped(other, stream);
         }
 
         public void Unsubscribe(SubscriberKit subscriber)

@@ -148,6 +148,53 @@ namespace Zaldazo.Tests.Jobs
         }
 
         [Fact]
+        public void Voice_call_from_the_chat_toolbar_connects_when_the_doctor_joins_mutes_switches_the_speaker_and_ends_when_the_doctor_leaves()
+        {
+            var app = StartInChat(9131);
+            Com.Opentok.Android.Session doctor = null;
+            try
+            {
+                app.Tap("menu_voip_call");
+                app.Wait(500);
+                Assert.Equal("VideoCallActivityBase", Activity(app));
+                var call = app.CurrentActivity;
+                Assert.True(call.Intent.GetBooleanExtra("IsVoiceCall", false));
+                var status = (TextView)Screen.Find(app, "tvCallStatus");
+                Assert.DoesNotMatch(@"^\d\d:\d\d$", status.Text);
+
+                // The doctor joins the call's session and publishes: the call counts as connected.
+                doctor = new Com.Opentok.Android.Session(app.Application, "doctor", call.Intent.GetStringExtra("SessionId"));
+                app.Step(() =>
+                {
+                    doctor.Connect("doctor-token");
+                    doctor.Publish(new Com.Opentok.Android.Publisher(app.Application, "doctor"));
+                });
+                System.Threading.Thread.Sleep(1100); // the call screen's one-second clock
+                app.Wait(300);
+                Assert.Matches(@"^\d\d:\d\d$", status.Text);
+
+                // Mute shows the muted microphone; the speaker button routes the call's audio off the speaker and back.
+                var mic = (Button)Screen.Find(app, "btnMicrophone");
+                var liveColor = mic.TextColors?.DefaultColor;
+                app.Tap("btnMicrophone");
+                Assert.NotEqual(liveColor, mic.TextColors?.DefaultColor);
+                var audio = (Android.Media.AudioManager)app.Application.GetSystemService(Android.Content.Context.AudioService);
+                app.Tap("btnSpeaker");
+                Assert.Equal(Android.Media.Mode.InCall, audio.Mode);
+                Assert.False(audio.SpeakerphoneOn);
+                app.Tap("btnSpeaker");
+                Assert.True(audio.SpeakerphoneOn);
+
+                // The doctor leaves: the call ends and the chat is back.
+                app.Step(() => doctor.Disconnect());
+                app.Wait(1500);
+                Assert.Equal("ConsultationChatActivity", Activity(app));
+                Assert.False(VideoCallManager.IsUserInCall);
+            }
+            finally { doctor?.Disconnect(); app.Kill(); }
+        }
+
+        [Fact]
         public void Follow_up_on_a_listed_consultation_opens_the_follow_up_product_page()
         {
             var app = StartOnConsultations();
