@@ -75,6 +75,12 @@ namespace Zaldazo.Launcher
         public List<Exception> Crashes { get; } = new List<Exception>();
         /// <summary>Intents no component of the app answers (a browser, the dialer, a share sheet on a phone).</summary>
         public List<Intent> OutsideIntents { get; } = new List<Intent>();
+        /// <summary>
+        /// The user's answer in the other app an intent for a result goes to (the system's document picker, a camera):
+        /// given the intent, the result data it returns (RESULT_OK), or null when the user backs out (cancelled).
+        /// Unset, every such request comes back cancelled.
+        /// </summary>
+        public Func<Intent, Intent> OutsideAnswer { get; set; }
         /// <summary>Toasts shown during the last step, in order.</summary>
         public List<string> Toasts { get; } = new List<string>();
 
@@ -443,10 +449,14 @@ namespace Zaldazo.Launcher
             var caller = source as Activity;
             if (type == null)
             {
-                // Another app would answer (browser, dialer, chooser); none is here. A result request comes back cancelled.
+                // Another app would answer (browser, dialer, chooser); none is here. A result request comes back with
+                // the user's answer there (OutsideAnswer), else cancelled.
                 OutsideIntents.Add(intent);
                 if (caller != null && requestCode >= 0 && !caller.IsDestroyed)
-                    instrumentation.CallActivityOnActivityResult(caller, requestCode, Result.Canceled, null);
+                {
+                    var answer = OutsideAnswer?.Invoke(intent);
+                    instrumentation.CallActivityOnActivityResult(caller, requestCode, answer != null ? Result.Ok : Result.Canceled, answer);
+                }
                 return;
             }
             var attr = type.GetCustomAttribute<ActivityAttribute>(false) ?? new ActivityAttribute();

@@ -127,6 +127,50 @@ namespace Zaldazo.Tests.Jobs
         }
 
         [Fact]
+        public void A_document_picked_in_the_system_picker_goes_up_to_S3_and_reaches_the_doctor_in_the_chat()
+        {
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lab-report-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".pdf");
+            var bytes = System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n% lab report " + Guid.NewGuid() + "\n%%EOF\n");
+            System.IO.File.WriteAllBytes(file, bytes);
+            var doctorSaw = new System.Collections.Concurrent.ConcurrentQueue<ChatMessageDto>();
+            var doctor = Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+            doctor.Subscribe("consultation_9131", m => doctorSaw.Enqueue(Newtonsoft.Json.JsonConvert.DeserializeObject<ChatMessageDto>(Newtonsoft.Json.JsonConvert.SerializeObject(((System.Collections.IList)m)[0]))), _ => { }, _ => { });
+            var app = StartInChat(9131);
+            try
+            {
+                // In the system's document picker the user picks the file.
+                app.OutsideAnswer = intent => new Android.Content.Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(file)));
+                // The message bar's attachment button, then "Document" on the panel it opens (views without ids).
+                Android.Views.View recordView = Screen.Find(app, "chat_list_view");
+                while (!(recordView is Xamarin.Android.ChatInputView.Lib.AudioRecordView.AudioRecordView)) recordView = (Android.Views.View)recordView.Parent;
+                var options = (LinearLayout)((LinearLayout)recordView).GetChildAt(1);
+                var attach = ((LinearLayout)((LinearLayout)recordView).GetChildAt(2)).GetChildAt(0);
+                app.Step(() => attach.PerformClick());
+                var document = Enumerable.Range(0, options.ChildCount).Select(options.GetChildAt).OfType<TextView>().Single(t => t.Text == "Document");
+                Assert.True(document.IsShown);
+                app.Step(() => document.PerformClick());
+                // The chat waits a second before each upload.
+                for (var waited = 0; waited < 5000 && !doctorSaw.Any(m => m.ChatMessageType == MessageType.Pdf); waited += 200)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    app.Wait(100);
+                }
+
+                var sent = doctorSaw.LastOrDefault(m => m.ChatMessageType == MessageType.Pdf);
+                Assert.NotNull(sent);
+                // The doctor's side reads the file back from the bucket by the published key (";<key>").
+                var key = sent.RemoteMediaItemS3Url.Split(';').Last();
+                Assert.StartsWith("consultation_9131/", key);
+                using (var http = new System.Net.Http.HttpClient())
+                    Assert.Equal(bytes, http.GetByteArrayAsync(AmazonS3Helper.GetAWSPublicImageUrl(key)).GetAwaiter().GetResult());
+                var media = app.RowsOf((ListView)Screen.Find(app, "chat_list_view"))
+                    .Last(r => r.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewItemMedia")) != null);
+                Assert.Equal(app.Resources.IdOf("drawable", "ic_single_tick"), (media.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")).Drawable as ResourceDrawable)?.ResourceId);
+            }
+            finally { doctor.Unsubscribe("consultation_9131", _ => { }, _ => { }, _ => { }, _ => { }); app.Kill(); System.IO.File.Delete(file); }
+        }
+
+        [Fact]
         public void Video_call_from_the_chat_toolbar_opens_the_call_screen_which_mutes_and_hangs_up()
         {
             var app = StartInChat(9131);
