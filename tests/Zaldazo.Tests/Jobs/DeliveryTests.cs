@@ -48,6 +48,8 @@ namespace Zaldazo.Tests.Jobs
         /// <summary>Ends the app and clears its data (the stored sign-in), so that later tests start as a first install.</summary>
         internal static void SignOut(AppLauncher app)
         {
+            // A call the test opened is hung up first, so that no call outlives the test.
+            if (app.CurrentActivity is VideoCallActivity && Screen.Find(app, "btnReject") != null) app.Tap("btnReject");
             if (app.Application != null)
             {
                 // Clearing an app's data stops it, and Android takes its notifications down with it.
