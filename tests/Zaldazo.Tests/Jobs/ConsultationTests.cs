@@ -266,6 +266,13 @@ namespace Zaldazo.Tests.Jobs
                 app.Wait(300);
                 Assert.Equal("ShareDoctorFeedbackDialog", app.CurrentDialog?.GetType().Name);
                 var state = BLL.GetConsultationLastState(9132).GetAwaiter().GetResult().Result;
+                // Sharing goes out through the system's share sheet; back from it, the form closes (and asks Play for
+                // the in-app review, whose stand-in shows nothing).
+                app.Tap("dialog_share_button");
+                var chooser = app.OutsideIntents.Last();
+                Assert.Equal(Android.Content.Intent.ActionChooser, chooser.Action);
+                Assert.Equal(Android.Content.Intent.ActionSend, ((Android.Content.Intent)chooser.GetParcelableExtra(Android.Content.Intent.ExtraIntent)).Action);
+                Assert.NotEqual("ConsultationRatingFormActivity", Activity(app));
                 Assert.True(state.DidRate);
                 Assert.Equal("Good", state.Rating);
                 Assert.Equal("Clear and kind", state.Review);
