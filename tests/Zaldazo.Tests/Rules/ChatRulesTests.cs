@@ -1,9 +1,11 @@
+using System.Collections.Generic;
 using Xunit;
 using Zaldazo.Droid.Core.Helpers.FilePreview;
 
 namespace Zaldazo.Tests.Rules
 {
-    /// <summary>The chat's attachment type checks (FileIOUtils), which decide the message type an attached file is sent as.</summary>
+    /// <summary>The chat's rules: the attachment type checks (FileIOUtils), which decide the message type an attached file is
+    /// sent as, and the publish answer that decides a sent message's delivery state.</summary>
     public class ChatRulesTests
     {
         // The chat asks in this order: image, video, audio, pdf, else a plain file.
@@ -20,5 +22,17 @@ namespace Zaldazo.Tests.Rules
         [InlineData(null, "file")]
         public void Attachment_extension_decides_the_message_type(string extension, string kind) =>
             Assert.Equal(kind, KindOf(extension));
+
+        // A sent message is marked Sent only on PubNub's four-part success answer [1, "Sent", timetoken, channel];
+        // an error answer, or a success answer of another shape, marks it Failed.
+        [Fact]
+        public void A_message_counts_as_sent_only_on_the_four_part_success_answer()
+        {
+            var chat = new Zaldazo.UserApp.Droid.ConsultationChatActivity();
+            Assert.True(chat.PublishedMessageStatusCallback(new List<object> { 1, "Sent", "17654321000000000", "consultation_9131" }));
+            Assert.False(chat.PublishedMessageStatusCallback(new List<object> { 0, "Message Too Large", "17654321000000000", "consultation_9131" }));
+            Assert.False(chat.PublishedMessageStatusCallback(new List<object> { 1, "Sent", "17654321000000000" }));
+            Assert.False(chat.PublishedMessageStatusCallback(null));
+        }
     }
 }
