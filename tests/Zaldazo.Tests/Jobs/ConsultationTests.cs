@@ -133,9 +133,11 @@ namespace Zaldazo.Tests.Jobs
             var bytes = System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n% lab report " + Guid.NewGuid() + "\n%%EOF\n");
             System.IO.File.WriteAllBytes(file, bytes);
             var doctorSaw = new System.Collections.Concurrent.ConcurrentQueue<ChatMessageDto>();
+            var app = StartInChat(9131);
+            // The doctor, on another device, follows the channel (subscribed once the app runs: ending an app
+            // ends this process's subscriptions).
             var doctor = Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
             doctor.Subscribe("consultation_9131", m => doctorSaw.Enqueue(Newtonsoft.Json.JsonConvert.DeserializeObject<ChatMessageDto>(Newtonsoft.Json.JsonConvert.SerializeObject(((System.Collections.IList)m)[0]))), _ => { }, _ => { });
-            var app = StartInChat(9131);
             try
             {
                 // In the system's document picker the user picks the file.
