@@ -145,6 +145,7 @@ namespace Zaldazo.Tests.Jobs
                 var send = (Intent)chooser.GetParcelableExtra(Intent.ExtraIntent);
                 Assert.Equal(Intent.ActionSend, send.Action);
                 Assert.Equal("Dr. Sami Haddad", send.GetStringExtra(Intent.ExtraTitle));
+                Assert.Contains("/doctors/", send.GetStringExtra(Intent.ExtraText));
 
                 app.Tap("btnFollowUpConsult");
                 Assert.Equal("ClinicHomeDialogActivity", Activity(app));
