@@ -59,7 +59,7 @@ namespace Zaldazo.Droid.Core
             // The bubble's timestamp comes from a second DateTime.UtcNow, so it can differ
             // slightly from the stored one.
             RunOnUiThread(() => { DisplayChatMessage(msgId: msgId, msgType: MessageType.Video, text: caption, senderId: SenderId, senderDisplayName: SenderDisplayName, creationDate: DateTime.UtcNow,
-                mediaAssetUrl: filePath, isRemoteMedia: false, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: duration); });
+                mediaAssetUrl: filePath, isRemoteMedia: true, refreshUI: true, advanceTimer: true, status: DeliveryStatusType.Pending, mediaDurationInSeconds: duration); });
         }
 
         /// <summary>
