@@ -107,7 +107,7 @@ namespace Zaldazo.Backend.StandIn
 
         public async Task Handle(HttpContext http)
         {
-            if (await ServeObject(http))
+            if (await ServeNotification(http) || await ServeObject(http))
                 return;
             var path = http.Request.Path.Value ?? "/";
             var verb = http.Request.Method.ToUpperInvariant();

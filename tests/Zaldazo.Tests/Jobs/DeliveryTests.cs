@@ -34,6 +34,7 @@ namespace Zaldazo.Tests.Jobs
                 app.Kill();
                 app = host.StartApp();
             }
+            Host.PickEnglish(app);
             app.Tap("btnGetStarted");
             app.TypeText("etMobileNo", mobileDigits);
             app.Tap("btnSendVerificationPin");
@@ -125,7 +126,7 @@ namespace Zaldazo.Tests.Jobs
             finally { SignOut(app); File.Delete(file); }
         }
 
-        // A new token is stored; an app push shows the notification the app builds, whose tap opens the pushed chat.
+        // A new token is stored and registered with SNS (the endpoint the server made for it); an app push shows the notification the app builds, whose tap opens the pushed chat.
         [Fact]
         public void A_push_shows_its_notification_and_its_tap_opens_the_chat()
         {
@@ -135,6 +136,7 @@ namespace Zaldazo.Tests.Jobs
                 var before = app.Notifications.Select(n => n.Id).ToList();
                 app.NewToken("token-j14");
                 Assert.Equal("token-j14", AppPreferencesHelper.Get("DeviceToken"));
+                Assert.StartsWith(MainApplicationBase.App.SNSPlatformApplicationArn + "/endpoint/", AppPreferencesHelper.Get(AmazonSNSHelper.EndPointArnKey));
                 app.Push(new Dictionary<string, string>
                 {
                     { "gcm.notification.body", "Dr. Sami replied" },
