@@ -1,6 +1,6 @@
 // Stand-in for Android: Android.Media (MediaPlayer, MediaRecorder, MediaMetadataRetriever, AudioManager,
-// RingtoneManager, AudioAttributes). No sound is played or recorded: players keep their state, the recorder
-// writes an empty output file, the audio manager keeps its mode and flags.
+// RingtoneManager, AudioAttributes). No sound is played or recorded: players keep their state, the recorder's
+// output file grows with zero bytes at its bit rate while it records, the audio manager keeps its mode and flags.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -138,8 +138,8 @@ namespace Android.Media
     }
 
     /// <summary>
-    /// Checks Android's call order (source, format, encoder, output, prepare, start) and writes an empty file at
-    /// the output path on Start; no audio is captured.
+    /// Checks Android's call order (source, format, encoder, output, prepare, start); from Start to Stop the file
+    /// at the output path grows by the encoding bit rate's bytes a second (zero bytes: no audio is captured).
     /// </summary>
     public class MediaRecorder : Java.Lang.Object
     {
@@ -148,6 +148,9 @@ namespace Android.Media
         private string outputFile;
         private bool encoderSet;
         private IOnInfoListener infoListener;
+        private int bitRate = 12200;
+        private long startedAt;
+        private System.Threading.Timer writer;
 
         public MediaRecorder() { }
 
@@ -163,7 +166,7 @@ namespace Android.Media
         public void SetAudioEncoder(AudioEncoder audioEncoder) { Require(State.FormatSet); encoderSet = true; }
         public void SetAudioChannels(int numChannels) { }
         public void SetAudioSamplingRate(int samplingRate) { }
-        public void SetAudioEncodingBitRate(int bitRate) { }
+        public void SetAudioEncodingBitRate(int bitRate) => this.bitRate = bitRate;
         public void SetOutputFile(string path) { Require(State.FormatSet); outputFile = path; }
         public void SetMaxDuration(int maxDurationMs) { }
         public void SetOnInfoListener(IOnInfoListener listener) => infoListener = listener;
@@ -181,16 +184,39 @@ namespace Android.Media
         {
             Require(State.Prepared);
             System.IO.File.WriteAllBytes(outputFile, new byte[0]);
+            startedAt = System.Environment.TickCount64;
             state = State.Recording;
+            writer = new System.Threading.Timer(_ => Write(), null, 100, 100);
         }
 
         public void Stop()
         {
             if (state != State.Recording) throw new Java.Lang.IllegalStateException();
-            state = State.Initial;
+            writer.Dispose();
+            lock (this)
+            {
+                Write();
+                state = State.Initial;
+            }
             encoderSet = false;
         }
-        public void Release() => state = State.Released;
+        public void Release()
+        {
+            writer?.Dispose();
+            lock (this) state = State.Released;
+        }
+
+        // Brings the file to the length recorded so far.
+        private void Write()
+        {
+            lock (this)
+            {
+                if (state != State.Recording) return;
+                var length = (System.Environment.TickCount64 - startedAt) * bitRate / 8 / 1000;
+                using var file = new System.IO.FileStream(outputFile, System.IO.FileMode.Append);
+                if (length > file.Length) file.Write(new byte[length - file.Length]);
+            }
+        }
     }
 
     public enum MetadataKey

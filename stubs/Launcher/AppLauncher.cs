@@ -827,6 +827,20 @@ namespace Zaldazo.Launcher
             Step(() => Touch(view, item));
         }
 
+        /// <summary>Presses the view named <paramref name="id"/>, keeps the finger on it for <paramref name="ms"/> (the app runs meanwhile), then lifts it.</summary>
+        public void Hold(string id, int ms)
+        {
+            var view = Screen.Find(this, id) ?? throw new ArgumentException("No view '" + id + "' on the screen");
+            Step(() => view.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 0, 0, MetaKeyStates.None)));
+            var end = System.Environment.TickCount64 + ms;
+            for (long left; (left = end - System.Environment.TickCount64) > 0;)
+            {
+                Wait((int)left);
+                Thread.Sleep((int)Math.Clamp(left, 1, 20));
+            }
+            Step(() => view.DispatchTouchEvent(MotionEvent.Obtain(0, ms, MotionEventActions.Up, 0, 0, MetaKeyStates.None)));
+        }
+
         static View FirstClickable(View v)
         {
             if (v == null || v.Visibility != ViewStates.Visible) return null;

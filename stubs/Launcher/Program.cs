@@ -41,6 +41,7 @@ namespace Zaldazo.Launcher
                 {
                     case "tap" when parts.Length == 2: Run(launcher, () => launcher.Tap(parts[1])); break;
                     case "type" when parts.Length >= 2: Run(launcher, () => launcher.TypeText(parts[1], parts.Length == 3 ? parts[2] : "")); break;
+                    case "hold" when parts.Length == 3 && int.TryParse(parts[2], out var ms): Run(launcher, () => launcher.Hold(parts[1], ms)); break;
                     case "ime" when parts.Length == 2: Run(launcher, () => launcher.PressImeAction(parts[1])); break;
                     case "row" when parts.Length == 3 && int.TryParse(parts[2], out var n): Run(launcher, () => launcher.Row(parts[1], n)); break;
                     case "back" when parts.Length == 1: Run(launcher, launcher.Back); break;
@@ -52,7 +53,7 @@ namespace Zaldazo.Launcher
                         Run(launcher, () => launcher.Broadcast(broadcast));
                         break;
                     default:
-                        Console.WriteLine("commands: tap <id> | type <id> <text> | ime <id> | row <list id> <n> | back | home | push key=value... | broadcast <action> [key=value...] | quit");
+                        Console.WriteLine("commands: tap <id> | hold <id> <ms> | type <id> <text> | ime <id> | row <list id> <n> | back | home | push key=value... | broadcast <action> [key=value...] | quit");
                         break;
                 }
             }

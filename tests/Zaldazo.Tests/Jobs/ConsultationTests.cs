@@ -173,6 +173,42 @@ namespace Zaldazo.Tests.Jobs
         }
 
         [Fact]
+        public void A_voice_note_recorded_by_holding_the_record_button_goes_up_to_S3_and_reaches_the_doctor_in_the_chat()
+        {
+            var doctorSaw = new System.Collections.Concurrent.ConcurrentQueue<ChatMessageDto>();
+            var app = StartInChat(9131);
+            var doctor = Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+            doctor.Subscribe("consultation_9131", m => doctorSaw.Enqueue(Newtonsoft.Json.JsonConvert.DeserializeObject<ChatMessageDto>(Newtonsoft.Json.JsonConvert.SerializeObject(((System.Collections.IList)m)[0]))), _ => { }, _ => { });
+            try
+            {
+                // The user holds the record button for a second and a half, then lets go.
+                app.Hold("emojiButton", 1500);
+                for (var waited = 0; waited < 6000 && !doctorSaw.Any(m => m.ChatMessageType == MessageType.Audio); waited += 200)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    app.Wait(100);
+                }
+
+                var sent = doctorSaw.LastOrDefault(m => m.ChatMessageType == MessageType.Audio);
+                Assert.NotNull(sent);
+                var key = sent.RemoteMediaItemS3Url.Split(';').Last();
+                Assert.StartsWith("consultation_9131/", key);
+                // What went up is the recorder's file.
+                var recorded = new System.IO.DirectoryInfo(LorviRel.StorageUtils.TempDir).GetFiles("voice_temp_*.m4a").OrderBy(f => f.LastWriteTimeUtc).Last();
+                using (var http = new System.Net.Http.HttpClient())
+                {
+                    var uploaded = http.GetByteArrayAsync(AmazonS3Helper.GetAWSPublicImageUrl(key)).GetAwaiter().GetResult();
+                    Assert.NotEmpty(uploaded);
+                    Assert.Equal(System.IO.File.ReadAllBytes(recorded.FullName), uploaded);
+                }
+                var media = app.RowsOf((ListView)Screen.Find(app, "chat_list_view"))
+                    .Last(r => r.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")) != null);
+                Assert.Equal(app.Resources.IdOf("drawable", "ic_single_tick"), (media.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")).Drawable as ResourceDrawable)?.ResourceId);
+            }
+            finally { doctor.Unsubscribe("consultation_9131", _ => { }, _ => { }, _ => { }, _ => { }); app.Kill(); }
+        }
+
+        [Fact]
         public void Video_call_from_the_chat_toolbar_opens_the_call_screen_which_mutes_and_hangs_up()
         {
             var app = StartInChat(9131);
