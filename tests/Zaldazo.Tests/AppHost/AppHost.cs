@@ -61,6 +61,15 @@ namespace Zaldazo.Tests.AppHost
             return app;
         }
 
+        /// <summary>
+        /// On the walkthrough, picks English as a user does with its language toggle (the app starts in Arabic, or in the
+        /// language stored before; the toggle goes from Arabic to English and from any other language to Arabic).
+        /// </summary>
+        public static void PickEnglish(AppLauncher app)
+        {
+            for (int i = 0; i < 2 && !Zaldazo.Droid.Core.Globalization.isEnglish; i++) app.Tap("btnChangeLanguage");
+        }
+
         public void Dispose() { }
 
         sealed class LogSink : ILoggerProvider, ILogger
