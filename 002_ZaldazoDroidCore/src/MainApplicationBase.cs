@@ -64,6 +64,7 @@ namespace Zaldazo.Droid.Core
             App = this;
             GlobalContext = ApplicationContext;
             context = ApplicationContext;
+            Globalization.InitLocalization();
             PushNotificationReceived -= OnPushNotificationReceived;
             PushNotificationReceived += OnPushNotificationReceived;
             base.OnCreate();

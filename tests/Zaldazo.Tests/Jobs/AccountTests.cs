@@ -38,6 +38,7 @@ namespace Zaldazo.Tests.Jobs
                 AppPreferencesHelper.Put("UserId", "");
                 app = host.StartApp();
             }
+            Host.PickEnglish(app);
             app.Tap("btnGetStarted");
             app.TypeText("etMobileNo", number);
             app.Tap("btnSendVerificationPin");
@@ -148,6 +149,32 @@ namespace Zaldazo.Tests.Jobs
                 }
             }
             finally { app.Kill(); }
+        }
+
+        // The launcher keeps this process, and with it the app's statics: a real restart begins with no active language, so
+        // after Kill the test puts Globalization.ActiveLocaleId back as declared (""); the start must read the stored choice.
+        [Fact]
+        public void Language_chosen_in_settings_is_the_language_after_the_app_is_ended_and_started_again()
+        {
+            var app = OpenSettings(Layla);
+            try
+            {
+                app.Tap("arabicRow");
+                app.Kill();
+                Globalization.ActiveLocaleId = "";
+                app = host.StartApp();
+                Assert.Equal("HomeTabBarActivity", Activity(app));
+                Assert.Equal("ar", Globalization.ActiveLocaleId);
+                app.Row("tabs", 4);
+                app.Tap("rowSettings");
+                Assert.Equal(ViewStates.Visible, Find(app, "imgViewArabicSettingsCheckmark").Visibility);
+                Assert.Equal("\u0665\u0660 SAR", ((TextView)Find(app, "tvZaldazoCreditBalance")).Text);
+            }
+            finally
+            {
+                app.Kill();
+                AppPreferencesHelper.Put("UserOverridenAppleLanguages1", Globalization.EnglishLocaleId);
+            }
         }
 
         [Fact]

@@ -28,7 +28,7 @@ namespace Zaldazo.Tests.Jobs
                 app = host.StartApp();
             }
             // The walkthrough's language button: the user reads the app in English.
-            if (Zaldazo.Droid.Core.Globalization.isArabic) app.Tap("btnChangeLanguage");
+            Host.PickEnglish(app);
             app.Tap("btnGetStarted");
             app.Tap("tvSignin");
             app.TypeText("etPassword", password);

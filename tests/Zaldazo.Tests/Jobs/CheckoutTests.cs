@@ -27,7 +27,7 @@ namespace Zaldazo.Tests.Jobs
             }
             // The app starts in Arabic unless the user chose another language: the walkthrough's toggle picks English,
             // which the checks of prices and names below read.
-            if (Globalization.isArabic) app.Tap("btnChangeLanguage");
+            Host.PickEnglish(app);
             app.Tap("btnGetStarted");
             app.TypeText("etMobileNo", mobileDigits);
             app.Tap("btnSendVerificationPin");

@@ -34,6 +34,7 @@ namespace Zaldazo.Tests.Jobs
                 app.Kill();
                 app = host.StartApp();
             }
+            Host.PickEnglish(app);
             app.Tap("btnGetStarted");
             app.TypeText("etMobileNo", Omar);
             app.Tap("btnSendVerificationPin");

@@ -42,6 +42,7 @@ namespace Zaldazo.Tests.Jobs
                 app = host.StartApp();
             }
             Assert.Equal("ProductOnboardingCarouselActivity", Activity(app));
+            Host.PickEnglish(app);
             return app;
         }
 

@@ -30,6 +30,7 @@ namespace Zaldazo.Tests.Rules
                 AppPreferencesHelper.Put("UserId", "");
                 app = host.StartApp();
             }
+            Host.PickEnglish(app);
             app.Tap("btnGetStarted");
             app.TypeText("etMobileNo", number);
             app.Tap("btnSendVerificationPin");

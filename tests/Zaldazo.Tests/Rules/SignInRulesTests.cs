@@ -57,6 +57,7 @@ namespace Zaldazo.Tests.Rules
                 app = host.StartApp();
             }
             Assert.Equal("ProductOnboardingCarouselActivity", Activity(app));
+            Host.PickEnglish(app);
             return app;
         }
 
