@@ -241,11 +241,13 @@ namespace Java.Interop
         public JniInstanceFields InstanceFields { get; }
         public JniStaticFields StaticFields { get; }
 
-        internal unsafe void Record (string kind, string encodedMember, JniArgumentValue* parameters)
+        internal unsafe object?[] Record (string kind, string encodedMember, JniArgumentValue* parameters)
         {
             int dot = encodedMember.IndexOf ('.');
             string signature = dot < 0 ? "" : encodedMember.Substring (dot + 1);
-            JniCallLog.Add (JniPeerTypeName, kind, encodedMember, JniCallLog.Arguments (signature, parameters));
+            var arguments = JniCallLog.Arguments (signature, parameters);
+            JniCallLog.Add (JniPeerTypeName, kind, encodedMember, arguments);
+            return arguments;
         }
 
         public sealed class JniInstanceMethods
@@ -270,11 +272,15 @@ namespace Java.Interop
             internal static JniObjectReference Returned (string encodedMember) =>
                 new JniObjectReference (JniHandles.ReturnedObject (encodedMember.Substring (encodedMember.IndexOf ('.') + 1)), JniObjectReferenceType.Local);
 
-            unsafe void Call (string kind, string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
+            // A method a library stand-in gives Java code to (JavaCode) returns what that code returns.
+            internal static JniObjectReference Returned (JniPeerMembers members, string encodedMember, IJavaPeerable? self, object?[] arguments) =>
+                JavaCode.TryRun (members.JniPeerTypeName, encodedMember, self, arguments, out var result) ? new JniObjectReference (result, JniObjectReferenceType.Local) : Returned (encodedMember);
+
+            unsafe object?[] Call (string kind, string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
             {
                 if (self == null)
                     throw new ArgumentNullException (nameof (self));
-                members.Record (kind, encodedMember, parameters);
+                return members.Record (kind, encodedMember, parameters);
             }
 
             public unsafe void InvokeAbstractVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call ("abstract", encodedMember, self, parameters);
@@ -286,7 +292,7 @@ namespace Java.Interop
             public unsafe long InvokeAbstractInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("abstract", encodedMember, self, parameters); return default; }
             public unsafe float InvokeAbstractSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("abstract", encodedMember, self, parameters); return default; }
             public unsafe double InvokeAbstractDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("abstract", encodedMember, self, parameters); return default; }
-            public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("abstract", encodedMember, self, parameters); return Returned (encodedMember); }
+            public unsafe JniObjectReference InvokeAbstractObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Returned (members, encodedMember, self, Call ("abstract", encodedMember, self, parameters));
 
             public unsafe void InvokeVirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call ("virtual", encodedMember, self, parameters);
             public unsafe bool InvokeVirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return default; }
@@ -297,7 +303,7 @@ namespace Java.Interop
             public unsafe long InvokeVirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return default; }
             public unsafe float InvokeVirtualSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return default; }
             public unsafe double InvokeVirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return default; }
-            public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("virtual", encodedMember, self, parameters); return Returned (encodedMember); }
+            public unsafe JniObjectReference InvokeVirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Returned (members, encodedMember, self, Call ("virtual", encodedMember, self, parameters));
 
             public unsafe void InvokeNonvirtualVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Call ("nonvirtual", encodedMember, self, parameters);
             public unsafe bool InvokeNonvirtualBooleanMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return default; }
@@ -308,7 +314,7 @@ namespace Java.Interop
             public unsafe long InvokeNonvirtualInt64Method (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return default; }
             public unsafe float InvokeNonvirtualSingleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return default; }
             public unsafe double InvokeNonvirtualDoubleMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return default; }
-            public unsafe JniObjectReference InvokeNonvirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) { Call ("nonvirtual", encodedMember, self, parameters); return Returned (encodedMember); }
+            public unsafe JniObjectReference InvokeNonvirtualObjectMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) => Returned (members, encodedMember, self, Call ("nonvirtual", encodedMember, self, parameters));
         }
 
         public sealed class JniStaticMethods
@@ -317,7 +323,7 @@ namespace Java.Interop
 
             internal JniStaticMethods (JniPeerMembers members) { this.members = members; }
 
-            unsafe void Call (string encodedMember, JniArgumentValue* parameters) => members.Record ("static", encodedMember, parameters);
+            unsafe object?[] Call (string encodedMember, JniArgumentValue* parameters) => members.Record ("static", encodedMember, parameters);
 
             public unsafe void InvokeVoidMethod (string encodedMember, JniArgumentValue* parameters) => Call (encodedMember, parameters);
             public unsafe bool InvokeBooleanMethod (string encodedMember, JniArgumentValue* parameters) { Call (encodedMember, parameters); return default; }
@@ -328,7 +334,7 @@ namespace Java.Interop
             public unsafe long InvokeInt64Method (string encodedMember, JniArgumentValue* parameters) { Call (encodedMember, parameters); return default; }
             public unsafe float InvokeSingleMethod (string encodedMember, JniArgumentValue* parameters) { Call (encodedMember, parameters); return default; }
             public unsafe double InvokeDoubleMethod (string encodedMember, JniArgumentValue* parameters) { Call (encodedMember, parameters); return default; }
-            public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) { Call (encodedMember, parameters); return JniInstanceMethods.Returned (encodedMember); }
+            public unsafe JniObjectReference InvokeObjectMethod (string encodedMember, JniArgumentValue* parameters) => JniInstanceMethods.Returned (members, encodedMember, null, Call (encodedMember, parameters));
         }
 
         public sealed class JniInstanceFields

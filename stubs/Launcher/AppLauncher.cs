@@ -447,6 +447,9 @@ namespace Zaldazo.Launcher
         {
             var type = ResolveComponent(intent, typeof(Activity));
             var caller = source as Activity;
+            // A library's own activity bound from its Java code (its binding does not generate a Java wrapper) runs
+            // Java code that is not here: it answers as another app would.
+            if (type != null && (type.GetCustomAttribute<RegisterAttribute>(false)?.DoNotGenerateAcw ?? false)) type = null;
             if (type == null)
             {
                 // Another app would answer (browser, dialer, chooser); none is here. A result request comes back with

@@ -174,6 +174,47 @@ namespace Zaldazo.Tests.Jobs
         }
 
         [Fact]
+        public void A_gallery_picture_picked_in_the_image_picker_and_sent_from_its_preview_goes_up_to_S3_and_reaches_the_doctor_in_the_chat()
+        {
+            var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "rash-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".png");
+            // A PNG header (4x3) and bytes of this run.
+            var bytes = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 4, 0, 0, 0, 3, 8, 2, 0, 0, 0 }.Concat(Guid.NewGuid().ToByteArray()).ToArray();
+            System.IO.File.WriteAllBytes(file, bytes);
+            var doctorSaw = new System.Collections.Concurrent.ConcurrentQueue<ChatMessageDto>();
+            var app = StartInChat(9131);
+            var doctor = Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+            doctor.Subscribe("consultation_9131", m => doctorSaw.Enqueue(Newtonsoft.Json.JsonConvert.DeserializeObject<ChatMessageDto>(Newtonsoft.Json.JsonConvert.SerializeObject(((System.Collections.IList)m)[0]))), _ => { }, _ => { });
+            try
+            {
+                // In the image picker library's own screen the user picks the file.
+                app.OutsideAnswer = intent => new Android.Content.Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(file)));
+                Android.Views.View recordView = Screen.Find(app, "chat_list_view");
+                while (!(recordView is Xamarin.Android.ChatInputView.Lib.AudioRecordView.AudioRecordView)) recordView = (Android.Views.View)recordView.Parent;
+                var options = (LinearLayout)((LinearLayout)recordView).GetChildAt(1);
+                app.Step(() => ((LinearLayout)((LinearLayout)recordView).GetChildAt(2)).GetChildAt(0).PerformClick());
+                app.Step(() => Enumerable.Range(0, options.ChildCount).Select(options.GetChildAt).OfType<TextView>().Single(t => t.Text == "Gallery").PerformClick());
+                Assert.Contains(app.OutsideIntents, i => i.Component?.ClassName == "com.renbelio.imagepicker.features.ImagePickerActivity");
+                Assert.Equal("MediaPreviewActivity", Activity(app));
+                app.Tap("done_btn");
+                for (var waited = 0; waited < 5000 && !doctorSaw.Any(m => m.ChatMessageType == MessageType.Photo); waited += 200)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    app.Wait(100);
+                }
+
+                var sent = doctorSaw.LastOrDefault(m => m.ChatMessageType == MessageType.Photo);
+                Assert.NotNull(sent);
+                var key = sent.RemoteMediaItemS3Url.Split(';').Last();
+                using (var http = new System.Net.Http.HttpClient())
+                    Assert.Equal(bytes, http.GetByteArrayAsync(AmazonS3Helper.GetAWSPublicImageUrl(key)).GetAwaiter().GetResult());
+                var media = app.RowsOf((ListView)Screen.Find(app, "chat_list_view"))
+                    .Last(r => r.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewItemMedia")) != null);
+                Assert.Equal(app.Resources.IdOf("drawable", "ic_single_tick"), (media.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")).Drawable as ResourceDrawable)?.ResourceId);
+            }
+            finally { doctor.Unsubscribe("consultation_9131", _ => { }, _ => { }, _ => { }, _ => { }); app.Kill(); System.IO.File.Delete(file); }
+        }
+
+        [Fact]
         public void A_voice_note_recorded_by_holding_the_record_button_goes_up_to_S3_and_reaches_the_doctor_in_the_chat()
         {
             var doctorSaw = new System.Collections.Concurrent.ConcurrentQueue<ChatMessageDto>();
