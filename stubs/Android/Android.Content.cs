@@ -424,7 +424,10 @@ namespace Android.Content
         public virtual Context ApplicationContext => Application.Instance ?? this;
         public virtual ApplicationInfo ApplicationInfo => new ApplicationInfo { PackageName = PackageName, DataDir = AppDataRoot };
         public virtual string PackageName => Application.AppPackageName;
-        public virtual Resources Resources => Resources.System;
+        private Resources appResources;
+        /// <summary>The app's resources: the application's own copy of the system configuration, which the app may change while the device's stays.</summary>
+        public virtual Resources Resources => Android.App.Application.Instance != null && Android.App.Application.Instance != this ? Android.App.Application.Instance.Resources
+            : appResources ?? (appResources = new Resources(Resources.System.Assets, Resources.System.DisplayMetrics, new Configuration(Resources.System.Configuration)));
         public virtual Resources.Theme Theme => Resources.NewTheme();
         public virtual AssetManager Assets => Resources.Assets;
         public virtual ContentResolver ContentResolver => ContentResolver.Instance;
