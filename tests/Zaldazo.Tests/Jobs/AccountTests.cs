@@ -29,28 +29,16 @@ namespace Zaldazo.Tests.Jobs
         static View Find(AppLauncher app, string id) => Screen.Find(app, id);
 
         // Signed out, then the walkthrough → mobile number → texted code → home tabs → the Account tab.
-        AppLauncher SignInToAccountTab(string number)
+        internal static AppLauncher SignInToAccountTab(Host host, string number)
         {
-            var app = host.StartApp();
-            if (Activity(app) != "ProductOnboardingCarouselActivity")
-            {
-                app.Kill();
-                AppPreferencesHelper.Put("UserId", "");
-                app = host.StartApp();
-            }
-            Host.PickEnglish(app);
-            app.Tap("btnGetStarted");
-            app.TypeText("etMobileNo", number);
-            app.Tap("btnSendVerificationPin");
-            app.TypeText("pinEntry", host.LastCode(number));
-            Assert.Equal("HomeTabBarActivity", Activity(app));
+            var app = CheckoutTests.SignedIn(host, number);
             app.Row("tabs", 4);
             return app;
         }
 
         AppLauncher OpenSettings(string number)
         {
-            var app = SignInToAccountTab(number);
+            var app = SignInToAccountTab(host, number);
             app.Tap("rowSettings");
             Assert.Equal("SettingsActivity", Activity(app));
             return app;
@@ -59,7 +47,7 @@ namespace Zaldazo.Tests.Jobs
         [Fact]
         public void Account_tab_shows_the_user_and_settings_rows_open_their_screens()
         {
-            var app = SignInToAccountTab(Layla);
+            var app = SignInToAccountTab(host, Layla);
             try
             {
                 Assert.Equal("+966500001501", ((TextView)Find(app, "tvUserMobile")).Text);
@@ -266,7 +254,7 @@ namespace Zaldazo.Tests.Jobs
         [Fact]
         public void Profile_edit_refuses_an_empty_first_name_then_saves_name_birth_date_and_gender()
         {
-            var app = SignInToAccountTab(Layla);
+            var app = SignInToAccountTab(host, Layla);
             try
             {
                 app.Tap("rowEditProfile");

@@ -40,11 +40,7 @@ namespace Zaldazo.Tests.Jobs
         }
 
         /// <summary>Ends the app and clears its data, so that later tests start as a first install.</summary>
-        internal static void Close(AppLauncher app)
-        {
-            if (app.Application != null) Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(app.Application).Edit().Clear().Commit();
-            app.Kill();
-        }
+        internal static void Close(AppLauncher app) => CheckoutTests.Close(app);
 
         internal static Intent View(string uri)
         {

@@ -26,20 +26,7 @@ namespace Zaldazo.Tests.Jobs
         // Signed in as Omar by mobile number and the texted code, then on the consultations tab.
         AppLauncher StartOnConsultations()
         {
-            var app = host.StartApp();
-            if (Activity(app) != "ProductOnboardingCarouselActivity")
-            {
-                // Another test's user is stored: sign out as the account screen does, then start again.
-                AppPreferencesHelper.Put("UserId", "");
-                app.Kill();
-                app = host.StartApp();
-            }
-            Host.PickEnglish(app);
-            app.Tap("btnGetStarted");
-            app.TypeText("etMobileNo", Omar);
-            app.Tap("btnSendVerificationPin");
-            app.TypeText("pinEntry", host.LastCode(Omar));
-            Assert.Equal("HomeTabBarActivity", Activity(app));
+            var app = CheckoutTests.SignedIn(host, Omar);
             app.Row("tabs", 2);
             app.Wait(300);
             return app;

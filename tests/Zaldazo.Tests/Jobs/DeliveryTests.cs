@@ -25,23 +25,7 @@ namespace Zaldazo.Tests.Jobs
         /// Huda signs in as a user does (walkthrough, mobile number, the texted code) and is on the home tabs; an earlier
         /// test's stored sign-in is dropped first (the app's data cleared, as Settings > Clear data does).
         /// </summary>
-        internal static AppLauncher SignedIn(Host host, string mobileDigits = MobileDigits)
-        {
-            var app = host.StartApp();
-            if (app.CurrentActivity.GetType().Name != "ProductOnboardingCarouselActivity")
-            {
-                Android.Preferences.PreferenceManager.GetDefaultSharedPreferences(app.Application).Edit().Clear().Commit();
-                app.Kill();
-                app = host.StartApp();
-            }
-            Host.PickEnglish(app);
-            app.Tap("btnGetStarted");
-            app.TypeText("etMobileNo", mobileDigits);
-            app.Tap("btnSendVerificationPin");
-            app.TypeText("pinEntry", host.LastCode(mobileDigits));
-            Assert.Equal("HomeTabBarActivity", app.CurrentActivity.GetType().Name);
-            return app;
-        }
+        internal static AppLauncher SignedIn(Host host, string mobileDigits = MobileDigits) => CheckoutTests.SignedIn(host, mobileDigits);
 
         /// <summary>Huda signed in earlier and the app's process has ended, so the next start finds her stored sign-in.</summary>
         internal static void SignIn(Host host, string mobileDigits = MobileDigits) => SignedIn(host, mobileDigits).Kill();

@@ -33,8 +33,13 @@ namespace Zaldazo.Tests.Jobs
         // The app as a user finds it before signing in: no stored user (what a sign-in left is dropped, as a sign-out does).
         AppLauncher StartSignedOut()
         {
-            var app = host.StartApp();
             started = true;
+            return StartSignedOut(host);
+        }
+
+        internal static AppLauncher StartSignedOut(Host host)
+        {
+            var app = host.StartApp();
             if (Activity(app) != "ProductOnboardingCarouselActivity")
             {
                 app.Kill();

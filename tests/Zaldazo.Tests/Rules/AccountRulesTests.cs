@@ -21,23 +21,7 @@ namespace Zaldazo.Tests.Rules
 
         static string Activity(AppLauncher app) => app.CurrentActivity?.GetType().Name;
 
-        AppLauncher SignInToAccountTab(string number)
-        {
-            var app = host.StartApp();
-            if (Activity(app) != "ProductOnboardingCarouselActivity")
-            {
-                app.Kill();
-                AppPreferencesHelper.Put("UserId", "");
-                app = host.StartApp();
-            }
-            Host.PickEnglish(app);
-            app.Tap("btnGetStarted");
-            app.TypeText("etMobileNo", number);
-            app.Tap("btnSendVerificationPin");
-            app.TypeText("pinEntry", host.LastCode(number));
-            app.Row("tabs", 4);
-            return app;
-        }
+        AppLauncher SignInToAccountTab(string number) => Jobs.AccountTests.SignInToAccountTab(host, number);
 
         // The active language returns early (the screen is not recreated); another language recreates it.
         [Fact]

@@ -48,17 +48,8 @@ namespace Zaldazo.Tests.Rules
 
         AppLauncher StartSignedOut()
         {
-            var app = host.StartApp();
             started = true;
-            if (Activity(app) != "ProductOnboardingCarouselActivity")
-            {
-                app.Kill();
-                AppPreferencesHelper.Put("UserId", "");
-                app = host.StartApp();
-            }
-            Assert.Equal("ProductOnboardingCarouselActivity", Activity(app));
-            Host.PickEnglish(app);
-            return app;
+            return Jobs.SignInTests.StartSignedOut(host);
         }
 
         // "Login" (a known number) marks the number as existing: the code step's help link opens password sign-in by
