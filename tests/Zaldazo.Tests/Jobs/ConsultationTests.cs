@@ -65,6 +65,62 @@ namespace Zaldazo.Tests.Jobs
                 new ChatMessageDto { ChatMessageType = MessageType.Text, SenderId = "101", ReceiverId = "513", SenderDisplayName = "Dr. Sami Haddad", MessageText = text, CreationDate = DateTime.UtcNow },
                 _ => { }, _ => { });
 
+        /// <summary>
+        /// The doctor, on another device, following consultation 9131's channel (subscribe once the app runs: ending an app
+        /// ends this process's subscriptions).
+        /// </summary>
+        sealed class Doctor
+        {
+            readonly PubNubMessaging.Core.Pubnub pubnub = Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+            readonly System.Collections.Concurrent.ConcurrentQueue<ChatMessageDto> received = new System.Collections.Concurrent.ConcurrentQueue<ChatMessageDto>();
+
+            public Doctor() => pubnub.Subscribe("consultation_9131", m => received.Enqueue(Newtonsoft.Json.JsonConvert.DeserializeObject<ChatMessageDto>(Newtonsoft.Json.JsonConvert.SerializeObject(((System.Collections.IList)m)[0]))), _ => { }, _ => { });
+
+            /// <summary>The last message of this type the doctor received, waiting up to ms for one (the chat waits a second before each upload).</summary>
+            public ChatMessageDto Received(AppLauncher app, MessageType type, int ms)
+            {
+                for (var waited = 0; waited < ms && !received.Any(m => m.ChatMessageType == type); waited += 200)
+                {
+                    System.Threading.Thread.Sleep(200);
+                    app.Wait(100);
+                }
+                var sent = received.LastOrDefault(m => m.ChatMessageType == type);
+                Assert.NotNull(sent);
+                return sent;
+            }
+
+            public void Leave() => pubnub.Unsubscribe("consultation_9131", _ => { }, _ => { }, _ => { }, _ => { });
+        }
+
+        // The bucket's object under a sent message's published key (";<key>"), as the doctor's side reads it back.
+        static string KeyOf(ChatMessageDto sent) => sent.RemoteMediaItemS3Url.Split(';').Last();
+        static byte[] FromBucket(string key)
+        {
+            using (var http = new System.Net.Http.HttpClient())
+                return http.GetByteArrayAsync(AmazonS3Helper.GetAWSPublicImageUrl(key)).GetAwaiter().GetResult();
+        }
+
+        // The message bar's attachment button, then an option on the panel it opens (views without ids).
+        static void PickAttachmentOption(AppLauncher app, string option)
+        {
+            Android.Views.View recordView = Screen.Find(app, "chat_list_view");
+            while (!(recordView is Xamarin.Android.ChatInputView.Lib.AudioRecordView.AudioRecordView)) recordView = (Android.Views.View)recordView.Parent;
+            var options = (LinearLayout)((LinearLayout)recordView).GetChildAt(1);
+            var attach = ((LinearLayout)((LinearLayout)recordView).GetChildAt(2)).GetChildAt(0);
+            app.Step(() => attach.PerformClick());
+            var item = Enumerable.Range(0, options.ChildCount).Select(options.GetChildAt).OfType<TextView>().Single(t => t.Text == option);
+            Assert.True(item.IsShown);
+            app.Step(() => item.PerformClick());
+        }
+
+        // The delivery state icon of the last chat row holding this view: the sent tick once the message went out.
+        static void AssertLastRowSent(AppLauncher app, string rowViewId)
+        {
+            var row = app.RowsOf((ListView)Screen.Find(app, "chat_list_view"))
+                .Last(r => r.FindViewById<ImageView>(app.Resources.IdOf("id", rowViewId)) != null);
+            Assert.Equal(app.Resources.IdOf("drawable", "ic_single_tick"), (row.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")).Drawable as ResourceDrawable)?.ResourceId);
+        }
+
         [Fact]
         public void Consultations_tab_lists_the_users_consultations_and_a_row_opens_its_chat()
         {
@@ -120,44 +176,20 @@ namespace Zaldazo.Tests.Jobs
             var file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "lab-report-" + Guid.NewGuid().ToString("N").Substring(0, 6) + ".pdf");
             var bytes = System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n% lab report " + Guid.NewGuid() + "\n%%EOF\n");
             System.IO.File.WriteAllBytes(file, bytes);
-            var doctorSaw = new System.Collections.Concurrent.ConcurrentQueue<ChatMessageDto>();
             var app = StartInChat(9131);
-            // The doctor, on another device, follows the channel (subscribed once the app runs: ending an app
-            // ends this process's subscriptions).
-            var doctor = Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
-            doctor.Subscribe("consultation_9131", m => doctorSaw.Enqueue(Newtonsoft.Json.JsonConvert.DeserializeObject<ChatMessageDto>(Newtonsoft.Json.JsonConvert.SerializeObject(((System.Collections.IList)m)[0]))), _ => { }, _ => { });
+            var doctor = new Doctor();
             try
             {
                 // In the system's document picker the user picks the file.
                 app.OutsideAnswer = intent => new Android.Content.Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(file)));
-                // The message bar's attachment button, then "Document" on the panel it opens (views without ids).
-                Android.Views.View recordView = Screen.Find(app, "chat_list_view");
-                while (!(recordView is Xamarin.Android.ChatInputView.Lib.AudioRecordView.AudioRecordView)) recordView = (Android.Views.View)recordView.Parent;
-                var options = (LinearLayout)((LinearLayout)recordView).GetChildAt(1);
-                var attach = ((LinearLayout)((LinearLayout)recordView).GetChildAt(2)).GetChildAt(0);
-                app.Step(() => attach.PerformClick());
-                var document = Enumerable.Range(0, options.ChildCount).Select(options.GetChildAt).OfType<TextView>().Single(t => t.Text == "Document");
-                Assert.True(document.IsShown);
-                app.Step(() => document.PerformClick());
-                // The chat waits a second before each upload.
-                for (var waited = 0; waited < 5000 && !doctorSaw.Any(m => m.ChatMessageType == MessageType.Pdf); waited += 200)
-                {
-                    System.Threading.Thread.Sleep(200);
-                    app.Wait(100);
-                }
+                PickAttachmentOption(app, "Document");
 
-                var sent = doctorSaw.LastOrDefault(m => m.ChatMessageType == MessageType.Pdf);
-                Assert.NotNull(sent);
-                // The doctor's side reads the file back from the bucket by the published key (";<key>").
-                var key = sent.RemoteMediaItemS3Url.Split(';').Last();
+                var key = KeyOf(doctor.Received(app, MessageType.Pdf, 5000));
                 Assert.StartsWith("consultation_9131/", key);
-                using (var http = new System.Net.Http.HttpClient())
-                    Assert.Equal(bytes, http.GetByteArrayAsync(AmazonS3Helper.GetAWSPublicImageUrl(key)).GetAwaiter().GetResult());
-                var media = app.RowsOf((ListView)Screen.Find(app, "chat_list_view"))
-                    .Last(r => r.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewItemMedia")) != null);
-                Assert.Equal(app.Resources.IdOf("drawable", "ic_single_tick"), (media.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")).Drawable as ResourceDrawable)?.ResourceId);
+                Assert.Equal(bytes, FromBucket(key));
+                AssertLastRowSent(app, "ImgViewItemMedia");
             }
-            finally { doctor.Unsubscribe("consultation_9131", _ => { }, _ => { }, _ => { }, _ => { }); app.Kill(); System.IO.File.Delete(file); }
+            finally { doctor.Leave(); app.Kill(); System.IO.File.Delete(file); }
         }
 
         [Fact]
@@ -167,74 +199,43 @@ namespace Zaldazo.Tests.Jobs
             // A PNG header (4x3) and bytes of this run.
             var bytes = new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 4, 0, 0, 0, 3, 8, 2, 0, 0, 0 }.Concat(Guid.NewGuid().ToByteArray()).ToArray();
             System.IO.File.WriteAllBytes(file, bytes);
-            var doctorSaw = new System.Collections.Concurrent.ConcurrentQueue<ChatMessageDto>();
             var app = StartInChat(9131);
-            var doctor = Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
-            doctor.Subscribe("consultation_9131", m => doctorSaw.Enqueue(Newtonsoft.Json.JsonConvert.DeserializeObject<ChatMessageDto>(Newtonsoft.Json.JsonConvert.SerializeObject(((System.Collections.IList)m)[0]))), _ => { }, _ => { });
+            var doctor = new Doctor();
             try
             {
                 // In the image picker library's own screen the user picks the file.
                 app.OutsideAnswer = intent => new Android.Content.Intent().SetData(Android.Net.Uri.FromFile(new Java.IO.File(file)));
-                Android.Views.View recordView = Screen.Find(app, "chat_list_view");
-                while (!(recordView is Xamarin.Android.ChatInputView.Lib.AudioRecordView.AudioRecordView)) recordView = (Android.Views.View)recordView.Parent;
-                var options = (LinearLayout)((LinearLayout)recordView).GetChildAt(1);
-                app.Step(() => ((LinearLayout)((LinearLayout)recordView).GetChildAt(2)).GetChildAt(0).PerformClick());
-                app.Step(() => Enumerable.Range(0, options.ChildCount).Select(options.GetChildAt).OfType<TextView>().Single(t => t.Text == "Gallery").PerformClick());
+                PickAttachmentOption(app, "Gallery");
                 Assert.Contains(app.OutsideIntents, i => i.Component?.ClassName == "com.renbelio.imagepicker.features.ImagePickerActivity");
                 Assert.Equal("MediaPreviewActivity", Activity(app));
                 app.Tap("done_btn");
-                for (var waited = 0; waited < 5000 && !doctorSaw.Any(m => m.ChatMessageType == MessageType.Photo); waited += 200)
-                {
-                    System.Threading.Thread.Sleep(200);
-                    app.Wait(100);
-                }
 
-                var sent = doctorSaw.LastOrDefault(m => m.ChatMessageType == MessageType.Photo);
-                Assert.NotNull(sent);
-                var key = sent.RemoteMediaItemS3Url.Split(';').Last();
-                using (var http = new System.Net.Http.HttpClient())
-                    Assert.Equal(bytes, http.GetByteArrayAsync(AmazonS3Helper.GetAWSPublicImageUrl(key)).GetAwaiter().GetResult());
-                var media = app.RowsOf((ListView)Screen.Find(app, "chat_list_view"))
-                    .Last(r => r.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewItemMedia")) != null);
-                Assert.Equal(app.Resources.IdOf("drawable", "ic_single_tick"), (media.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")).Drawable as ResourceDrawable)?.ResourceId);
+                Assert.Equal(bytes, FromBucket(KeyOf(doctor.Received(app, MessageType.Photo, 5000))));
+                AssertLastRowSent(app, "ImgViewItemMedia");
             }
-            finally { doctor.Unsubscribe("consultation_9131", _ => { }, _ => { }, _ => { }, _ => { }); app.Kill(); System.IO.File.Delete(file); }
+            finally { doctor.Leave(); app.Kill(); System.IO.File.Delete(file); }
         }
 
         [Fact]
         public void A_voice_note_recorded_by_holding_the_record_button_goes_up_to_S3_and_reaches_the_doctor_in_the_chat()
         {
-            var doctorSaw = new System.Collections.Concurrent.ConcurrentQueue<ChatMessageDto>();
             var app = StartInChat(9131);
-            var doctor = Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
-            doctor.Subscribe("consultation_9131", m => doctorSaw.Enqueue(Newtonsoft.Json.JsonConvert.DeserializeObject<ChatMessageDto>(Newtonsoft.Json.JsonConvert.SerializeObject(((System.Collections.IList)m)[0]))), _ => { }, _ => { });
+            var doctor = new Doctor();
             try
             {
                 // The user holds the record button for a second and a half, then lets go.
                 app.Hold("emojiButton", 1500);
-                for (var waited = 0; waited < 6000 && !doctorSaw.Any(m => m.ChatMessageType == MessageType.Audio); waited += 200)
-                {
-                    System.Threading.Thread.Sleep(200);
-                    app.Wait(100);
-                }
 
-                var sent = doctorSaw.LastOrDefault(m => m.ChatMessageType == MessageType.Audio);
-                Assert.NotNull(sent);
-                var key = sent.RemoteMediaItemS3Url.Split(';').Last();
+                var key = KeyOf(doctor.Received(app, MessageType.Audio, 6000));
                 Assert.StartsWith("consultation_9131/", key);
                 // What went up is the recorder's file.
                 var recorded = new System.IO.DirectoryInfo(LorviRel.StorageUtils.TempDir).GetFiles("voice_temp_*.m4a").OrderBy(f => f.LastWriteTimeUtc).Last();
-                using (var http = new System.Net.Http.HttpClient())
-                {
-                    var uploaded = http.GetByteArrayAsync(AmazonS3Helper.GetAWSPublicImageUrl(key)).GetAwaiter().GetResult();
-                    Assert.NotEmpty(uploaded);
-                    Assert.Equal(System.IO.File.ReadAllBytes(recorded.FullName), uploaded);
-                }
-                var media = app.RowsOf((ListView)Screen.Find(app, "chat_list_view"))
-                    .Last(r => r.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")) != null);
-                Assert.Equal(app.Resources.IdOf("drawable", "ic_single_tick"), (media.FindViewById<ImageView>(app.Resources.IdOf("id", "ImgViewMessageStatus")).Drawable as ResourceDrawable)?.ResourceId);
+                var uploaded = FromBucket(key);
+                Assert.NotEmpty(uploaded);
+                Assert.Equal(System.IO.File.ReadAllBytes(recorded.FullName), uploaded);
+                AssertLastRowSent(app, "ImgViewMessageStatus");
             }
-            finally { doctor.Unsubscribe("consultation_9131", _ => { }, _ => { }, _ => { }, _ => { }); app.Kill(); }
+            finally { doctor.Leave(); app.Kill(); }
         }
 
         [Fact]
