@@ -46,7 +46,7 @@ namespace Zaldazo.Droid.Core
                         BLL.Notify(this.ReceiverId, string.Format(Globalization.LocalizedString("ConsultationFinishedAndTerminatedNotificationMsg"), senderDisplayName), "Chat", ViewModel.ConsultationId.ToString()).Error(ex =>
                         {
                             Logger.LogException(ex);
-                        }, taskOptions: System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted | System.Threading.Tasks.TaskContinuationOptions.ExecuteSynchronously);
+                        }, runSynchronously: true);
                         // SendPush is false because the other party was already notified by the
                         // Notify call above. The event is published only after the server accepted
                         // the Terminated state.
@@ -62,12 +62,12 @@ namespace Zaldazo.Droid.Core
                         DialogHelper.ShowErrorAlert(this, null,
                         Logger.HandleExceptionAndGetErrorMsg(exInner));
                     }
-                }, taskOptions: System.Threading.Tasks.TaskContinuationOptions.OnlyOnRanToCompletion | System.Threading.Tasks.TaskContinuationOptions.ExecuteSynchronously)
+                }, runSynchronously: true)
                 .Error(ex =>
                 {
                     DialogHelper.ShowErrorAlert(this, null,
                         Logger.HandleExceptionAndGetErrorMsg(ex));
-                }, taskOptions: System.Threading.Tasks.TaskContinuationOptions.OnlyOnFaulted | System.Threading.Tasks.TaskContinuationOptions.ExecuteSynchronously);
+                }, runSynchronously: true);
             }, null, null);
         }
 

@@ -79,6 +79,14 @@ namespace Zaldazo.Droid.Core
         }
 
         /// <summary>
+        /// LogException with the caller's custom parameters as the tracked attributes.
+        /// </summary>
+        public static void LogException(Exception ex, IDictionary<string, string> customParams, [CallerMemberName]string memberName = "", [CallerFilePath]string sourceFilePath = "", [CallerLineNumber]int sourceLineNumber = 0)
+        {
+            LogException(ex, customParams == null ? null : new Dictionary<string, string>(customParams), memberName, sourceFilePath, sourceLineNumber);
+        }
+
+        /// <summary>
         /// Logs first, then maps the exception to a user-facing message.
         /// </summary>
         public static string HandleExceptionAndGetErrorMsg(this Exception ex, Dictionary<string, string> attributes = null

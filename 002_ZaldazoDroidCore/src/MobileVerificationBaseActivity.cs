@@ -201,7 +201,7 @@ namespace Zaldazo.Droid.Core
                     return;
                 }
                 MobileNumber = dialCode + mobileNumer;
-                MobileNumber = ValidationHelper.NormalizeMobileNumber(MobileNumber);
+                MobileNumber = ValidationHelper.NormalizeMobileNumber(MobileNumber, throwExceptionIfInvalid: true);
 
                 ProgressDialog dialog = ProgressHud.Show(this, null, Globalization.LocalizedString(Resource.String.Loading), true);
 

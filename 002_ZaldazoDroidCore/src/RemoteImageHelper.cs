@@ -56,6 +56,31 @@ namespace Zaldazo.Droid.Core
             }
         }
 
+        /// <summary>
+        /// Loads urlString into target as it is (no crop); loadFromCacheOnly shows only an image
+        /// already downloaded, else the placeholder stays; enableFade false shows it without fading in.
+        /// </summary>
+        public static void Display(Context @this, string urlString, ImageView target, int placeholder, bool loadFromCacheOnly, bool enableFade, int? error = null)
+        {
+            try
+            {
+                if (target == null)
+                    return;
+                RequestCreator requestBuilder = Picasso.With(@this).Load(string.IsNullOrEmpty(urlString) ? null : urlString).Placeholder(placeholder);
+                if (error.HasValue)
+                    requestBuilder = requestBuilder.Error(error.Value);
+                if (loadFromCacheOnly)
+                    requestBuilder = requestBuilder.NetworkPolicy(NetworkPolicy.Offline);
+                if (!enableFade)
+                    requestBuilder = requestBuilder.NoFade();
+                requestBuilder.Into(target);
+            }
+            catch (Exception ex)
+            {
+                Logger.LogException(ex);
+            }
+        }
+
         public static async void DisplayFromPath(Context context, string path, ImageView view, int placeHolderImage = -1, Action<ImageView> completionBlock = null, bool transform = true, bool fullscreen = false)
         {
             try

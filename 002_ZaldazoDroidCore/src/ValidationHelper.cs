@@ -11,7 +11,7 @@ namespace Zaldazo.Droid.Core
               /// <summary>
               /// create a function to Normalize mobile
               /// </summary>
-              public static string NormalizeMobileNumber(this string enteredMobile, bool startWithPlus = false, bool startWithoutZero = true)
+              public static string NormalizeMobileNumber(this string enteredMobile, bool startWithPlus = false, bool startWithoutZero = true, bool throwExceptionIfInvalid = false)
               {
                      // A null input throws inside the try below; the catch logs it and the method
                      // returns null unchanged.
@@ -34,6 +34,9 @@ namespace Zaldazo.Droid.Core
                      {
                             Logger.LogException(ex);
                      }
+
+                     if (throwExceptionIfInvalid && !checkIsMobileNumber(_NormalizedMobile))
+                            throw new FormatException(Globalization.LocalizedString("InvalidMobileNumberFormat"));
 
                      return _NormalizedMobile;
               }

@@ -72,8 +72,9 @@ namespace Zaldazo.Droid.Core
             set {
                 _callerProfilePic = value;
                 RunOnUiThread(() => {
-                    // The caller's picture, with the placeholder shown while nothing is available.
-                    RemoteImageHelper.Display(this, _callerProfilePic, imgUserProfile, Resource.Drawable.profileempty);
+                    // Only cached images are shown, with the placeholder used while nothing is
+                    // available.
+                    RemoteImageHelper.Display(@this: this, urlString: _callerProfilePic, target: imgUserProfile, placeholder: Resource.Drawable.profileempty, error: null, loadFromCacheOnly: true, enableFade: false);
                 });
 
             }

@@ -1,5 +1,6 @@
 // Stand-in for the Square.Picasso binding: the image loader. A request keeps its source, placeholder and
-// options, and Into(ImageView) records the requested source on the view (no download or decoding).
+// options, and Into(ImageView) records the requested source on the view (no download or decoding); a source
+// shown once is cached, and an Offline request for one not cached shows the placeholder.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -29,6 +30,9 @@ namespace Square.Picasso
                 singleton = new Picasso(context.ApplicationContext ?? context);
             return singleton;
         }
+
+        /// <summary>Sources loaded into a view before; an Offline request shows only these.</summary>
+        internal readonly HashSet<string> Cache = new HashSet<string>();
 
         public RequestCreator Load(string path)
         {
@@ -62,6 +66,15 @@ namespace Square.Picasso
         string Key();
     }
 
+    /// <summary>How a request may use the network: Offline reads the cache only.</summary>
+    [Flags]
+    public enum NetworkPolicy
+    {
+        NoCache = 1,
+        NoStore = 2,
+        Offline = 4,
+    }
+
     public class RequestCreator : Java.Lang.Object
     {
         readonly Picasso picasso;
@@ -72,6 +85,7 @@ namespace Square.Picasso
         bool deferred;
         bool centerCrop;
         bool centerInside;
+        bool offline;
         readonly List<ITransformation> transformations = new List<ITransformation>();
 
         internal RequestCreator(Picasso picasso, global::Android.Net.Uri uri, int resourceId)
@@ -94,6 +108,20 @@ namespace Square.Picasso
             if (errorResId == 0)
                 throw new ArgumentException("Error image resource invalid.");
             this.errorResId = errorResId;
+            return this;
+        }
+
+        public RequestCreator NetworkPolicy(NetworkPolicy policy, params NetworkPolicy[] additional)
+        {
+            offline |= policy.HasFlag(Square.Picasso.NetworkPolicy.Offline);
+            foreach (var p in additional)
+                offline |= p.HasFlag(Square.Picasso.NetworkPolicy.Offline);
+            return this;
+        }
+
+        /// <summary>Shows the image without fading in (the stand-in draws no animation either way).</summary>
+        public RequestCreator NoFade()
+        {
             return this;
         }
 
@@ -139,7 +167,7 @@ namespace Square.Picasso
             if (target == null)
                 throw new ArgumentException("Target must not be null.");
 
-            if (uri == null && resourceId == 0)
+            if ((uri == null && resourceId == 0) || (offline && uri != null && !picasso.Cache.Contains(uri.ToString())))
             {
                 if (placeholderResId != 0)
                     target.SetImageResource(placeholderResId);
@@ -151,7 +179,10 @@ namespace Square.Picasso
             if (resourceId != 0)
                 target.SetImageResource(resourceId);
             else
+            {
                 target.SetImageURI(uri);
+                picasso.Cache.Add(uri.ToString());
+            }
         }
     }
 }

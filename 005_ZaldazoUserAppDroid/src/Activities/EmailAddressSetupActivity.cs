@@ -162,7 +162,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e);
+                Logger.LogException(e, customParams: null);
             }//End catch
         }
 
@@ -179,7 +179,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e);
+                Logger.LogException(e, customParams: null);
             }
         }
 
@@ -193,7 +193,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
             }
         }
 
@@ -218,7 +218,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e);
+                Logger.LogException(e, customParams: null);
             } //end catch
         }
 
@@ -233,7 +233,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
             }
         }
 
@@ -247,7 +247,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
             }
         }
 
@@ -272,7 +272,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e);
+                Logger.LogException(e, customParams: null);
             } //end catch
         }
 
@@ -320,7 +320,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
                 return null;
             }
         }
@@ -339,7 +339,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
                 return null;
             }
         }
@@ -363,7 +363,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
             }
         }
 
@@ -482,14 +482,14 @@ namespace Zaldazo.UserApp.Droid.Activities
                         catch (Exception ex)
                         {
                             dialog?.Dismiss();
-                            Logger.LogException(ex);
+                            Logger.LogException(ex, customParams: null);
                         }
                     }
                 }
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
             }
         }
 
@@ -522,7 +522,7 @@ namespace Zaldazo.UserApp.Droid.Activities
                     }
                     catch (Exception ex)
                     {
-                        Logger.LogException(ex);
+                        Logger.LogException(ex, customParams: null);
                     }
                 };
 
@@ -537,7 +537,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
             }
         }
 
@@ -565,7 +565,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
             }
         }
 
@@ -602,7 +602,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e);
+                Logger.LogException(e, customParams: null);
                 return false;
             }//End catch
         }
@@ -626,7 +626,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
             }
         }
 
@@ -688,7 +688,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             catch (Exception ex)
             {
                 dialog?.Dismiss();
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
             }
         }
 
@@ -775,7 +775,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e);
+                Logger.LogException(e, customParams: null);
             }
         }
         int viewIndex;
@@ -799,7 +799,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception e)
             {
-                Logger.LogException(e);
+                Logger.LogException(e, customParams: null);
             }
         }
 
@@ -916,7 +916,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
             catch (Exception ex)
             {
-                Logger.LogException(ex);
+                Logger.LogException(ex, customParams: null);
             }
         }
     }
