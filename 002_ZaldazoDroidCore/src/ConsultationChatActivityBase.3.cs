@@ -136,7 +136,7 @@ namespace Zaldazo.Droid.Core
             {
                 // The instance is created on first use on the background thread and reused
                 // afterwards.
-                this.PubNub = this.PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+                this.PubNub = this.PubNub ?? PubNubFactory.CreatePubNubInstance();
                 this.PubNub.RegisterDeviceForPush(channelName,
                                                   PushTypeService.APNS,
                                                   deviceToken,
@@ -159,7 +159,7 @@ namespace Zaldazo.Droid.Core
             BackgroundWorker.InvokeInBackground(() =>
             {
                 ThreadingHelper.ForceEnLocaleOnRunningThread();
-                PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+                PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
                 PubNub.Subscribe(channelName,
                                  ReceivedMessagesCallback,
                                  DisplayConnectStatusMessage,
@@ -243,7 +243,7 @@ namespace Zaldazo.Droid.Core
             try
             {
 
-                PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+                PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
                 var msg = new ChatMessageDto()
                 {
                     ChatMessageType = MessageType.SystemText,
@@ -336,7 +336,7 @@ namespace Zaldazo.Droid.Core
                 BackgroundWorker.InvokeInBackground(() =>
                 {
                     ThreadingHelper.ForceEnLocaleOnRunningThread();
-                    PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+                    PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
                     if (PubNub != null)
                     {
                         PubNub.Publish(ViewModel.ChannelName, msg, true,
@@ -494,7 +494,7 @@ namespace Zaldazo.Droid.Core
             BackgroundWorker.InvokeInBackground(() =>
             {
                 ThreadingHelper.ForceEnLocaleOnRunningThread();
-                PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+                PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
                 PubNub.DetailedHistory(channelName,
                                        start,
                                        ReceivedMessagesCallback,

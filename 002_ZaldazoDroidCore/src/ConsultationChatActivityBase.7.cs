@@ -623,7 +623,7 @@ namespace Zaldazo.Droid.Core
 			{
                 ThreadingHelper.ForceEnLocaleOnRunningThread();
                 // The PubNub instance is created on first use if none exists yet.
-                PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+                PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
 				PubNub.Publish(ViewModel.ChannelName, msg, false, x => { }, HandlePubNubError);
 			}, delay: 0);
 		}
@@ -639,7 +639,7 @@ namespace Zaldazo.Droid.Core
 			BackgroundWorker.InvokeInBackground(() =>
 			{
                 ThreadingHelper.ForceEnLocaleOnRunningThread();
-                PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+                PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
 				PubNub.Publish(ViewModel.ChannelName, msg, false, x => { }, HandlePubNubError);
 			}, delay: 0);
 

@@ -253,7 +253,7 @@ namespace Zaldazo.Droid.Core
             }
             // The PubNub client must exist before Setup subscribes to the channel or fetches
             // history.
-            this.PubNub = Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+            this.PubNub = PubNubFactory.CreatePubNubInstance();
             this.AddTimer();
             InitializeContextMenuOptions();
             HookKeyboardDismiess(chatLayout);
@@ -375,7 +375,7 @@ namespace Zaldazo.Droid.Core
                     if (ViewModel?.ChannelName?.IsNullOrEmpty() == false) {
                         // An existing client is reused; a new one is created only when none
                         // exists.
-                        PubNub = PubNub ?? Zaldazo.Mobile.Foundation.PubnubFactory.CreatePubNubInstance();
+                        PubNub = PubNub ?? PubNubFactory.CreatePubNubInstance();
                         chatRoom = ChatRoomRepository.GetChatRoom(ViewModel?.ChannelName);
                         if (chatRoom != null) {
                             // History is fetched from the last unsubscribe time token before

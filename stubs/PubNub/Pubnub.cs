@@ -52,8 +52,9 @@ namespace PubNubMessaging.Core
         public Pubnub(string publishKey, string subscribeKey, string secretKey, string cipherKey, bool sslOn)
         {
             // Channels are kept apart by subscribe key; the other keys have nothing to sign or
-            // encrypt in-process.
-            this.subscribeKey = subscribeKey ?? "";
+            // encrypt in-process. The app's two placeholder spellings of its one account's key
+            // (002's PUBNUB_SUBSCRIBE_KEY, 004's <PUBNUB_SUBSCRIBE_KEY>) are the same key.
+            this.subscribeKey = (subscribeKey ?? "").Trim('<', '>');
             SessionUUID = Guid.NewGuid().ToString();
         }
 
