@@ -84,34 +84,6 @@ namespace Zaldazo.Droid.Core
         {
         }
 
-        public async Task ShowConsultationCaseActions()
-        {
-            var systemActionControl = new SystemActionNewCaseView(this);
-            var systemActionBubble = new ChatSystemMessageBubble(new JSQSystemMediaItem(systemActionControl));
-
-            EventHandler acceptAction = async (sender, args) =>
-            {
-                // The action bubble is removed before the request is accepted, so its buttons
-                // cannot be pressed twice.
-                await LastMessageRemove();
-                AcceptConsultationRequest();
-            };
-            systemActionControl.AcceptButton.Click -= acceptAction;
-            systemActionControl.AcceptButton.Click += acceptAction;
-
-            EditText etRejectionReason = null;
-            EventHandler rejectAction = async (sender, args) =>
-            {
-                 ShowRejectionConfirmationScreenView();
-                
-            };
-            systemActionControl.RejectButton.Click -= rejectAction;
-            systemActionControl.RejectButton.Click += rejectAction;
-
-            // The case action bubble appears after a 2500 ms delay.
-            await DisplayMessageWithDelay(systemActionBubble, 2500);
-        }
-
         public async Task<int> ShowLegalPatientInfoRequested()
         {
             
@@ -266,7 +238,7 @@ namespace Zaldazo.Droid.Core
             }
         }
 
-        public async Task Publish(MessageType msgType, string text, DateTime creationDate, string remoteMediaItemS3Url,
+        public async Task Publish(MessageType msgType, string text, DateTime creationDate, string remoteMediaItemS3Url = null,
            bool SendPush = true, ChatMessageBubbleBase msgVisualRep = null, bool fromRepublish = false)
         {
             try
@@ -816,151 +788,8 @@ namespace Zaldazo.Droid.Core
         public bool ShowActions { get; set; }
 
         /// <summary>
-        /// The doctor's rejection reason, entered in the confirmation shown by
-        /// ShowRejectionConfirmationScreenView.
+        /// The doctor's rejection reason field, whose text ShowConsultationCaseActions sends.
         /// </summary>
         protected EditText etRejectionReason;
-
-        /// <summary>
-        /// Removes the last system action bubble.
-        /// </summary>
-        public Task LastMessageRemove()
-        {
-            DeleteLastSystemActionMsg();
-            return Task.CompletedTask;
-        }
-
-        /// <summary>
-        /// Asks the doctor to confirm the rejection and give a reason; confirming rejects the case.
-        /// </summary>
-        void ShowRejectionConfirmationScreenView()
-        {
-            etRejectionReason = new EditText(this) { Hint = Globalization.LocalizedString("RejectionReasonHint") };
-            new Android.App.AlertDialog.Builder(this)
-                .SetTitle(Globalization.LocalizedString("Confirm"))
-                .SetMessage(Globalization.LocalizedString("ChatSystemMsgRejectCaseConfirm"))
-                .SetView(etRejectionReason)
-                .SetPositiveButton(Android.Resource.String.Ok, (s, e) => RejectConsultationRequest())
-                .SetNegativeButton(Android.Resource.String.Cancel, (s, e) => { })
-                .Show();
-        }
-
-        async void RejectConsultationRequest() {
-            try {
-                var progress = ProgressHud.Show(this);
-
-                // The case state is fetched fresh instead of relying on the cached value, so a
-                // case closed elsewhere is caught before the reject request goes out.
-                var lastState = await BLL.GetConsultationLastState(ViewModel.ConsultationId);
-
-                progress?.Dismiss();
-
-                LastConsultationState = lastState.Result;
-
-                if (LastConsultationState != null) {
-                    // Accepted, cancelled, completed or payment-failed cases cannot be rejected; a
-                    // null state lets the rejection continue.
-                    if (LastConsultationState.LastState == ConsultationState.accept.ToFriendlyString()
-                        || LastConsultationState.LastState == ConsultationState.cancel.ToFriendlyString()
-                        || LastConsultationState.LastState == ConsultationState.complete.ToFriendlyString()
-                        || LastConsultationState.LastState == ConsultationState.EPSPaymentFailed.ToFriendlyString()) {
-                        RunOnUiThread(() => {
-                            DialogHelper.ShowAlert(this, Globalization.LocalizedString("Error"), Globalization.LocalizedString("RejectConsultationWhenIsAlreadyClosed"));
-                        });
-                        return;
-                    }
-                }
-
-                // English locale is forced on this thread before the state strings and timer
-                // values are formatted for the server.
-                ThreadingHelper.ForceEnLocaleOnRunningThread();
-
-                await DisplayMessageWithDelay(Globalization.LocalizedString("ChatSystemMsgCaseRejected1"), 500);
-
-                if (etRejectionReason != null) {
-                    rejection = etRejectionReason.Text.Trim();
-                    if (!string.IsNullOrEmpty(rejection)) {
-                        // The limit mirrors the HTML maxlength of 255; anything 255 or longer is
-                        // cut to 254 characters.
-                        if (rejection.Length >= 255) { //Hard Coded Must be same as UI Constraint in Html = maxlength=255
-                            rejection = rejection.Substring(0, 254);
-                        }
-                    }
-                }
-
-                // The session timer progress is divided by 10 before being sent; integer division
-                // drops the remainder, so 127 sends 12.
-                BLL.UpdateConsultationState(ViewModel.ConsultationId, ConsultationState.reject.ToFriendlyString(), sessionTimer.Progress / 10, false, null, null, rejection)
-                .Success(res => {
-                    try {
-                        ShowActions = false;
-                        // Clearing the reason after success keeps it from being reused in a later
-                        // rejection.
-                        rejection = null;
-
-                        // Notification failure is only logged, so the rejection stays in effect
-                        // even if the patient is not told.
-                        BLL.Notify(ReceiverId,
-                            Globalization.LocalizedString("DoctorConsultationRejectionNotificationMsg").Fmt(SenderDisplayName), "Chat", ViewModel.ConsultationId.ToString())
-                        .Error(ex => Logger.LogException(ex));
-
-                        // Publishing the state as a system event informs the other party on the
-                        // live channel.
-                        Publish(MessageType.SystemEvent, ConsultationState.reject.ToFriendlyString(), DateTime.UtcNow, null);
-
-                        DeleteLastSystemActionMsg();
-                    } catch (Exception ex) {
-                        DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
-                    }
-
-                }).Error(ex => {
-                    DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
-                });
-            } catch (Exception ex) {
-                Logger.HandleExceptionAndGetErrorMsg(ex);
-            }
-        }
-
-        async void AcceptConsultationRequest() {
-            try {
-
-                var progress = ProgressHud.Show(this);
-
-                var lastState = await BLL.GetConsultationLastState(ViewModel.ConsultationId);
-
-                progress?.Dismiss();
-
-                LastConsultationState = lastState.Result;
-
-                if (LastConsultationState != null) {
-                    // The accept path blocks the same closed states as rejection, including an
-                    // already accepted case.
-                    if (LastConsultationState.LastState == ConsultationState.accept.ToFriendlyString()
-                        || LastConsultationState.LastState == ConsultationState.cancel.ToFriendlyString()
-                        || LastConsultationState.LastState == ConsultationState.complete.ToFriendlyString()
-                        || LastConsultationState.LastState == ConsultationState.EPSPaymentFailed.ToFriendlyString()) {
-                        DialogHelper.ShowAlert(this, Globalization.LocalizedString("Error"), Globalization.LocalizedString("AcceptConsultationWhenIsAlreadyClosed"));
-                        return;
-                    }
-                }
-
-                ThreadingHelper.ForceEnLocaleOnRunningThread();
-
-                // No rejection reason is passed, so the optional arguments keep their defaults.
-                BLL.UpdateConsultationState(ViewModel.ConsultationId, ConsultationState.accept.ToFriendlyString(), sessionTimer.Progress / 10)
-                .Success(res => {
-                    ShowActions = false;
-
-                    Publish(MessageType.SystemEvent, ConsultationState.accept.ToFriendlyString(), DateTime.UtcNow, null);
-
-                    DeleteLastSystemActionMsg();
-
-                }).Error(ex => {
-                    DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
-                });
-            } catch (Exception ex) {
-                Logger.HandleExceptionAndGetErrorMsg(ex);
-            }
-        }
     }
 }

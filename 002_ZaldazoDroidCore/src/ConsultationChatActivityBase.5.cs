@@ -898,6 +898,11 @@ namespace Zaldazo.Droid.Core
             ChooseVideoFormGallery();
         }
 
+        /// <summary>
+        /// Sends a text message, the type named in the app's own MessageType.
+        /// </summary>
+        protected void SendMessage(string messageText, LorviRel.UserType userType, MessageType MsgType) => SendMessage(messageText, userType);
+
         protected override void SendMessage(string messageText, LorviRel.UserType userType, LorviRel.MessageType MsgType = default)
         {
             base.SendMessage(messageText, userType);

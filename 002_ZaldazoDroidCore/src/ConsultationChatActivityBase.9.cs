@@ -725,26 +725,5 @@ namespace Zaldazo.Droid.Core
                 Logger.LogException(ex);
             }
         }
-
-        /// <summary>
-        /// Sends the texts shared into the app to this chat, one message each, in list order on a
-        /// background task; the shared list is cleared once all are sent.
-        /// </summary>
-        void ForwardedTexts_FinishedSendText() {
-            //Start Fire and Forget Task
-            var task = System.Threading.Tasks.Task.Run(() => {
-                try {
-                    foreach (string singleTextMessage in ForwardedTexts) {
-                        SendMessage(singleTextMessage, UserType.SELF, LorviRel.MessageType.TEXT);
-                    }
-
-                    // The shared list is cleared only after every send returns, so an exception
-                    // leaves it in place.
-                    MainActivityBase.SharedTextList = null;
-                } catch (Exception ex) {
-                    Logger.LogException(ex);
-                }
-            });
-        }
     }
 }

@@ -7,6 +7,7 @@ namespace Zaldazo.Droid.Core;
 public enum MessageType
 {
     Text = 1,
+    TextMessage = Text,
     Photo = 2,
     Video = 3,
     Audio = 4,
