@@ -1,4 +1,4 @@
-namespace Zaldazo.Droid.Core;
+namespace LorviRel;
 
 /// <summary>
 /// Values start at 1, so a default of zero matches no member.

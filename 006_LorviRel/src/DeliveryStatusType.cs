@@ -1,4 +1,4 @@
-namespace Zaldazo.Droid.Core;
+namespace LorviRel;
 
 /// <summary>
 /// The three failure states are separate members; code checking for any failure must test each one.
@@ -15,4 +15,5 @@ public enum DeliveryStatusType
     UploadBackgroundDone,
     Received,
     Sending,
+    New,
 }
