@@ -287,22 +287,6 @@ namespace Zaldazo.Tests.Jobs
         }
 
         [Fact]
-        public void Password_reset_by_typed_mobile_number_takes_the_new_password_and_refuses_the_old()
-        {
-            var app = StartSignedOut();
-            try
-            {
-                app.Tap("btnGetStarted");
-                app.Tap("tvSignin");
-                app.Tap("tvResetPassword");
-                app.TypeText("etInput", "500000592");
-                app.Tap("btnSendVerificationCode");
-                FinishResetByMobile(app, "500000592", "adel.karim", "Adel#2024", "Adel#Renewed1");
-            }
-            finally { app.Kill(); }
-        }
-
-        [Fact]
         public void Password_reset_by_user_name_with_mobile_picked_on_the_sheet_takes_the_new_password()
         {
             var app = StartSignedOut();

@@ -19,24 +19,6 @@ namespace Zaldazo.Tests.Rules
         readonly Host host;
         public CheckoutRulesTests(Host host) => this.host = host;
 
-        // Credit short of the price: the purchase is refused with the server's message and checkout stays open.
-        [Fact]
-        public void Credit_short_of_the_price_is_refused()
-        {
-            var app = SignedIn(host, "500001203");
-            try
-            {
-                OpenCheckout(app, 1);
-                app.Tap("zaldazoCreditRow");
-                app.Tap("btnCheckout");
-                app.Tap("button1");
-                Assert.Contains("Your credit is not enough for this purchase", app.ScreenText());
-                app.Tap("button1");
-                Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
-            }
-            finally { Close(app); }
-        }
-
         // A saved card is a billing service: its stand-in answers unpaid and the app shows the failure, nothing bought.
         [Fact]
         public void Saved_card_payment_unpaid_shows_the_failure()

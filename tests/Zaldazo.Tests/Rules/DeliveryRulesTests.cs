@@ -131,10 +131,9 @@ namespace Zaldazo.Tests.Rules
             finally { DeliveryTests.SignOut(app); }
         }
 
-        // Each relay of an incoming call (the worker a push schedules, the custom broadcast, the job service) hands it to
-        // IncomingCallService; with the app in front, the call opens on the consultation at once.
+        // The other relays of an incoming call (the custom broadcast, the job service; a push's worker is DeliveryTests')
+        // hand it to IncomingCallService; with the app in front, the call opens on the consultation at once.
         [Theory]
-        [InlineData("worker")]
         [InlineData("broadcast")]
         [InlineData("job")]
         public void Each_call_relay_reaches_the_call_service(string relay)
@@ -146,12 +145,7 @@ namespace Zaldazo.Tests.Rules
                 intent.PutExtra("ItemId", DeliveryTests.Consultation);
                 intent.PutExtra("ItemEntity", VideoCallManager.Video_Call);
                 intent.PutExtra("Content", "Incoming video call");
-                if (relay == "worker")
-                    app.Step(() => MainApplicationBase.App.ScheduleWorkManager(new AndroidX.Work.Data.Builder()
-                        .PutString("ItemId", DeliveryTests.Consultation).PutString("ItemEntity", VideoCallManager.Video_Call)
-                        .PutString("consultationId", DeliveryTests.Consultation).PutBoolean("FromBroadcastIntent", true)
-                        .PutString("Action", VideoCallManager.ACTION_INCOMING_CALL).Build()));
-                else if (relay == "broadcast")
+                if (relay == "broadcast")
                 {
                     intent.SetClass(app.Application, typeof(Zaldazo.Droid.Core.Modules.VideoCalls.IncomingCallBroadcastReceiver));
                     intent.SetAction("com.Incoming_Call.CUSTOM_INTENT");
