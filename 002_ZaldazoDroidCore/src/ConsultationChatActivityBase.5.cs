@@ -554,7 +554,7 @@ namespace Zaldazo.Droid.Core
                             var uri = MediaHelpers.SaveAndGetVideoPathUri(this, data);
                             if (uri != null)
                             {
-                                string path = PathHelper.getPath(this, uri);
+                                string path = PathHelper.GetPath(this, uri);
 
                                 OnGalleryVideoSelected(this, path);
                             }
@@ -564,7 +564,7 @@ namespace Zaldazo.Droid.Core
                             Android.Net.Uri uri = VideoIntentChooser.GetImageFromResult(this, (int)resultCode, data);
                             if (uri != null)
                             {
-                                string path = PathHelper.getPath(this, uri);
+                                string path = PathHelper.GetPath(this, uri);
 
                                 OnGalleryVideoSelected(this, path);
                             }
@@ -578,7 +578,7 @@ namespace Zaldazo.Droid.Core
 
                         if (uri != null)
                         {
-                            string path = PathHelper.getPath(this, uri);
+                            string path = PathHelper.GetPath(this, uri);
 
                             OnGalleryImageSelected(this, path);
                         }
@@ -594,7 +594,7 @@ namespace Zaldazo.Droid.Core
                         var uri = MediaHelpers.SaveAndGetVideoPathUri(this, data);
                         if (uri != null)
                         {
-                            string path = PathHelper.getPath(this, uri);
+                            string path = PathHelper.GetPath(this, uri);
 
                             OnGalleryVideoSelected(this, path);
                         }
@@ -604,7 +604,7 @@ namespace Zaldazo.Droid.Core
                         Android.Net.Uri uri = VideoIntentChooser.GetImageFromResult(this, (int)resultCode, data);
                         if (uri != null)
                         {
-                            string path = PathHelper.getPath(this, uri);
+                            string path = PathHelper.GetPath(this, uri);
 
                             OnGalleryVideoSelected(this, path);
                         }

@@ -523,7 +523,7 @@ namespace Zaldazo.Droid.Core
                                     {
                                         var filePath = photoItem.FileURL.Path;
                                         var newUri = MediaHelpers.SaveAndGetImagePathUri(this, new Java.IO.File(photoItem.FileURL.Path));
-                                        var pathFromUri = PathHelper.getPath(this, newUri);
+                                        var pathFromUri = PathHelper.GetPath(this, newUri);
                                         photoItem.FileURL = Android.Net.Uri.Parse(pathFromUri);
 
                                         var cMessage = ChatMessageRepository.GetChatMessage(message.Id);
@@ -559,7 +559,7 @@ namespace Zaldazo.Droid.Core
                                 {
                                     var filePath = videoItem.FileURL.Path;
                                     var newUri = MediaHelpers.SaveAndGetVideoPathUri(this, null, new Java.IO.File(videoItem.FileURL.Path));
-                                    var pathFromUri = PathHelper.getPath(this, newUri);
+                                    var pathFromUri = PathHelper.GetPath(this, newUri);
                                     videoItem.FileURL = Android.Net.Uri.Parse(pathFromUri);
 
                                     var cMessage = ChatMessageRepository.GetChatMessage(message.Id);

@@ -434,7 +434,7 @@ namespace Zaldazo.Droid.Core
                             //map model to view model
                             var searchResultssectionviewModel = new List<SectionViewModel>();
 
-                            searchResultssectionviewModel = CommonHelpers.MapToClientSectionViewModels(q.Results, Globalization.CurrentAppLanguage, ex => DialogHelper.ShowErrorAlert(ctx, $"{Globalization.LocalizedString("Error")}", ex.HandleExceptionAndGetErrorMsg(null, null, "LoadRemoteAdvancedSearchResults")));
+                            searchResultssectionviewModel = q.Results.MapToClientSectionViewModels(Globalization.CurrentAppLanguage, ex => DialogHelper.ShowErrorAlert(ctx, $"{Globalization.LocalizedString("Error")}", ex.HandleExceptionAndGetErrorMsg(null, null, "LoadRemoteAdvancedSearchResults")));
                             if (searchResultssectionviewModel != null && searchResultssectionviewModel.Count > 0)
                             {
                                 // A single instant-consultation ad is not counted as a result: the
@@ -1237,7 +1237,7 @@ namespace Zaldazo.Droid.Core
                             //map model to view model
                             var searchResultssectionviewModel = new List<SectionViewModel>();
 
-                            searchResultssectionviewModel = CommonHelpers.MapToClientSectionViewModels(q.Results, Globalization.CurrentAppLanguage, ex => DialogHelper.ShowErrorAlert(ctx, $"{Globalization.LocalizedString("Error")}", ex.HandleExceptionAndGetErrorMsg(null, null, "LoadSearchResults")));
+                            searchResultssectionviewModel = q.Results.MapToClientSectionViewModels(Globalization.CurrentAppLanguage, ex => DialogHelper.ShowErrorAlert(ctx, $"{Globalization.LocalizedString("Error")}", ex.HandleExceptionAndGetErrorMsg(null, null, "LoadSearchResults")));
                             if (searchResultssectionviewModel != null && searchResultssectionviewModel.Count > 0)
                             {
                                 retrievedResults = true;
@@ -1331,7 +1331,7 @@ namespace Zaldazo.Droid.Core
                     if (!string.IsNullOrEmpty(searchBrowserRelatedData))
                     {
                         var browserSections = JsonSerializer.DeserializeFromString<List<BrowserSectionDto>>(searchBrowserRelatedData);
-                        tagSection = CommonHelpers.MapToClientSectionViewModels(browserSections, Globalization.CurrentAppLanguage, ex => DialogHelper.ShowErrorAlert(ctx, Logger.HandleExceptionAndGetErrorMsg(ex, null, null, "LoadSearchRelatedDataFromCache")));
+                        tagSection = browserSections.MapToClientSectionViewModels(Globalization.CurrentAppLanguage, ex => DialogHelper.ShowErrorAlert(ctx, Logger.HandleExceptionAndGetErrorMsg(ex, null, null, "LoadSearchRelatedDataFromCache")));
                     }
                 }
 
@@ -1386,7 +1386,7 @@ namespace Zaldazo.Droid.Core
                                 // Sections are read back from the cache just written, so the shown
                                 // tags match what is stored.
                                 var browserSections = JsonSerializer.DeserializeFromString<List<BrowserSectionDto>>(AppPreferencesHelper.Get("SearchBrowserRelatedDataCache"));
-                                tagSection = CommonHelpers.MapToClientSectionViewModels(browserSections, Globalization.CurrentAppLanguage, ex => DialogHelper.ShowErrorAlert(ctx, Logger.HandleExceptionAndGetErrorMsg(ex, null, null, "UpdateSearchRelatedDataFromServer")));
+                                tagSection = browserSections.MapToClientSectionViewModels(Globalization.CurrentAppLanguage, ex => DialogHelper.ShowErrorAlert(ctx, Logger.HandleExceptionAndGetErrorMsg(ex, null, null, "UpdateSearchRelatedDataFromServer")));
                             }
 
                             var adapter = searchResultsRecyclerView.GetAdapter();

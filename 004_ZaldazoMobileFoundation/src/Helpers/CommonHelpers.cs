@@ -10,7 +10,7 @@ namespace Zaldazo.Mobile.Foundation.Helpers
     {
         /// <summary>CommonHelpers.MapToClientSectionViewModels</summary>
         /// <returns>System.Collections.Generic.List&lt;Zaldazo.Mobile.Foundation.CommonModels.SectionViewModel&gt;</returns>
-        public static List<SectionViewModel> MapToClientSectionViewModels(List<BrowserSectionDto> sections,
+        public static List<SectionViewModel> MapToClientSectionViewModels(this List<BrowserSectionDto> sections,
             AppSupportedLanguage currentAppLanguage,
             Action<Exception> logExceptionCallBack = null, string parentSlug = null, int? parentId = null)
         {

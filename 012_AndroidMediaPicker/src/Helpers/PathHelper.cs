@@ -25,6 +25,9 @@ namespace AndroidMediaPicker.Helpers
     {
         public static string DIR_NAME = "Zaldazo App";
 
+        /// <summary>getPath under the name the app's chat calls it by.</summary>
+        public static string GetPath(Context context, Android.Net.Uri uri) => getPath(context, uri);
+
         /// <summary>
         /// Returns a file path for the URI, or null when nothing matches or any step throws.
         /// Providers that expose no usable path fall back to copying the content into app storage.
