@@ -549,12 +549,16 @@ namespace Zaldazo.Droid.Core
                             GeoLocationHelper.GetUserLocation((AppCompatActivity)ctx, _goToConsultingForm,
                             _goToConsultingForm, null, null, _goToConsultingForm, _goToConsultingForm);
                             // Hideable must be true before setting StateHidden, or the behaviour
-                            // rejects the hidden state.
-                            BottomSheetHelperMethods.bottomsheetBehavior.Hideable = true;
-                            BottomSheetHelperMethods.bottomsheetBehavior.State = BottomSheetBehavior.StateHidden;
-                            BottomSheetHelperMethods.AdjustBottomToolbarHeightWithBottomSheet(false);
-                            BottomSheetHelperMethods.bottomsheetcontainer.RemoveAllViews();
-                            BottomSheetHelperMethods.IsBottomSheetVisible = false;
+                            // rejects the hidden state. The behaviour exists only when a layout
+                            // bottom sheet was opened; this sheet is a dialog, closed above.
+                            if (BottomSheetHelperMethods.bottomsheetBehavior != null)
+                            {
+                                BottomSheetHelperMethods.bottomsheetBehavior.Hideable = true;
+                                BottomSheetHelperMethods.bottomsheetBehavior.State = BottomSheetBehavior.StateHidden;
+                                BottomSheetHelperMethods.AdjustBottomToolbarHeightWithBottomSheet(false);
+                                BottomSheetHelperMethods.bottomsheetcontainer.RemoveAllViews();
+                                BottomSheetHelperMethods.IsBottomSheetVisible = false;
+                            }
                             OnStartConsultingProfileEvent?.Invoke();
                         })
                         .Error(ex =>

@@ -18,17 +18,18 @@ namespace Zaldazo.Backend.Service.ServiceModel
         SpecializedConsultation,
         Instant,
         FullConsultation,
-        Subscription,
         DoctorBrowserSegue,
-        NewFollowUp,
-        Standard,
-        ProductFeatures,
-        Settings,
-        RequestedFollowup,
-        DoctorConsultation,
         Specialized,
-        Renew,
         Comparison,
-        ExistingOrder
+        ExistingOrder,
+        // Names the app's callers pass for a type the screens read under another name.
+        DoctorConsultation = FullConsultation,
+        RequestedFollowup = FullConsultation,
+        NewFollowUp = FollowUpConsultation,
+        Standard = Instant,
+        ProductFeatures = Instant,
+        Subscription = UpgradeMembershipViaPrimaryCta,
+        Settings = UpgradeMembershipViaPrimaryCta,
+        Renew = UpgradeMembershipViaPrimaryCta
     }
 }
