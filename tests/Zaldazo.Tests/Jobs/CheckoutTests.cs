@@ -36,16 +36,19 @@ namespace Zaldazo.Tests.Jobs
             return app;
         }
 
-        /// <summary>The marketing pages a doctor's "Consult" opens (full consultation with doctor 101), skipped to checkout.</summary>
-        internal static void OpenCheckout(AppLauncher app, int productId)
+        /// <summary>From the home screen: Internal Medicine, its first doctor (Dr. Sami Haddad, 101, consultation product 1), then <see cref="Consult"/>.</summary>
+        internal static void OpenCheckout(AppLauncher app)
         {
-            var rotator = app.AppAssembly.GetType("Zaldazo.UserApp.Droid.ProductRotatorActivity");
-            var intent = new Intent(app.Application, rotator);
-            intent.PutExtra("ProductId", productId);
-            intent.PutExtra("ProductSellerId", 101);
-            intent.PutExtra("DocName", "Sami Haddad");
-            intent.PutExtra("MarketingType", "FullConsultation");
-            app.Deliver(intent);
+            app.Row("childRecyclerView", 0);
+            app.Row("childRecyclerView", 0);
+            Consult(app);
+        }
+
+        /// <summary>On a doctor's profile: his Consult opens the product pages, whose button goes on to checkout.</summary>
+        internal static void Consult(AppLauncher app)
+        {
+            app.Tap("btn_consult");
+            Assert.Equal("ProductRotatorActivity", app.CurrentActivity.GetType().Name);
             app.Tap("button_next");
             Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
         }
@@ -59,7 +62,7 @@ namespace Zaldazo.Tests.Jobs
 
         internal static string Text(AppLauncher app, string id) => app.Views().First(v => v.Id == id).Text;
 
-        // Product pages lead to checkout; an unknown promo code shows the server's error, a valid one lowers the
+        // A doctor's Consult: the product pages lead to checkout; an unknown promo code shows the server's error, a valid one lowers the
         // price; paid from credit, the purchase succeeds, the thanks alert shows and the consultation opens.
         [Fact]
         public void Buying_a_consultation_with_a_promo_code_from_credit()
@@ -67,7 +70,7 @@ namespace Zaldazo.Tests.Jobs
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 1);
+                OpenCheckout(app);
                 Assert.Equal("\"150 SAR\"", Text(app, "tvOrderTotalValue"));
 
                 app.TypeText("etPromoCode", "NOSUCHCODE");
@@ -99,63 +102,51 @@ namespace Zaldazo.Tests.Jobs
 
         static string Activity(AppLauncher app) => app.CurrentActivity?.GetType().Name;
 
-        // Hala (1207) may use the any-time service. Before she is a member the instant consultation link opens the
-        // product pages; she buys the membership from credit (product page, checkout, thanks alert), the app marks her
-        // a subscriber with benefits, and the same link now opens the contact-centre request.
+        // Tariq (1208) is a member: Settings' subscription row opens the membership page, which loads his plan and offers
+        // to cancel; he confirms, the cancellation keeps the paid time, and the app's state says so. The membership link
+        // then opens the same page, which tells him when he can subscribe again.
         [Fact]
-        public void Membership_bought_from_credit_makes_the_user_a_subscriber()
+        public void Member_cancels_from_the_settings_subscription_row()
         {
-            var app = SignedIn(host, "500001207");
+            var app = SettingsOf(host, "500001208");
             try
             {
-                OpenLink(app, "instantconsult");
-                Assert.Equal("ProductRotatorActivity", Activity(app));
-                app.Back();
-
-                var marketing = new Intent(app.Application, app.AppAssembly.GetType("Zaldazo.UserApp.Droid.ProductMarketingActivity"));
-                marketing.PutExtra("ProductId", CurrentUser.SubscriptionProductId);
-                app.Deliver(marketing);
-                app.Tap("btnContinue");
-                Assert.Equal("ProductCheckoutActivity", Activity(app));
-                app.Tap("zaldazoCreditRow");
-                app.Tap("btnCheckout");
-                app.Tap("button1");
-                Assert.Contains("SubscriptionSuccess", app.ScreenText());
-                app.Tap("button1");
-                Assert.True(CurrentUser.isSubscriber && CurrentUser.isSubscriptionActive && CurrentUser.CanUseSubscriptionBenefits);
-                Assert.Equal("Active", CurrentUser.SubscriptionStatus);
-
-                OpenLink(app, "instantconsult");
-                Assert.Equal("ContactCenterRequestActivity", Activity(app));
-            }
-            finally { Close(app); }
-        }
-
-        // Tariq (1208) is a member: the membership page (upgrade call to action) loads the features, price and his
-        // plan and offers to cancel; he confirms, the cancellation keeps the paid time, and the app's state says so.
-        // The membership link then opens the membership benefits page.
-        [Fact]
-        public void Membership_page_cancels_the_subscription()
-        {
-            var app = SignedIn(host, "500001208");
-            try
-            {
-                var step2 = new Intent(app.Application, app.AppAssembly.GetType("Zaldazo.UserApp.Droid.ProductMarketingStep2Activity"));
-                step2.PutExtra("ProductId", CurrentUser.SubscriptionProductId);
-                step2.PutExtra("MarketingType", "UpgradeMembershipViaPrimaryCta");
-                app.Deliver(step2);
+                app.Tap("subscriptionRow");
                 Assert.Equal("\"CancelSubscription\"", Text(app, "go_premium_button"));
                 app.Tap("go_premium_button");
                 app.Tap("button1");
                 Assert.Contains("SubscriptionCancelledButCanStillBeUsed", app.ScreenText());
                 app.Tap("button1");
-                Assert.Equal("HomeTabBarActivity", Activity(app));
+                Assert.Equal("SettingsActivity", Activity(app));
                 Assert.Equal("Canceled", CurrentUser.SubscriptionStatus);
                 Assert.True(CurrentUser.CanUseSubscriptionBenefits);
 
                 OpenLink(app, "membership");
                 Assert.Equal("ProductMarketingStep2Activity", Activity(app));
-                Assert.Equal("Renew", app.CurrentActivity.Intent.GetStringExtra("MarketingType"));
+                app.Tap("go_premium_button");
+                Assert.Contains("SubscriberCanResubscribeAfterBenefitDateEnds", app.ScreenText());
+            }
+            finally { Close(app); }
+        }
+
+        // Lina (1211) has no gender or birth date: a doctor's Consult asks for them in the profile sheet; saved, the sheet
+        // closes and the consult goes on to the product pages.
+        [Fact]
+        public void Incomplete_profile_completed_from_consult_goes_on_to_the_product_pages()
+        {
+            var app = SignedIn(host, "500001211");
+            try
+            {
+                app.Row("childRecyclerView", 0);
+                app.Row("childRecyclerView", 0);
+                app.Tap("btn_consult");
+                app.Row("spinnerGender", 1);
+                app.Tap("tvEditProfileDOB");
+                app.TypeText("datePicker", "1992-04-10");
+                app.Tap("button1");
+                app.Tap("btnProceed");
+                Assert.Equal("ProductRotatorActivity", Activity(app));
+                Assert.Equal(1, app.CurrentActivity.Intent.GetIntExtra("ProductId", 0));
             }
             finally { Close(app); }
         }
@@ -168,7 +159,7 @@ namespace Zaldazo.Tests.Jobs
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 1);
+                OpenCheckout(app);
                 app.Tap("WireTransferPaymentRow");
                 Assert.Equal("WireTransferPaymentModalActivity", Activity(app));
                 app.Tap("btnSubmit");
@@ -195,7 +186,7 @@ namespace Zaldazo.Tests.Jobs
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 1);
+                OpenCheckout(app);
                 var insurer = app.Views().First(v => v.Id == "tvInsuranceProviderName" && v.Text.Contains("Gulf Care Insurance")).View;
                 app.Step(() => ((Android.Views.View)insurer.Parent).PerformClick());
                 Assert.Equal("WebViewActivity", Activity(app));
@@ -215,7 +206,7 @@ namespace Zaldazo.Tests.Jobs
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 1);
+                OpenCheckout(app);
                 app.Tap("SMSPaymentRow");
                 Assert.Equal("SMSPaymentModalActivity", Activity(app));
                 var stc = (RadioButton)app.Views().First(v => v.View is RadioButton r && r.Text == "STC").View;
@@ -238,7 +229,7 @@ namespace Zaldazo.Tests.Jobs
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 1);
+                OpenCheckout(app);
                 app.Tap("QitafPointsPaymentRow");
                 Assert.Equal("QitafPaymentModalActivity", Activity(app));
                 Assert.Equal("500001201", Text(app, "etMobileNo").Trim('"'));

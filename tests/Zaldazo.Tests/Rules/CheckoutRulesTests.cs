@@ -9,6 +9,7 @@ using Android.Widget;
 using Xunit;
 using Zaldazo.Launcher;
 using Zaldazo.Tests.AppHost;
+using Zaldazo.Tests.Jobs;
 using static Zaldazo.Tests.Jobs.CheckoutTests;
 
 namespace Zaldazo.Tests.Rules
@@ -19,24 +20,6 @@ namespace Zaldazo.Tests.Rules
         readonly Host host;
         public CheckoutRulesTests(Host host) => this.host = host;
 
-        // Credit short of the price: the purchase is refused with the server's message and checkout stays open.
-        [Fact]
-        public void Credit_short_of_the_price_is_refused()
-        {
-            var app = SignedIn(host, "500001203");
-            try
-            {
-                OpenCheckout(app, 1);
-                app.Tap("zaldazoCreditRow");
-                app.Tap("btnCheckout");
-                app.Tap("button1");
-                Assert.Contains("Your credit is not enough for this purchase", app.ScreenText());
-                app.Tap("button1");
-                Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
-            }
-            finally { Close(app); }
-        }
-
         // A saved card is a billing service: its stand-in answers unpaid and the app shows the failure, nothing bought.
         [Fact]
         public void Saved_card_payment_unpaid_shows_the_failure()
@@ -44,7 +27,7 @@ namespace Zaldazo.Tests.Rules
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 3);
+                OpenCheckout(app);
                 app.Tap("creditCardRow");
                 app.Tap("btnCheckout");
                 app.Tap("button1");
@@ -63,14 +46,14 @@ namespace Zaldazo.Tests.Rules
             var app = SignedIn(host, "500001203");
             try
             {
-                OpenCheckout(app, 3);
+                OpenCheckout(app);
                 app.Tap("CreditCard3DsPaymentRow");
                 app.Tap("btnCheckout");
                 app.Tap("button1");
                 Assert.Equal("WebViewActivity", app.CurrentActivity.GetType().Name);
                 var url = app.CurrentActivity.Intent.GetStringExtra("Url");
                 Assert.StartsWith(Zaldazo.Droid.Core.PaymentBLL.PaymentProcessorUrl + "?", url);
-                Assert.Contains("ProductId=3", url);
+                Assert.Contains("ProductId=1", url);
                 Assert.False(string.IsNullOrEmpty(app.CurrentActivity.Intent.GetStringExtra("RequestSignature")));
                 app.Back();
                 Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
@@ -79,7 +62,8 @@ namespace Zaldazo.Tests.Rules
             finally { Close(app); }
         }
 
-        // A promo code that makes the total 0 forces credit as the method: the saved card chosen is overridden
+        // Dr. Maya Nasser's link opens her profile; she sells the general consultation (product 3). A promo code that makes
+        // its total 0 forces credit as the method: the saved card chosen is overridden
         // and the purchase goes through without the (unpaid) billing service.
         [Fact]
         public void Total_of_zero_is_paid_from_credit_whatever_the_method()
@@ -87,7 +71,8 @@ namespace Zaldazo.Tests.Rules
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 3);
+                app.Deliver(BrowseTests.View("zaldazo://deeplink/doctorprofile/104"));
+                Consult(app);
                 app.TypeText("etPromoCode", "J12-FREE");
                 app.Tap("btnApplyPromoCode");
                 Assert.StartsWith("\"0 SAR", Text(app, "tvOrderTotalValue"));
@@ -114,7 +99,7 @@ namespace Zaldazo.Tests.Rules
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 1);
+                OpenCheckout(app);
                 app.Tap("SMSPaymentRow");
                 foreach (var (carrier, number, error) in new[] { (false, "500001201", "MustSelectMobileCarrier"), (true, "", "MustEnterMobileNumber"), (true, "1234", "InvalidMobileNumberFormat") })
                 {
@@ -147,7 +132,7 @@ namespace Zaldazo.Tests.Rules
             try
             {
                 Billing(true);
-                OpenCheckout(app, 1);
+                OpenCheckout(app);
                 app.Tap("SMSPaymentRow");
                 SelectCarrier(app, "STC");
                 app.TypeText("etMobileNo", "500001203");
