@@ -83,7 +83,7 @@ namespace Zaldazo.UserApp.Droid
 
             // Titles, Descriptions and Images must have the same length and order, because the
             // adapter takes them as parallel arrays.
-            if (MarketingType == MarketingTypeEnum.FollowUpConsultation)
+            if (MarketingType == MarketingTypeEnum.FollowUpConsultation || MarketingType == MarketingTypeEnum.NewFollowUp)
             {
                 Titles = new List<string> {
                     Globalization.LocalizedString("ProductRotatorFollowUpTitle1"),
@@ -266,13 +266,13 @@ namespace Zaldazo.UserApp.Droid
                         // An extra put again under the same key replaces the earlier
                         // "MarketingType" value. For FollowUpConsultation the two branches differ
                         // only in which membership flag is set.
-                        if (CurrentUser.CanUseSubscriptionBenefits && MarketingType == MarketingTypeEnum.FollowUpConsultation)
+                        if (CurrentUser.CanUseSubscriptionBenefits && (MarketingType == MarketingTypeEnum.FollowUpConsultation || MarketingType == MarketingTypeEnum.NewFollowUp))
                         {
                             intent.PutExtra("MarketingType", MarketingTypeEnum.FollowUpConsultation.ToString());
                             intent.PutExtra("MembershipSelected", true);
                             StartActivity(intent);
                         }
-                        else if (!CurrentUser.CanUseSubscriptionBenefits && MarketingType == MarketingTypeEnum.FollowUpConsultation)
+                        else if (!CurrentUser.CanUseSubscriptionBenefits && (MarketingType == MarketingTypeEnum.FollowUpConsultation || MarketingType == MarketingTypeEnum.NewFollowUp))
                         {
                             intent.PutExtra("MarketingType", MarketingTypeEnum.FollowUpConsultation.ToString());
                             intent.PutExtra("WithoutMembershipSelected", true);
