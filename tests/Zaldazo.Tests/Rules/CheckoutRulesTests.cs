@@ -9,6 +9,7 @@ using Android.Widget;
 using Xunit;
 using Zaldazo.Launcher;
 using Zaldazo.Tests.AppHost;
+using Zaldazo.Tests.Jobs;
 using static Zaldazo.Tests.Jobs.CheckoutTests;
 
 namespace Zaldazo.Tests.Rules
@@ -26,7 +27,7 @@ namespace Zaldazo.Tests.Rules
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 3);
+                OpenCheckout(app);
                 app.Tap("creditCardRow");
                 app.Tap("btnCheckout");
                 app.Tap("button1");
@@ -45,14 +46,14 @@ namespace Zaldazo.Tests.Rules
             var app = SignedIn(host, "500001203");
             try
             {
-                OpenCheckout(app, 3);
+                OpenCheckout(app);
                 app.Tap("CreditCard3DsPaymentRow");
                 app.Tap("btnCheckout");
                 app.Tap("button1");
                 Assert.Equal("WebViewActivity", app.CurrentActivity.GetType().Name);
                 var url = app.CurrentActivity.Intent.GetStringExtra("Url");
                 Assert.StartsWith(Zaldazo.Droid.Core.PaymentBLL.PaymentProcessorUrl + "?", url);
-                Assert.Contains("ProductId=3", url);
+                Assert.Contains("ProductId=1", url);
                 Assert.False(string.IsNullOrEmpty(app.CurrentActivity.Intent.GetStringExtra("RequestSignature")));
                 app.Back();
                 Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
@@ -61,7 +62,8 @@ namespace Zaldazo.Tests.Rules
             finally { Close(app); }
         }
 
-        // A promo code that makes the total 0 forces credit as the method: the saved card chosen is overridden
+        // Dr. Maya Nasser's link opens her profile; she sells the general consultation (product 3). A promo code that makes
+        // its total 0 forces credit as the method: the saved card chosen is overridden
         // and the purchase goes through without the (unpaid) billing service.
         [Fact]
         public void Total_of_zero_is_paid_from_credit_whatever_the_method()
@@ -69,7 +71,8 @@ namespace Zaldazo.Tests.Rules
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 3);
+                app.Deliver(BrowseTests.View("zaldazo://deeplink/doctorprofile/104"));
+                Consult(app);
                 app.TypeText("etPromoCode", "J12-FREE");
                 app.Tap("btnApplyPromoCode");
                 Assert.StartsWith("\"0 SAR", Text(app, "tvOrderTotalValue"));
@@ -96,7 +99,7 @@ namespace Zaldazo.Tests.Rules
             var app = SignedIn(host, "500001201");
             try
             {
-                OpenCheckout(app, 1);
+                OpenCheckout(app);
                 app.Tap("SMSPaymentRow");
                 foreach (var (carrier, number, error) in new[] { (false, "500001201", "MustSelectMobileCarrier"), (true, "", "MustEnterMobileNumber"), (true, "1234", "InvalidMobileNumberFormat") })
                 {
@@ -129,7 +132,7 @@ namespace Zaldazo.Tests.Rules
             try
             {
                 Billing(true);
-                OpenCheckout(app, 1);
+                OpenCheckout(app);
                 app.Tap("SMSPaymentRow");
                 SelectCarrier(app, "STC");
                 app.TypeText("etMobileNo", "500001203");
