@@ -11,8 +11,8 @@ namespace Zaldazo.Tests.Jobs
 {
     /// <summary>
     /// The consultations tab, the consultation chat (messages, attachments, session state), the rating form and the calls
-    /// started from the chat, through the app's own screens, for the seeded user +966500000513 (consultation 9131 open,
-    /// 9132 closed, both with Dr. Sami Haddad).
+    /// started from the chat, through the app's own screens, for the seeded user +966500000513 (consultations 9131 and
+    /// 9133 open, 9132 closed, all with Dr. Sami Haddad; a test ends 9133).
     /// </summary>
     [Collection("App")]
     public class ConsultationTests
@@ -316,6 +316,27 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Equal("ProductRotatorActivity", Activity(app));
                 Assert.Equal(2, app.CurrentActivity.Intent.GetIntExtra("ProductId", 0));
                 Assert.Equal("NewFollowUp", app.CurrentActivity.Intent.GetStringExtra("MarketingType"));
+            }
+            finally { app.Kill(); }
+        }
+
+        [Fact]
+        public void Ending_a_consultation_opens_the_rating_form_and_a_second_end_is_refused()
+        {
+            var app = StartInChat(9133);
+            try
+            {
+                app.Tap("menu_end");
+                app.Tap("button1");
+                app.Wait(2500);
+                Assert.Equal("ConsultationRatingFormActivity", Activity(app));
+                // The server has the state under the name it writes for a consultation the patient ended.
+                Assert.Equal("SessionEndedByUser", BLL.GetConsultationLastState(9133).GetAwaiter().GetResult().Result.LastState);
+
+                // Back on the chat, ending again is refused as already ended.
+                app.Back();
+                app.Tap("menu_end");
+                Assert.Contains(Globalization.LocalizedString("ChatSessionAlreadyEnded"), app.ScreenText());
             }
             finally { app.Kill(); }
         }
