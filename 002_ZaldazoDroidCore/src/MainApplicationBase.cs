@@ -94,6 +94,7 @@ namespace Zaldazo.Droid.Core
                         .PutString("ItemId", itemId)
                         .PutString("ItemEntity", itemEntity)
                         .PutString("Content", e.StringPayload)
+                        .PutString("CallerName", payload.TryGetValue("CallerName", out var callerName) ? callerName?.ToString() : null)
                         .PutString("consultationId", itemId)
                         .PutString("openedConsultationId", VideoCallManager.openedConsultationId)
                         .PutBoolean("FromBroadcastIntent", true)

@@ -1,12 +1,14 @@
 // Stand-in for the OpenTok Android SDK binding (namespace Com.Opentok.Android): a video session, the local
 // publisher and the subscribers of streams, with the listeners the app sets. The stand-in reaches no server:
 // Connect reports OnConnected, Publish gives the publisher its stream (OnStreamCreated) and Disconnect ends the
-// published streams (OnStreamDestroyed) and reports OnDisconnected, each on the calling thread. The sessions
+// published streams (OnStreamDestroyed) and reports OnDisconnected, each later on the main looper, as the SDK calls
+// its listeners on the main thread once the server has answered. The sessions
 // connected in this process under one session id meet, as on the OpenTok server: each is told of the others'
 // streams (OnStreamReceived on connecting and when they publish, OnStreamDropped when they unpublish or leave).
 using System;
 using System.Collections.Generic;
 using Android.Content;
+using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
@@ -45,6 +47,9 @@ namespace Com.Opentok.Android
         /// Stand-in only: the app's process ended (the launcher's Kill): its connections end with it, without
         /// callbacks to it; the clients left in the session see its streams dropped.
         /// </summary>
+        // A listener call as the SDK makes it: on the main thread, after the call that caused it has returned.
+        internal static void Later(Action callback) => new Handler(Looper.MainLooper).Post(callback);
+
         public static void ProcessEnded()
         {
             List<Session> all;
@@ -82,7 +87,7 @@ namespace Com.Opentok.Android
                 return;
             if (string.IsNullOrEmpty(token))
             {
-                sessionListener?.OnError(this, new OpentokError(OpentokError.Domain.SessionErrorDomain, "Invalid token"));
+                Later(() => sessionListener?.OnError(this, new OpentokError(OpentokError.Domain.SessionErrorDomain, "Invalid token")));
                 return;
             }
             Connection = new Connection(Guid.NewGuid().ToString());
@@ -93,11 +98,11 @@ namespace Com.Opentok.Android
                     connected[SessionId ?? ""] = all = new List<Session>();
                 all.Add(this);
             }
-            sessionListener?.OnConnected(this);
+            Later(() => sessionListener?.OnConnected(this));
             foreach (var other in others)
                 foreach (var publisher in other.publishers.ToArray())
-                    if (publisher.Stream != null)
-                        sessionListener?.OnStreamReceived(this, publisher.Stream);
+                    if (publisher.Stream is Stream stream)
+                        Later(() => sessionListener?.OnStreamReceived(this, stream));
         }
 
         public void Disconnect()
@@ -112,38 +117,38 @@ namespace Com.Opentok.Android
             {
                 var stream = publisher.Stream;
                 publisher.Stream = null;
-                publisher.Listener?.OnStreamDestroyed(publisher, stream);
+                Later(() => publisher.Listener?.OnStreamDestroyed(publisher, stream));
                 foreach (var other in Others())
-                    other.sessionListener?.OnStreamDropped(other, stream);
+                    Later(() => other.sessionListener?.OnStreamDropped(other, stream));
             }
             publishers.Clear();
             lock (connected)
                 if (connected.TryGetValue(SessionId ?? "", out var all))
                     all.Remove(this);
-            sessionListener?.OnDisconnected(this);
+            Later(() => sessionListener?.OnDisconnected(this));
         }
 
         public void Publish(PublisherKit publisher)
         {
             if (Connection == null)
             {
-                sessionListener?.OnError(this, new OpentokError(OpentokError.Domain.SessionErrorDomain, "Unable to publish: not connected"));
+                Later(() => sessionListener?.OnError(this, new OpentokError(OpentokError.Domain.SessionErrorDomain, "Unable to publish: not connected")));
                 return;
             }
             if (publishers.Contains(publisher))
                 return;
             publishers.Add(publisher);
-            publisher.Stream = new Stream(Guid.NewGuid().ToString(), Connection);
-            publisher.Listener?.OnStreamCreated(publisher, publisher.Stream);
+            var stream = publisher.Stream = new Stream(Guid.NewGuid().ToString(), Connection);
+            Later(() => publisher.Listener?.OnStreamCreated(publisher, stream));
             foreach (var other in Others())
-                other.sessionListener?.OnStreamReceived(other, publisher.Stream);
+                Later(() => other.sessionListener?.OnStreamReceived(other, stream));
         }
 
         public void Subscribe(SubscriberKit subscriber)
         {
             if (Connection == null)
             {
-                sessionListener?.OnError(this, new OpentokError(OpentokError.Domain.SessionErrorDomain, "Unable to subscribe: not connected"));
+                Later(() => sessionListener?.OnError(this, new OpentokError(OpentokError.Domain.SessionErrorDomain, "Unable to subscribe: not connected")));
                 return;
             }
             if (subscribers.Contains(subscriber))
@@ -159,9 +164,9 @@ namespace Com.Opentok.Android
                 return;
             var stream = publisher.Stream;
             publisher.Stream = null;
-            publisher.Listener?.OnStreamDestroyed(publisher, stream);
+            Later(() => publisher.Listener?.OnStreamDestroyed(publisher, stream));
             foreach (var other in Others())
-                other.sessionListener?.OnStreamDropped(other, stream);
+                Later(() => other.sessionListener?.OnStreamDropped(other, stream));
         }
 
         public void Unsubscribe(SubscriberKit subscriber)

@@ -134,9 +134,10 @@ namespace Zaldazo.Tests.Jobs
             finally { SignOut(app); }
         }
 
-        // A call push goes through IncomingCallWorker to IncomingCallService; with the app in front the call opens at once.
+        // A call push goes through IncomingCallWorker to IncomingCallService; with the app in front the call opens at once,
+        // and once accepted it stays open (connecting, as the video SDK answers later) until the user hangs up.
         [Fact]
-        public void A_call_push_opens_the_call()
+        public void A_call_push_opens_the_call_which_once_accepted_stays_open_until_ended()
         {
             var app = SignedIn(host);
             try
@@ -146,13 +147,21 @@ namespace Zaldazo.Tests.Jobs
                     { "gcm.notification.body", "Incoming video call" },
                     { "customPayLoad", "{\"ItemEntity\":\"videocall\",\"ItemId\":\"" + Consultation + "\",\"CallerName\":\"Dr. Sami\"}" },
                 });
-                Assert.IsAssignableFrom<VideoCallActivity>(app.CurrentActivity);
+                var call = Assert.IsAssignableFrom<VideoCallActivity>(app.CurrentActivity);
+                app.Tap("btnAccept");
+                app.Wait(1500);
+                Assert.Same(call, app.CurrentActivity);
+                Assert.True(VideoCallManager.IsUserInCall);
+                app.Tap("btnReject");
+                app.Wait(1000);
+                Assert.DoesNotContain(app.Activities, a => a is VideoCallActivity);
             }
             finally { SignOut(app); }
         }
 
-        // With the app in the background (Home) a call push rings: the ringing notification's accept opens the call
-        // (through MainActivity, IncomingCallWorker and IncomingCallService), its reject ends the ringing and opens nothing.
+        // With the app in the background (Home) a call push rings: the ringing notification, which holds the caller's name
+        // for its buttons, accepts to open the call (through MainActivity, IncomingCallWorker and IncomingCallService); its
+        // reject ends the ringing and opens nothing.
         [Theory]
         [InlineData("AcceptTitle")]
         [InlineData("RejectTitle")]
@@ -170,6 +179,7 @@ namespace Zaldazo.Tests.Jobs
                 });
                 Assert.DoesNotContain(app.Activities, a => a is VideoCallActivity);
                 var ringing = Assert.Single(app.Notifications, n => !before.Contains(n.Id) && n.Notification?.Actions?.Length == 2);
+                Assert.All(ringing.Notification.Actions, a => Assert.Equal("Dr. Sami", a.ActionIntent.Intent.GetStringExtra("CallerName")));
                 app.TapNotificationAction(ringing.Id, Globalization.LocalizedString(button));
                 Assert.DoesNotContain(app.Notifications, n => n.Id == ringing.Id);
                 if (button == "AcceptTitle") Assert.IsAssignableFrom<VideoCallActivity>(app.CurrentActivity);
