@@ -1,4 +1,5 @@
-// Stand-in for Android: Android.Util (Log, DisplayMetrics, TypedValue, Base64, Patterns, IAttributeSet, Rational).
+// Stand-in for Android: Android.Util (Log, DisplayMetrics, TypedValue, Base64, Patterns, IAttributeSet, Rational, the
+// runtime exceptions) and Android.Content.ActivityNotFoundException (what StartActivity throws for an activity no app declares).
 // Log writes to standard error when ZALDAZO_LOG is set; metrics describe a 1080x1920 phone at density 3.
 using System;
 using Android.Runtime;
@@ -138,5 +139,22 @@ namespace Android.Util
     {
         public AndroidException() { }
         public AndroidException(string name) : base(name) { }
+    }
+
+    [Register("android/util/AndroidRuntimeException", DoNotGenerateAcw = true)]
+    public class AndroidRuntimeException : Java.Lang.RuntimeException
+    {
+        public AndroidRuntimeException() { }
+        public AndroidRuntimeException(string name) : base(name) { }
+    }
+}
+
+namespace Android.Content
+{
+    [Register("android/content/ActivityNotFoundException", DoNotGenerateAcw = true)]
+    public class ActivityNotFoundException : Android.Util.AndroidRuntimeException
+    {
+        public ActivityNotFoundException() { }
+        public ActivityNotFoundException(string name) : base(name) { }
     }
 }

@@ -361,7 +361,25 @@ namespace Zaldazo.Launcher
         }
 
         void IActivityHost.StartActivity(Context source, Intent intent, int requestCode, Bundle options)
-            => Enqueue(() => DoStart(source, intent, requestCode));
+        {
+            // As Android does, the caller's StartActivity throws for an activity of the app that neither an [Activity] nor
+            // the app's manifest declares (a library's Java-bound activity is another app's).
+            if (ResolveComponent(intent, typeof(Activity)) is Type type && !(type.GetCustomAttribute<RegisterAttribute>(false)?.DoNotGenerateAcw ?? false)
+                && type.GetCustomAttribute<ActivityAttribute>(false) == null && !ManifestActivities().Contains(JavaName(type)))
+                throw new ActivityNotFoundException("Unable to find explicit activity class {" + JavaName(type) + "}; have you declared this activity in your AndroidManifest.xml?");
+            Enqueue(() => DoStart(source, intent, requestCode));
+        }
+
+        // The activities the app's manifest (Resources/<app>/AndroidManifest.xml) names, a leading "." meaning the package.
+        HashSet<string> ManifestActivities()
+        {
+            var file = Path.Combine(AppDirectory, "Resources", AppAssembly.GetName().Name, "AndroidManifest.xml");
+            if (!File.Exists(file)) return new HashSet<string>();
+            var manifest = System.Xml.Linq.XDocument.Load(file).Root;
+            System.Xml.Linq.XNamespace android = "http://schemas.android.com/apk/res/android";
+            return manifest.Descendants("activity").Select(a => (string)a.Attribute(android + "name"))
+                .Select(n => n != null && n.StartsWith(".") ? (string)manifest.Attribute("package") + n : n).ToHashSet();
+        }
 
         void IActivityHost.FinishActivity(Activity activity) => Enqueue(() => DoFinish(activity));
 
