@@ -1,6 +1,7 @@
 // Stand-in for Android: Android.Content (Context, ContextWrapper, Intent, IntentFilter, BroadcastReceiver,
 // ISharedPreferences, ContentResolver, ...), Android.Content.PM and Android.Content.Res.
-// Intent keeps its component/action/data/flags/categories/extras; shared preferences keep values in memory per name;
+// Intent keeps its component/action/data/flags/categories/extras; shared preferences keep values per name in the app's
+// data folder (shared_prefs/<name>.xml, as Android does), read once a process and written at each commit;
 // Context gives the app's data folder (ZALDAZO_APP_DIR, else <temp>/zaldazo-app).
 using System;
 using System.Collections.Generic;
@@ -304,22 +305,77 @@ namespace Android.Content
         void OnSharedPreferenceChanged(ISharedPreferences sharedPreferences, string key);
     }
 
-    /// <summary>In-memory shared preferences, one store per name for the process.</summary>
+    /// <summary>
+    /// Shared preferences, one store per file for the process: read from &lt;app data&gt;/shared_prefs/&lt;name&gt;.xml when first
+    /// asked for, written back at each commit/apply, so that a new start of the app finds what it stored.
+    /// </summary>
     internal sealed class SharedPreferencesStore : Java.Lang.Object, ISharedPreferences
     {
         private static readonly Dictionary<string, SharedPreferencesStore> stores = new Dictionary<string, SharedPreferencesStore>();
         private readonly object gate = new object();
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
         private readonly List<ISharedPreferencesOnSharedPreferenceChangeListener> listeners = new List<ISharedPreferencesOnSharedPreferenceChangeListener>();
+        private readonly string file;
+
+        private SharedPreferencesStore(string file)
+        {
+            this.file = file;
+            Load();
+        }
+
+        /// <summary>The process ends: the next one reads every store again from its file, with no listeners registered.</summary>
+        internal static void ProcessEnded()
+        {
+            lock (stores)
+                foreach (var s in stores.Values)
+                    lock (s.gate) { s.listeners.Clear(); s.Load(); }
+        }
+
+        private void Load()
+        {
+            values.Clear();
+            if (!File.Exists(file)) return;
+            foreach (var e in System.Xml.Linq.XElement.Load(file).Elements())
+            {
+                var key = (string)e.Attribute("name");
+                var value = (string)e.Attribute("value");
+                values[key] = e.Name.LocalName switch
+                {
+                    "boolean" => bool.Parse(value),
+                    "int" => int.Parse(value, System.Globalization.CultureInfo.InvariantCulture),
+                    "long" => long.Parse(value, System.Globalization.CultureInfo.InvariantCulture),
+                    "float" => float.Parse(value, System.Globalization.CultureInfo.InvariantCulture),
+                    "set" => new HashSet<string>(e.Elements().Select(x => x.Value)),
+                    _ => e.Value,
+                };
+            }
+        }
 
         internal static SharedPreferencesStore Get(string name)
         {
+            var file = Path.Combine(Context.AppDataRoot, "shared_prefs", (name ?? "null") + ".xml");
             lock (stores)
             {
-                if (!stores.TryGetValue(name ?? "null", out var s))
-                    stores[name ?? "null"] = s = new SharedPreferencesStore();
+                if (!stores.TryGetValue(file, out var s))
+                    stores[file] = s = new SharedPreferencesStore(file);
                 return s;
             }
+        }
+
+        // Android's file layout: <map><string name="k">v</string><boolean name="k" value="true" />...</map>.
+        private void Save()
+        {
+            var map = new System.Xml.Linq.XElement("map", values.Select(kv => kv.Value switch
+            {
+                string text => new System.Xml.Linq.XElement("string", new System.Xml.Linq.XAttribute("name", kv.Key), text),
+                HashSet<string> set => new System.Xml.Linq.XElement("set", new System.Xml.Linq.XAttribute("name", kv.Key), set.Select(x => new System.Xml.Linq.XElement("string", x))),
+                _ => new System.Xml.Linq.XElement(kv.Value is bool ? "boolean" : kv.Value is int ? "int" : kv.Value is long ? "long" : "float",
+                    new System.Xml.Linq.XAttribute("name", kv.Key), new System.Xml.Linq.XAttribute("value", Convert.ToString(kv.Value, System.Globalization.CultureInfo.InvariantCulture).ToLowerInvariant())),
+            }));
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            var tmp = file + ".tmp";
+            map.Save(tmp);
+            File.Move(tmp, file, true);
         }
 
         private T Read<T>(string key, T defValue)
@@ -354,6 +410,7 @@ namespace Android.Content
                     if (kv.Value == null) values.Remove(kv.Key);
                     else values[kv.Key] = kv.Value;
                 }
+                Save();
                 toTell = listeners.ToList();
             }
             foreach (var l in toTell)
@@ -422,7 +479,7 @@ namespace Android.Content
         }
 
         public virtual Context ApplicationContext => Application.Instance ?? this;
-        public virtual ApplicationInfo ApplicationInfo => new ApplicationInfo { PackageName = PackageName, DataDir = AppDataRoot };
+        public virtual ApplicationInfo ApplicationInfo => new ApplicationInfo { PackageName = PackageName, DataDir = AppDataRoot, LabelRes = PackageManager.AppLabelRes };
         public virtual string PackageName => Application.AppPackageName;
         private Resources appResources;
         /// <summary>The app's resources: the application's own copy of the system configuration, which the app may change while the device's stays.</summary>
@@ -438,6 +495,9 @@ namespace Android.Content
         public virtual Java.IO.File GetExternalFilesDir(string type) => AppDir(Path.Combine("external", "files", type ?? string.Empty));
 
         public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => SharedPreferencesStore.Get(name);
+
+        /// <summary>Stand-in only: the app's process ends (a launcher's kill); a new one reads the stored preferences from their files.</summary>
+        public static void ProcessEnded() => SharedPreferencesStore.ProcessEnded();
 
         private Dictionary<string, Java.Lang.Object> services;
 
@@ -620,6 +680,7 @@ namespace Android.Content
         public string Label { get; }
         public int ItemCount => items.Count;
         public Item GetItemAt(int index) => items[index];
+        public void AddItem(Item item) => items.Add(item);
 
         public static ClipData NewPlainText(string label, string text) => new ClipData(label, new[] { "text/plain" }, new Item(text));
         public static ClipData NewRawUri(string label, Android.Net.Uri uri) => new ClipData(label, new[] { "text/uri-list" }, new Item(uri));
@@ -715,7 +776,9 @@ namespace Android.Content.PM
         public string PackageName;
         public string DataDir;
         public int Icon;
-        public string LoadLabel(PackageManager pm) => PackageName;
+        /// <summary>The manifest's application label (android:label), a string resource; 0: none, the package name stands.</summary>
+        public int LabelRes;
+        public string LoadLabel(PackageManager pm) => LabelRes != 0 ? Android.App.Application.Context.Resources.GetString(LabelRes) : PackageName;
     }
 
     /// <summary>
@@ -732,6 +795,8 @@ namespace Android.Content.PM
         public static string AppVersionName { get; set; } = "1.0";
         /// <summary>Stand-in only: the version code the app reports about itself.</summary>
         public static int AppVersionCode { get; set; } = 1;
+        /// <summary>Stand-in only: the string resource of the manifest's application label (set by the launcher from the manifest).</summary>
+        public static int AppLabelRes { get; set; }
         /// <summary>Stand-in only: permissions the user has refused.</summary>
         public static readonly HashSet<string> DeniedPermissions = new HashSet<string>();
 

@@ -1,7 +1,8 @@
 // Stand-in for the product's back-end servers (the api host behind BLL and the payment host behind PaymentBLL):
 // a small HTTP server on 127.0.0.1 that answers the routes of part 003's request types ([Route] attributes), reads
 // the request DTO from the path, query string (JSV values, as ServiceStack writes them) and JSON body, and answers
-// the response DTO as ServiceStack.Text JSON. Work is done on an in-memory store seeded from seed.json.
+// the response DTO as ServiceStack.Text JSON. Work is done on an in-memory store seeded from seed.json (kept in a data
+// folder across restarts when the "data" setting names one).
 // Start: dotnet run --project stubs/Backend -- --port 5080   (then ZALDAZO_BACKEND_URL=http://127.0.0.1:5080)
 using System;
 using System.Collections.Generic;
@@ -24,9 +25,10 @@ namespace Zaldazo.Backend.StandIn
         public static void Main(string[] args) => Build(args).Run();
 
         /// <summary>
-        /// The server, not yet started: settings "port" (default 5080, or ZALDAZO_BACKEND_PORT) and "seed" (default
-        /// seed.json beside the program), from the command line (--port 5081) or the environment. A caller may add
-        /// log providers, e.g. to read the one-time codes that go to the log.
+        /// The server, not yet started: settings "port" (default 5080, or ZALDAZO_BACKEND_PORT), "seed" (default
+        /// seed.json beside the program) and "data" (or ZALDAZO_BACKEND_DATA: a folder where the store is kept across
+        /// restarts; unset, each start begins from the seed), from the command line (--port 5081) or the environment.
+        /// A caller may add log providers, e.g. to read the one-time codes that go to the log.
         /// </summary>
         public static WebApplication Build(string[] args, Action<ILoggingBuilder> logging = null)
         {
@@ -42,7 +44,8 @@ namespace Zaldazo.Backend.StandIn
             JsConfig.AssumeUtc = true;
 
             var seedPath = builder.Configuration["seed"] ?? Path.Combine(AppContext.BaseDirectory, "seed.json");
-            var api = new Api(Store.Load(seedPath), app.Logger);
+            var data = builder.Configuration["data"] ?? Environment.GetEnvironmentVariable("ZALDAZO_BACKEND_DATA");
+            var api = new Api(Store.Open(seedPath, data), app.Logger);
             app.Map("/{**path}", api.Handle);
             return app;
         }
@@ -145,7 +148,10 @@ namespace Zaldazo.Backend.StandIn
             {
                 object response;
                 lock (store)
-                    response = handlers[entry.Type](request, call);
+                {
+                    try { response = handlers[entry.Type](request, call); }
+                    finally { store.Save(); }
+                }
                 await Write(http, 200, JsonSerializer.SerializeToString(response, response.GetType()));
             }
             catch (ApiError err)

@@ -1,4 +1,5 @@
-// Stand-in back end: the in-memory store, loaded from seed.json and changed by the handlers.
+// Stand-in back end: the in-memory store, loaded from seed.json and changed by the handlers; with a data folder
+// set, kept in <folder>/store.json after each call and read from there at the next start (seed.json only when none).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,11 +34,52 @@ namespace Zaldazo.Backend.StandIn
         public List<Transaction> Transactions = new List<Transaction>();
         public List<WireTransferSender> WireTransferSenders = new List<WireTransferSender>();
         public List<Feedback> Feedback = new List<Feedback>();
-        /// <summary>Card, SMS carrier, Qitaf, Tabby and processor-page billing: unpaid unless a test sets it.</summary>
+        /// <summary>Card, SMS carrier, Qitaf, Tabby and processor-page billing: unpaid unless a test sets it (never kept in the data file).</summary>
+        [System.Text.Json.Serialization.JsonIgnore]
         public bool BillingApproves;
         int nextId = 1000;
+        /// <summary>The last id given, kept in the data file so that a restarted server gives new ones.</summary>
+        public int LastId { get => nextId; set => nextId = Math.Max(nextId, value); }
+
+        /// <summary>Where the store is kept between starts (null: in memory only, from the seed each start).</summary>
+        [System.Runtime.Serialization.IgnoreDataMember, System.Text.Json.Serialization.JsonIgnore]
+        public string DataFile;
 
         public static Store Load(string path) => File.ReadAllText(path).FromJson<Store>();
+
+        /// <summary>
+        /// The store a server starts with: what the last one kept in <paramref name="dataFolder"/>/store.json, else the
+        /// seed (and from then on kept there); without a data folder, the seed alone.
+        /// </summary>
+        public static Store Open(string seedPath, string dataFolder)
+        {
+            if (string.IsNullOrEmpty(dataFolder)) return Load(seedPath);
+            Directory.CreateDirectory(dataFolder);
+            var file = Path.Combine(dataFolder, "store.json");
+            Store store;
+            if (File.Exists(file))
+            {
+                store = System.Text.Json.JsonSerializer.Deserialize<Store>(File.ReadAllText(file), DataFileJson);
+                // A session is one object under its three keys (EndSession removes them together).
+                foreach (var group in store.Sessions.GroupBy(kv => kv.Value.Id).ToList())
+                    foreach (var kv in group) store.Sessions[kv.Key] = group.First().Value;
+            }
+            else store = Load(seedPath);
+            store.DataFile = file;
+            store.Save();
+            return store;
+        }
+
+        // The data file holds the run-time state (fields) too.
+        static readonly System.Text.Json.JsonSerializerOptions DataFileJson = new System.Text.Json.JsonSerializerOptions { IncludeFields = true };
+
+        /// <summary>Writes the store to its data file, if it has one (the caller holds the store's lock).</summary>
+        public void Save()
+        {
+            if (DataFile == null) return;
+            File.WriteAllText(DataFile + ".tmp", System.Text.Json.JsonSerializer.Serialize(this, DataFileJson));
+            File.Move(DataFile + ".tmp", DataFile, true);
+        }
 
         public int NewId() => ++nextId;
 

@@ -1,6 +1,7 @@
 // Stand-in for Xamarin.Android.ChatInputView (namespace Xamarin.Android.ChatInputView.Lib.AudioRecordView): the
 // chat screen's root view, a port of the AudioRecordView library: the screen's layout on top, then the panel of
-// attachment options and the message bar (attachment button, message box, camera and send buttons).
+// attachment options and the message bar (attachment button, message box, camera and send buttons), with the
+// library's view ids (Resource.Id).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -32,7 +33,7 @@ namespace Xamarin.Android.ChatInputView.Lib.AudioRecordView
             AttachmentOptionsView = new LinearLayout(context) { Orientation = Orientation.Horizontal, Visibility = ViewStates.Gone };
             foreach (var option in AttachmentOption.GetDefaultList())
             {
-                var optionView = new TextView(context) { Text = option.getTitle() };
+                var optionView = new TextView(context) { Text = option.getTitle(), Id = option.ViewId };
                 var picked = option;
                 optionView.Click += (sender, e) => AttachmentOptionPicked?.Invoke(picked);
                 AttachmentOptionsView.AddView(optionView);
@@ -40,10 +41,10 @@ namespace Xamarin.Android.ChatInputView.Lib.AudioRecordView
             AddView(AttachmentOptionsView);
 
             var bar = new LinearLayout(context) { Orientation = Orientation.Horizontal };
-            AttachmentView = new ImageView(context);
-            MessageView = new EditText(context);
-            CameraView = new ImageView(context);
-            SendView = new ImageView(context);
+            AttachmentView = new ImageView(context) { Id = Resource.Id.imageViewAttachment };
+            MessageView = new EditText(context) { Id = Resource.Id.editTextMessage };
+            CameraView = new ImageView(context) { Id = Resource.Id.imageViewCamera };
+            SendView = new ImageView(context) { Id = Resource.Id.imageViewSend };
             bar.AddView(AttachmentView);
             bar.AddView(MessageView);
             bar.AddView(CameraView);
@@ -72,6 +73,9 @@ namespace Xamarin.Android.ChatInputView.Lib.AudioRecordView
         {
             return id;
         }
+
+        /// <summary>The view id of the option's row in the attachment panel.</summary>
+        internal int ViewId => id == DOCUMENT_ID ? Resource.Id.attachmentDocument : id == CAMERA_ID ? Resource.Id.attachmentCamera : Resource.Id.attachmentGallery;
 
         internal string getTitle()
         {

@@ -137,7 +137,6 @@ namespace Zaldazo.Launcher
                     try { appAssemblies.Add(Assembly.Load(new AssemblyName(name))); }
                     catch (Exception e) when (e is FileNotFoundException || e is BadImageFormatException) { }
                 }
-            Resources = new ResourceTable(AppDirectory, appAssemblies);
             // Android's manifest holds the components of every assembly of the app (its parts and the libraries they use).
             var loaded = new List<Assembly>();
             LoadReferences(AppAssembly, new HashSet<string>(), loaded);
@@ -146,6 +145,13 @@ namespace Zaldazo.Launcher
                 if (!appAssemblies.Contains(asm) && asm != android && asm.GetReferencedAssemblies().Any(r => r.Name == android.GetName().Name))
                     components.Add(asm);
             components.InsertRange(0, appAssemblies);
+            // The ids of the app's parts, then those of the libraries' Resource classes (views a library makes in code).
+            Resources = new ResourceTable(AppDirectory, components);
+            // The manifest's application label (android:label="@string/...") names the app, e.g. in its notifications.
+            var manifest = Path.Combine(resourcesDir, AppAssembly.GetName().Name, "AndroidManifest.xml");
+            if (File.Exists(manifest) && (string)System.Xml.Linq.XElement.Load(manifest).Element("application")?.Attribute(System.Xml.Linq.XName.Get("label", "http://schemas.android.com/apk/res/android")) is string label
+                && label.StartsWith("@string/"))
+                PackageManager.AppLabelRes = Resources.IdOf("string", label.Substring(8));
             Inflater = new Inflater(Resources, () => AppDomain.CurrentDomain.GetAssemblies());
         }
 
@@ -203,6 +209,7 @@ namespace Zaldazo.Launcher
                 // The process lives on until Kill(): a later start finds the application made and its task as it was.
                 if (Application == null)
                 {
+                    PersonalIsFilesFolder();
                     var appType = AppAssembly.GetTypes().FirstOrDefault(t => typeof(Application).IsAssignableFrom(t) && t.GetCustomAttribute<ApplicationAttribute>(false) != null);
                     Application = appType != null ? (Application)Create(appType) : new Application();
                     instrumentation.CallApplicationOnCreate(Application);
@@ -227,6 +234,19 @@ namespace Zaldazo.Launcher
                     intent.SetComponent(new ComponentName(Application, main));
                 Enqueue(() => DoStart(null, intent, -1));
             });
+        }
+
+        // On Android, SpecialFolder.Personal (HOME) is the app's files folder. .NET on Linux answers Personal with the XDG
+        // documents folder, read from $XDG_CONFIG_HOME/user-dirs.dirs: the launcher names the files folder there (that
+        // config is kept in the app's data folder beside files/, in .launcher/).
+        static void PersonalIsFilesFolder()
+        {
+            var files = new ContextWrapper(null).FilesDir.AbsolutePath;
+            var config = Path.Combine(Path.GetDirectoryName(files), ".launcher");
+            Directory.CreateDirectory(config);
+            File.WriteAllText(Path.Combine(config, "user-dirs.dirs"), "XDG_DOCUMENTS_DIR=\"" + files + "\"\n");
+            System.Environment.SetEnvironmentVariable("HOME", files);
+            System.Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
         }
 
         /// <summary>
@@ -263,6 +283,8 @@ namespace Zaldazo.Launcher
             services.Clear();
             Application = null;
             AndroidX.Lifecycle.ProcessLifecycleOwner.ProcessEnded();
+            // What the app stored stays; the new process reads its preferences from their files.
+            Context.ProcessEnded();
             // A new process starts with the app's static events unsubscribed: the ended process's handlers go with it.
             foreach (var type in appAssemblies.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } }))
                 foreach (var e in type.GetEvents(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))

@@ -3,9 +3,13 @@
 # tap <id> | type <id> <text> | row <list id> <n> | back | quit (and push/broadcast) from standard input.
 # Run from anywhere: bash stubs/Launcher/start.sh [path/to/Zaldazo.UserApp.Droid.dll] [--view <uri> | --send <mime> <file>...]
 # Without a path the app (005) is built into the launcher's output and started from there.
+# The app's data folder is ZALDAZO_APP_DIR (default <temp>/zaldazo-app); the back end keeps its store beside it
+# (ZALDAZO_BACKEND_DATA, default <app folder>-backend), so a second start finds the app and its account as they were.
 cd "$(dirname "$0")/../.." || exit 1
 port=${ZALDAZO_PORT:-5080}
 logs=${TMPDIR:-/tmp}
+export ZALDAZO_APP_DIR=${ZALDAZO_APP_DIR:-${TMPDIR:-/tmp}/zaldazo-app}
+export ZALDAZO_BACKEND_DATA=${ZALDAZO_BACKEND_DATA:-$ZALDAZO_APP_DIR-backend}
 withapp=true
 case "$1" in *.dll) withapp=false ;; esac
 dotnet build stubs/Backend -nologo -v q >$logs/zaldazo-build.log 2>&1 || { cat $logs/zaldazo-build.log; exit 1; }

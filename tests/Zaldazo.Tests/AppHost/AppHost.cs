@@ -41,6 +41,12 @@ namespace Zaldazo.Tests.AppHost
                 Environment.SetEnvironmentVariable("ZALDAZO_SNS_URL", url);
                 // The package the app's manifest names (the app tells its user side from the doctor side by it).
                 Environment.SetEnvironmentVariable("ZALDAZO_PACKAGE_NAME", "com.cyrovo.zaldazo.userapp.droid");
+                // A fresh app data folder for this run (the app keeps its preferences and files there across starts),
+                // as the back end above starts from its seed.
+                var appDir = Environment.GetEnvironmentVariable("ZALDAZO_APP_DIR");
+                appDir = (string.IsNullOrEmpty(appDir) ? Path.Combine(Path.GetTempPath(), "zaldazo-app") : appDir) + "-tests-" + Environment.ProcessId;
+                if (Directory.Exists(appDir)) Directory.Delete(appDir, true);
+                Environment.SetEnvironmentVariable("ZALDAZO_APP_DIR", appDir);
             }
         }
 

@@ -204,6 +204,46 @@ namespace Zaldazo.Tests.Jobs
             finally { app.Kill(); }
         }
 
+        // The second start: the app's stored user and language (its preferences file) and the back end's session take a
+        // signed-up user past the walkthrough. The launcher keeps this process, and with it the app's statics: the test puts
+        // Globalization.ActiveLocaleId back as declared (""), as a new process begins; Kill makes the preferences be read
+        // again from their file.
+        [Fact]
+        public void Second_start_after_sign_up_opens_the_home_tabs_for_that_user_in_the_language_chosen_in_settings()
+        {
+            var app = StartSignedOut();
+            try
+            {
+                app.Tap("btnChangeLanguage");
+                Assert.False(Globalization.isEnglish);
+                var number = NewNumber();
+                SignUp(app, number);
+                app.Tap("btnCompleteProfile");
+                app.TypeText("etfirstname", "salim");
+                app.TypeText("etlastname", "karam");
+                app.Row("spinnerGender", 1);
+                app.Tap("tvEditProfileDOB");
+                app.TypeText("datePicker", "1988-02-11");
+                app.Tap("button1");
+                app.Tap("btnProceed");
+                app.Tap("btnGetStarted");
+                app.Row("tabs", 4);
+                app.Tap("rowSettings");
+                app.Tap("englishRow");
+                app.Kill();
+                Globalization.ActiveLocaleId = "";
+
+                app = host.StartApp();
+                Assert.Equal("HomeTabBarActivity", Activity(app));
+                Assert.True(Globalization.isEnglish);
+                app.Row("tabs", 4);
+                Assert.Equal("+966" + number, Field(app, "tvUserMobile").Text);
+                app.Tap("rowEditProfile");
+                Assert.Equal("Salim", Field(app, "etFirstName").Text);
+            }
+            finally { app.Kill(); }
+        }
+
         [Fact]
         public void Password_sign_in_refuses_a_wrong_password_then_signs_in_by_user_name()
         {
