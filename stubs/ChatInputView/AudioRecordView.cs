@@ -41,10 +41,10 @@ namespace Xamarin.Android.ChatInputView.Lib.AudioRecordView
             AddView(AttachmentOptionsView);
 
             var bar = new LinearLayout(context) { Orientation = Orientation.Horizontal };
-            AttachmentView = new ImageView(context) { Id = Resource.Id.imageViewAttachment };
-            MessageView = new EditText(context) { Id = Resource.Id.editTextMessage };
-            CameraView = new ImageView(context) { Id = Resource.Id.imageViewCamera };
-            SendView = new ImageView(context) { Id = Resource.Id.imageViewSend };
+            AttachmentView = new ImageView(context) { Id = Resource.Id.chatInputAttachment };
+            MessageView = new EditText(context) { Id = Resource.Id.chatInputMessage };
+            CameraView = new ImageView(context) { Id = Resource.Id.chatInputCamera };
+            SendView = new ImageView(context) { Id = Resource.Id.chatInputSend };
             bar.AddView(AttachmentView);
             bar.AddView(MessageView);
             bar.AddView(CameraView);

@@ -6,10 +6,10 @@ namespace Xamarin.Android.ChatInputView
     {
         public partial class Id
         {
-            public const int imageViewAttachment = 0x7f7e0001;
-            public const int editTextMessage = 0x7f7e0002;
-            public const int imageViewCamera = 0x7f7e0003;
-            public const int imageViewSend = 0x7f7e0004;
+            public const int chatInputAttachment = 0x7f7e0001;
+            public const int chatInputMessage = 0x7f7e0002;
+            public const int chatInputCamera = 0x7f7e0003;
+            public const int chatInputSend = 0x7f7e0004;
             public const int attachmentDocument = 0x7f7e0005;
             public const int attachmentCamera = 0x7f7e0006;
             public const int attachmentGallery = 0x7f7e0007;

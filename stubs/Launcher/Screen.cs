@@ -210,7 +210,8 @@ namespace Zaldazo.Launcher
                     .Select(i => (IdName(launcher, i.ItemId) ?? "-") + (i.TitleFormatted != null ? " " + Quote(i.TitleFormatted.ToString()) : ""))));
             foreach (var toast in launcher.Toasts) sb.AppendLine("toast: " + Quote(toast));
             foreach (var n in launcher.Notifications)
-                sb.AppendLine("notification " + n.Id + ": " + Quote(n.Notification.Title ?? "") + " " + Quote(n.Notification.Text ?? ""));
+                sb.AppendLine("notification " + n.Id + ": " + Quote(n.Notification.Title ?? "") + " " + Quote(n.Notification.Text ?? "")
+                    + (n.Notification.Actions?.Length > 0 ? " actions: " + string.Join(" | ", n.Notification.Actions.Select(a => Quote(a.Title))) : ""));
             return sb.ToString();
         }
     }
