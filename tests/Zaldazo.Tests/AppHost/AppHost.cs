@@ -26,6 +26,7 @@ namespace Zaldazo.Tests.AppHost
         static readonly object gate = new object();
         static WebApplication server;
         static readonly ConcurrentQueue<string> log = new ConcurrentQueue<string>();
+        static string appDir;
 
         public Host()
         {
@@ -43,7 +44,7 @@ namespace Zaldazo.Tests.AppHost
                 Environment.SetEnvironmentVariable("ZALDAZO_PACKAGE_NAME", "com.cyrovo.zaldazo.userapp.droid");
                 // A fresh app data folder for this run (the app keeps its preferences and files there across starts),
                 // as the back end above starts from its seed.
-                var appDir = Environment.GetEnvironmentVariable("ZALDAZO_APP_DIR");
+                appDir = Environment.GetEnvironmentVariable("ZALDAZO_APP_DIR");
                 appDir = (string.IsNullOrEmpty(appDir) ? Path.Combine(Path.GetTempPath(), "zaldazo-app") : appDir) + "-tests-" + Environment.ProcessId;
                 if (Directory.Exists(appDir)) Directory.Delete(appDir, true);
                 Environment.SetEnvironmentVariable("ZALDAZO_APP_DIR", appDir);
@@ -76,7 +77,12 @@ namespace Zaldazo.Tests.AppHost
             for (int i = 0; i < 2 && !Zaldazo.Droid.Core.Globalization.isEnglish; i++) app.Tap("btnChangeLanguage");
         }
 
-        public void Dispose() { }
+        // The run's app data folder goes with it.
+        public void Dispose()
+        {
+            try { if (appDir != null && Directory.Exists(appDir)) Directory.Delete(appDir, true); }
+            catch (IOException) { }
+        }
 
         sealed class LogSink : ILoggerProvider, ILogger
         {
