@@ -26,6 +26,7 @@ namespace Zaldazo.Tests.AppHost
         static readonly object gate = new object();
         static WebApplication server;
         static readonly ConcurrentQueue<string> log = new ConcurrentQueue<string>();
+        static string appDir;
 
         public Host()
         {
@@ -41,6 +42,12 @@ namespace Zaldazo.Tests.AppHost
                 Environment.SetEnvironmentVariable("ZALDAZO_SNS_URL", url);
                 // The package the app's manifest names (the app tells its user side from the doctor side by it).
                 Environment.SetEnvironmentVariable("ZALDAZO_PACKAGE_NAME", "com.cyrovo.zaldazo.userapp.droid");
+                // A fresh app data folder for this run (the app keeps its preferences and files there across starts),
+                // as the back end above starts from its seed.
+                appDir = Environment.GetEnvironmentVariable("ZALDAZO_APP_DIR");
+                appDir = (string.IsNullOrEmpty(appDir) ? Path.Combine(Path.GetTempPath(), "zaldazo-app") : appDir) + "-tests-" + Environment.ProcessId;
+                if (Directory.Exists(appDir)) Directory.Delete(appDir, true);
+                Environment.SetEnvironmentVariable("ZALDAZO_APP_DIR", appDir);
             }
         }
 
@@ -70,7 +77,12 @@ namespace Zaldazo.Tests.AppHost
             for (int i = 0; i < 2 && !Zaldazo.Droid.Core.Globalization.isEnglish; i++) app.Tap("btnChangeLanguage");
         }
 
-        public void Dispose() { }
+        // The run's app data folder goes with it.
+        public void Dispose()
+        {
+            try { if (appDir != null && Directory.Exists(appDir)) Directory.Delete(appDir, true); }
+            catch (IOException) { }
+        }
 
         sealed class LogSink : ILoggerProvider, ILogger
         {
