@@ -422,7 +422,8 @@ namespace Zaldazo.Backend.StandIn
                 ["isSubscriber"] = user.Subscription != null ? "1" : "0",
                 ["isSubscriptionActive"] = user.Subscription?.IsActive(DateTime.UtcNow) == true ? "1" : "0",
                 ["CanUseSubscriptionBenefits"] = user.Subscription?.IsActive(DateTime.UtcNow) == true ? "1" : "0",
-                ["DidUserConsumeAFreeTrialBefore"] = "0",
+                // A membership once started (trial or paid) uses up the free trial.
+                ["DidUserConsumeAFreeTrialBefore"] = user.Subscription != null ? "1" : "0",
                 ["ZaldazoPremiumSubscriptionProductId"] = (store.Products.FirstOrDefault(p => p.IsSubscription)?.Id ?? 0).ToString(),
                 ["isZaldazoAnyTimeServiceEnabledForUser"] = user.AnyTimeServiceEnabled ? "1" : "0",
                 ["isWellnessProgramsServiceEnabledForUser"] = "0"

@@ -11,6 +11,7 @@ namespace Zaldazo.Backend.StandIn
     public partial class Api
     {
         readonly Dictionary<int, List<string>> recentSearches = new Dictionary<int, List<string>>();
+        readonly Dictionary<int, ActivityStatus> workerStatus = new Dictionary<int, ActivityStatus>();
 
         void RegisterBrowse()
         {
@@ -28,9 +29,16 @@ namespace Zaldazo.Backend.StandIn
                 OrgnizationId = UserOf(call)?.OrganizationId ?? 0
             });
 
+            // The country's insurers after the entries the app keeps apart (GenericBrowserFragmentBase): 0 no filter,
+            // -1 no insurance, -2 any insurer.
             On<InsuranceProviderListRequest>((req, call) => new InsuranceProviderResponse
             {
-                Results = store.InsuranceProviders.Where(i => req.CountryId == 0 || i.CountryId == req.CountryId)
+                Results = new[]
+                {
+                    new InsuranceProvider { Id = 0, Name_en = "All doctors", Name_ar = "كل الأطباء" },
+                    new InsuranceProvider { Id = -1, Name_en = "I have no insurance", Name_ar = "ليس لدي تأمين" },
+                    new InsuranceProvider { Id = -2, Name_en = "Any insurance", Name_ar = "أي تأمين" }
+                }.Concat(store.InsuranceProviders.Where(i => req.CountryId == 0 || i.CountryId == req.CountryId))
                     .Select((i, n) => new InsuranceProviderDto { Id = i.Id, CountryId = i.CountryId, Name_en = i.Name_en, Name_ar = i.Name_ar, Order = n, isEnabled = true })
                     .ToList()
             });
@@ -72,9 +80,10 @@ namespace Zaldazo.Backend.StandIn
             });
 
             // Home feed: categories, the best rated doctors and the doctors available now in the requested country.
-            On<BrowserDataV2>((req, call) => Feed(req.RequestedCountryId ?? 0, req.InsuranceFilterId));
-            On<BrowserData>((req, call) => Feed(req.RequestedCountryId ?? 0, req.InsuranceFilterId));
-            On<BrowserDataRender>((req, call) => Feed(req.RequestedCountryId ?? 0, req.InsuranceFilterId));
+            // A feed asked without a country is the default country's, the one the app's country label shows.
+            On<BrowserDataV2>((req, call) => Feed(req.RequestedCountryId ?? store.DefaultCountryId, req.InsuranceFilterId, UserOf(call)));
+            On<BrowserData>((req, call) => Feed(req.RequestedCountryId ?? store.DefaultCountryId, req.InsuranceFilterId, UserOf(call)));
+            On<BrowserDataRender>((req, call) => Feed(req.RequestedCountryId ?? store.DefaultCountryId, req.InsuranceFilterId, UserOf(call)));
 
             On<ZaldazoAnyTimeServiceRequest>((req, call) =>
             {
@@ -82,10 +91,14 @@ namespace Zaldazo.Backend.StandIn
                 return new ZaldazoAnyTimeServiceResponse { IsServiceAvailableForUserCountry = store.Country(user.CountryId)?.AnyTimeServiceEnabled ?? false };
             });
 
-            // A category page, by its slug.
+            // A feed section's "See all" (its slug, all its items); else a category page, by the tapped item's entity, slug or id.
             On<BrowserDataRenderV2>((req, call) =>
             {
-                var category = store.Specialties.FirstOrDefault(s => Slug(s.Title_en) == (req.SlugTitle ?? "").ToLowerInvariant() || s.Id == req.EntityId)
+                var all = req.PrimaryEntityId == 0 ? Feed(req.RequestedCountryId ?? store.DefaultCountryId, req.InsuranceFilterId, UserOf(call), int.MaxValue)
+                    .Results.FirstOrDefault(s => s.Slug == req.SlugTitle) : null;
+                if (all != null)
+                    return new SectionsDataResponse { Results = new List<BrowserSectionDto> { all }, Tenant = Tenant(req.RequestedCountryId ?? 0) };
+                var category = store.Specialty(req.PrimaryEntityId) ?? store.Specialties.FirstOrDefault(s => Slug(s.Title_en) == (req.SlugTitle ?? "").ToLowerInvariant() || s.Id == req.EntityId)
                     ?? throw new ApiError(404, "NotFound", $"No category '{req.SlugTitle}'");
                 var doctors = Doctors(req.RequestedCountryId ?? 0, req.InsuranceFilterId)
                     .Where(d => d.SpecialtyId == category.Id || CategoryOf(d) == category.Id).OrderByDescending(d => d.Rating).ToList();
@@ -208,10 +221,18 @@ namespace Zaldazo.Backend.StandIn
                 return new DoctorProfileResponse { Result = ToProfile(doctor, UserOf(call)) };
             });
 
+            // A contact-center worker's status: the last one the worker set (offline until then), for the named user or the caller.
             On<WorkerActivityStatus>((req, call) =>
             {
-                var user = call.RequireUser(store);
-                return new WorkerActivityStatusResponse { UserName = user.UserName, ActivityStatus = ActivityStatus.Offline };
+                var caller = call.RequireUser(store);
+                var user = store.Users.FirstOrDefault(u => !u.Deleted && (req.UserId != 0 ? u.Id == req.UserId : u.UserName == req.UserName)) ?? caller;
+                return new WorkerActivityStatusResponse { UserName = user.UserName, ActivityStatus = workerStatus.GetValueOrDefault(user.Id, ActivityStatus.Offline) };
+            });
+
+            On<WorkerActivityUpdate>((req, call) =>
+            {
+                workerStatus[call.RequireUser(store).Id] = req.ActivityStatus;
+                return new WorkerActivityUpdateResponse();
             });
 
             On<InsertFavouriteDoctorRequest>((req, call) =>
@@ -236,8 +257,10 @@ namespace Zaldazo.Backend.StandIn
 
         User UserOf(Call call) => call.Session == null ? null : store.Users.FirstOrDefault(u => u.Id == call.Session.UserId && !u.Deleted);
 
+        /// <summary>A country's doctors (all countries for 0) taking an insurer; insurance 0 or -1 (none) is every doctor, -2 those taking any insurer.</summary>
         IEnumerable<Doctor> Doctors(int countryId, int insuranceId = 0) =>
-            store.Doctors.Where(d => (countryId <= 0 || d.CountryId == countryId) && (insuranceId == 0 || d.InsuranceProviderIds.Contains(insuranceId)));
+            store.Doctors.Where(d => (countryId <= 0 || d.CountryId == countryId)
+                && (insuranceId == 0 || insuranceId == -1 || (insuranceId == -2 ? d.InsuranceProviderIds.Count > 0 : d.InsuranceProviderIds.Contains(insuranceId))));
 
         int CategoryOf(Doctor d) => store.Specialty(d.SpecialtyId)?.ParentId is int parent && parent != 0 ? parent : d.SpecialtyId;
 
@@ -303,16 +326,22 @@ namespace Zaldazo.Backend.StandIn
             return best;
         }
 
-        SectionsDataResponse Feed(int countryId, int insuranceId)
+        /// <summary>
+        /// The home feed of a country: categories, the best rated doctors (at most `top`), the doctors available now, the
+        /// complaints its doctors treat (tags, searched on tap), the signed-in user's consultations, and the seed's feed
+        /// sections with the items shown in that country.
+        /// </summary>
+        SectionsDataResponse Feed(int countryId, int insuranceId, User user, int top = 10)
         {
             var doctors = Doctors(countryId, insuranceId).ToList();
             var now = DateTime.UtcNow;
             var categories = store.Specialties.Where(s => s.ParentId == 0 && doctors.Any(d => CategoryOf(d) == s.Id)).ToList();
+            var tags = doctors.SelectMany(d => d.Tags).Distinct(StringComparer.OrdinalIgnoreCase).ToList();
             var sections = new List<BrowserSectionDto>
             {
                 new BrowserSectionDto
                 {
-                    Id = 1, Order = 0, Title_En = "Specialties", Title_Ar = "التخصصات", LayoutType = ItemLayoutType.Simple, Slug = "specialties",
+                    Id = 1, Title_En = "Specialties", Title_Ar = "التخصصات", LayoutType = ItemLayoutType.Simple, Slug = "specialties",
                     Items = categories.Select((c, n) => new BrowserSectionItemDto
                     {
                         Id = c.Id, PrimaryEntityId = c.Id, Order = n, Title_En = c.Title_en, Title_Ar = c.Title_ar, WebSlugName = Slug(c.Title_en),
@@ -321,11 +350,59 @@ namespace Zaldazo.Backend.StandIn
                     }).ToList(),
                     TotalCount = categories.Count
                 },
-                DoctorSection(2, "Top rated doctors", "الأطباء الأعلى تقييماً", doctors.OrderByDescending(d => d.Rating).ThenByDescending(d => d.ReviewCount).Take(10).ToList(), doctors.Count),
-                DoctorSection(3, "Available now", "متاح الآن", doctors.Where(d => d.Online && AvailabilityOf(d, now) == (int)AvailabilityFilter.WithinSixHours).ToList(), null)
+                DoctorSection(2, "Top rated doctors", "الأطباء الأعلى تقييماً", doctors.OrderByDescending(d => d.Rating).ThenByDescending(d => d.ReviewCount).Take(top).ToList(), doctors.Count),
+                DoctorSection(3, "Available now", "متاح الآن", doctors.Where(d => d.Online && AvailabilityOf(d, now) == (int)AvailabilityFilter.WithinSixHours).ToList(), null),
+                // The app searches by the title of an item in this section (SearchFiltersHelper.GetAdvancedSearchModel).
+                new BrowserSectionDto
+                {
+                    Id = 4, Title_En = "Common complaints", Title_Ar = "الشكاوى الشائعة", LayoutType = ItemLayoutType.Simple, Slug = "frqnt_cmplnts", IsSeeAllHidden = true,
+                    Items = tags.Select((t, n) => new BrowserSectionItemDto
+                    {
+                        Id = n + 1, Order = n, Title_En = t, Title_Ar = t, ClickActionType = ClickActionType.InAppSearchTag,
+                        AdvancedSearchResultsLimiters = new[] { AdvancedSearchResultsLimiter.Doctors }
+                    }).ToList()
+                }
             };
-            sections[1].Order = 1;
-            sections[2].Order = 2;
+            var mine = user == null ? new List<Consultation>() : store.Consultations.Where(c => c.CustomerId == user.Id).ToList();
+            if (mine.Count > 0)
+                sections.Add(new BrowserSectionDto
+                {
+                    Id = 5, Title_En = "My consultations", Title_Ar = "استشاراتي", LayoutType = ItemLayoutType.Compact, Slug = "my_cnslts", IsSeeAllHidden = true,
+                    Items = new List<BrowserSectionItemDto>
+                    {
+                        // The details screen lists the patient's (Id) consultations; the bundle screen a bundle's (Id) of the patient (SecondaryId).
+                        new BrowserSectionItemDto
+                        {
+                            Id = user.Id, SecondaryId = user.Id, Title_En = "My consultations", Title_Ar = "استشاراتي",
+                            Subtitle_En = $"{mine.Count(c => !IsClosed(c.LastState))} open, {mine.Count} in all", Subtitle_Ar = $"{mine.Count(c => !IsClosed(c.LastState))} مفتوحة",
+                            ClickActionType = ClickActionType.InAppNavigatable, InAppNavigationLink = InAppNavigationType.IndividualConsultation
+                        },
+                        new BrowserSectionItemDto
+                        {
+                            Id = 0, SecondaryId = user.Id, Order = 1, Title_En = "My bundles", Title_Ar = "باقاتي",
+                            ClickActionType = ClickActionType.InAppNavigatable, InAppNavigationLink = InAppNavigationType.BundleConsultation
+                        }
+                    }
+                });
+            var country = store.Country(countryId);
+            foreach (var section in store.FeedSections)
+            {
+                var items = section.Items.Where(i => (i.CountryIds.Count == 0 || i.CountryIds.Contains(countryId))
+                    && (i.InAppNavigationLink != InAppNavigationType.AnyTimeConsultation || (country?.AnyTimeServiceEnabled ?? false))).ToList();
+                if (items.Count > 0)
+                    sections.Add(new BrowserSectionDto
+                    {
+                        Id = section.Id, Title_En = section.Title_en, Title_Ar = section.Title_ar, LayoutType = section.LayoutType, Slug = section.Slug, IsSeeAllHidden = true,
+                        Items = items.Select((i, n) => new BrowserSectionItemDto
+                        {
+                            Id = i.Id, PrimaryEntityId = i.PrimaryEntityId, Order = n, Title_En = i.Title_en, Title_Ar = i.Title_ar, Subtitle_En = i.Subtitle_en, Subtitle_Ar = i.Subtitle_ar,
+                            ClickActionType = i.ClickActionType, InAppNavigationLink = i.InAppNavigationLink,
+                            WebUrl_En = i.WebUrl, WebUrl_Ar = i.WebUrl, VideoUrl = i.VideoUrl
+                        }).ToList()
+                    });
+            }
+            for (var n = 0; n < sections.Count; n++)
+                sections[n].Order = n;
             return new SectionsDataResponse
             {
                 Results = sections,
@@ -521,5 +598,31 @@ namespace Zaldazo.Backend.StandIn
     static class Extensions
     {
         public static bool IsEmpty<T>(this IEnumerable<T> items) => items == null || !items.Any();
+    }
+
+    /// <summary>A home feed section the seed gives (FeedSections): its layout and its items, each shown in the countries it names (all when none).</summary>
+    public class FeedSection
+    {
+        public int Id { get; set; }
+        public string Slug { get; set; }
+        public string Title_en { get; set; }
+        public string Title_ar { get; set; }
+        public ItemLayoutType LayoutType { get; set; }
+        public List<FeedItem> Items { get; set; } = new List<FeedItem>();
+    }
+
+    public class FeedItem
+    {
+        public int Id { get; set; }
+        public int PrimaryEntityId { get; set; }
+        public string Title_en { get; set; }
+        public string Title_ar { get; set; }
+        public string Subtitle_en { get; set; }
+        public string Subtitle_ar { get; set; }
+        public ClickActionType ClickActionType { get; set; }
+        public InAppNavigationType InAppNavigationLink { get; set; }
+        public string WebUrl { get; set; }
+        public string VideoUrl { get; set; }
+        public List<int> CountryIds { get; set; } = new List<int>();
     }
 }

@@ -66,7 +66,8 @@ namespace Zaldazo.Backend.StandIn
                         Created = c.Created,
                         PreviousStates = c.PreviousStates.Select(p => new ConsultationPreviousStatesDto { ConsultationId = c.Id, LastState = p.State, Created = p.Date, Modified = p.Date }).ToList(),
                         UserExtendAllowed = new ConsultationUserExtendInfo { IsAllowed = !IsClosed(c.LastState) },
-                        IsLegalPatientInfoRejectedByUser = c.LegalPatientInfoRejected
+                        IsLegalPatientInfoRejectedByUser = c.LegalPatientInfoRejected,
+                        ShouldRenderRequestLegalPatientInfoMessage = c.LegalPatientInfoRequested && !c.LegalPatientInfoRejected
                     }
                 };
             });
@@ -285,7 +286,9 @@ namespace Zaldazo.Backend.StandIn
                 SpecialtyTitle_ar = specialty?.Title_ar,
                 ConsultationProdutId = c.ProductId,
                 FollowupProductId = doctor?.FollowupProductId ?? 0,
-                IsFollowUpEnabled = doctor?.FollowupProductId > 0,
+                // A free follow-up follows an ended consultation that is no follow-up itself, until one is bought with the doctor.
+                IsFollowUpEnabled = doctor?.FollowupProductId > 0 && c.ProductId != doctor.FollowupProductId && IsClosed(c.LastState) && c.LastState.Contains("Ended")
+                    && !store.Consultations.Any(x => x.CustomerId == c.CustomerId && x.DoctorId == c.DoctorId && x.ProductId == doctor.FollowupProductId && x.Created > c.Created),
                 AvailabilityAcceptsNewConsults = doctor?.AcceptsNewConsults ?? false,
                 DesignateAsDoctor = true,
                 TotalConsultationsCount = store.Consultations.Count(x => x.CustomerId == c.CustomerId && x.DoctorId == c.DoctorId),

@@ -208,7 +208,7 @@ namespace Zaldazo.Backend.StandIn
                 return Declined($"The price has changed to {total:0.##}; please review your order", false);
 
             Card card = null;
-            var useCredit = req.UseZaldazoCredit || total == 0;
+            var useCredit = req.UseZaldazoCredit;
             if (useCredit)
             {
                 if (user.CreditBalance + 0.001f < total)
@@ -376,7 +376,16 @@ namespace Zaldazo.Backend.StandIn
         UserPaymentMethods PaymentMethodsOf(User user)
         {
             var country = store.Country(user.CountryId);
-            var card = user.Cards.FirstOrDefault();
+            // The saved cards in the three places the app lists them: a Mada card as Mada, the others as the card and
+            // the 3-D Secure card.
+            var mada = user.Cards.FirstOrDefault(c => string.Equals(c.Brand, "MADA", StringComparison.OrdinalIgnoreCase));
+            var others = user.Cards.Where(c => c != mada).ToList();
+            var card = others.FirstOrDefault();
+            CreditCardDto Details(Card c) => c == null ? null : new CreditCardDto
+            {
+                Id = c.Id, UserAuthId = user.Id, CardHolder = c.CardHolder, CardBin = c.CardBin, CardLast4Digits = c.Last4,
+                CardExpiryMonth = c.ExpiryMonth, CardExpiryYear = c.ExpiryYear, CardBrand = c.Brand
+            };
             return new UserPaymentMethods
             {
                 ZaldazoCreditBalance = user.CreditBalance,
@@ -390,19 +399,16 @@ namespace Zaldazo.Backend.StandIn
                 CreditCard = card == null ? null : new Zaldazo.Backend.Service.ServiceModel.CreditCard
                 {
                     isEnabled = true,
-                    CardDetails = new CreditCardDto
-                    {
-                        Id = card.Id, UserAuthId = user.Id, CardHolder = card.CardHolder, CardBin = card.CardBin, CardLast4Digits = card.Last4,
-                        CardExpiryMonth = card.ExpiryMonth, CardExpiryYear = card.ExpiryYear, CardBrand = card.Brand
-                    }
+                    CardDetails = Details(card)
                 },
+                MadaPaymentMethod = mada == null ? null : new MadaPaymentMethod { isEnabled = true, isPaymentMehodEnabled = true, CardDetails = Details(mada) },
                 SMSPaymentMethod = store.SmsCarriers.Count == 0 ? null : new Zaldazo.Backend.Service.ServiceModel.PaymentGateway.SMSPayment.SMSPaymentMethod
                 {
                     isEnabled = true,
                     SupportedCarriers = store.SmsCarriers.Where(c => c.CountryId == user.CountryId).Select(ToOperator).ToList()
                 },
                 // A new card is paid on the payment processor's page (a billing service).
-                CreditCard3DSecurePaymentMethod = new CreditCard3DSecurePaymentMethod { isEnabled = true, isPaymentMehodEnabled = true },
+                CreditCard3DSecurePaymentMethod = new CreditCard3DSecurePaymentMethod { isEnabled = true, isPaymentMehodEnabled = true, CardDetails = Details(others.ElementAtOrDefault(1)) },
                 QitafPoints = store.Qitaf == null ? null : new QitafPoints { isEnabled = true, MobileOperator = ToOperator(store.Qitaf) },
                 ZaldazoCreditTopUpPaymentMethod = store.CreditTopUp == null ? null : new CreditTopUpPaymentMethod
                 {

@@ -26,6 +26,8 @@ namespace Zaldazo.Backend.StandIn
         public CreditTopUpInfo CreditTopUp { get; set; }
         public List<Consultation> Consultations { get; set; } = new List<Consultation>();
         public List<Notification> Notifications { get; set; } = new List<Notification>();
+        /// <summary>The home feed's sections beside the doctors' (Api.Browse.cs).</summary>
+        public List<FeedSection> FeedSections { get; set; } = new List<FeedSection>();
 
         // Run-time state (fields, so they are not read from the seed).
         public Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
@@ -282,6 +284,8 @@ namespace Zaldazo.Backend.StandIn
         public string Rating { get; set; }
         public string Review { get; set; }
         public string RejectionReason { get; set; }
+        /// <summary>The doctor asked for the patient's legal info (name, birth date, ID) for this consultation.</summary>
+        public bool LegalPatientInfoRequested { get; set; }
         public bool LegalPatientInfoRejected { get; set; }
         public DateTime Created { get; set; }
         public DateTime Modified { get; set; }

@@ -10,7 +10,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         LegalPatientInfoUpdated = 2,
         VoiceCallRequest = 3,
         VideoCallRequest = 4,
-        LEGAL_PA_INFO_REQ,
-        RequestLegalPatientInfoUpdate
+        LEGAL_PA_INFO_REQ = RequestLegalPatientInfo,
+        RequestLegalPatientInfoUpdate = RequestLegalPatientInfo
     }
 }
