@@ -341,7 +341,7 @@ namespace Zaldazo.Backend.StandIn
             {
                 new BrowserSectionDto
                 {
-                    Id = 1, Title_En = "Specialties", Title_Ar = "التخصصات", LayoutType = ItemLayoutType.Simple, Slug = "specialties",
+                    Id = 1, Title_En = "Specialties", Title_Ar = "التخصصات", LayoutType = ItemLayoutType.Simple, Slug = "specialties", IsSeeAllHidden = true,
                     Items = categories.Select((c, n) => new BrowserSectionItemDto
                     {
                         Id = c.Id, PrimaryEntityId = c.Id, Order = n, Title_En = c.Title_en, Title_Ar = c.Title_ar, WebSlugName = Slug(c.Title_en),

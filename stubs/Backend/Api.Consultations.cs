@@ -147,11 +147,14 @@ namespace Zaldazo.Backend.StandIn
                 };
             });
 
-            // No bundle benefits are kept by this store, so a bundle has no consultations.
+            // No bundle benefits are kept by this store, so a bundle's section has no consultations.
             On<BundleConsultationData>((req, call) =>
             {
                 call.RequireUser(store);
-                return new SectionsDataResponse { Results = new List<BrowserSectionDto>() };
+                return new SectionsDataResponse { Results = new List<BrowserSectionDto>
+                {
+                    new BrowserSectionDto { Id = req.BundleBenefitsTrackingId, Title_En = "Bundle consultations", Title_Ar = "استشارات الباقة", LayoutType = ItemLayoutType.CompactInfo, Items = new List<BrowserSectionItemDto>() }
+                } };
             });
 
             // A call in an open consultation of the caller's: the OpenTok session is the consultation's, the call new.

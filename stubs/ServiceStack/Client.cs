@@ -73,19 +73,19 @@ namespace ServiceStack
         // A response may name the concrete types of its interface-typed members in "__type" (the profile's section
         // items). ServiceStack.Text reads only whitelisted runtime types; as a ServiceStack host whitelists its own
         // service model, the client lets the assembly of the responses it reads (the service model) name its types,
-        // and so the app's own assemblies (those built on ServiceStack.Text), whose models the app writes and reads
-        // back itself (a browser section handed to the next screen as JSON).
+        // and so the app's own assemblies (those built on ServiceStack.Text or on the service model), whose models the
+        // app writes and reads back itself (a browser section handed to the next screen as JSON).
         static readonly ConcurrentDictionary<Assembly, bool> serviceModels = new ConcurrentDictionary<Assembly, bool>();
 
         static JsonHttpClient()
         {
-            JsConfig.AllowRuntimeType = type => serviceModels.GetOrAdd(type.Assembly,
-                a => a.GetReferencedAssemblies().Any(r => r.Name == typeof(JsConfig).Assembly.GetName().Name));
+            JsConfig.AllowRuntimeType = type => serviceModels.ContainsKey(type.Assembly) || type.Assembly.GetReferencedAssemblies()
+                .Any(r => r.Name == typeof(JsConfig).Assembly.GetName().Name || serviceModels.Keys.Any(m => m.GetName().Name == r.Name));
         }
 
         public async Task<TResponse> SendAsync<TResponse>(string httpMethod, string absoluteUrl, object request, CancellationToken token = default)
         {
-            if (typeof(TResponse) != typeof(string)) serviceModels[typeof(TResponse).Assembly] = true;
+            if (typeof(TResponse) != typeof(string)) serviceModels.TryAdd(typeof(TResponse).Assembly, true);
             var client = GetHttpClient();
             if (!HttpUtils.HasRequestBody(httpMethod) && request != null)
             {

@@ -70,13 +70,18 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Contains("Dr. Lina Qasim", saudi);
                 Assert.DoesNotContain("Dr. Maya Nasser", saudi);
 
-                // Najd Health Cover: Sami and Omar take it, Lina does not.
+                // Najd Health Cover (after the entries for all doctors, no insurance and any insurance): Sami and Omar take
+                // it, Lina does not; all doctors again clears the filter.
                 app.Tap("menu_insurance_filter");
-                app.Row("select_dialog_listview", 1);
+                app.Row("select_dialog_listview", 4);
                 app.Tap("button1");
                 var insured = app.ScreenText();
                 Assert.Contains("Dr. Sami Haddad", insured);
                 Assert.DoesNotContain("Dr. Lina Qasim", insured);
+                app.Tap("menu_insurance_filter");
+                app.Row("select_dialog_listview", 0);
+                app.Tap("button1");
+                Assert.Contains("Dr. Lina Qasim", app.ScreenText());
 
                 app.Row("childRecyclerView", 1);
                 app.Wait(300);
@@ -87,6 +92,76 @@ namespace Zaldazo.Tests.Jobs
                 app.Wait(300);
                 Assert.Equal("DoctorProfileCustomerViewActivity", Activity(app));
                 Assert.Contains("Dr. Omar Fayed", app.ScreenText());
+            }
+            finally { Close(app); }
+        }
+
+        // The home feed's cards open what their click types say: the services the instant consultation's products, the
+        // membership and the bank transfer, the health library a web page, the browser, a full-screen video page and a
+        // category's doctors (NavigateSLug); "See all" lists the whole section; a complaint opens the search for it.
+        [Fact]
+        public void Home_feed_cards_open_their_screens_and_see_all_lists_the_section()
+        {
+            var app = SignedIn(host, "nadia.fawzi", "Nadia#2024");
+            try
+            {
+                foreach (var (section, card, screen) in new[]
+                {
+                    ("Services", "Consult a doctor now", "ProductRotatorActivity"),
+                    ("Services", "Monthly membership", "ProductMarketingStep2Activity"), ("Services", "Payment", "WireTransferPaymentModalActivity"),
+                    ("Health library", "Healthy heart tips", "WebViewActivity"), ("Health library", "Meet our doctors", "AddHttpHeadersCompatWebviewActivity")
+                })
+                {
+                    TapFeedItem(app, section, card);
+                    app.Wait(500);
+                    Assert.Equal(screen, Activity(app));
+                    for (int i = 0; i < 3 && Activity(app) == screen; i++) app.Back();
+                    Assert.Equal("HomeTabBarActivity", Activity(app));
+                }
+
+                TapFeedItem(app, "Health library", "Our website");
+                Assert.Contains(app.OutsideIntents, i => i.Action == Intent.ActionView && i.Data.ToString() == "http://127.0.0.1/");
+
+                TapFeedItem(app, "Health library", "Internal Medicine doctors");
+                app.Wait(300);
+                Assert.Equal("BrowserDynamicRenderActivity", Activity(app));
+                Assert.Equal(new[] { "Dr. Sami Haddad", "Dr. Lina Qasim" }, Names(app));
+                app.Back();
+
+                app.Tap("seeAllButton");
+                app.Wait(300);
+                Assert.Equal("BrowserDynamicRenderActivity", Activity(app));
+                Assert.Equal(new[] { "Dr. Sami Haddad", "Dr. Lina Qasim", "Dr. Omar Fayed" }, Names(app));
+                app.Back();
+
+                TapFeedItem(app, "Common complaints", "heart");
+                app.Wait(300);
+                Assert.Equal("SearchResultsActivity", Activity(app));
+                Assert.Contains("search_src_text AutoCompleteTextView \"heart\"", app.ScreenText());
+            }
+            finally { Close(app); }
+        }
+
+        // Account > Settings > cards lists Reem's two saved cards (seed.json); the second one selected and deleted goes, the first stays.
+        [Fact]
+        public void Saved_cards_list_both_cards_and_the_second_deleted_leaves_the_first()
+        {
+            var app = CheckoutTests.SignedIn(host, "500001702");
+            try
+            {
+                app.Row("tabs", 4);
+                app.Tap("rowSettings");
+                app.Tap("creditCardRow");
+                Assert.Equal("EditCreditCardsActivity", Activity(app));
+                Assert.Contains("3131", app.ScreenText());
+                Assert.Contains("4444", app.ScreenText());
+                app.Tap("ListMenuItem");
+                app.Tap("select");
+                app.Row("listview", 1);
+                app.Tap("DeleteMenuItem");
+                app.Tap("button1");
+                Assert.DoesNotContain("4444", app.ScreenText());
+                Assert.Contains("3131", app.ScreenText());
             }
             finally { Close(app); }
         }
@@ -199,6 +274,19 @@ namespace Zaldazo.Tests.Jobs
             finally { Close(app); }
         }
 
+        /// <summary>Taps the card with this title in the home feed section with that title (scrolled to, as a finger would).</summary>
+        internal static void TapFeedItem(AppLauncher app, string section, string title)
+        {
+            var feed = (AndroidX.RecyclerView.Widget.RecyclerView)Screen.Find(app, "parentRecyclerView");
+            var row = feed.BoundHolders.Select(h => h.ItemView).First(r => app.Views().Any(v => v.Id == "titleTextView" && v.Text.StartsWith("\"" + section) && IsIn(v.View, r)));
+            var list = (AndroidX.RecyclerView.Widget.RecyclerView)app.Views().First(v => v.Id == "childRecyclerView" && IsIn(v.View, row)).View;
+            list.LayoutChildren();
+            var card = list.BoundHolders.Select(h => h.ItemView).First(c => app.Views().Any(v => v.Id == "titleTextView" && v.Text == "\"" + title + "\"" && IsIn(v.View, c)));
+            // The finger lands on the card; where the card itself takes no taps, on the first part of it that does.
+            var target = card.HasOnClickListeners ? card : Clickables(card).FirstOrDefault() ?? card;
+            app.Step(() => target.PerformClick());
+        }
+
         // The doctors a result list shows, in order.
         static string[] Names(AppLauncher app)
             => app.Views().Where(v => v.Id == "titleTextView" && v.Text.StartsWith("\"Dr. ")).Select(v => v.Text.Trim('"')).ToArray();
@@ -209,6 +297,9 @@ namespace Zaldazo.Tests.Jobs
             var list = (AndroidX.RecyclerView.Widget.RecyclerView)app.Views().Last(v => v.Id == listId).View;
             return list.BoundHolders.Select(h => string.Concat(app.Views().Where(v => v.View is Android.Widget.TextView t && IsIn(t, h.ItemView)).Take(1).Select(v => v.Text.Trim('"')))).ToList();
         }
+
+        static System.Collections.Generic.IEnumerable<Android.Views.View> Clickables(Android.Views.View v) =>
+            v.HasOnClickListeners ? new[] { v } : v is Android.Views.ViewGroup g ? Enumerable.Range(0, g.ChildCount).SelectMany(i => Clickables(g.GetChildAt(i))) : Enumerable.Empty<Android.Views.View>();
 
         static bool IsIn(Android.Views.View v, Android.Views.View root)
         {

@@ -307,16 +307,15 @@ namespace Zaldazo.Tests.Jobs
             finally { Close(app); }
         }
 
-        // The Tabby promo pages (info and steps fragments) lead to its web page in the in-app browser.
+        // The home feed's Tabby banner opens the Tabby promo pages (info and steps fragments), which lead to its web page
+        // in the in-app browser.
         [Fact]
         public void Tabby_promo_learn_more_opens_the_in_app_browser()
         {
             var app = SignedIn(host, "500001201");
             try
             {
-                var tabby = new Intent(app.Application, app.AppAssembly.GetType("Zaldazo.UserApp.Droid.Activities.Payment.TabbyPromoRotatorActivity"));
-                tabby.PutExtra("weburl", "http://127.0.0.1/tabby");
-                app.Deliver(tabby);
+                BrowseTests.TapFeedItem(app, "Services", "Pay later with Tabby");
                 Assert.Equal("TabbyPromoRotatorActivity", Activity(app));
                 app.Tap("btnLearnMore");
                 Assert.Equal("InAppWebBrowserActivity", Activity(app));

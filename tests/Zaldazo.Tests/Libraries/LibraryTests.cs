@@ -75,7 +75,7 @@ namespace Zaldazo.Tests.Libraries
         }
 
         // Nadia (seed.json) has three open consultations: Wellness (Dec 10), Specialized (Dec 5), Wellness (Nov 20).
-        // The home feed's tap routing (DoctorBrowserHelpers.ExecuteClickAction) for her consultations cell opens the
+        // The home feed's card for her consultations opens the
         // consultation details, whose rows the sticky-header decoration (015) groups as it reads the app's adapter:
         // a header where the header id changes, its text bound by the adapter.
         [Fact]
@@ -84,14 +84,8 @@ namespace Zaldazo.Tests.Libraries
             var app = Zaldazo.Tests.Jobs.BrowseTests.SignedIn(host, "nadia.fawzi", "Nadia#2024");
             try
             {
-                var cell = new Zaldazo.Mobile.Foundation.CommonModels.CompactInfo2ItemVM
-                {
-                    Id = 1601, TitleText = "My consultations",
-                    ClickActionType = Zaldazo.Backend.Service.ServiceModel.Types.ClickActionType.InAppNavigatable,
-                    InAppNavigationLink = Zaldazo.Backend.Service.ServiceModel.Types.InAppNavigationType.IndividualConsultation
-                };
                 JniCallLog.Clear();
-                app.Step(() => DoctorBrowserHelpers.ExecuteClickAction(cell, app.CurrentActivity, new Zaldazo.Mobile.Foundation.CommonModels.SectionViewModel { Title = "Consultations" }));
+                Zaldazo.Tests.Jobs.BrowseTests.TapFeedItem(app, "My consultations", "My consultations");
                 Assert.Equal("ConsultationDetailActivity", Activity(app));
 
                 var list = (AndroidX.RecyclerView.Widget.RecyclerView)Screen.Find(app, "stickyRecyclerView");
