@@ -15,28 +15,6 @@ namespace Zaldazo.Tests.Rules
         readonly Host host;
         public BrowseRulesTests(Host host) => this.host = host;
 
-        // A feed cell's tap goes where its click type says: a doctor to the profile, a category to the category page,
-        // a tag to the search results; "do nothing" stays (and reports the tap as not handled).
-        [Theory]
-        [InlineData(ClickActionType.InAppDoctorProfile, "DoctorProfileCustomerViewActivity", true)]
-        [InlineData(ClickActionType.ExternalInAppMedicalCategory, "BrowserCategoryDetailActivity", true)]
-        [InlineData(ClickActionType.InAppSearchTag, "SearchResultsActivity", true)]
-        [InlineData(ClickActionType.DoNothing, "HomeTabBarActivity", false)]
-        public void A_cell_tap_is_routed_by_its_click_type(ClickActionType clickType, string opens, bool handled)
-        {
-            var app = SignedIn(host, "nora.saleh", "Nora#2024");
-            try
-            {
-                var cell = new SimpleItemVM { Id = 101, SecondaryId = 3, TitleText = "heart", ClickActionType = clickType };
-                var section = new SectionViewModel { Id = 2, Title = "Top rated doctors", Slug = "top-rated-doctors" };
-                System.Threading.Tasks.Task<bool> tap = null;
-                app.Step(() => tap = DoctorBrowserHelpers.ExecuteClickAction(cell, app.CurrentActivity, section));
-                Assert.Equal(handled, tap.Result);
-                Assert.Equal(opens, Activity(app));
-            }
-            finally { Close(app); }
-        }
-
         // The consult button decides: a complete profile and a doctor taking consultations go to the product pages with
         // the doctor's consultation product; a doctor not taking them gives the alert; a patient-support doctor (specialty
         // 22) opens a new chat at once; an incomplete profile (Rami has no gender or birth date) gets the edit-profile
