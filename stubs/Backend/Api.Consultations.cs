@@ -66,7 +66,8 @@ namespace Zaldazo.Backend.StandIn
                         Created = c.Created,
                         PreviousStates = c.PreviousStates.Select(p => new ConsultationPreviousStatesDto { ConsultationId = c.Id, LastState = p.State, Created = p.Date, Modified = p.Date }).ToList(),
                         UserExtendAllowed = new ConsultationUserExtendInfo { IsAllowed = !IsClosed(c.LastState) },
-                        IsLegalPatientInfoRejectedByUser = c.LegalPatientInfoRejected
+                        IsLegalPatientInfoRejectedByUser = c.LegalPatientInfoRejected,
+                        ShouldRenderRequestLegalPatientInfoMessage = c.LegalPatientInfoRequested && !c.LegalPatientInfoRejected
                     }
                 };
             });
@@ -146,11 +147,14 @@ namespace Zaldazo.Backend.StandIn
                 };
             });
 
-            // No bundle benefits are kept by this store, so a bundle has no consultations.
+            // No bundle benefits are kept by this store, so a bundle's section has no consultations.
             On<BundleConsultationData>((req, call) =>
             {
                 call.RequireUser(store);
-                return new SectionsDataResponse { Results = new List<BrowserSectionDto>() };
+                return new SectionsDataResponse { Results = new List<BrowserSectionDto>
+                {
+                    new BrowserSectionDto { Id = req.BundleBenefitsTrackingId, Title_En = "Bundle consultations", Title_Ar = "استشارات الباقة", LayoutType = ItemLayoutType.CompactInfo, Items = new List<BrowserSectionItemDto>() }
+                } };
             });
 
             // A call in an open consultation of the caller's: the OpenTok session is the consultation's, the call new.
@@ -285,7 +289,9 @@ namespace Zaldazo.Backend.StandIn
                 SpecialtyTitle_ar = specialty?.Title_ar,
                 ConsultationProdutId = c.ProductId,
                 FollowupProductId = doctor?.FollowupProductId ?? 0,
-                IsFollowUpEnabled = doctor?.FollowupProductId > 0,
+                // A free follow-up follows an ended consultation that is no follow-up itself, until one is bought with the doctor.
+                IsFollowUpEnabled = doctor?.FollowupProductId > 0 && c.ProductId != doctor.FollowupProductId && IsClosed(c.LastState) && c.LastState.Contains("Ended")
+                    && !store.Consultations.Any(x => x.CustomerId == c.CustomerId && x.DoctorId == c.DoctorId && x.ProductId == doctor.FollowupProductId && x.Created > c.Created),
                 AvailabilityAcceptsNewConsults = doctor?.AcceptsNewConsults ?? false,
                 DesignateAsDoctor = true,
                 TotalConsultationsCount = store.Consultations.Count(x => x.CustomerId == c.CustomerId && x.DoctorId == c.DoctorId),
