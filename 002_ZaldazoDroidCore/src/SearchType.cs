@@ -11,5 +11,5 @@ public enum SearchType
     /// The plain search over everything, as named by the search screens.
     /// </summary>
     SearchAll = Search,
-    All = Search,
+    All = AdvancedSearch,
 }

@@ -123,7 +123,7 @@ namespace Zaldazo.Backend.StandIn
                 return new SectionsDataResponse
                 {
                     Results = req.SearchResultsLimiter == SearchResultsLimiter.Bundles ? new List<BrowserSectionDto>()
-                        : new List<BrowserSectionDto> { DoctorSection(0, "Doctors", "الأطباء", found, found.Count) },
+                        : new List<BrowserSectionDto> { DoctorSection(0, "Doctors", "الأطباء", found, found.Count, SlugRenderType.Advanced) },
                     Tenant = Tenant(req.RequestedCountryId ?? 0),
                     ShouldShowInsuranceFilter = store.InsuranceProviders.Any(i => i.CountryId == req.RequestedCountryId)
                 };
@@ -167,7 +167,7 @@ namespace Zaldazo.Backend.StandIn
                 var wantsDoctors = req.SearchResultsLimiter.IsEmpty() || req.SearchResultsLimiter.Contains(AdvancedSearchResultsLimiter.Doctors);
                 return new SectionsDataResponse
                 {
-                    Results = wantsDoctors ? new List<BrowserSectionDto> { DoctorSection(0, "Doctors", "الأطباء", page, all.Count) } : new List<BrowserSectionDto>(),
+                    Results = wantsDoctors ? new List<BrowserSectionDto> { DoctorSection(0, "Doctors", "الأطباء", page, all.Count, SlugRenderType.Advanced) } : new List<BrowserSectionDto>(),
                     Tenant = Tenant(countryId),
                     ShouldShowInsuranceFilter = store.InsuranceProviders.Any(i => i.CountryId == countryId)
                 };
@@ -411,13 +411,14 @@ namespace Zaldazo.Backend.StandIn
             };
         }
 
-        BrowserSectionDto DoctorSection(int id, string title, string titleAr, List<Doctor> doctors, int? total) => new BrowserSectionDto
+        // A search answer's section takes its "See all" to the search screen (Advanced); a feed's or category's to its list.
+        BrowserSectionDto DoctorSection(int id, string title, string titleAr, List<Doctor> doctors, int? total, SlugRenderType render = SlugRenderType.DoctorSearch) => new BrowserSectionDto
         {
             Id = id,
             Title_En = title,
             Title_Ar = titleAr,
             LayoutType = ItemLayoutType.Compact,
-            RenderType = SlugRenderType.DoctorSearch,
+            RenderType = render,
             Slug = Slug(title),
             TotalCount = total,
             AdvancedSearchResultsLimiters = new[] { AdvancedSearchResultsLimiter.Doctors },
