@@ -11,5 +11,8 @@ public enum SearchType
     /// The plain search over everything, as named by the search screens.
     /// </summary>
     SearchAll = Search,
+    /// <summary>
+    /// SearchResultsActivity's search, which takes the advanced search model the feed and See all hand it.
+    /// </summary>
     All = AdvancedSearch,
 }
