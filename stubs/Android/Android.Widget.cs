@@ -2362,11 +2362,13 @@ namespace Android.Widget
 
         public Android.Net.Uri VideoUri { get; private set; }
 
+        // The source set is prepared on the main looper, as the media player reports it (no video is read or decoded here).
         public virtual void SetVideoURI(Android.Net.Uri uri)
         {
             VideoUri = uri;
             _position = 0;
             _playing = false;
+            new Android.OS.Handler(Android.OS.Looper.MainLooper).Post(() => { if (VideoUri == uri) Prepared?.Invoke(this, EventArgs.Empty); });
         }
 
         public virtual void SetVideoURI(Android.Net.Uri uri, IDictionary<string, string> headers) => SetVideoURI(uri);

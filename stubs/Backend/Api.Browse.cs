@@ -377,12 +377,11 @@ namespace Zaldazo.Backend.StandIn
                             Subtitle_En = $"{mine.Count(c => !IsClosed(c.LastState))} open, {mine.Count} in all", Subtitle_Ar = $"{mine.Count(c => !IsClosed(c.LastState))} مفتوحة",
                             ClickActionType = ClickActionType.InAppNavigatable, InAppNavigationLink = InAppNavigationType.IndividualConsultation
                         },
-                        new BrowserSectionItemDto
-                        {
-                            Id = 0, SecondaryId = user.Id, Order = 1, Title_En = "My bundles", Title_Ar = "باقاتي",
-                            ClickActionType = ClickActionType.InAppNavigatable, InAppNavigationLink = InAppNavigationType.BundleConsultation
-                        }
-                    }
+                    }.Concat(mine.Select(c => c.BundleId).Where(b => b != 0).Distinct().Select(b => new BrowserSectionItemDto
+                    {
+                        Id = b, SecondaryId = user.Id, Order = 1, Title_En = "My bundles", Title_Ar = "باقاتي",
+                        ClickActionType = ClickActionType.InAppNavigatable, InAppNavigationLink = InAppNavigationType.BundleConsultation
+                    })).ToList()
                 });
             var country = store.Country(countryId);
             foreach (var section in store.FeedSections)

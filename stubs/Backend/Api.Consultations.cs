@@ -21,6 +21,49 @@ namespace Zaldazo.Backend.StandIn
         /// <summary>A consultation is closed once its last state is a closing, ending or rejecting one.</summary>
         static bool IsClosed(string state) => state != null && (state.Contains("Closed") || state.Contains("Ended") || EndStates.Contains(state));
 
+        /// <summary>The user's consultations (of the bundle, when one is named) as a browser section in the layout given, filtered by state.</summary>
+        SectionsDataResponse MyConsultations(User user, int patientId, ConsultationStateFilter stateFilter, int bundleId, ItemLayoutType layout)
+        {
+            var mine = store.Consultations.Where(c => c.CustomerId == user.Id && (patientId == 0 || patientId == user.Id) && (bundleId == 0 || c.BundleId == bundleId))
+                .Where(c => stateFilter switch
+                {
+                    ConsultationStateFilter.New => c.LastState == "New",
+                    ConsultationStateFilter.Open => !IsClosed(c.LastState) && c.LastState != "New",
+                    ConsultationStateFilter.NewAndOpen => !IsClosed(c.LastState),
+                    ConsultationStateFilter.Closed => IsClosed(c.LastState),
+                    _ => true
+                })
+                .OrderByDescending(c => c.Modified).ToList();
+            return new SectionsDataResponse
+            {
+                Results = new List<BrowserSectionDto>
+                {
+                    new BrowserSectionDto
+                    {
+                        Id = bundleId == 0 ? user.Id : bundleId, Title_En = bundleId == 0 ? "My consultations" : "Bundle consultations", Title_Ar = bundleId == 0 ? "استشاراتي" : "استشارات الباقة",
+                        LayoutType = layout, TotalCount = mine.Count,
+                        Items = mine.Select((c, n) =>
+                        {
+                            var doctor = store.Doctor(c.DoctorId);
+                            return new BrowserSectionItemDto
+                            {
+                                Id = c.Id, PrimaryEntityId = c.DoctorId, SecondaryId = c.DoctorId, Order = n,
+                                Title_En = doctor == null ? null : $"Dr. {doctor.FirstName} {doctor.LastName}",
+                                Title_Ar = doctor == null ? null : $"د. {doctor.FirstName_ar} {doctor.LastName_ar}",
+                                Subtitle_En = c.LastState, Info_En = c.Created.ToString("yyyy-MM-dd"), DocUserName = doctor?.UserName,
+                                // The details screen lists these under sticky headers by type (AdditionalInfo3), in the app's labels.
+                                AdditionalInfo2_En = c.Created.ToString("yyyy-MM-dd"), AdditionalInfo2_Ar = c.Created.ToString("yyyy-MM-dd"),
+                                AdditionalInfo3_En = c.Type ?? "Others", AdditionalInfo3_Ar = TypeLabelsAr.GetValueOrDefault(c.Type ?? "Others"),
+                                AdditionalInfo4_En = c.LastState, AdditionalInfo4_Ar = c.LastState,
+                                ClickActionType = EnumOr("InAppNavigatable", ClickActionType.InAppNavigationType),
+                                InAppNavigationLink = InAppNavigationType.IndividualConsultation
+                            };
+                        }).ToList()
+                    }
+                }
+            };
+        }
+
         void RegisterConsultations()
         {
             On<ConsultationSession>((req, call) =>
@@ -105,57 +148,10 @@ namespace Zaldazo.Backend.StandIn
             });
 
             // The patient's consultations as a browser section, filtered by state.
-            On<ConsultationData>((req, call) =>
-            {
-                var user = call.RequireUser(store);
-                var mine = store.Consultations.Where(c => c.CustomerId == user.Id && (req.PatientId == 0 || req.PatientId == user.Id))
-                    .Where(c => req.StateFilter switch
-                    {
-                        ConsultationStateFilter.New => c.LastState == "New",
-                        ConsultationStateFilter.Open => !IsClosed(c.LastState) && c.LastState != "New",
-                        ConsultationStateFilter.NewAndOpen => !IsClosed(c.LastState),
-                        ConsultationStateFilter.Closed => IsClosed(c.LastState),
-                        _ => true
-                    })
-                    .OrderByDescending(c => c.Modified).ToList();
-                return new SectionsDataResponse
-                {
-                    Results = new List<BrowserSectionDto>
-                    {
-                        new BrowserSectionDto
-                        {
-                            Id = user.Id, Title_En = "My consultations", Title_Ar = "استشاراتي", LayoutType = ItemLayoutType.CompactInfoCard2, TotalCount = mine.Count,
-                            Items = mine.Select((c, n) =>
-                            {
-                                var doctor = store.Doctor(c.DoctorId);
-                                return new BrowserSectionItemDto
-                                {
-                                    Id = c.Id, PrimaryEntityId = c.DoctorId, SecondaryId = c.DoctorId, Order = n,
-                                    Title_En = doctor == null ? null : $"Dr. {doctor.FirstName} {doctor.LastName}",
-                                    Title_Ar = doctor == null ? null : $"د. {doctor.FirstName_ar} {doctor.LastName_ar}",
-                                    Subtitle_En = c.LastState, Info_En = c.Created.ToString("yyyy-MM-dd"), DocUserName = doctor?.UserName,
-                                    // The details screen lists these under sticky headers by type (AdditionalInfo3), in the app's labels.
-                                    AdditionalInfo2_En = c.Created.ToString("yyyy-MM-dd"), AdditionalInfo2_Ar = c.Created.ToString("yyyy-MM-dd"),
-                                    AdditionalInfo3_En = c.Type ?? "Others", AdditionalInfo3_Ar = TypeLabelsAr.GetValueOrDefault(c.Type ?? "Others"),
-                                    AdditionalInfo4_En = c.LastState, AdditionalInfo4_Ar = c.LastState,
-                                    ClickActionType = EnumOr("InAppNavigatable", ClickActionType.InAppNavigationType),
-                                    InAppNavigationLink = InAppNavigationType.IndividualConsultation
-                                };
-                            }).ToList()
-                        }
-                    }
-                };
-            });
+            On<ConsultationData>((req, call) => MyConsultations(call.RequireUser(store), req.PatientId, req.StateFilter, 0, ItemLayoutType.CompactInfoCard2));
 
-            // No bundle benefits are kept by this store, so a bundle's section has no consultations.
-            On<BundleConsultationData>((req, call) =>
-            {
-                call.RequireUser(store);
-                return new SectionsDataResponse { Results = new List<BrowserSectionDto>
-                {
-                    new BrowserSectionDto { Id = req.BundleBenefitsTrackingId, Title_En = "Bundle consultations", Title_Ar = "استشارات الباقة", LayoutType = ItemLayoutType.CompactInfo, Items = new List<BrowserSectionItemDto>() }
-                } };
-            });
+            // A bundle's (BundleBenefitsTrackingId) consultations of the patient.
+            On<BundleConsultationData>((req, call) => MyConsultations(call.RequireUser(store), req.PatientId, req.StateFilter, req.BundleBenefitsTrackingId, ItemLayoutType.CompactInfo));
 
             // A call in an open consultation of the caller's: the OpenTok session is the consultation's, the call new.
             On<VideoCallRequest>((req, call) => NewCall(call, req.ConsultationId, req.CallerUserId, out var key, out var session, out var token, out var guid, out var callId)

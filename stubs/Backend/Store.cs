@@ -318,6 +318,8 @@ namespace Zaldazo.Backend.StandIn
         public int CustomerId { get; set; }
         public int SessionType { get; set; }
         public int ProductId { get; set; }
+        /// <summary>The bundle (its benefits tracking id) the consultation was taken from; 0: none.</summary>
+        public int BundleId { get; set; }
         /// <summary>The type the app's consultation type filter names (Specialized, Instant, Wellness, Others); unset: Others.</summary>
         public string Type { get; set; }
         public string LastState { get; set; } = "New";

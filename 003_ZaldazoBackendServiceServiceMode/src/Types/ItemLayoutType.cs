@@ -81,8 +81,6 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         Plain_Grid,
         Quick_Links,
         Feature_Simple,
-        Compact_Info,
-        Compact_Info2,
         HeaderView,
         CompactTable,
         GradientCardView,
@@ -143,8 +141,6 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         CategoryCardSupport,
         FeatureCardCondensed,
         FeatureCardSimple,
-        CompactInfoCard,
-        CompactInfoCard2,
         ReviewCompactCard,
         ReviewCompact1Card,
         ReviewCompact2Card,
@@ -152,13 +148,17 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         ReviewDetailed2Card,
         SimpleWithDividerCard,
         SimpleImageCard,
-        VideoCard,
         OrganizationLayout,
         TilesDoctorCategory,
         // Other names of the layouts above, as the cell adapters and the item mapper read them
         Compact_Numbered = CompactNumbered,
         CompactCardWithNumber = CompactNumbered,
         SimpleCard = Simple,
-        CompactCard = Compact
+        CompactCard = Compact,
+        Compact_Info = CompactInfo,
+        CompactInfoCard = CompactInfo,
+        Compact_Info2 = CompactInfo2,
+        CompactInfoCard2 = CompactInfo2,
+        VideoCard = Video
     }
 }

@@ -98,7 +98,7 @@ namespace Zaldazo.Tests.Jobs
 
         // The home feed's cards open what their click types say: the services the instant consultation's products, the
         // membership and the bank transfer, the health library a web page, the browser, a full-screen video page and a
-        // category's doctors (NavigateSLug); "See all" lists the whole section; a complaint opens the search for it.
+        // category's doctors (NavigateSLug); the bundle card its consultations; "See all" lists the whole section; a complaint opens the search for it.
         [Fact]
         public void Home_feed_cards_open_their_screens_and_see_all_lists_the_section()
         {
@@ -109,7 +109,8 @@ namespace Zaldazo.Tests.Jobs
                 {
                     ("Services", "Consult a doctor now", "ProductRotatorActivity"),
                     ("Services", "Monthly membership", "ProductMarketingStep2Activity"), ("Services", "Payment", "WireTransferPaymentModalActivity"),
-                    ("Health library", "Healthy heart tips", "WebViewActivity"), ("Health library", "Meet our doctors", "AddHttpHeadersCompatWebviewActivity")
+                    ("Health library", "Healthy heart tips", "WebViewActivity"), ("Health library", "Meet our doctors", "AddHttpHeadersCompatWebviewActivity"),
+                    ("Videos", "How a video consultation works", "VideoPlayerActivity")
                 })
                 {
                     TapFeedItem(app, section, card);
@@ -118,6 +119,12 @@ namespace Zaldazo.Tests.Jobs
                     for (int i = 0; i < 3 && Activity(app) == screen; i++) app.Back();
                     Assert.Equal("HomeTabBarActivity", Activity(app));
                 }
+
+                TapFeedItem(app, "My consultations", "My bundles");
+                app.Wait(500);
+                Assert.Equal("BundleConsultationDetailActivity", Activity(app));
+                Assert.Equal(new[] { "Dr. Sami Haddad", "Dr. Sami Haddad" }, Names(app));
+                app.Back();
 
                 TapFeedItem(app, "Health library", "Our website");
                 Assert.Contains(app.OutsideIntents, i => i.Action == Intent.ActionView && i.Data.ToString() == "http://127.0.0.1/");
