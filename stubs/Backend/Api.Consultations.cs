@@ -21,10 +21,10 @@ namespace Zaldazo.Backend.StandIn
         /// <summary>A consultation is closed once its last state is a closing, ending or rejecting one.</summary>
         static bool IsClosed(string state) => state != null && (state.Contains("Closed") || state.Contains("Ended") || EndStates.Contains(state));
 
-        /// <summary>The user's consultations (of the bundle, when one is named) as a browser section in the layout given, filtered by state.</summary>
-        SectionsDataResponse MyConsultations(User user, int patientId, ConsultationStateFilter stateFilter, int bundleId, ItemLayoutType layout)
+        /// <summary>The user's consultations (all, or a bundle's) as a browser section in the layout given, filtered by state.</summary>
+        SectionsDataResponse MyConsultations(User user, int patientId, ConsultationStateFilter stateFilter, int? bundleId, ItemLayoutType layout)
         {
-            var mine = store.Consultations.Where(c => c.CustomerId == user.Id && (patientId == 0 || patientId == user.Id) && (bundleId == 0 || c.BundleId == bundleId))
+            var mine = store.Consultations.Where(c => c.CustomerId == user.Id && (patientId == 0 || patientId == user.Id) && (bundleId == null || c.BundleId == bundleId))
                 .Where(c => stateFilter switch
                 {
                     ConsultationStateFilter.New => c.LastState == "New",
@@ -40,7 +40,7 @@ namespace Zaldazo.Backend.StandIn
                 {
                     new BrowserSectionDto
                     {
-                        Id = bundleId == 0 ? user.Id : bundleId, Title_En = bundleId == 0 ? "My consultations" : "Bundle consultations", Title_Ar = bundleId == 0 ? "استشاراتي" : "استشارات الباقة",
+                        Id = bundleId ?? user.Id, Title_En = bundleId == null ? "My consultations" : "Bundle consultations", Title_Ar = bundleId == null ? "استشاراتي" : "استشارات الباقة",
                         LayoutType = layout, TotalCount = mine.Count,
                         Items = mine.Select((c, n) =>
                         {
@@ -148,7 +148,7 @@ namespace Zaldazo.Backend.StandIn
             });
 
             // The patient's consultations as a browser section, filtered by state.
-            On<ConsultationData>((req, call) => MyConsultations(call.RequireUser(store), req.PatientId, req.StateFilter, 0, ItemLayoutType.CompactInfoCard2));
+            On<ConsultationData>((req, call) => MyConsultations(call.RequireUser(store), req.PatientId, req.StateFilter, null, ItemLayoutType.CompactInfoCard2));
 
             // A bundle's (BundleBenefitsTrackingId) consultations of the patient.
             On<BundleConsultationData>((req, call) => MyConsultations(call.RequireUser(store), req.PatientId, req.StateFilter, req.BundleBenefitsTrackingId, ItemLayoutType.CompactInfo));
