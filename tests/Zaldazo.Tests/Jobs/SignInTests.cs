@@ -27,6 +27,18 @@ namespace Zaldazo.Tests.Jobs
         static string Activity(AppLauncher app) => app.CurrentActivity?.GetType().Name;
         static TextView Field(AppLauncher app, string id) => Screen.Find(app, id) as TextView;
 
+        // The sign-up's "complete profile" sheet: first and last name, the second gender, the birth date picked and confirmed.
+        static void CompleteProfile(AppLauncher app, string first, string last, string birthDate)
+        {
+            app.Tap("btnCompleteProfile");
+            app.TypeText("etfirstname", first);
+            app.TypeText("etlastname", last);
+            app.Row("spinnerGender", 1);
+            app.Tap("tvEditProfileDOB");
+            app.TypeText("datePicker", birthDate);
+            app.Tap("button1");
+        }
+
         // A number of its own for each test that signs up, so the shared back end's data does not decide the order.
         static string NewNumber() => "55" + Random.Shared.Next(1000000, 9999999);
 
@@ -184,13 +196,7 @@ namespace Zaldazo.Tests.Jobs
             try
             {
                 SignUp(app, NewNumber());
-                app.Tap("btnCompleteProfile");
-                app.TypeText("etfirstname", "lina");
-                app.TypeText("etlastname", "haddad");
-                app.Row("spinnerGender", 1);
-                app.Tap("tvEditProfileDOB");
-                app.TypeText("datePicker", "1990-05-14");
-                app.Tap("button1");
+                CompleteProfile(app, "lina", "haddad", "1990-05-14");
                 Assert.Equal("14/05/1990", Field(app, "tvEditProfileDOB").Text);
                 app.Tap("btnProceed");
                 Assert.Null(Screen.Find(app, "btnProceed"));
@@ -218,13 +224,7 @@ namespace Zaldazo.Tests.Jobs
                 Assert.False(Globalization.isEnglish);
                 var number = NewNumber();
                 SignUp(app, number);
-                app.Tap("btnCompleteProfile");
-                app.TypeText("etfirstname", "salim");
-                app.TypeText("etlastname", "karam");
-                app.Row("spinnerGender", 1);
-                app.Tap("tvEditProfileDOB");
-                app.TypeText("datePicker", "1988-02-11");
-                app.Tap("button1");
+                CompleteProfile(app, "salim", "karam", "1988-02-11");
                 app.Tap("btnProceed");
                 app.Tap("btnGetStarted");
                 app.Row("tabs", 4);
