@@ -86,8 +86,11 @@ namespace Zaldazo.Droid.Core
 
         public async Task<int> ShowLegalPatientInfoRequested()
         {
-            
-            return -1;
+            SystemActionUserLegalPatientInfoRequestedView legalPatientInfoView = new SystemActionUserLegalPatientInfoRequestedView(this);
+            legalPatientInfoView.BtnShowPatientInfoSelector.Click += BtnShowPatientInfoSelector_Click;
+            legalPatientInfoView.BtnRejectPatientInfoSelector.Click += BtnRejectPatientInfoSelector_Click;
+            LegalPatientInfoMsgIndex = await DisplayMessageWithDelay(new ChatSystemMessageBubble(new JSQSystemMediaItem(legalPatientInfoView)));
+            return LegalPatientInfoMsgIndex;
         }
 
         protected virtual void BtnShowPatientInfoSelector_Click(object sender, EventArgs e)

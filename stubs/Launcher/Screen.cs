@@ -153,7 +153,8 @@ namespace Zaldazo.Launcher
 
         /// <summary>
         /// The view a command names: in the topmost dialog if one shows (it takes the touches), else on the activity.
-        /// "id#k" names the k-th view of that id in layout order (from 0), e.g. the list of the home feed's second section.
+        /// "id#k" names the k-th view of that id in layout order (from 0), e.g. the list of the home feed's second section;
+        /// "-#k" the k-th view printed without an id (a button the code makes, e.g. a chat bubble's).
         /// </summary>
         public static View Find(AppLauncher launcher, string id)
         {
@@ -162,7 +163,7 @@ namespace Zaldazo.Launcher
             var scope = launcher.CurrentDialog != null ? inDialog : views;
             var hash = id.LastIndexOf('#');
             if (hash > 0 && int.TryParse(id.Substring(hash + 1), out var k))
-                return scope.Where(v => v.Id == id.Substring(0, hash) && v.View != null).Select(v => v.View).ElementAtOrDefault(k);
+                return scope.Where(v => (v.Id ?? (v.Kind == "row" ? null : "-")) == id.Substring(0, hash) && v.View != null).Select(v => v.View).ElementAtOrDefault(k);
             var matches = scope.Where(v => v.Id == id && v.View != null).Select(v => v.View).ToList();
             // A FrameLayout stacks its children: one added later (a fragment added over another) lies on top and takes the touch.
             var found = matches.FirstOrDefault();
