@@ -248,7 +248,7 @@ namespace Zaldazo.Droid.Core
         }
 
         /// <summary>
-        /// Downloads the object whose key is S3CSVUrl to a new local media path and returns true
+        /// Downloads the object whose key is S3CSVUrl's last entry (the upload publishes ";key") to a new local media path and returns true
         /// only when the download and the completion handler finish without throwing.
         /// </summary>
         public async Task<bool> DownloadFromS3(string S3CSVUrl, int referenceMsgId, ChatMessageBubbleBase mediaMsg)
@@ -258,13 +258,13 @@ namespace Zaldazo.Droid.Core
             try
             {
                 Logger.Log($"Inside DownloadObjectFromS3Async RUN ON UI THREAD");
-                // A new client and transfer utility are built for each download, always against
-                // the US East 1 region.
-                TransferUtility transferUtility = new TransferUtility(new AmazonS3Client(AmazonS3Helper.accessKey, AmazonS3Helper.secretKey, Amazon.RegionEndpoint.USEast1));
+                // A new client and transfer utility are built for each download, against the
+                // same server the uploads go to.
+                TransferUtility transferUtility = AmazonS3Helper.NewTransferUtility();
                 TransferUtilityDownloadRequest downloadRequest = new TransferUtilityDownloadRequest
                 {
                     BucketName = AmazonS3Helper.bucketName,
-                    Key = S3CSVUrl,
+                    Key = S3CSVUrl.Substring(S3CSVUrl.LastIndexOf(';') + 1),
                     FilePath = FileUtil.NewMediaPath(this, S3CSVUrl),
                 };
 

@@ -20,7 +20,7 @@ namespace Zaldazo.Droid.Core
         /// <summary>An S3-compatible server to use instead of AWS (path-style addresses), from the setting ZALDAZO_S3_URL.</summary>
         public static string ServiceUrl = Environment.GetEnvironmentVariable("ZALDAZO_S3_URL");
 
-        static TransferUtility NewTransferUtility()
+        internal static TransferUtility NewTransferUtility()
         {
             if (ServiceUrl != null)
                 return new TransferUtility(new AmazonS3Client(accessKey, secretKey, new AmazonS3Config { ServiceURL = ServiceUrl, ForcePathStyle = true }));
