@@ -47,7 +47,7 @@ namespace Zaldazo.Backend.StandIn
                             var doctor = store.Doctor(c.DoctorId);
                             return new BrowserSectionItemDto
                             {
-                                Id = c.Id, PrimaryEntityId = c.DoctorId, SecondaryId = c.DoctorId, Order = n,
+                                Id = c.Id, PrimaryEntityId = c.DoctorId, SecondaryId = c.Id, Order = n,
                                 Title_En = doctor == null ? null : $"Dr. {doctor.FirstName} {doctor.LastName}",
                                 Title_Ar = doctor == null ? null : $"د. {doctor.FirstName_ar} {doctor.LastName_ar}",
                                 Subtitle_En = c.LastState, Info_En = c.Created.ToString("yyyy-MM-dd"), DocUserName = doctor?.UserName,
@@ -56,7 +56,8 @@ namespace Zaldazo.Backend.StandIn
                                 AdditionalInfo3_En = c.Type ?? "Others", AdditionalInfo3_Ar = TypeLabelsAr.GetValueOrDefault(c.Type ?? "Others"),
                                 AdditionalInfo4_En = c.LastState, AdditionalInfo4_Ar = c.LastState,
                                 ClickActionType = EnumOr("InAppNavigatable", ClickActionType.InAppNavigationType),
-                                InAppNavigationLink = InAppNavigationType.IndividualConsultation
+                                // A row opens its consultation's chat (SecondaryId).
+                                InAppNavigationLink = InAppNavigationType.MessagingConsultation
                             };
                         }).ToList()
                     }
