@@ -18,15 +18,16 @@ namespace Zaldazo.Tests.Jobs
     public class ConsultationTests
     {
         const string Omar = "500000513";
+        const string Laila = "500001701"; // consultation 9171, whose doctor asked for her legal patient info
         readonly Host host;
         public ConsultationTests(Host host) => this.host = host;
 
         static string Activity(AppLauncher app) => app.CurrentActivity?.GetType().Name;
 
-        // Signed in as Omar by mobile number and the texted code, then on the consultations tab.
-        AppLauncher StartOnConsultations()
+        // Signed in as Omar (or another) by mobile number and the texted code, then on the consultations tab.
+        AppLauncher StartOnConsultations(string mobileDigits = Omar)
         {
-            var app = CheckoutTests.SignedIn(host, Omar);
+            var app = CheckoutTests.SignedIn(host, mobileDigits);
             app.Row("tabs", 2);
             app.Wait(300);
             return app;
@@ -42,9 +43,9 @@ namespace Zaldazo.Tests.Jobs
             throw new Xunit.Sdk.XunitException($"Consultation {consultationId} is not listed");
         }
 
-        AppLauncher StartInChat(int consultationId)
+        AppLauncher StartInChat(int consultationId, string mobileDigits = Omar)
         {
-            var app = StartOnConsultations();
+            var app = StartOnConsultations(mobileDigits);
             app.VisibleRows = 1000; // the chat keeps every message of earlier runs on this device
             app.Row("list", RowOf(app, consultationId));
             app.Wait(300);
@@ -304,6 +305,52 @@ namespace Zaldazo.Tests.Jobs
                 Assert.False(VideoCallManager.IsUserInCall);
             }
             finally { doctor?.Disconnect(); app.Kill(); }
+        }
+
+        // A button the chat puts in a system bubble (it has no id), by its text.
+        static Button BubbleButton(AppLauncher app, string key) =>
+            app.Views().Select(v => v.View).OfType<Button>().FirstOrDefault(b => b.Text == Globalization.LocalizedString(key));
+
+        [Fact]
+        public void The_doctors_request_for_legal_patient_info_shows_in_the_chat_and_its_reject_is_stored()
+        {
+            var app = StartInChat(9171, Laila);
+            try
+            {
+                app.Wait(3000); // the bubble is shown, then the chat waits before it keeps the bubble's place
+                Assert.NotNull(BubbleButton(app, "ChatSystemMsgShowPatientInfoSelectorModal"));
+                var reject = BubbleButton(app, "ChatSystemMsgRejectPatientInfoSelectorModal");
+                app.Step(() => reject.PerformClick());
+                app.Tap("button1");
+                app.Wait(300);
+                Assert.Null(BubbleButton(app, "ChatSystemMsgRejectPatientInfoSelectorModal"));
+                Assert.True(BLL.GetConsultationLastState(9171).GetAwaiter().GetResult().Result.IsLegalPatientInfoRejectedByUser);
+            }
+            finally { app.Kill(); }
+        }
+
+        // The home feed's "My consultations" card opens the details screen: a state filter reloads the list, a row opens its chat.
+        [Fact]
+        public void Consultation_details_filter_by_state_and_a_row_opens_its_chat()
+        {
+            var app = CheckoutTests.SignedIn(host, Omar);
+            try
+            {
+                BrowseTests.TapFeedItem(app, "My consultations", "My consultations");
+                Assert.Equal("ConsultationDetailActivity", Activity(app));
+                var list = (AndroidX.RecyclerView.Widget.RecyclerView)Screen.Find(app, "stickyRecyclerView");
+                System.Collections.Generic.List<int> Listed() => Enumerable.Range(0, list.GetAdapter().ItemCount).Select(i => ((ConsultationDetailRVAdapter)list.GetAdapter()).GetItem(i).Id).ToList();
+                app.Tap("rbStateClosed");
+                Assert.Contains(9132, Listed());
+                Assert.DoesNotContain(9131, Listed());
+                app.Tap("rbStateOpen");
+                Assert.DoesNotContain(9132, Listed());
+                app.Row("stickyRecyclerView", Listed().IndexOf(9131));
+                app.Wait(300);
+                Assert.Equal("ConsultationChatActivity", Activity(app));
+                Assert.Contains("9131", app.ScreenText().Split('\n')[0]);
+            }
+            finally { app.Kill(); }
         }
 
         [Fact]
