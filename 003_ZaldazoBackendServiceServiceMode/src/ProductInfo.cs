@@ -29,7 +29,7 @@ namespace Zaldazo.Backend.Service.ServiceModel
         public float ProductPrice { get; set; }
         public bool ProductInPromotion { get; set; }
         /// <summary>
-        /// A percentage, for example 20 on a ProductPrice of 100 leaves a promotional price of 80
+        /// A fraction, for example 0.2 on a ProductPrice of 100 leaves a promotional price of 80
         /// before VAT.
         /// </summary>
         public float PromotionDiscountPercentage { get; set; }

@@ -598,6 +598,7 @@ namespace Zaldazo.UserApp.Droid
                     creditBalance = response.NewBalance;
                     discountAmount = response.DiscountAmount;
                     discountPercentage = response.DiscountPercentage;
+                    promoCodeDiscountPercentage = response.DiscountPercentage;
                     totalPrice = response.TotalPrice;
                     price = response.Price;
                     notes = response.Notes;

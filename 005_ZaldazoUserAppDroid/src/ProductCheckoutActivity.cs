@@ -390,7 +390,7 @@ namespace Zaldazo.UserApp.Droid
                     // payment rows are derived, and only then are the values bound to the views.
                     BindProfileData();
                     UpdateLocalData();
-                    BindData();
+                    BindCheckoutData();
                     Zaldazo.Droid.Core.Dismisser.DismissLoading();
                     rootLayout.Visibility = ViewStates.Visible;
                 });

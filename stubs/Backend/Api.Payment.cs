@@ -71,10 +71,11 @@ namespace Zaldazo.Backend.StandIn
                 {
                     Result = result,
                     NewBalance = user.CreditBalance,
-                    Price = listPrice,
+                    // Price and discount before VAT, as product info gives them; the discount a fraction (0.1 for 10 %).
+                    Price = (float)Math.Round(listPrice / (1 + vat / 100), 2),
                     TotalPrice = total,
-                    DiscountAmount = (float)Math.Round(listPrice - total, 2),
-                    DiscountPercentage = listPrice == 0 ? 0 : (float)Math.Round((listPrice - total) * 100 / listPrice, 2),
+                    DiscountAmount = (float)Math.Round((listPrice - total) / (1 + vat / 100), 2),
+                    DiscountPercentage = listPrice == 0 ? 0 : (float)Math.Round((listPrice - total) / listPrice, 4),
                     VatPercentage = vat / 100,
                     VatValue = (float)Math.Round(total - total / (1 + vat / 100), 2)
                 };
@@ -328,9 +329,11 @@ namespace Zaldazo.Backend.StandIn
                 ProductType = productTypeOk ? productType : ProductTypes.FullConsultation,
                 isSubscriptionProudct = product.IsSubscription,
                 ProductSellerId = sellerId ?? 0,
-                ProductPrice = price?.Amount ?? 0,
+                // Before VAT (the seed's prices include it), which the app adds to the discounted price; the promotion a
+                // fraction (0.5 for 50 %), which the app multiplies the price by.
+                ProductPrice = (float)Math.Round((price?.Amount ?? 0) / (1 + (country?.VATPercentage ?? 0) / 100), 2),
                 ProductInPromotion = product.PromotionDiscountPercentage > 0,
-                PromotionDiscountPercentage = product.PromotionDiscountPercentage,
+                PromotionDiscountPercentage = product.PromotionDiscountPercentage / 100,
                 PromotionTitle = product.PromotionTitle,
                 ProductFinalPrice = final,
                 InsuranceProvidersInfo = InsuranceOf(store.Doctor(sellerId ?? 0), product),

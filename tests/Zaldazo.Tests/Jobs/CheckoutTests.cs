@@ -92,6 +92,33 @@ namespace Zaldazo.Tests.Jobs
             finally { Close(app); }
         }
 
+        // A promo code stays applied when checkout reloads after the saved card is refused: paid from credit, the purchase
+        // goes through at the discounted total.
+        [Fact]
+        public void Promo_code_stays_applied_after_a_refused_card()
+        {
+            var app = SignedIn(host, "500001201");
+            try
+            {
+                OpenCheckout(app);
+                app.TypeText("etPromoCode", "HEART10");
+                app.Tap("btnApplyPromoCode");
+                app.Tap("creditCardRow");
+                app.Tap("btnCheckout");
+                app.Tap("button1");
+                Assert.Contains("This payment service is not available", app.ScreenText());
+                app.Tap("button1");
+                Assert.Equal("\"DiscountWithAmount 10 %\"", Text(app, "tvDiscountLabel"));
+                Assert.Equal("\"135 SAR\"", Text(app, "tvOrderTotalValue"));
+
+                app.Tap("zaldazoCreditRow");
+                app.Tap("btnCheckout");
+                app.Tap("button1");
+                Assert.Contains("Thank you for your purchase", app.ScreenText());
+            }
+            finally { Close(app); }
+        }
+
         /// <summary>A deep link the messaging SDK opens (zaldazo-syrelin://open/&lt;entity&gt;/&lt;id&gt;), delivered to the running app.</summary>
         internal static void OpenLink(AppLauncher app, string entity)
         {
