@@ -97,6 +97,7 @@ namespace Zaldazo.Backend.StandIn
             RegisterBrowse();
             RegisterConsultations();
             RegisterPayment();
+            RegisterContactCenter();
             // The route table: every [Route] of each handled request type, plus ServiceStack's predefined route.
             foreach (var type in handlers.Keys)
             {

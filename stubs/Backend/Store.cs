@@ -29,6 +29,9 @@ namespace Zaldazo.Backend.StandIn
         public List<Notification> Notifications { get; set; } = new List<Notification>();
         /// <summary>The home feed's sections beside the doctors' (Api.Browse.cs).</summary>
         public List<FeedSection> FeedSections { get; set; } = new List<FeedSection>();
+        /// <summary>The contact centre of the instant consultation and the requests sent to it (Api.ContactCenter.cs).</summary>
+        public ContactCenter ContactCenter { get; set; }
+        public List<ContactCenterRequest> ContactCenterRequests { get; set; } = new List<ContactCenterRequest>();
 
         // Run-time state (fields, so they are not read from the seed).
         public Dictionary<string, Session> Sessions = new Dictionary<string, Session>();
