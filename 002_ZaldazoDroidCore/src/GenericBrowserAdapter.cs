@@ -568,6 +568,8 @@ namespace Zaldazo.Droid.Core
                         }
                         break;
                     case SlugRenderType.Advanced:
+                        // A search answer's section: the search screen's handler opens its see-all with the text and filters.
+                        if (SearchResult) { OnSeeAllClicked?.Invoke(sectionViewModel, SearchString); break; }
                         // A null model means no search screen opens, but the click has still been
                         // tracked.
                         AdvancedSearchDataModel advancedSearchDataModel = SearchFiltersHelper.GetAdvancedSearchModel<SectionItemViewModel>(null, sectionViewModel, false);
