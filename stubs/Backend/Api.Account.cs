@@ -409,6 +409,8 @@ namespace Zaldazo.Backend.StandIn
                 ["UserAuthId"] = user.Id.ToString(),
                 ["UserName"] = user.UserName,
                 ["FullName"] = user.FullName,
+                // The name in Arabic (CurrentUser.FullName_ar): the store keeps only the name the user gave.
+                ["FullName_ar"] = user.FullName,
                 ["Phone"] = user.MobileNumber,
                 ["Gender"] = user.Gender ?? "",
                 ["CountryId"] = user.CountryId.ToString(),
