@@ -463,8 +463,9 @@ namespace Zaldazo.Launcher
             return true;
         }
 
+        // As Android's IntentFilter: an intent typed */* (e.g. a share of files of several types) matches any data type.
         static bool MimeMatches(string filter, string type)
-            => filter == "*/*" || filter == type || (filter.EndsWith("/*") && type.StartsWith(filter.Substring(0, filter.Length - 1)));
+            => filter == "*/*" || type == "*/*" || filter == type || (filter.EndsWith("/*") && type.StartsWith(filter.Substring(0, filter.Length - 1)));
 
         IEnumerable<Type> AppTypes(Type kind)
             => components.SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })

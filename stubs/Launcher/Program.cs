@@ -1,6 +1,6 @@
 // The launcher as a console program: starts the app (with the launcher's intent, or a link or files shared into
 // it), prints each screen, and reads the user's commands from standard input: tap <id>, type <id> <text>,
-// row <list id> <n>, back, home, quit; and what Android delivers from outside: push key=value..., broadcast <action>,
+// row <list id> <n>, back, home, icon, quit; and what Android delivers from outside: push key=value..., broadcast <action>,
 // view <uri>, notification <id> [action], and the user's answer in another app (pick <file>...). Time passes between
 // commands: the main looper runs the app's due work while the console waits for input (and on `wait <ms>`).
 using System;
@@ -64,6 +64,8 @@ namespace Zaldazo.Launcher
                     case "row" when parts.Length == 3 && int.TryParse(parts[2], out var n): Run(launcher, () => launcher.Row(parts[1], n)); break;
                     case "back" when parts.Length == 1: Run(launcher, launcher.Back); break;
                     case "home" when parts.Length == 1: Run(launcher, launcher.Home); break;
+                    // The app's icon on the home screen: its task to the front, or its MAIN/LAUNCHER activity when it has none.
+                    case "icon" when parts.Length == 1: Run(launcher, () => launcher.Start()); break;
                     case "wait" when parts.Length == 2 && int.TryParse(parts[1], out var wait):
                         for (var end = System.Environment.TickCount64 + wait; System.Environment.TickCount64 < end;) Tick(launcher);
                         Console.Write(launcher.ScreenText());
@@ -87,7 +89,7 @@ namespace Zaldazo.Launcher
                         Run(launcher, () => launcher.Broadcast(broadcast));
                         break;
                     default:
-                        Console.WriteLine("commands: tap <id> | hold <id> <ms> | type <id> <text> | ime <id> | row <list id> <n> | back | home | wait <ms> | view <uri>"
+                        Console.WriteLine("commands: tap <id> | hold <id> <ms> | type <id> <text> | ime <id> | row <list id> <n> | back | home | icon | wait <ms> | view <uri>"
                             + " | notification <id> [action] | pick [file...] | push key=value... | broadcast <action> [key=value...] | quit  (<id>#k: the k-th view of that id)");
                         break;
                 }

@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts the back-end stand-in on 127.0.0.1:5080 (ZALDAZO_PORT, if set) and the app in the launcher, which prints each screen and reads
-# tap <id> | type <id> <text> | row <list id> <n> | back | home | wait <ms> | view <uri> | notification <id> [action] |
+# tap <id> | type <id> <text> | row <list id> <n> | back | home | icon | wait <ms> | view <uri> | notification <id> [action] |
 # pick <file>... | quit (and push/broadcast) from standard input; time passes between commands (see README's Start).
 # Run from anywhere: bash stubs/Launcher/start.sh [path/to/Zaldazo.UserApp.Droid.dll] [--view <uri> | --send <mime> <file>...]
 # Without a path the app (005) is built into the launcher's output and started from there.
