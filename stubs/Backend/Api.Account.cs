@@ -413,6 +413,7 @@ namespace Zaldazo.Backend.StandIn
                 ["FullName_ar"] = user.FullName,
                 ["Phone"] = user.MobileNumber,
                 ["Gender"] = user.Gender ?? "",
+                ["CreatedAt"] = user.Created.Ticks.ToString(), // read as .NET ticks (Analytics)
                 ["CountryId"] = user.CountryId.ToString(),
                 ["Country"] = country?.Name_en,
                 ["Country_ar"] = country?.Name_ar,

@@ -92,8 +92,6 @@ namespace Zaldazo.Backend.StandIn
             On<CallMeBackRequest>((req, call) =>
             {
                 var user = call.RequireUser(store);
-                if (user.Subscription?.IsActive(DateTime.UtcNow) != true)
-                    throw new ApiError(403, "NotSubscribed", "A call-back request needs an active membership");
                 var r = NewContactCenterRequest(user, false, null, req.CaseBriefDescription, req.ConsultForSameUser, req.PatientGender, req.PatientAge, req.UserCulture);
                 return new CallMeBackRequestResponse { RequestId = r.Id, TaskSid = r.TaskSid };
             });
@@ -101,8 +99,6 @@ namespace Zaldazo.Backend.StandIn
             On<PrepaidInstantConsultRequest>((req, call) =>
             {
                 var user = call.RequireUser(store);
-                if (req.OrderItemId == null)
-                    throw new ApiError(400, "OrderItemRequired", "A pre-paid request needs the order item bought for it");
                 var r = NewContactCenterRequest(user, true, req.OrderItemId, req.CaseBriefDescription, req.ConsultForSameUser, req.PatientGender, req.PatientAge, req.UserCulture);
                 return new PrepaidInstantConsultRequestResponse
                 {
@@ -119,8 +115,6 @@ namespace Zaldazo.Backend.StandIn
 
         ContactCenterRequest NewContactCenterRequest(User user, bool prePaid, int? orderItemId, string brief, bool forSameUser, string patientGender, int patientAge, string culture)
         {
-            if (string.IsNullOrWhiteSpace(brief))
-                throw new ApiError(400, "ValidationException", "The case brief is empty");
             if (!store.ContactCenter.AcceptingNewRequests)
                 throw new ApiError(400, "NotAcceptingNewRequests", store.ContactCenter.NotAcceptingMessage_en);
             var now = DateTime.UtcNow;
