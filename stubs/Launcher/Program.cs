@@ -63,7 +63,7 @@ namespace Zaldazo.Launcher
                     case "ime" when parts.Length == 2: Run(launcher, () => launcher.PressImeAction(parts[1])); break;
                     case "row" when parts.Length == 3 && int.TryParse(parts[2], out var n): Run(launcher, () => launcher.Row(parts[1], n)); break;
                     case "back" when parts.Length == 1: Run(launcher, launcher.Back); break;
-                    case "home" when parts.Length == 1: Run(launcher, launcher.Home); break;
+                    case "home" when parts.Length == 1: launcher.Home(); Report(launcher); Console.WriteLine("== (home screen: the app in the background) =="); break;
                     // The app's icon on the home screen: its task to the front, or its MAIN/LAUNCHER activity when it has none.
                     case "icon" when parts.Length == 1: Run(launcher, () => launcher.Start()); break;
                     case "wait" when parts.Length == 2 && int.TryParse(parts[1], out var wait):
