@@ -72,9 +72,9 @@ namespace Zaldazo.Backend.StandIn
                     Result = result,
                     NewBalance = user.CreditBalance,
                     // Price and discount before VAT, as product info gives them; the discount a fraction (0.1 for 10 %).
-                    Price = (float)Math.Round(listPrice / (1 + vat / 100), 2),
+                    Price = BeforeVat(listPrice, vat),
                     TotalPrice = total,
-                    DiscountAmount = (float)Math.Round((listPrice - total) / (1 + vat / 100), 2),
+                    DiscountAmount = BeforeVat(listPrice - total, vat),
                     DiscountPercentage = listPrice == 0 ? 0 : (float)Math.Round((listPrice - total) / listPrice, 4),
                     VatPercentage = vat / 100,
                     VatValue = (float)Math.Round(total - total / (1 + vat / 100), 2)
@@ -283,6 +283,9 @@ namespace Zaldazo.Backend.StandIn
                 Id = store.NewId(), UserId = user.Id, Amount = amount, Description = description, ProductId = productId, Card = card, Result = result, Created = DateTime.UtcNow
             });
 
+        /// <summary>An amount that includes VAT (the seed's prices do) without it, as product info and the promo answer give prices.</summary>
+        static float BeforeVat(float amount, float vatPercentage) => (float)Math.Round(amount / (1 + vatPercentage / 100), 2);
+
         /// <summary>The price the buyer pays: the country price less the product promotion (unless ignored) and the promo code.</summary>
         float FinalPrice(Product product, User user, PromoCodeValidationResult promo, bool ignorePromotion, out Country country)
         {
@@ -331,7 +334,7 @@ namespace Zaldazo.Backend.StandIn
                 ProductSellerId = sellerId ?? 0,
                 // Before VAT (the seed's prices include it), which the app adds to the discounted price; the promotion a
                 // fraction (0.5 for 50 %), which the app multiplies the price by.
-                ProductPrice = (float)Math.Round((price?.Amount ?? 0) / (1 + (country?.VATPercentage ?? 0) / 100), 2),
+                ProductPrice = BeforeVat(price?.Amount ?? 0, country?.VATPercentage ?? 0),
                 ProductInPromotion = product.PromotionDiscountPercentage > 0,
                 PromotionDiscountPercentage = product.PromotionDiscountPercentage / 100,
                 PromotionTitle = product.PromotionTitle,

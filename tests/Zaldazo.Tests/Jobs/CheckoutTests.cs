@@ -62,6 +62,15 @@ namespace Zaldazo.Tests.Jobs
 
         internal static string Text(AppLauncher app, string id) => app.Views().First(v => v.Id == id).Text;
 
+        /// <summary>Checkout paid from the user's credit, confirmed: the purchase goes through.</summary>
+        internal static void PayFromCredit(AppLauncher app)
+        {
+            app.Tap("zaldazoCreditRow");
+            app.Tap("btnCheckout");
+            app.Tap("button1");
+            Assert.Contains("Thank you for your purchase", app.ScreenText());
+        }
+
         // A doctor's Consult: the product pages lead to checkout; an unknown promo code shows the server's error, a valid one lowers the
         // price; paid from credit, the purchase succeeds, the thanks alert shows and the consultation opens.
         [Fact]
@@ -82,10 +91,7 @@ namespace Zaldazo.Tests.Jobs
                 app.Tap("btnApplyPromoCode");
                 Assert.Equal("\"120 SAR\"", Text(app, "tvOrderTotalValue"));
 
-                app.Tap("zaldazoCreditRow");
-                app.Tap("btnCheckout");
-                app.Tap("button1");
-                Assert.Contains("Thank you for your purchase", app.ScreenText());
+                PayFromCredit(app);
                 app.Tap("button1");
                 Assert.Equal("ConsultationChatActivity", app.CurrentActivity.GetType().Name);
             }
@@ -111,10 +117,7 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Equal("\"DiscountWithAmount 10 %\"", Text(app, "tvDiscountLabel"));
                 Assert.Equal("\"135 SAR\"", Text(app, "tvOrderTotalValue"));
 
-                app.Tap("zaldazoCreditRow");
-                app.Tap("btnCheckout");
-                app.Tap("button1");
-                Assert.Contains("Thank you for your purchase", app.ScreenText());
+                PayFromCredit(app);
             }
             finally { Close(app); }
         }

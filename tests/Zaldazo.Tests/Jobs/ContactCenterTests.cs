@@ -48,10 +48,7 @@ namespace Zaldazo.Tests.Jobs
                 app.TypeText("etCaseBrief", "Headache and dizziness for two days");
                 app.Tap("btnSubmitRequest");
                 Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
-                app.Tap("zaldazoCreditRow");
-                app.Tap("btnCheckout");
-                app.Tap("button1");
-                Assert.Contains("Thank you for your purchase", app.ScreenText());
+                PayFromCredit(app);
                 app.Tap("button1");
 
                 Assert.Equal("ContactCenterRequestActivity", app.CurrentActivity.GetType().Name);
