@@ -120,10 +120,12 @@ namespace Zaldazo.Backend.StandIn
                     .Where(x => x.Score > 0)
                     .OrderByDescending(x => x.Score).ThenByDescending(x => x.Doctor.Rating)
                     .Select(x => x.Doctor).ToList();
+                var section = DoctorSection(0, "Doctors", "الأطباء", found, found.Count, SlugRenderType.Advanced);
+                section.IsSeeAllHidden = true; // the answer holds every match
                 return new SectionsDataResponse
                 {
                     Results = req.SearchResultsLimiter == SearchResultsLimiter.Bundles ? new List<BrowserSectionDto>()
-                        : new List<BrowserSectionDto> { DoctorSection(0, "Doctors", "الأطباء", found, found.Count, SlugRenderType.Advanced) },
+                        : new List<BrowserSectionDto> { section },
                     Tenant = Tenant(req.RequestedCountryId ?? 0),
                     ShouldShowInsuranceFilter = store.InsuranceProviders.Any(i => i.CountryId == req.RequestedCountryId)
                 };
