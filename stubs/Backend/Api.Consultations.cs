@@ -21,8 +21,8 @@ namespace Zaldazo.Backend.StandIn
         /// <summary>A consultation is closed once its last state is a closing, ending or rejecting one.</summary>
         static bool IsClosed(string state) => state != null && (state.Contains("Closed") || state.Contains("Ended") || EndStates.Contains(state));
 
-        /// <summary>The user's consultations (all, or a bundle's) as a browser section in the layout given, filtered by state.</summary>
-        SectionsDataResponse MyConsultations(User user, int patientId, ConsultationStateFilter stateFilter, int? bundleId, ItemLayoutType layout)
+        /// <summary>The user's consultations (all, or a bundle's) as a browser section in the layout given, filtered by state and type (All and WellnessAndSInstant: every type).</summary>
+        SectionsDataResponse MyConsultations(User user, int patientId, ConsultationStateFilter stateFilter, ConsultationTypeFilter typeFilter, int? bundleId, ItemLayoutType layout)
         {
             var mine = store.Consultations.Where(c => c.CustomerId == user.Id && (patientId == 0 || patientId == user.Id) && (bundleId == null || c.BundleId == bundleId))
                 .Where(c => stateFilter switch
@@ -33,6 +33,8 @@ namespace Zaldazo.Backend.StandIn
                     ConsultationStateFilter.Closed => IsClosed(c.LastState),
                     _ => true
                 })
+                .Where(c => typeFilter is ConsultationTypeFilter.All or ConsultationTypeFilter.WellnessAndSInstant
+                    || Enum.TryParse<ConsultationTypeFilter>(c.Type ?? "Others", out var type) && type == typeFilter)
                 .OrderByDescending(c => c.Modified).ToList();
             return new SectionsDataResponse
             {
@@ -148,11 +150,11 @@ namespace Zaldazo.Backend.StandIn
                 return new ConsultationSessionUpdateResponse();
             });
 
-            // The patient's consultations as a browser section, filtered by state.
-            On<ConsultationData>((req, call) => MyConsultations(call.RequireUser(store), req.PatientId, req.StateFilter, null, ItemLayoutType.CompactInfoCard2));
+            // The patient's consultations as a browser section, filtered by state and type.
+            On<ConsultationData>((req, call) => MyConsultations(call.RequireUser(store), req.PatientId, req.StateFilter, req.TypeFilter, null, ItemLayoutType.CompactInfoCard2));
 
             // A bundle's (BundleBenefitsTrackingId) consultations of the patient.
-            On<BundleConsultationData>((req, call) => MyConsultations(call.RequireUser(store), req.PatientId, req.StateFilter, req.BundleBenefitsTrackingId, ItemLayoutType.CompactInfo));
+            On<BundleConsultationData>((req, call) => MyConsultations(call.RequireUser(store), req.PatientId, req.StateFilter, ConsultationTypeFilter.All, req.BundleBenefitsTrackingId, ItemLayoutType.CompactInfo));
 
             // A call in an open consultation of the caller's: the OpenTok session is the consultation's, the call new.
             On<VideoCallRequest>((req, call) => NewCall(call, req.ConsultationId, req.CallerUserId, out var key, out var session, out var token, out var guid, out var callId)

@@ -329,9 +329,9 @@ namespace Zaldazo.Tests.Jobs
             finally { app.Kill(); }
         }
 
-        // The home feed's "My consultations" card opens the details screen: a state filter reloads the list, a row opens its chat.
+        // The home feed's "My consultations" card opens the details screen: a state or type filter reloads the list (none found: the empty message alone), a row opens its chat.
         [Fact]
-        public void Consultation_details_filter_by_state_and_a_row_opens_its_chat()
+        public void Consultation_details_filter_by_state_and_type_and_a_row_opens_its_chat()
         {
             var app = CheckoutTests.SignedIn(host, Omar);
             try
@@ -345,6 +345,12 @@ namespace Zaldazo.Tests.Jobs
                 Assert.DoesNotContain(9131, Listed());
                 app.Tap("rbStateOpen");
                 Assert.DoesNotContain(9132, Listed());
+                app.Tap("rbTypeWellness"); // Omar's are all Specialized
+                Assert.Empty(Listed());
+                Assert.Contains("NoConsultationsFound", app.ScreenText());
+                app.Tap("rbTypeSpecialized");
+                Assert.Contains(9131, Listed());
+                Assert.DoesNotContain("NoConsultationsFound", app.ScreenText());
                 app.Row("stickyRecyclerView", Listed().IndexOf(9131));
                 app.Wait(300);
                 Assert.Equal("ConsultationChatActivity", Activity(app));
