@@ -50,9 +50,9 @@ namespace Zaldazo.Backend.StandIn
                     SubscriptionPriceAmount = price.ToString("0.##"),
                     SubscriptionPriceCurrency = country?.Currency_en,
                     SubscriptionPriceForDisplay = $"{price:0.##} {country?.Currency_en}",
-                    // A doctor's consultation bought without membership benefits goes straight to checkout.
-                    BypassToCheckout = (req.MarketingType == MarketingTypeEnum.FullConsultation || req.MarketingType == MarketingTypeEnum.FollowUpConsultation
-                        || req.MarketingType == MarketingTypeEnum.SpecializedConsultation) && user.Subscription?.IsActive(DateTime.UtcNow) != true
+                    // A doctor's consultation goes straight to checkout; a specialized one only without membership benefits.
+                    BypassToCheckout = req.MarketingType == MarketingTypeEnum.FullConsultation || req.MarketingType == MarketingTypeEnum.FollowUpConsultation
+                        || req.MarketingType == MarketingTypeEnum.SpecializedConsultation && user.Subscription?.IsActive(DateTime.UtcNow) != true
                 };
             });
 
@@ -235,7 +235,7 @@ namespace Zaldazo.Backend.StandIn
                 store.PromoCodes.First(p => p.Id == promo.PromotionId).RedeemedByUserIds.Add(user.Id);
             AddTransaction(user, useCredit ? -total : total, product.Title_en, product.Id, card);
 
-            var response = new ProductPurchaseResponse { Result = true, isPurchaseRequestValid = true, OrderId = store.NewId(), ResponseStatus = new ResponseStatus("OK", "Thank you for your purchase") };
+            var response = new ProductPurchaseResponse { Result = true, isPurchaseRequestValid = true, OrderId = store.NewId(), ResponseStatus = new ResponseStatus() };
             response.OrderItemId = response.OrderId;
             if (product.IsSubscription)
             {

@@ -62,17 +62,16 @@ namespace Zaldazo.Tests.Jobs
 
         internal static string Text(AppLauncher app, string id) => app.Views().First(v => v.Id == id).Text;
 
-        /// <summary>Checkout paid from the user's credit, confirmed: the purchase goes through.</summary>
+        /// <summary>Checkout paid from the user's credit, confirmed.</summary>
         internal static void PayFromCredit(AppLauncher app)
         {
             app.Tap("zaldazoCreditRow");
             app.Tap("btnCheckout");
             app.Tap("button1");
-            Assert.Contains("Thank you for your purchase", app.ScreenText());
         }
 
         // A doctor's Consult: the product pages lead to checkout; an unknown promo code shows the server's error, a valid one lowers the
-        // price; paid from credit, the purchase succeeds, the thanks alert shows and the consultation opens.
+        // price; paid from credit, the purchase succeeds and the consultation opens.
         [Fact]
         public void Buying_a_consultation_with_a_promo_code_from_credit()
         {
@@ -92,14 +91,36 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Equal("\"120 SAR\"", Text(app, "tvOrderTotalValue"));
 
                 PayFromCredit(app);
-                app.Tap("button1");
                 Assert.Equal("ConsultationChatActivity", app.CurrentActivity.GetType().Name);
             }
             finally { Close(app); }
         }
 
+        // Tariq (1208) is a member: a voucher from Settings gives him credit; a doctor's Consult goes from the product pages
+        // straight to checkout at the doctor's price, and paid from credit the consultation opens.
+        [Fact]
+        public void Member_consults_a_doctor_paid_from_voucher_credit()
+        {
+            var app = SettingsOf(host, "500001208");
+            try
+            {
+                app.Tap("redeemVoucherRow");
+                app.TypeText("textVoucherTextBox", "GIFT-250");
+                app.Tap("btnRedeemVoucher");
+                app.Tap("button1");
+                app.Back();
+                app.Back();
+                app.Row("tabs", 0);
+                OpenCheckout(app);
+                Assert.Equal("\"150 SAR\"", Text(app, "tvOrderTotalValue"));
+                PayFromCredit(app);
+                Assert.Equal("ConsultationChatActivity", Activity(app));
+            }
+            finally { Close(app); }
+        }
+
         // A promo code stays applied when checkout reloads after the saved card is refused: paid from credit, the purchase
-        // goes through at the discounted total.
+        // goes through at the discounted total and the consultation opens.
         [Fact]
         public void Promo_code_stays_applied_after_a_refused_card()
         {
@@ -118,6 +139,7 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Equal("\"135 SAR\"", Text(app, "tvOrderTotalValue"));
 
                 PayFromCredit(app);
+                Assert.Equal("ConsultationChatActivity", Activity(app));
             }
             finally { Close(app); }
         }

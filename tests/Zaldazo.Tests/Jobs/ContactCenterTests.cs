@@ -27,8 +27,8 @@ namespace Zaldazo.Tests.Jobs
         static ContactCenterRequest LastRequestOf(int userId) => ContactCenter().Requests.Last(r => r.UserId == userId);
 
         // Hala (1207) is no member: the feed's "Consult a doctor now" shows the product pages, then the request screen. An
-        // empty brief is refused; with one, Submit goes to checkout, paid from credit, and back on the request screen the
-        // request waits, stored with the order item. Cancel closes the screen and the request is cancelled.
+        // empty brief is refused; with one, Submit goes to checkout, paid from credit (an alert titled Thanks), and back on
+        // the request screen the request waits, stored with the order item. Cancel closes the screen and the request is cancelled.
         [Fact]
         public void Prepaid_instant_consultation_is_requested_from_the_feed_and_cancelled()
         {
@@ -49,6 +49,7 @@ namespace Zaldazo.Tests.Jobs
                 app.Tap("btnSubmitRequest");
                 Assert.Equal("ProductCheckoutActivity", app.CurrentActivity.GetType().Name);
                 PayFromCredit(app);
+                Assert.Contains("Thanks", app.ScreenText());
                 app.Tap("button1");
 
                 Assert.Equal("ContactCenterRequestActivity", app.CurrentActivity.GetType().Name);

@@ -79,7 +79,7 @@ namespace Zaldazo.Tests.Rules
                 app.Tap("creditCardRow");
                 app.Tap("btnCheckout");
                 app.Tap("button1");
-                Assert.Contains("Thank you for your purchase", app.ScreenText());
+                Assert.Equal("ConsultationChatActivity", app.CurrentActivity.GetType().Name);
             }
             finally { Close(app); }
         }
