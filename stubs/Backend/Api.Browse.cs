@@ -531,6 +531,7 @@ namespace Zaldazo.Backend.StandIn
                 CurrencyCode_en = store.Country(price?.CountryId ?? 0)?.Currency_en,
                 CurrencyCode_ar = store.Country(price?.CountryId ?? 0)?.Currency_ar,
                 ConsultationProductId = d.ConsultationProductId,
+                SubscribersConsultationProductId = d.ConsultationProductId,
                 FollowupProductId = d.FollowupProductId,
                 EnableFollowUpRequest = d.FollowupProductId != 0,
                 Rating = (int)Math.Round(d.Rating * 20),

@@ -253,6 +253,7 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Contains("Dr. Sami Haddad", found);
                 Assert.Contains("Dr. Lina Qasim", found);
                 Assert.DoesNotContain("Dr. Omar Fayed", found);
+                Assert.DoesNotContain("seeAllButton", found); // the answer holds every match
 
                 app.TypeText("search_src_text", "a");
                 app.PressImeAction("search_src_text");

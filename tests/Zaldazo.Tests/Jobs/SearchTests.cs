@@ -53,22 +53,6 @@ namespace Zaldazo.Tests.Jobs
             finally { CheckoutTests.Close(app); }
         }
 
-        // Tab 1: a typed word's answer holds every match, so its section has no "See all".
-        [Fact]
-        public void Search_tab_answer_lists_every_match_with_no_see_all()
-        {
-            var app = CheckoutTests.SignedIn(host, "500001201");
-            try
-            {
-                app.Row("tabs", 1);
-                app.TypeText("search_src_text", "medicine");
-                app.PressImeAction("search_src_text");
-                Assert.Equal(2, Doctors(app));
-                Assert.DoesNotContain("seeAllButton", app.ScreenText());
-            }
-            finally { CheckoutTests.Close(app); }
-        }
-
         static int Doctors(Zaldazo.Launcher.AppLauncher app) => app.Views().Count(v => v.Id == "titleTextView" && v.Text.StartsWith("\"Dr. "));
     }
 }
