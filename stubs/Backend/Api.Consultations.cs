@@ -222,7 +222,7 @@ namespace Zaldazo.Backend.StandIn
             var now = DateTime.UtcNow;
             var consultation = new Consultation
             {
-                Id = store.NewId(), DoctorId = doctor.Id, CustomerId = user.Id, SessionType = sessionType, ProductId = productId, Created = now, Modified = now
+                Id = store.NewId(), DoctorId = doctor.Id, CustomerId = user.Id, SessionType = sessionType, ProductId = productId, Type = store.Product(productId)?.ConsultationType, Created = now, Modified = now
             };
             store.Consultations.Add(consultation);
             store.Notifications.Add(new Notification

@@ -194,6 +194,8 @@ namespace Zaldazo.Backend.StandIn
         public string Title_ar { get; set; }
         public string Description_en { get; set; }
         public string Type { get; set; }
+        /// <summary>The type (as Consultation.Type) of a consultation bought with this product; unset: Others.</summary>
+        public string ConsultationType { get; set; }
         public bool IsSubscription { get; set; }
         public string PromotionTitle { get; set; }
         public float PromotionDiscountPercentage { get; set; }

@@ -5,14 +5,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         /// <summary>
         /// Starts at 1, so 0 means no experience filter was set.
         /// </summary>
-        LessThanFiveYears = 1,
-        FiveToTenYears,
-        TenToFifteenYears,
-        FifteenToTwentyYears,
-        TwentyToTwentyFiveYears,
-        TwentyFiveToThirtyYears,
-        PlusThirtyYears,
-        From1To5,
+        From1To5 = 1,
         From6To10,
         From11To15,
         From16To20,

@@ -273,6 +273,17 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Contains("Dr. Lina Qasim", filtered);
                 Assert.DoesNotContain("Dr. Sami Haddad", filtered);
 
+                // The experience sheet: seven ranges, each sent as its years (Dr. Sami Haddad 18, Dr. Lina Qasim 9).
+                app.Tap("filter_layout");
+                app.Tap("nestedFilter_reset");
+                app.Row("nested_filters_recycler_view", Rows(app, "nested_filters_recycler_view").IndexOf("ExperinceRange"));
+                var ranges = Rows(app, "nested_filters_recycler_view");
+                Assert.Equal(new[] { "From1To5", "From6To10", "From11To15", "From16To20", "From21To25", "From26To30", "Above30To50" }, ranges);
+                app.Row("nested_filters_recycler_view", ranges.IndexOf("From16To20"));
+                app.Tap("applyFilterBtn");
+                Assert.Contains("filter_count_txt TextView \"1\"", app.ScreenText());
+                Assert.Equal(new[] { "Dr. Sami Haddad" }, Names(app));
+
                 app.TypeText("search_src_text", "zzzz");
                 app.PressImeAction("search_src_text");
                 var none = app.ScreenText();

@@ -97,7 +97,8 @@ namespace Zaldazo.Tests.Jobs
         }
 
         // Tariq (1208) is a member: a voucher from Settings gives him credit; a doctor's Consult goes from the product pages
-        // straight to checkout at the doctor's price, and paid from credit the consultation opens.
+        // straight to checkout at the doctor's price, and paid from credit the consultation opens; the consultations screen
+        // lists it under its product's type.
         [Fact]
         public void Member_consults_a_doctor_paid_from_voucher_credit()
         {
@@ -115,6 +116,14 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Equal("\"150 SAR\"", Text(app, "tvOrderTotalValue"));
                 PayFromCredit(app);
                 Assert.Equal("ConsultationChatActivity", Activity(app));
+
+                while (Activity(app) != "HomeTabBarActivity")
+                    app.Back();
+                BrowseTests.TapFeedItem(app, "My consultations", "My consultations");
+                app.Tap("rbTypeSpecialized");
+                Assert.Contains("infoTxt2 TextView \"Specialized - New\"", app.ScreenText());
+                app.Tap("rbTypeOthers");
+                Assert.DoesNotContain("Dr. Sami Haddad", app.ScreenText());
             }
             finally { Close(app); }
         }
