@@ -124,6 +124,7 @@ namespace Zaldazo.Tests.Jobs
                 app.Wait(500);
                 Assert.Equal("BundleConsultationDetailActivity", Activity(app));
                 Assert.Equal(new[] { "Dr. Sami Haddad", "Dr. Sami Haddad" }, Names(app));
+                Assert.DoesNotContain("noResultsImageView", app.ScreenText());
                 app.Back();
 
                 TapFeedItem(app, "Health library", "Our website");
@@ -254,6 +255,7 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Contains("Dr. Lina Qasim", found);
                 Assert.DoesNotContain("Dr. Omar Fayed", found);
                 Assert.DoesNotContain("seeAllButton", found); // the answer holds every match
+                Assert.DoesNotContain("NoResultsFound", found);
 
                 app.TypeText("search_src_text", "a");
                 app.PressImeAction("search_src_text");
@@ -288,6 +290,7 @@ namespace Zaldazo.Tests.Jobs
                 app.PressImeAction("search_src_text");
                 var none = app.ScreenText();
                 Assert.Contains("llNoResultsContainer", none);
+                Assert.Contains("NoResultsFound", none);
                 Assert.DoesNotContain("Dr. ", none);
             }
             finally { Close(app); }
