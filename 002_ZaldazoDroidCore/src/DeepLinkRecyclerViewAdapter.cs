@@ -44,9 +44,6 @@ public class DeepLinkRecyclerViewAdapter : RecyclerView.Adapter
             this.sortedItemsList.Add(largeTextVM);
             this.sortedItemsList.AddRange(itemList);
             this.hasLargeTitleCell = true;
-            // sectionViewModel is stored only when there is a large title. Without one, click
-            // actions receive null.
-            this.sectionViewModel = sectionViewModel;
         }
         else
         {
@@ -55,6 +52,7 @@ public class DeepLinkRecyclerViewAdapter : RecyclerView.Adapter
             this.hasLargeTitleCell = false;
         }
 
+        this.sectionViewModel = sectionViewModel;
         this.context = context;
     }
 

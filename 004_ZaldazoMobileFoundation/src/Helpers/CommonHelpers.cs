@@ -791,6 +791,7 @@ namespace Zaldazo.Mobile.Foundation.Helpers
                     ///<Summary>Review Compact</Summary>
                     case ItemLayoutType.ReviewCompact1Card:
                     case ItemLayoutType.ReviewCompact2Card:
+                    case ItemLayoutType.CondensedListNew:
                         foreach (var item in items)
                         {
                             modelList.Add(new CondensedItemVM

@@ -59,7 +59,8 @@ namespace Zaldazo.Tests.Jobs
             return view;
         }
 
-        // zaldazo:// starts the app on the linked doctor; the messaging SDK's link to a category opens it over the home tabs.
+        // zaldazo:// starts the app on the linked doctor; the messaging SDK's link to a category opens it over the home tabs;
+        // search and tag links list the doctors found.
         [Fact]
         public void Deep_links_open_the_linked_screens()
         {
@@ -72,6 +73,17 @@ namespace Zaldazo.Tests.Jobs
                 app.Back();
                 app.Deliver(View("zaldazo-syrelin://open/browsercategory/1"));
                 Assert.Equal("DoctorCategoryListActivity", app.CurrentActivity.GetType().Name);
+                // A search link lists its title row and the doctors found; a tag link's row opens that doctor's profile.
+                app.Back();
+                app.Deliver(View("zaldazo://open/browsersearch/haddad"));
+                app.Wait(500);
+                Assert.Contains("tvName TextView \"Dr. Sami Haddad\"", app.ScreenText());
+                app.Back();
+                app.Deliver(View("zaldazo://deeplink/bundles/heart"));
+                app.Wait(500);
+                app.Row("deeplinkRecyclerView", 0);
+                Assert.Equal("DoctorProfileCustomerViewActivity", app.CurrentActivity.GetType().Name);
+                Assert.Equal(101, app.CurrentActivity.Intent.GetIntExtra("DocId", 0));
             }
             finally { SignOut(app); }
         }
