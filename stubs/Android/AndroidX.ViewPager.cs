@@ -226,6 +226,9 @@ namespace AndroidX.ViewPager.Widget
             _adapter.FinishUpdate(this);
         }
 
+        /// <summary>Whether the pages were built (Populate) since the adapter was set.</summary>
+        public bool Populated => _populated;
+
         /// <summary>The page shown now (the view the adapter made for CurrentItem), after Populate.</summary>
         public View CurrentPageView
         {

@@ -46,7 +46,6 @@ namespace Zaldazo.Launcher
         readonly Dictionary<Type, Service> services = new Dictionary<Type, Service>();
         readonly Instrumentation instrumentation = new Instrumentation();
         readonly LooperContext context = new LooperContext();
-        readonly ConditionalWeakTable<View, object> laidOutAdapters = new ConditionalWeakTable<View, object>();
         readonly ConditionalWeakTable<AbsListView, ListRows> listRows = new ConditionalWeakTable<AbsListView, ListRows>();
         readonly List<Assembly> appAssemblies = new List<Assembly>();
         readonly List<Assembly> components = new List<Assembly>();
@@ -800,13 +799,10 @@ namespace Zaldazo.Launcher
                     r.LayoutChildren(VisibleRows);
                     changed = true;
                     break;
-                case AndroidX.ViewPager.Widget.ViewPager p when p.Adapter != null:
-                    if (!laidOutAdapters.TryGetValue(p, out var seen) || seen != p.Adapter)
-                    {
-                        laidOutAdapters.AddOrUpdate(p, p.Adapter);
-                        p.Populate();
-                        changed = true;
-                    }
+                // Setting an adapter (even the same one again) asks for a new layout, which builds the pages.
+                case AndroidX.ViewPager.Widget.ViewPager p when p.Adapter != null && !p.Populated:
+                    p.Populate();
+                    changed = true;
                     break;
                 case AbsListView list:
                     var rows = listRows.GetOrCreateValue(list);

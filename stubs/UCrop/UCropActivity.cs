@@ -5,11 +5,13 @@ using System;
 using Android.App;
 using Android.Content;
 using Android.OS;
+using Android.Runtime;
 using AndroidX.AppCompat.App;
 using Uri = Android.Net.Uri;
 
 namespace Yalantis.UCropLib
 {
+    [Register("com/yalantis/ucrop/UCropActivity")]
     public class UCropActivity : AppCompatActivity
     {
         protected override void OnCreate(Bundle savedInstanceState)

@@ -209,8 +209,18 @@ namespace Zaldazo.Tests.Jobs
                 PickAttachmentOption(app, "Gallery");
                 Assert.Contains(app.OutsideIntents, i => i.Component?.ClassName == "com.renbelio.imagepicker.features.ImagePickerActivity");
                 Assert.Equal("MediaPreviewActivity", Activity(app));
+                // The crop screen writes its output to a new file in the cache; the preview's page shows it again and
+                // sends that file: the picked file is gone by the time Done is tapped.
+                var cache = System.IO.Path.Combine(app.Application.CacheDir.AbsolutePath, ".tmp");
+                string[] Edited() => System.IO.Directory.Exists(cache) ? System.IO.Directory.GetFiles(cache, "edited_images*") : new string[0];
+                var before = Edited();
+                app.Tap("crop_btn");
+                var cropped = Assert.Single(Edited().Except(before));
+                Assert.Contains("photoView ImageView", app.ScreenText());
+                System.IO.File.Delete(file);
                 app.Tap("done_btn");
 
+                Assert.Equal(bytes, System.IO.File.ReadAllBytes(cropped));
                 Assert.Equal(bytes, FromBucket(KeyOf(doctor.Received(app, MessageType.Photo, 5000))));
                 AssertLastRowSent(app, "ImgViewItemMedia");
             }
