@@ -60,7 +60,7 @@ namespace CountryPicker
             var cell = Cell.From(convertView);
             string name;
             // Matched by substring, so "ar-SA" picks Arabic and any culture without "ar" or "tr"
-            // falls back to English. A null culture would throw here.
+            // falls back to English.
             if (_cultur.Contains("ar"))
                 name = country.Name_ar;
             else if (_cultur.Contains("tr"))
@@ -107,7 +107,7 @@ namespace CountryPicker
         public void SetDispalyConfig(bool showInternationalDialcode,string cultur)
         {
             _showInternationalDialcode = showInternationalDialcode;
-            _cultur = cultur;
+            _cultur = cultur ?? _cultur;
         }
 
         sealed class Cell : Object
