@@ -43,8 +43,7 @@ namespace CountryPicker
             var bundle = new Bundle();
             bundle.PutString("dialogTitle", dialogTitle);
             picker.Arguments = bundle;
-            // Called without a null check on selection, so a null callback throws when an item is
-            // tapped.
+            // Invoked only when set, so a null callback is skipped when an item is tapped.
             onCountrySelected = callback;
             return picker;
         }
@@ -116,7 +115,7 @@ namespace CountryPicker
                     // match, so "ar-SA" shows an Arabic row but reports the English name.
                     _listener.OnSelectCountry(culture == "ar" ? country.Name_ar : culture == "tr" ? country.Name_tr : country.Name_en, country.Code, country.DialCode, country.Flag);
                 }
-                onCountrySelected(culture == "ar" ? country.Name_ar : culture == "tr" ? country.Name_tr : country.Name_en, country.Code, country.DialCode, country.Flag);
+                onCountrySelected?.Invoke(culture == "ar" ? country.Name_ar : culture == "tr" ? country.Name_tr : country.Name_en, country.Code, country.DialCode, country.Flag);
 
                 CountrySelect?.Invoke(this,
                     new OnSelectCountryEventArgs
