@@ -1103,7 +1103,7 @@ namespace Zaldazo.Droid.Core
                     try
                     {
                         var dobstr = DateTimeHelpers.GetJavaUtcDate(DateTimeHelpers.DateTimeToNativeDate(birthdate));
-                        Com.Syrelin.Core.Analytics.MoEAnalyticsHelper.Instance.SetBirthDate(Context, $"{birthdate}");
+                        Com.Syrelin.Core.Analytics.MoEAnalyticsHelper.Instance.SetBirthDate(Context, dobstr);
                     }
                     catch (Exception ex) { 
                         Logger.LogException(ex);
