@@ -31,10 +31,10 @@ namespace Zaldazo.Droid.Core {
         }
 
         /// <summary>
-        /// async void returns to JobIntentService at the first await, so the job may be marked
-        /// finished before the registration call completes.
+        /// Runs on a background thread and blocks until the registration call completes, so the
+        /// job is not marked finished early.
         /// </summary>
-        protected async override void OnHandleWork(Intent p0) {
+        protected override void OnHandleWork(Intent p0) {
             try
             {
                 var token = InstanceID.GetInstance(this).GetToken(AndroidPieGCMRegistrationIntentService.GCMSenderId, "GCM", null);
@@ -42,7 +42,7 @@ namespace Zaldazo.Droid.Core {
                 AppPreferencesHelper.Put("DeviceToken", token);
 
                 if (!string.IsNullOrEmpty(token)) {
-                    await AmazonSNSHelper.RegisterTokenWithSNS(token, PushTokenType.DeviceToken, MainApplicationBase.App.SNSPlatformApplicationArn, null, MainApplicationBase.App.PushNotificationChannels);
+                    AmazonSNSHelper.RegisterTokenWithSNS(token, PushTokenType.DeviceToken, MainApplicationBase.App.SNSPlatformApplicationArn, null, MainApplicationBase.App.PushNotificationChannels).GetAwaiter().GetResult();
                 }
             } catch(Exception ex) {
                 Logger.LogException(ex, null);
