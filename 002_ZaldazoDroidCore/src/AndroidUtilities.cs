@@ -71,7 +71,7 @@ namespace Zaldazo.Droid.Core
             {
                 // Reads private framework fields by reflection, and any failure gives 0. Only the
                 // bottom stable inset is returned.
-                Field mAttachInfoField = view.Class.GetDeclaredField("mAttachInfo");
+                Field mAttachInfoField = Java.Lang.Class.FromType(typeof(View)).GetDeclaredField("mAttachInfo");
                 mAttachInfoField.Accessible = true;
                 Java.Lang.Object mAttachInfo = mAttachInfoField.Get(view);
                 if (mAttachInfo != null)

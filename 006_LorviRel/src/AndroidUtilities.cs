@@ -44,7 +44,7 @@ namespace LorviRel
 
             try
             {
-                Field mAttachInfoField = view.Class.GetDeclaredField("mAttachInfo");
+                Field mAttachInfoField = Java.Lang.Class.FromType(typeof(View)).GetDeclaredField("mAttachInfo");
                 mAttachInfoField.Accessible = true;
                 Object mAttachInfo = mAttachInfoField.Get(view);
                 if (mAttachInfo != null)
