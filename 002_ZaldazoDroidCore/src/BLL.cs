@@ -1144,7 +1144,7 @@ namespace Zaldazo.Droid.Core
 
         public static async Task<QitafPointsSubscriberMobileNumberResponse> GetQitafPointsSubscriberMobileNumber(QitafPointsSubscriberMobileNumberRequest request)
         {
-            SignRequest(request.ToPostUrl(), request.ToStringDictionary());
+            SignRequest(request.ToGetUrl(), request.ToStringDictionary());
             var response = await ServiceClient.GetAsync(request);
             return response;
         }
@@ -1382,9 +1382,9 @@ namespace Zaldazo.Droid.Core
                 // list.
                 ServiceClient.ResponseFilter = res =>
                 {
-                    if ((res != null) && (res.Headers != null))
+                    if ((res != null) && (res.Headers != null) && res.Headers.TryGetValues("set-cookie", out var setCookieValues))
                     {
-                        recievedCookies = res.Headers.GetValues("set-cookie").ToList();
+                        recievedCookies = setCookieValues.ToList();
                     }
                 };
 
