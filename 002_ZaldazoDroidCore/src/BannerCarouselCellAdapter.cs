@@ -55,8 +55,6 @@ namespace Zaldazo.Droid.Core
                 var viewHolder = holder as BannerCarouselCellViewHolder;
                 // The placeholder shows until the image loads or when it cannot be loaded.
                 ImageHelpers.LoadImage(itemList[position].MainImage, Resource.Drawable.emptyPlaceholder, viewHolder.MainImageView);
-                viewHolder.ItemView.Click -= (sender, e) => DoctorBrowserHelpers.ExecuteClickAction(itemList[position], context, sectionModel);
-                viewHolder.ItemView.Click += (sender, e) => DoctorBrowserHelpers.ExecuteClickAction(itemList[position], context, sectionModel);
             }
             catch (Exception ex)
             {
@@ -83,6 +81,15 @@ namespace Zaldazo.Droid.Core
                 vl.Height = (int)(74 * metrics.Density);
                 vl.Width = (int)((metrics.WidthPixels - (32 * metrics.Density)));
                 bannerCarouselCellViewHoler.MainImageView.LayoutParameters = vl;
+
+                bannerCarouselCellViewHoler.ItemView.Click += (sender, e) =>
+                {
+                    int pos = bannerCarouselCellViewHoler.AdapterPosition;
+                    if (pos != RecyclerView.NoPosition)
+                    {
+                        DoctorBrowserHelpers.ExecuteClickAction(itemList[pos], context, sectionModel);
+                    }
+                };
 
                 return bannerCarouselCellViewHoler;
             }
