@@ -17,6 +17,7 @@ namespace Zaldazo.Droid.Core
         public ImageView mainImgView, promoBannerImgView;
         SectionViewModel sectionModel;
         EventHandler clickHandler;
+        int mainImgDefaultHeight;
         /// <summary>
         /// The section model is kept so clicks can pass it on to the shared click action. Any
         /// exception here is only logged, which leaves the later views unassigned.
@@ -32,6 +33,7 @@ namespace Zaldazo.Droid.Core
                 additionalInfoTextView = itemView.FindViewById<TextView>(Resource.Id.bigpicture_userservice_txt_additionalinfo);
                 additionalInfo2TextView = itemView.FindViewById<TextView>(Resource.Id.bigpicture_userservice_txt_additionalinfo2);
                 mainImgView = itemView.FindViewById<ImageView>(Resource.Id.bigpicture_userservice_mainimg);
+                mainImgDefaultHeight = mainImgView.LayoutParameters.Height;
                 promoBannerImgView = itemView.FindViewById<ImageView>(Resource.Id.bigpicture_userservice_promobanner);
                 indicatorIconTxtView = itemView.FindViewById<TextView>(Resource.Id.bigpicture_userservice_txt_indicatoricon);
                 
@@ -49,9 +51,8 @@ namespace Zaldazo.Droid.Core
         }
 
         /// <summary>
-        /// Title, subtitle, additional-info and main-image views are only written when their value
-        /// is present and are never reset. A recycled holder can therefore show the previous item's
-        /// text or image when the new value is blank.
+        /// Title, subtitle, additional-info and main-image views are cleared or hidden when their
+        /// value is blank, so a recycled holder does not show the previous item's text or image.
         /// </summary>
         public void BindUserServicesViewHolder(BigPictureItemVM itemVM)
         {
@@ -62,6 +63,10 @@ namespace Zaldazo.Droid.Core
                     titleTextView.Text = itemVM.TitleText;
                     titleTextView.SetTextColor(CardColorsHelper.GetCardTextColor(ItemView.Context, itemVM.TextColor));
                 }
+                else
+                {
+                    titleTextView.Text = string.Empty;
+                }
                 if (!string.IsNullOrWhiteSpace(itemVM.SubtitleText))
                 {
                     subtitleTextView.Text = itemVM.SubtitleText;
@@ -70,17 +75,30 @@ namespace Zaldazo.Droid.Core
                     // info pill below, so the two stand apart on the same card.
                     subtitleTextView.Background = CardColorsHelper.GetCardBackgroundDrawableSubtitleWithAlpha(ItemView.Context, itemVM.BackgroundColor, 0.3f);
                 }
+                else
+                {
+                    subtitleTextView.Text = string.Empty;
+                    subtitleTextView.Background = null;
+                }
                 if (!string.IsNullOrWhiteSpace(itemVM.AdditionalInfoText))
                 {
                     additionalInfoTextView.Visibility = ViewStates.Visible;
                     additionalInfoTextView.Text = itemVM.AdditionalInfoText;
                     additionalInfoTextView.SetTextColor(CardColorsHelper.GetCardTextColor(ItemView.Context, itemVM.TextColor));
                 }
+                else
+                {
+                    additionalInfoTextView.Visibility = ViewStates.Gone;
+                }
                 if (!string.IsNullOrWhiteSpace(itemVM.AdditionalInfo2Text))
                 {
                     additionalInfo2TextView.Visibility = ViewStates.Visible;
                     additionalInfo2TextView.Text = itemVM.AdditionalInfo2Text;
                     additionalInfo2TextView.SetTextColor(CardColorsHelper.GetCardTextColor(ItemView.Context, itemVM.TextColor));
+                }
+                else
+                {
+                    additionalInfo2TextView.Visibility = ViewStates.Gone;
                 }
                 if (!string.IsNullOrWhiteSpace(itemVM.Info))
                 {
@@ -91,7 +109,7 @@ namespace Zaldazo.Droid.Core
                 }
                 else
                 {
-                    // Info is the only text view here that is hidden again on a blank value.
+                    // Info is hidden again on a blank value.
                     infoTextView.Visibility = ViewStates.Gone;
                 }
                 // A named Icon takes priority over a MainImage URL. The enum name is looked up as
@@ -99,12 +117,17 @@ namespace Zaldazo.Droid.Core
                 // exactly.
                 if (itemVM.Icon != Icon.None)
                 {
-                    int resourceID = (int)typeof(Resource.Drawable).GetField(itemVM.Icon.ToString())?.GetValue(null);
-                    // Neither 0 nor -1 is a usable resource id, so the image is left alone for
+                    mainImgView.LayoutParameters.Height = mainImgDefaultHeight;
+                    int resourceID = (int)(typeof(Resource.Drawable).GetField(itemVM.Icon.ToString())?.GetValue(null) ?? 0);
+                    // Neither 0 nor -1 is a usable resource id, so the image is cleared for
                     // those.
                     if(resourceID != 0 && resourceID != -1)
                     {
                         mainImgView.SetImageResource(resourceID);
+                    }
+                    else
+                    {
+                        mainImgView.SetImageDrawable(null);
                     }
                 }
                 else
@@ -115,6 +138,10 @@ namespace Zaldazo.Droid.Core
                         // height the layout gives them.
                         mainImgView.LayoutParameters.Height = AndroidUtilities.Dp(32);
                         ImageHelpers.LoadImage(itemVM.MainImage, Resource.Drawable.emptyPlaceholder, mainImgView);
+                    }
+                    else
+                    {
+                        mainImgView.SetImageDrawable(null);
                     }
                 }
 
