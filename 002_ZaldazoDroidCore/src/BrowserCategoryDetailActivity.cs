@@ -140,6 +140,12 @@ namespace Zaldazo.Droid.Core
         {
             // The Intercom launcher is hidden while the spinner shows. Both the success and error
             // callbacks restore the launcher and stop the spinner.
+            if (itemModel == null)
+            {
+                PullToRefresh.Refreshing = false;
+                return;
+            }
+
             PullToRefresh.Refreshing = true;
             IntercomDelegate.ShowIntercomLauncherOnRefresh(false);
             var request = new BrowserDataRenderV2
