@@ -119,11 +119,11 @@ namespace Zaldazo.Droid.Core
                     // Radii are x,y pairs for top-left, top-right, bottom-right, bottom-left, so
                     // this rounds only the right-hand corners; the else branch rounds the
                     // left-hand ones.
-                    gd.SetCornerRadii(new float[] { 0, 0, strokeSizeInDp, strokeSizeInDp, 0, 0, strokeSizeInDp, strokeSizeInDp });
+                    gd.SetCornerRadii(new float[] { 0, 0, strokeSizeInDp, strokeSizeInDp, strokeSizeInDp, strokeSizeInDp, 0, 0 });
                 }
                 else
                 {
-                    gd.SetCornerRadii(new float[] { strokeSizeInDp, strokeSizeInDp, 0, 0, strokeSizeInDp, strokeSizeInDp, 0, 0 });
+                    gd.SetCornerRadii(new float[] { strokeSizeInDp, strokeSizeInDp, 0, 0, 0, 0, strokeSizeInDp, strokeSizeInDp });
                 }
                 gd.SetPadding(20, 8, 20, 8);
 
