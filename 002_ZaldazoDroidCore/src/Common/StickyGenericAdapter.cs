@@ -35,8 +35,8 @@ namespace Zaldazo.Droid.Core.Common
             set
             {
                 // Clears the old list before taking the new one. If the caller passes the same
-                // instance back, it is emptied first.
-                if (_Items != null)
+                // instance back, it is kept as is.
+                if (_Items != null && !ReferenceEquals(_Items, value))
                 {
                     _Items.Clear();
                     _Items = null;
