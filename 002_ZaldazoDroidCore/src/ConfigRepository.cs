@@ -75,11 +75,16 @@ namespace Zaldazo.Droid.Core
         }
 
         /// <summary>
-        /// Always inserts a new row because Id is zero, so calling it again with the same key
-        /// creates a duplicate and GetKeyValue then returns null.
+        /// Updates the existing row when the key is already stored, otherwise inserts a new row.
         /// </summary>
         public static int AddConfigKey(string key, string value)
         {
+            Config existing = GetKeyValue(key);
+            if (existing != null)
+            {
+                existing.Value = value;
+                return ConfigRepository.AddConfigKey(existing);
+            }
             return ConfigRepository.AddConfigKey(new Config() { Key = key, Value = value });
         }
 
