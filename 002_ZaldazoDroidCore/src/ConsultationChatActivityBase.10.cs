@@ -154,8 +154,7 @@ namespace Zaldazo.Droid.Core
 
                 // The bitmap is reduced to the clamped size after drawing, which keeps the
                 // top-left portion of what was rendered.
-                returnedBitmap.Width = width;
-                returnedBitmap.Height = height;
+                returnedBitmap = Bitmap.CreateBitmap(returnedBitmap, 0, 0, width, height);
 
                 return returnedBitmap;
             }
