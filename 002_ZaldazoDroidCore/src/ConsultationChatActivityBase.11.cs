@@ -20,8 +20,9 @@ namespace Zaldazo.Droid.Core
     public partial class ConsultationChatActivityBase : ChatBaseActivity, AdapterView.IOnItemClickListener, View.IOnTouchListener, MaterialShowcaseSequence.IOnSequenceItemShownListener, MaterialShowcaseSequence.IOnSequenceItemDismissedListener
     {
         async void ShowConsultationCaseActions() {
+            ProgressDialog progress = null;
             try {
-                var progress = ProgressHud.Show(this);
+                progress = ProgressHud.Show(this);
 
                 // The case state is fetched fresh instead of relying on the cached value, so a
                 // case closed elsewhere is caught before the reject request goes out.
@@ -93,14 +94,16 @@ namespace Zaldazo.Droid.Core
                     DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
                 });
             } catch (Exception ex) {
-                Logger.HandleExceptionAndGetErrorMsg(ex);
+                progress?.Dismiss();
+                DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
             }
         }
 
         async void ShowAcceptConsultationCaseConfirmation() {
+            ProgressDialog progress = null;
             try {
 
-                var progress = ProgressHud.Show(this);
+                progress = ProgressHud.Show(this);
 
                 var lastState = await BLL.GetConsultationLastState(ViewModel.ConsultationId);
 
@@ -135,7 +138,8 @@ namespace Zaldazo.Droid.Core
                     DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
                 });
             } catch (Exception ex) {
-                Logger.HandleExceptionAndGetErrorMsg(ex);
+                progress?.Dismiss();
+                DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
             }
         }
 
