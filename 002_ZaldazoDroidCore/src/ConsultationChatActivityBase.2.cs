@@ -398,18 +398,24 @@ namespace Zaldazo.Droid.Core
             await DisplayMessageWithDelay(systemMsgWIthActions, 2500);
         }
 
+        private bool endSessionByUserSucceeded;
+
         public async void CloseAndRate(object sender, EventArgs args)
         {
             DialogHelper.ShowConfirmDialog(this, Globalization.LocalizedString("Confirm"), Globalization.LocalizedString("ChatSystemMsgEndSessionConfirm"), async () =>
             {
                  await EndSessionByUser();
-                 DeleteLastSystemActionMsg();
+                 if (endSessionByUserSucceeded)
+                     DeleteLastSystemActionMsg();
             });
         }
 
         public async Task EndSessionByUser()
         {
             ThreadingHelper.ForceEnLocaleOnRunningThread();
+
+            endSessionByUserSucceeded = false;
+            var updateCompleted = new TaskCompletionSource<bool>();
 
             BLL.UpdateConsultationState(ViewModel.ConsultationId, ConsultationState.EndedByUser.ToFriendlyString(), sessionTimer.Progress / 10).Success(q =>
             {
@@ -425,19 +431,23 @@ namespace Zaldazo.Droid.Core
                 {
                     DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
                 }
+                updateCompleted.TrySetResult(true);
             }).Error(ex =>
             {
                 DialogHelper.ShowErrorAlert(this, null, Logger.HandleExceptionAndGetErrorMsg(ex));
+                updateCompleted.TrySetResult(false);
             });
+
+            endSessionByUserSucceeded = await updateCompleted.Task;
         }
 
         public async Task EndSessionBySystemUserConsumedAllExtensions()
         {
             ThreadingHelper.ForceEnLocaleOnRunningThread();
 
-            // This multiplies Progress by 100 and rounds with Convert.ToInt32, which differs from
-            // the divide-by-10 used for the other states. For example, a Progress of 2 sends 200.
-            BLL.UpdateConsultationState(ViewModel.ConsultationId, ConsultationState.EndedByTimerConsumedByUser.ToFriendlyString(), Convert.ToInt32(sessionTimer.Progress * 100)).Success(q =>
+            // This divides Progress by 10, as for the other states. For example, a Progress of
+            // 1000 sends 100.
+            BLL.UpdateConsultationState(ViewModel.ConsultationId, ConsultationState.EndedByTimerConsumedByUser.ToFriendlyString(), sessionTimer.Progress / 10).Success(q =>
             {
                 try
                 {
