@@ -87,9 +87,8 @@ namespace Zaldazo.Droid.Core
                 var UploadTaskCompleteStatus = UploadTask.IsCompleted;
                 Logger.Log("UploadTask.IsCompleted = {0}", UploadTaskCompleteStatus.ToString() + " .");
                 Logger.Log($"Will Call UploadCompleteHandler");
-                // This handler is async void, so it is not awaited: an exception thrown after its
-                // first await cannot reach the catch blocks below, and isSuccess is set to true
-                // before its UI work has run.
+                // This handler runs synchronously, so an exception it throws reaches the catch
+                // blocks below before isSuccess is set to true.
                 UploadCompletedHandler(msgId, key, mediaItemFileUrl, mediaMsg);
                 Logger.Log($"Finished  Call UploadCompleteHandler");
                 Logger.Log($"Finished UploadToS3");
@@ -158,7 +157,7 @@ namespace Zaldazo.Droid.Core
         /// Records the uploaded key on the stored message, then on the UI thread sets the bubble's
         /// local file, reloads the list and publishes the message to the channel.
         /// </summary>
-        public async void UploadCompletedHandler(int msgId, string key, Java.IO.File localMediaItemFileUrl, ChatMessageBubbleBase referenceMediaMsg)
+        public void UploadCompletedHandler(int msgId, string key, Java.IO.File localMediaItemFileUrl, ChatMessageBubbleBase referenceMediaMsg)
         {
             ThreadingHelper.ForceEnLocaleOnRunningThread();
             // Joining an empty string with the key gives a leading separator, so a key
