@@ -594,7 +594,7 @@ namespace Zaldazo.Droid.Core
             if (mLeakyHandler != null && shouldStopped == true)
             {
                 Logger.Log("shouldStopped");
-                mLeakyHandler.RemoveCallbacks(anim);
+                mLeakyHandler.RemoveCallbacks(pendingTypingStoppedRunnable);
             }
             else if (mLeakyHandler == null)
             {
@@ -603,8 +603,11 @@ namespace Zaldazo.Droid.Core
 
             // shouldStopped records whether the delayed stop signal was queued. The next keystroke
             // reads it to decide whether to remove pending callbacks.
+            pendingTypingStoppedRunnable = anim;
             shouldStopped = mLeakyHandler.PostDelayed(anim, 3000);
         }
+
+        private Java.Lang.IRunnable pendingTypingStoppedRunnable;
 
 		/// <summary>
 		/// Publishes a typing-indicator signal on the consultation channel. It is flagged so the
@@ -833,7 +836,7 @@ namespace Zaldazo.Droid.Core
 			}
 
 			//Complete Timer after progress is finished and no completed the consultation
-            if (consultationProgress + progress >= 1000 && chatRoom.CompletionPercentageInDouble < 100)
+            if (progress >= 1000 && chatRoom.CompletionPercentageInDouble < 100)
 			{
                 // Completion fires only while the stored percentage is under 100. It is then set
                 // to 100 or more below, so it runs once per room.
