@@ -565,10 +565,10 @@ namespace Zaldazo.Droid.Core
                 try
                 {
                     long mill = MediaUtil.getAmrDuration(fileName);
-                    // Dividing the millisecond value by 10000 gives a tenth of the seconds: a
-                    // 30000 ms note yields 3, not 30. The minimum-length check below and the
-                    // duration stored with the message both use this scaled value.
-                    duration = mill / 10000;
+                    // Dividing the millisecond value by 1000 gives whole seconds. The
+                    // minimum-length check below and the duration stored with the message both
+                    // use this value.
+                    duration = mill / 1000;
                 }
                 catch (Exception e)
                 {
@@ -667,7 +667,7 @@ namespace Zaldazo.Droid.Core
                     else
                     {
                         //open the link in the external browser
-                        Intent intent = new Intent(Intent.ActionView, uri);
+                        Intent intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(linkUrl));
                         intent.AddFlags(ActivityFlags.NewTask);
                         StartActivity(intent);
                         TrackMixpanelEvents(linkUrl, WebUrlNavigationMode.External);
@@ -695,7 +695,7 @@ namespace Zaldazo.Droid.Core
             DialogHelper.ShowDialogAlert(this, Globalization.LocalizedString("Confirm"),
             Globalization.LocalizedString("ConfirmDeleteChatMessage"), Globalization.LocalizedString("Confirm"), async () =>
             {
-                // On success the hud is not dismissed in this block.
+                // The hud is dismissed once the deletion attempt finishes.
                 ProgressHud.Show(this);
                 try
                 {
@@ -761,6 +761,8 @@ namespace Zaldazo.Droid.Core
                         }
 
                     }
+
+                    ProgressHud.Dismiss();
                 }
                 catch (Exception e)
                 {

@@ -1,6 +1,7 @@
 // Stand-in for Android: Android.Media (MediaPlayer, MediaRecorder, MediaMetadataRetriever, AudioManager,
 // RingtoneManager, AudioAttributes). No sound is played or recorded: players keep their state, the recorder's
-// output file grows with zero bytes at its bit rate while it records, the audio manager keeps its mode and flags.
+// output file grows with zero bytes at its bit rate while it records (the retriever tells its duration), the audio
+// manager keeps its mode and flags.
 using System;
 using Android.Content;
 using Android.Runtime;
@@ -198,8 +199,13 @@ namespace Android.Media
                 Write();
                 state = State.Initial;
             }
+            Recorded[System.IO.Path.GetFullPath(outputFile)] = System.Environment.TickCount64 - startedAt;
             encoderSet = false;
         }
+
+        /// <summary>Length in milliseconds of each file recorded in this process, by its full path.</summary>
+        internal static readonly System.Collections.Concurrent.ConcurrentDictionary<string, long> Recorded =
+            new System.Collections.Concurrent.ConcurrentDictionary<string, long>();
         public void Release()
         {
             writer?.Dispose();
@@ -249,12 +255,17 @@ namespace Android.Media
         }
         public void SetDataSource(Context context, Android.Net.Uri uri) => SetDataSource(ContentResolver.LocalPath(uri));
 
-        /// <summary>Only the MIME type can be told without decoding the file; other keys have no value here.</summary>
+        /// <summary>
+        /// Only the MIME type can be told without decoding the file, and the duration of a file that
+        /// MediaRecorder recorded here; other keys have no value here.
+        /// </summary>
         public string ExtractMetadata(MetadataKey keyCode)
         {
             if (source == null) throw new Java.Lang.IllegalStateException();
             if (keyCode == MetadataKey.Mimetype)
                 return Android.Webkit.MimeTypeMap.Singleton.GetMimeTypeFromExtension(System.IO.Path.GetExtension(source).TrimStart('.'));
+            if (keyCode == MetadataKey.Duration && MediaRecorder.Recorded.TryGetValue(System.IO.Path.GetFullPath(source), out var ms))
+                return ms.ToString(System.Globalization.CultureInfo.InvariantCulture);
             return null;
         }
 

@@ -1,15 +1,13 @@
 using System.IO;
+using Android.Media;
 
 namespace Zaldazo.Droid.Core
 {
     public static class MediaUtil
     {
-        // Frame sizes of AMR-NB, by the frame type in bits 3-6 of each frame header (without the header byte).
-        static readonly int[] packedSize = { 12, 13, 15, 17, 19, 20, 26, 31, 5, 0, 0, 0, 0, 0, 0, 0 };
-
         /// <summary>
-        /// Duration in milliseconds of an AMR-NB voice note: each frame holds 20 ms. A missing or
-        /// unreadable file gives 0.
+        /// Duration in milliseconds of a voice note, as the media framework reads it from the file
+        /// (the recorder writes AAC in MPEG-4). A missing or unreadable file gives 0.
         /// </summary>
         public static long getAmrDuration(string path)
         {
@@ -17,16 +15,12 @@ namespace Zaldazo.Droid.Core
                 return 0;
             try
             {
-                var bytes = File.ReadAllBytes(path);
-                long frames = 0;
-                int pos = 6; // "#!AMR\n"
-                while (pos < bytes.Length)
+                using (var retriever = new MediaMetadataRetriever())
                 {
-                    int frameType = (bytes[pos] >> 3) & 0x0F;
-                    pos += packedSize[frameType] + 1;
-                    frames++;
+                    retriever.SetDataSource(path);
+                    var ms = retriever.ExtractMetadata(MetadataKey.Duration);
+                    return long.TryParse(ms, out var millis) ? millis : 0;
                 }
-                return frames * 20;
             }
             catch (System.Exception ex)
             {
