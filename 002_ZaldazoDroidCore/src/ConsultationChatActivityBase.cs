@@ -272,7 +272,7 @@ namespace Zaldazo.Droid.Core
                 sessionTimerLabel.Text = GetTimeStringFromProgress(currentProgress);
                 // Once the total reaches the 1000 maximum, the session is treated as complete and
                 // ProgressViewDidComplete runs before the stored percentage is updated.
-                if (sessionTimer.Progress + currentProgress >= 1000)
+                if (currentProgress >= 1000)
                 {
                     await ProgressViewDidComplete(currentProgress);
                 }
@@ -365,6 +365,7 @@ namespace Zaldazo.Droid.Core
         }
         protected override void OnDestroy()
         {
+            VideoCallManager.Instance.OnCallDisconnected -= CallDisconnected;
             base.OnDestroy();
         }
         protected override void OnStop()
@@ -883,11 +884,11 @@ namespace Zaldazo.Droid.Core
                 ThreadingHelper.ForceEnLocaleOnRunningThread();
                 // A room that was never unsubscribed gets a token derived from DateTime.MinValue,
                 // so history is requested from the earliest point.
-                if (string.IsNullOrEmpty(chatRoom.LastUnsubscribtionTimeToken))
+                if (chatRoom != null && string.IsNullOrEmpty(chatRoom.LastUnsubscribtionTimeToken))
                 {
                     chatRoom.LastUnsubscribtionTimeToken = this.GetPubNubTimeToken(DateTime.MinValue).ToString();
                 }
-                if (!string.IsNullOrEmpty(chatRoom.LastUnsubscribtionTimeToken))
+                if (chatRoom != null && !string.IsNullOrEmpty(chatRoom.LastUnsubscribtionTimeToken))
                 {
                     Logger.Log("About to retrieve history since  TimeToken = " + chatRoom.LastUnsubscribtionTimeToken);
                     long timeToken = Convert.ToInt64(chatRoom.LastUnsubscribtionTimeToken);
