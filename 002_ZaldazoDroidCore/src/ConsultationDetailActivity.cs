@@ -517,8 +517,8 @@ namespace Zaldazo.Droid.Core
                             // Patients are ordered only by the first character of the title, and
                             // the sort is ordinal char order. Lowercase names therefore sort after
                             // all uppercase ones, and names sharing a first letter keep the server
-                            // order. A null title sorts first as '\0'.
-                            items = modelItems.OrderBy(q => (q.TitleText != null ? q.TitleText[0] : '\0')).ToList();
+                            // order. A null or empty title sorts first as '\0'.
+                            items = modelItems.OrderBy(q => (!string.IsNullOrEmpty(q.TitleText) ? q.TitleText[0] : '\0')).ToList();
 
 							var sectionIndices = new Dictionary<string, int>();
 							// The index maps each uppercase first letter to the position of its
