@@ -74,6 +74,7 @@ namespace Zaldazo.Droid.Core
                             compactHolder.TitleTextView.Text = compactItem.TitleText;
                             compactHolder.SubtitleTextView.Text = compactItem.SubtitleText;
                             compactHolder.InfoTextView.Text = compactItem.InfoText;
+                            compactHolder.DateTextView.Text = string.Empty;
                             if (!string.IsNullOrEmpty(compactItem.AdditionalInfo2Text))
                             {
                                 // Convert.ToDateTime throws on bad text, unlike the TryParse used
@@ -94,6 +95,7 @@ namespace Zaldazo.Droid.Core
                             compactHolder.SubtitleTextView.Text = compactItem.SubtitleText;
                             compactHolder.InfoTextView.Text = compactItem.InfoText;
 
+                            compactHolder.DateTextView.Text = string.Empty;
                             if (!string.IsNullOrEmpty(compactItem.AdditionalInfo2Text))
                             {
                                 var dateTime = System.Convert.ToDateTime(compactItem.AdditionalInfo2Text);
@@ -127,6 +129,7 @@ namespace Zaldazo.Droid.Core
                         compactHolder.TitleTextView.Text = compactInfoModel.TitleText;
                         compactHolder.SubtitleTextView.Text = compactInfoModel.SubtitleText;
 
+                        compactHolder.DateTextView.Text = string.Empty;
                         if (!string.IsNullOrEmpty(compactInfoModel.AdditionalInfo2Text))
                         {
                             var dateTime = System.Convert.ToDateTime(compactInfoModel.AdditionalInfo2Text);
@@ -375,8 +378,8 @@ namespace Zaldazo.Droid.Core
                     // the category otherwise.
                     if (this.isSeeAllClick)
                     {
-                        // An empty TitleText throws, and the header keeps its old recycled text.
-                        stickyViewHolder.TitleTextView.Text = currentItem.TitleText[0].ToString();
+                        // An empty TitleText gives an empty header, as its header id is 0.
+                        stickyViewHolder.TitleTextView.Text = string.IsNullOrEmpty(currentItem.TitleText) ? string.Empty : currentItem.TitleText[0].ToString();
                     }
                     else
                     {
