@@ -363,6 +363,7 @@ namespace Zaldazo.Droid.Core
             else
                 categorySliderContainer.TranslationX = -categorySliderContainer.Width;
 
+            FeaturedCategories = null;
             LoadAndDisplayData();
         }
 
@@ -621,10 +622,14 @@ namespace Zaldazo.Droid.Core
 
             BackgroundWorker.InvokeInBackgroundRunnable(() =>
             {
-                BLL.GetMedicalCategories()
+                // A country picked through the filter is kept when the list is fetched again.
+                (selectedTenencyId != 0 ? BLL.GetMedicalCategories(selectedTenencyId) : BLL.GetMedicalCategories())
                     .Success(q =>
                     {
                         FeaturedCategories = q.Result;
+
+                        if (Activity == null)
+                            return;
 
                         DisplayTenantCountryFlag(q);
 
@@ -635,6 +640,7 @@ namespace Zaldazo.Droid.Core
                     })
                     .Error(ex =>
                     {
+                        FeaturedCategories = null;
                         PullToRefresh.Refreshing = false;
                         DialogHelper.ShowAlert(Context, Globalization.LocalizedString("Error"), Logger.HandleExceptionAndGetErrorMsg(ex));
                     });
