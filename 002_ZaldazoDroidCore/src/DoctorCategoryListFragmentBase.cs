@@ -156,13 +156,13 @@ namespace Zaldazo.Droid.Core
             try
             {
                 var contextAccess = Activity;
-                // The section indices and headers are built only on the first bind. Later
-                // refreshes swap in the items but keep the first sections, even if the specialties
-                // have changed.
-                if (this.list.Adapter == null)
+                // The section indices and headers are rebuilt on every bind. The adapter is
+                // recreated when the sections differ from the ones it was built with.
+                var previousHeaders = this.m_SectionHeaders;
+                this.m_SectionIndices = this.GetSectionIndices();
+                this.m_SectionHeaders = this.GetStartingHeaders();
+                if (this.list.Adapter == null || previousHeaders == null || !previousHeaders.SequenceEqual(this.m_SectionHeaders))
                 {
-                    this.m_SectionIndices = this.GetSectionIndices();
-                    this.m_SectionHeaders = this.GetStartingHeaders();
                     mAdapter = new Zaldazo.Droid.Core.Common.StickyGenericAdapter<DoctorListingDto>(this.Activity, this.m_SectionIndices, this.m_SectionHeaders, m_SectionLettersLang,
                         tableItems,
 
