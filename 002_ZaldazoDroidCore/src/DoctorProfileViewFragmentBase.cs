@@ -336,12 +336,8 @@ namespace Zaldazo.Droid.Core
                 tvConsultationFee.Visibility = ViewStates.Gone;
             }
 
-            imgViewProfile.Click += (object sender, EventArgs e) =>
-            {
-                Intent intent = new Intent(Context, typeof(PhotoBrowserActivity));
-                intent.PutExtra("RemoteS3Path", ViewModel.ProfilePic);
-                StartActivity(intent);
-            };
+            imgViewProfile.Click -= ImgViewProfile_Click;
+            imgViewProfile.Click += ImgViewProfile_Click;
 
             // The availability dot and text are shown only when the profile has both a status
             // color and a non-zero availability id.
@@ -398,6 +394,13 @@ namespace Zaldazo.Droid.Core
                 imgViewStatus.MutatesBackground = true;
                 imgViewStatus.SetImageBitmap(circleBit);
             }
+        }
+
+        private void ImgViewProfile_Click(object sender, EventArgs e)
+        {
+            Intent intent = new Intent(Context, typeof(PhotoBrowserActivity));
+            intent.PutExtra("RemoteS3Path", ViewModel.ProfilePic);
+            StartActivity(intent);
         }
 
         public virtual void BindData()
@@ -466,13 +469,13 @@ namespace Zaldazo.Droid.Core
                                     isAddNewItem = true
                                 };
 
-                                // && binds tighter than ||, so this reads as (Items not null and
+                                // With Items not null, this reads as (Items
                                 // empty) or (Items not empty, first item not already the add-new
                                 // row, and the section is multi-valued). The Equals check against
                                 // Items[0] keeps repeated row binds from stacking add-new rows,
                                 // because the insert changes the section's own list.
-                                if (ProfileSectionVM.Items != null && ProfileSectionVM.Items.Count == 0
-                                       || (ProfileSectionVM.Items.Count > 0 && !addNewItem.Equals(ProfileSectionVM.Items[0] as DefaultSectionItemViewModel) && ProfileSectionVM.MultiValued))
+                                if (ProfileSectionVM.Items != null && (ProfileSectionVM.Items.Count == 0
+                                       || (ProfileSectionVM.Items.Count > 0 && !addNewItem.Equals(ProfileSectionVM.Items[0] as DefaultSectionItemViewModel) && ProfileSectionVM.MultiValued)))
                                 {
                                     ProfileSectionVM.Items.Insert(0, addNewItem);
                                 }
@@ -487,7 +490,7 @@ namespace Zaldazo.Droid.Core
                                     Title = ProfileSectionVM.EmptySectionText,
                                     isEmptyItem = true
                                 };
-                                if (ProfileSectionVM.Items.Count == 0)
+                                if (ProfileSectionVM.Items != null && ProfileSectionVM.Items.Count == 0)
                                 {
                                     ProfileSectionVM.Items.Insert(0, emptyItem);
                                 }
