@@ -38,11 +38,15 @@ namespace Zaldazo.Droid.Core {
             try {
                 if (!string.IsNullOrWhiteSpace(itemVM?.TitleText)) {
                     titleTextView.Text = itemVM?.TitleText;
+                } else {
+                    titleTextView.Text = string.Empty;
                 }
 
                 if (!string.IsNullOrWhiteSpace(itemVM?.SubtitleText)) {
                     subTitleTextView.Text = itemVM?.SubtitleText;
 
+                } else {
+                    subTitleTextView.Text = string.Empty;
                 }
 						  
                    ItemView.Click -= clickHandler;
