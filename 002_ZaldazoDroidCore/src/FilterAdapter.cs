@@ -173,15 +173,15 @@ namespace Zaldazo.Droid.Core
                         // Exact type check, so subclasses of CategoryFilterModel are not searched
                         // by their children.
                         CategoryFilterModel categoryFilter = item.GetType() == typeof(CategoryFilterModel) ? item as CategoryFilterModel : null;
-                        // A null title throws here, ending the search with the list partly filled.
-                        if (!item.Title.ToLower().Contains(query))
+                        // A null title counts as no match.
+                        if (item.Title?.ToLower().Contains(query) != true)
                         {
                             // A group that fails on its own title stays in the list when any child
                             // title matches the query.
                             if (categoryFilter == null
                                 || categoryFilter.SubFilter == null
                                 || categoryFilter.SubFilter.Filters == null
-                                || !categoryFilter.SubFilter.Filters.Any(subItem => subItem.Title.ToLower().Contains(query)))
+                                || !categoryFilter.SubFilter.Filters.Any(subItem => subItem.Title?.ToLower().Contains(query) == true))
                                 continue;
                         }
 
