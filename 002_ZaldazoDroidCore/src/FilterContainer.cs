@@ -20,9 +20,11 @@ namespace Zaldazo.Droid.Core
 
         public async Task<IList<IFilterModel>> GetFiltersAsync(IFilterModel dependentFilter)
         {
-            // With no subscriber the null-conditional yields a null task, and awaiting it throws a
-            // NullReferenceException.
-            return await GetFilters?.Invoke(this, dependentFilter);
+            // With no subscriber there is nothing to load, so no filters are returned.
+            var handler = GetFilters;
+            if (handler == null)
+                return null;
+            return await handler.Invoke(this, dependentFilter);
         }
         
         public event GetFiltersEvent GetFilters;
