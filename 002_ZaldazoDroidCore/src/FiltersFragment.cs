@@ -36,6 +36,10 @@ namespace Zaldazo.Droid.Core
 
         private ICommnuicateToChildFragment commToChildFragmentListener;
 
+        public FiltersFragment()
+        {
+        }
+
         /// <summary>
         /// The container is held by reference, so every selection made here mutates the caller's
         /// filter models directly; there is no copy to discard on back.
