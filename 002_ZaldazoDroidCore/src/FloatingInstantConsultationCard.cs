@@ -29,6 +29,7 @@ namespace Zaldazo.Droid.Core
         ImageView imgIcon;
         ImageView frameRadial;
         View rootView;
+        EventHandler clickHandler;
 
         /// <summary>
         /// All three constructors run Initialize, so the card works whether built in code or from
@@ -80,14 +81,12 @@ namespace Zaldazo.Droid.Core
 
                         if (!string.IsNullOrWhiteSpace(sectionItemViewModel.InfoText))
                         {
-                            // The badge is only shown here; a later bind without info text does
-                            // not hide it again.
                             infoTxtView.Visibility = ViewStates.Visible;
                             infoTxtView.Text = sectionItemViewModel.InfoText;
                             infoTxtView.SetTextColor(CardColorsHelper.GetCardTextColor(titleView.Context, sectionItemViewModel.BadgeTextColor));
                             infoTxtView.Background = CardColorsHelper.GetBadgeBackgroundDrawable(infoTxtView.Context, sectionItemViewModel.BadgeBackgroundColor);
 
-                            if (sectionItemViewModel.Icon != Zaldazo.Backend.Service.ServiceModel.Types.Icon.Bolt)
+                            if (sectionItemViewModel.Icon == Zaldazo.Backend.Service.ServiceModel.Types.Icon.Bolt)
                             {
                                 // Resolved by name through reflection, so a missing bolt drawable
                                 // fails only at run time and is caught below.
@@ -103,6 +102,10 @@ namespace Zaldazo.Droid.Core
                                 infoTxtView.SetCompoundDrawablesRelative(boltDrawable, null, null, null);
                             }
                         }
+                        else
+                        {
+                            infoTxtView.Visibility = ViewStates.Gone;
+                        }
 
                         // Uses the view's own Context, as this is a FrameLayout rather than a
                         // holder.
@@ -110,18 +113,9 @@ namespace Zaldazo.Droid.Core
 
                         // The handlers capture this call's item and section, so a tap acts on the
                         // data of this bind.
-                        rootView.Click -= (s, e) =>
-                        {
-                            try
-                            {
-                                DoctorBrowserHelpers.ExecuteClickAction(sectionItemViewModel, rootView.Context, sectionViewModel);
-                            }
-                            catch (Exception ex)
-                            {
-                                Logger.LogException(ex);
-                            }
-                        };
-                        rootView.Click += (s, e) =>
+                        if (clickHandler != null)
+                            rootView.Click -= clickHandler;
+                        rootView.Click += clickHandler = (s, e) =>
                         {
                             try
                             {
