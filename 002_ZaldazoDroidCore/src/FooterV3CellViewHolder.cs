@@ -27,6 +27,7 @@ namespace Zaldazo.Droid.Core
         View cardView;
         ImageView imgIcon;
         ImageView frameRadial;
+        EventHandler clickHandler;
 
         /// <summary>
         /// Views are looked up once here, so SetData can run on every rebind without searching
@@ -70,14 +71,12 @@ namespace Zaldazo.Droid.Core
 
                         if (!string.IsNullOrWhiteSpace(sectionItemViewModel.InfoText))
                         {
-                            // The badge is only made visible here and never hidden again in this
-                            // method.
                             infoTxtView.Visibility = ViewStates.Visible;
                             infoTxtView.Text = sectionItemViewModel.InfoText;
                             infoTxtView.SetTextColor(CardColorsHelper.GetCardTextColor(titleView.Context, sectionItemViewModel.BadgeTextColor));
                             infoTxtView.Background = CardColorsHelper.GetBadgeBackgroundDrawable(infoTxtView.Context, sectionItemViewModel.BadgeBackgroundColor);
 
-                            if (sectionItemViewModel.Icon != Zaldazo.Backend.Service.ServiceModel.Types.Icon.Bolt)
+                            if (sectionItemViewModel.Icon == Zaldazo.Backend.Service.ServiceModel.Types.Icon.Bolt)
                             {
                                 // The drawable id is looked up by name through reflection, so
                                 // renaming or removing the bolt resource breaks this at run time,
@@ -96,13 +95,19 @@ namespace Zaldazo.Droid.Core
                                 infoTxtView.SetCompoundDrawablesRelative(boltDrawable, null, null, null);
                             }
                         }
+                        else
+                        {
+                            infoTxtView.Visibility = ViewStates.Gone;
+                        }
 
                         // The radial gradient is derived from the same TextColor as the texts.
                         frameRadial.SetImageDrawable(CardColorsHelper.GetRadialGradientBackgroundDrawable(base.ItemView.Context, sectionItemViewModel.TextColor, true));
 
                         // Each lambda is a new delegate and captures this call's item and section,
                         // so the tap action uses the values from this bind.
-                        ItemView.Click -= (s, e) =>
+                        if (clickHandler != null)
+                            ItemView.Click -= clickHandler;
+                        clickHandler = (s, e) =>
                         {
                             try
                             {
@@ -113,17 +118,7 @@ namespace Zaldazo.Droid.Core
                                 Logger.LogException(ex);
                             }
                         };
-                        ItemView.Click += (s, e) =>
-                        {
-                            try
-                            {
-                                DoctorBrowserHelpers.ExecuteClickAction(sectionItemViewModel, ItemView.Context, sectionViewModel);
-                            }
-                            catch (Exception ex)
-                            {
-                                Logger.LogException(ex);
-                            }
-                        };
+                        ItemView.Click += clickHandler;
                     }
                 }
             }
