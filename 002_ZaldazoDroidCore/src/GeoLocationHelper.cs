@@ -187,10 +187,9 @@ namespace Zaldazo.Droid.Core
                                           return null;
                                    }
                                    
-                                    // The timeout is read as ticks (100 ns each), so the default
-                                    // 1200000 is 0.12 s and a caller's value must also be in
-                                    // ticks.
-                                    position = await geoLocator.GetPositionAsync(TimeSpan.FromTicks(Timeout.HasValue ? Timeout.Value : 1200000),
+                                    // A caller's timeout is read as ticks (100 ns each); the
+                                    // default 1200000 is read as milliseconds.
+                                    position = await geoLocator.GetPositionAsync(Timeout.HasValue ? TimeSpan.FromTicks(Timeout.Value) : TimeSpan.FromMilliseconds(1200000),
                                           includeHeading: true);
                                    if (position == null && timeoutCallback != null) {
                                           timeoutCallback();
@@ -242,7 +241,7 @@ namespace Zaldazo.Droid.Core
                             locator.DesiredAccuracy = DesiredAccuracy.HasValue ? DesiredAccuracy.Value : 100;
 
                             // Same tick-based timeout as TryGetLocationAsync, but without heading.
-                            var position = await locator.GetPositionAsync(TimeSpan.FromTicks(Timeout.HasValue ? Timeout.Value : 1200000));
+                            var position = await locator.GetPositionAsync(Timeout.HasValue ? TimeSpan.FromTicks(Timeout.Value) : TimeSpan.FromMilliseconds(1200000));
 
                             if (position == null)
                             {
