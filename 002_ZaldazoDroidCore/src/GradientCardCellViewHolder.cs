@@ -41,6 +41,7 @@ namespace Zaldazo.Droid.Core {
                 if (itemVm != null) {
                       // A remote image takes priority; the icon is used only when there is no
                       // image URL.
+                      mainImageView.SetImageDrawable(null);
                       if (!string.IsNullOrWhiteSpace(itemVm?.MainImage)) {
                         ImageHelpers.LoadImage(itemVm?.MainImage, Resource.Drawable.emptyPlaceholder, mainImageView);
                     }else if(itemVm.Icon != Icon.NoIcon){
@@ -67,6 +68,7 @@ namespace Zaldazo.Droid.Core {
                     
 
                     
+                       titleTextView.Text = string.Empty;
                        if (!string.IsNullOrWhiteSpace(itemVm?.TitleText)) {
                         titleTextView.Text = itemVm?.TitleText;
                         titleTextView.SetTextColor(ItemView.Context.Resources.GetColor(Resource.Color.GradientDarkBlueTitleTextColor));
@@ -74,6 +76,7 @@ namespace Zaldazo.Droid.Core {
                     
                    
 
+                    infoTextView.Text = string.Empty;
                     if (!string.IsNullOrWhiteSpace(itemVm.InfoText)) {
                         infoTextView.Text = itemVm.InfoText;
                          infoTextView.SetTextColor(ItemView.Context.Resources.GetColor(Resource.Color.GradientGreyTitleTextColor));
