@@ -42,7 +42,7 @@ namespace Zaldazo.Droid.Core
         }
         /// <summary>
         /// Each block runs only when its value is present, so a blank value leaves the view as it
-        /// was.
+        /// was, except the info badge, which is hidden.
         /// </summary>
         public void BindGradientCardInstantConsultationViewHolder(CompactItemVM itemVm)
         {
@@ -90,8 +90,12 @@ namespace Zaldazo.Droid.Core
                         infoTxtView.SetCompoundDrawablesRelative(drawableTop, null, null, null);
                     }
                 }
+                else
+                {
+                    infoTxtView.Visibility = ViewStates.Gone;
+                }
 
-                groupIndicator.SetTextColor(CardColorsHelper.GetCardTextColor(titleView.Context, itemVm.TextColor));
+                groupIndicator?.SetTextColor(CardColorsHelper.GetCardTextColor(titleView.Context, itemVm.TextColor));
 
                 cardView.Background = CardColorsHelper.GetCardBackgroundDrawable(ItemView.Context, itemVm.BackgroundColor);
 
