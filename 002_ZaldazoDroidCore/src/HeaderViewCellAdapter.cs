@@ -104,6 +104,8 @@ namespace Zaldazo.Droid.Core
                 };
                 viewHolder.ItemView.Click += (sender, e) => {
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0 || position >= itemModelList.Count)
+                        return;
                     DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], context, sectionModel);
                 };
 
