@@ -332,11 +332,13 @@ namespace Zaldazo.Droid.Core.Helpers.FilePreview
         {
             try
             {
-                var stream = context.ContentResolver.OpenInputStream(uri);
-                var fileName = GetFileName(context, uri);
-                var byteData = GetByteFromStream(stream);
+                using (var stream = context.ContentResolver.OpenInputStream(uri))
+                {
+                    var fileName = GetFileName(context, uri);
+                    var byteData = GetByteFromStream(stream);
 
-                return SaveByteData(context, byteData, fileName);
+                    return SaveByteData(context, byteData, fileName);
+                }
             }
             catch (Exception e)
             {
@@ -475,21 +477,23 @@ namespace Zaldazo.Droid.Core.Helpers.FilePreview
         public static Bitmap GetPdfThumbnailImage(string filePath)
         {
             Bitmap bitmap = null;
+            ParcelFileDescriptor fd = null;
+            Android.Graphics.Pdf.PdfRenderer pdfiumCore = null;
+            Android.Graphics.Pdf.PdfRenderer.Page currentPage = null;
 
             try
             {
                 // A missing file gives a null descriptor and the constructor throws, which ends in
                 // the catch.
-                var pdfiumCore = new Android.Graphics.Pdf.PdfRenderer(GetSeekableFileDescriptor(filePath));
+                fd = GetSeekableFileDescriptor(filePath);
+                pdfiumCore = new Android.Graphics.Pdf.PdfRenderer(fd);
 
                 if (pdfiumCore != null && pdfiumCore.PageCount > 0)
                 {
-                    Android.Graphics.Pdf.PdfRenderer.Page currentPage = pdfiumCore.OpenPage(0);
+                    currentPage = pdfiumCore.OpenPage(0);
 
                     bitmap = Bitmap.CreateBitmap(currentPage.Width, currentPage.Height, Bitmap.Config.Argb8888);
                     currentPage.Render(bitmap, null, null, Android.Graphics.Pdf.PdfRenderMode.ForDisplay);
-
-                    currentPage.Close();
                 }
 
                 return bitmap;
@@ -499,7 +503,13 @@ namespace Zaldazo.Droid.Core.Helpers.FilePreview
                 Logger.LogException(e);
                 return null;
             }
-
+            finally
+            {
+                // The renderer owns the descriptor and closes it; the page must be closed first.
+                currentPage?.Close();
+                if (pdfiumCore != null) pdfiumCore.Close();
+                else if (fd != null) fd.Close();
+            }
         }
 
         private static ParcelFileDescriptor GetSeekableFileDescriptor(string filePath)
@@ -697,7 +707,7 @@ namespace Zaldazo.Droid.Core.Helpers.FilePreview
 
                 if ((int)Build.VERSION.SdkInt >= 23)
                 {
-                    intent.SetDataAndType(fileUri, mimeType);
+                    intent.SetDataAndType(fileURI, mimeType);
                 }
                 else
                 {
