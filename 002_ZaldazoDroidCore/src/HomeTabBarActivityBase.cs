@@ -56,6 +56,8 @@ namespace Zaldazo.Droid.Core
         /// the language-change restart is skipped right after creation.
         /// </summary>
         private bool isCreated;
+        private static HomeTabBarActivityBase deepLinkHost;
+        private static MainApplicationBase deepLinkApp;
         protected Class RecipientConsultationActivityClass;
         public bool frombackground = false;
         /// <summary>
@@ -225,17 +227,22 @@ namespace Zaldazo.Droid.Core
             // Needs at least one tab from SetupViewPager; with none, GetTabAt(0) returns null and
             // this line throws.
             FontHelper.ApplyFontForActionBarTitle(tabLayout.GetTabAt(0).Text,this);
-            if (bundle == null)
+            deepLinkHost = this;
+            if (deepLinkApp != MainApplicationBase.App)
             {
-                // Subscribed only on a fresh start, to avoid stacking handlers after recreation.
-                // The lambda captures this activity, and no unsubscribe is shown.
+                // Subscribed once per application, to avoid stacking handlers across instances.
+                // The handler acts on the current home screen and does nothing while none exists.
+                deepLinkApp = MainApplicationBase.App;
                 MainApplicationBase.App.DeepLinkBroadcastReceived += (sender, e) =>
                 {
+                    var host = deepLinkHost;
+                    if (host == null)
+                        return;
                     // A pending file-limit error takes priority: it is shown, cleared, and the
                     // stored deep link is left for the next broadcast.
                     if (MainActivityBase.IsFileLimitError)
                     {
-                        DialogHelper.ShowAlert(this, Globalization.LocalizedString("ZaldazoTabTitle"), Globalization.LocalizedString("FileSelectionRestriction"), null);
+                        DialogHelper.ShowAlert(host, Globalization.LocalizedString("ZaldazoTabTitle"), Globalization.LocalizedString("FileSelectionRestriction"), null);
                         MainActivityBase.IsFileLimitError = false;
                         return;
                     }
@@ -252,7 +259,7 @@ namespace Zaldazo.Droid.Core
                         if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == "chat")
                         {
                             MainApplicationBase.App.ProcessConsultationChatNotificationItem(
-                                this,
+                                host,
                                 MainApplicationBase.App.oDeepLinkItem.ItemId,
                                 false
                             );
@@ -260,7 +267,7 @@ namespace Zaldazo.Droid.Core
                         else if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == "voipcall")
                         {
                             MainApplicationBase.App.ProcessConsultationChatNotificationItem(
-                                this,
+                                host,
                                 MainApplicationBase.App.oDeepLinkItem.ItemId,
                                 false
                             );
@@ -270,7 +277,7 @@ namespace Zaldazo.Droid.Core
                             // Call links pass whether the notification arrived while the app was
                             // in the background or terminated, so the call screen can adjust.
                             MainApplicationBase.App.ProcessConsultationChatNotificationItem(
-                                this,
+                                host,
                                 MainApplicationBase.App.oDeepLinkItem.ItemId,
                                 isVideoCall: true,
                                 isVoiceCall: false,
@@ -281,7 +288,7 @@ namespace Zaldazo.Droid.Core
                         else if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == VideoCallManager.Voice_Call)
                         {
                             MainApplicationBase.App.ProcessConsultationChatNotificationItem(
-                                this,
+                                host,
                                 MainApplicationBase.App.oDeepLinkItem.ItemId,
                                 isVideoCall: false,
                                  isVoiceCall: true,
@@ -291,37 +298,37 @@ namespace Zaldazo.Droid.Core
                         }
                         else if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == "doctorprofile")
                         {
-                            MainApplicationBase.App.PushDoctorProfileCustomerView(this, MainApplicationBase.App.oDeepLinkItem.ItemId);
+                            MainApplicationBase.App.PushDoctorProfileCustomerView(host, MainApplicationBase.App.oDeepLinkItem.ItemId);
                         }
                         else if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == "browsercategory")
                         {
-                            MainApplicationBase.App.PushDoctorBrowserCategory(this, MainApplicationBase.App.oDeepLinkItem.ItemId);
+                            MainApplicationBase.App.PushDoctorBrowserCategory(host, MainApplicationBase.App.oDeepLinkItem.ItemId);
                         }
                         else if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == "instantconsult")
                         {
                             // Instant consult and membership links ignore ItemId, but the earlier
                             // check still requires it to be non-empty.
-                            MainApplicationBase.App.PushInstantConsultationScreen(this);
+                            MainApplicationBase.App.PushInstantConsultationScreen(host);
                         }
                         else if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == "membership")
                         {
-                            MainApplicationBase.App.PushMembershipBenefitsScreen(this);
+                            MainApplicationBase.App.PushMembershipBenefitsScreen(host);
                         }
                         else if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == "browsersearch")
                         {
-                            MainApplicationBase.App.PushDoctorBrowserSearch(this, MainApplicationBase.App.oDeepLinkItem.ItemId);
+                            MainApplicationBase.App.PushDoctorBrowserSearch(host, MainApplicationBase.App.oDeepLinkItem.ItemId);
                         }
                         else if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == "wellnessprograms")
                         {
-                            MainApplicationBase.App.PushWellnessProgramsScreen(this,MainApplicationBase.App.oDeepLinkItem.ItemId);
+                            MainApplicationBase.App.PushWellnessProgramsScreen(host,MainApplicationBase.App.oDeepLinkItem.ItemId);
                         }
                         else if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == "bundles")
                         {
-                            MainApplicationBase.App.PushBundlesScreen(this, MainApplicationBase.App.oDeepLinkItem.ItemId);
+                            MainApplicationBase.App.PushBundlesScreen(host, MainApplicationBase.App.oDeepLinkItem.ItemId);
                         }
                         else if (MainApplicationBase.App.oDeepLinkItem.ItemEntity?.ToLowerSafe() == "homelabs")
                         {
-                            MainApplicationBase.App.PushHomeLabsScreen(this, MainApplicationBase.App.oDeepLinkItem.ItemId);
+                            MainApplicationBase.App.PushHomeLabsScreen(host, MainApplicationBase.App.oDeepLinkItem.ItemId);
                         }
                     }
                     // Cleared after any handled or unknown entity, so a link is acted on only
@@ -568,6 +575,8 @@ namespace Zaldazo.Droid.Core
 
         protected override void OnDestroy()
         {
+            if (deepLinkHost == this)
+                deepLinkHost = null;
             Analytics.Flush();
             base.OnDestroy();
         }
