@@ -41,7 +41,9 @@ namespace Zaldazo.Droid.Core {
 
                 if (!string.IsNullOrEmpty(itemVm.MainImage)) {
                     ImageHelpers.LoadImage(itemVm.MainImage, Resource.Drawable.transparent,MainImageView);
-                }   
+                } else {
+                    MainImageView.SetImageResource(Resource.Drawable.transparent);
+                }
 
                 // The item's TitleText goes into infoTextView and InfoText goes into
                 // titleTextView; the colours follow the view, not the field.
@@ -49,6 +51,8 @@ namespace Zaldazo.Droid.Core {
                     infoTextView.Text = itemVm.TitleText;
                     infoTextView.SetTextColor(CardColorsHelper.GetCardTextColor(ItemView.Context, 
                             CardTextColor.SecondaryColor));
+                } else {
+                    infoTextView.Text = string.Empty;
                 }
                 
                 if (!string.IsNullOrWhiteSpace(itemVm.InfoText)) {
@@ -56,6 +60,8 @@ namespace Zaldazo.Droid.Core {
                     titleTextView.SetTextColor(CardColorsHelper.GetCardTextColor(ItemView.Context, 
                         itemVm.TextColor)); 
 
+                } else {
+                    titleTextView.Text = string.Empty;
                 }
 
                 // The background is replaced on every bind, so recycled cells never keep the
