@@ -544,6 +544,10 @@ namespace Zaldazo.Droid.Core
                 else
                 {
                     IsFileLimitError = true;
+                    if (isLogout)
+                    {
+                        ShowWalkthrough(true);
+                    }
                 }
             }
             catch (System.Exception e)
