@@ -149,6 +149,7 @@ namespace Android.OS
             private int count;
             internal WakeLock(string tag) { Tag = tag; }
             public string Tag { get; }
+            public bool IsHeld => count > 0;
             public void Acquire() => count++;
             public void Release() { if (count > 0) count--; }
         }

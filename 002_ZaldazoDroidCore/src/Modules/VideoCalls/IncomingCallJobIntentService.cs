@@ -28,8 +28,8 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
         private static int consultationId;
 
         /// <summary>
-        /// Stores the extras in static fields before enqueueing, so OnHandleWork reads the values
-        /// of the most recent call, not those of the intent it is handed.
+        /// Stores the extras in static fields before enqueueing; OnHandleWork reads the values
+        /// from the intent it is handed.
         /// </summary>
         public static void RunIntentInService(Context context, Intent intent)
         {
@@ -87,12 +87,12 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                 {
 
                     var intentService = new Intent(ApplicationContext, typeof(IncomingCallService));
-                    intentService.PutExtra("ItemId", ItemId);
-                    intentService.PutExtra("ItemEntity", ItemEntity);
-                    intentService.PutExtra("Content", Content);
-                    intentService.PutExtra("openedConsultationId", openedConsultationId);
-                    intentService.PutExtra("consultationId", consultationId);
-                    intentService.PutExtra("CallerName", CallerName);
+                    intentService.PutExtra("ItemId", intent.GetStringExtra("ItemId"));
+                    intentService.PutExtra("ItemEntity", intent.GetStringExtra("ItemEntity"));
+                    intentService.PutExtra("Content", intent.GetStringExtra("Content"));
+                    intentService.PutExtra("openedConsultationId", intent.GetIntExtra("openedConsultationId", 0));
+                    intentService.PutExtra("consultationId", intent.GetIntExtra("consultationId", 0));
+                    intentService.PutExtra("CallerName", intent.GetStringExtra("CallerName"));
 
                     // A tap takes priority over the consultation comparison.
                     if (intentAction == VideoCallManager.NOTIFICAITON_TAPPED)
@@ -100,7 +100,7 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                         intentService.SetAction(VideoCallManager.NOTIFICAITON_TAPPED);
 
                     }
-                    else if (openedConsultationId != consultationId)
+                    else if (intent.GetIntExtra("openedConsultationId", 0) != intent.GetIntExtra("consultationId", 0))
                     {
                         intentService.SetAction(VideoCallManager.ACTION_INCOMING_CALL_DIFFERENT_CONSULTATION);
                     }
@@ -116,6 +116,16 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
             catch (System.Exception e)
             {
                 Logger.LogException(e);
+            }
+            finally
+            {
+                lock (LOCK)
+                {
+                    if (sWakeLock != null && sWakeLock.IsHeld)
+                    {
+                        sWakeLock.Release();
+                    }
+                }
             }
 
         }
