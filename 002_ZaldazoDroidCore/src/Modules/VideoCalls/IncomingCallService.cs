@@ -243,14 +243,13 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                             // the flag is added only there.
                             if ((int)Android.OS.Build.VERSION.SdkInt >= (int)BuildVersionCodes.S)
                             {
-                                // Request code 0 with UpdateCurrent means every lock-screen call
-                                // shares one PendingIntent. Its extras are replaced by those of
-                                // the latest call.
-                                LockScreenPendingIntent = PendingIntent.GetActivity(this, 0, returnIntent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Mutable);
+                                // The request code is the notification id, so each lock-screen
+                                // call keeps its own PendingIntent carrying its own call's extras.
+                                LockScreenPendingIntent = PendingIntent.GetActivity(this, LockScreenNotificationId, returnIntent, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Mutable);
                             }
                             else
                             {
-                                LockScreenPendingIntent = PendingIntent.GetActivity(this, 0, returnIntent, PendingIntentFlags.UpdateCurrent);
+                                LockScreenPendingIntent = PendingIntent.GetActivity(this, LockScreenNotificationId, returnIntent, PendingIntentFlags.UpdateCurrent);
                             }
 
 
@@ -444,7 +443,7 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                     // is started here.
                     if (VideoCallManager.CheckIfDeviceIsLocked())
                     {
-                        return buildNotification(Content, CallerName, LockScreenPendingIntent, extras, notificationId, CreateChannel(channelImportance));
+                        return buildNotification(Content, CallerName, LockScreenPendingIntent ?? pContentIntent, extras, notificationId, CreateChannel(channelImportance));
                     }
                     else
                     {
@@ -507,14 +506,13 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
 
                 if ((int)Android.OS.Build.VERSION.SdkInt >= (int)BuildVersionCodes.S)
                 {
-                    // Request code 0 with UpdateCurrent gives all ringing notifications one shared
-                    // reject PendingIntent. Its extras always hold the most recently built call's
-                    // id.
-                    rejectPendingIntent = PendingIntent.GetService(ApplicationContext, 0, reject, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Mutable);
+                    // The request code is the notification id, so each ringing notification keeps
+                    // its own reject PendingIntent carrying its own call's id.
+                    rejectPendingIntent = PendingIntent.GetService(ApplicationContext, notificationId, reject, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Mutable);
                 }
                 else
                 {
-                    rejectPendingIntent = PendingIntent.GetService(ApplicationContext, 0, reject, PendingIntentFlags.UpdateCurrent);
+                    rejectPendingIntent = PendingIntent.GetService(ApplicationContext, notificationId, reject, PendingIntentFlags.UpdateCurrent);
                 }
 
                 var accept = ManifestInfo.LauncherIntent;
@@ -537,13 +535,13 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
 
                 if ((int)Android.OS.Build.VERSION.SdkInt >= (int)BuildVersionCodes.S)
                 {
-                    // Request code 1 is shared the same way for accept. A separate code keeps it
-                    // apart from the reject intent.
-                    acceptPendingIntent = PendingIntent.GetActivity(ApplicationContext, 1, accept, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Mutable);
+                    // The accept intent is keyed by the notification id the same way. Its action
+                    // keeps it apart from the tap intent with the same request code.
+                    acceptPendingIntent = PendingIntent.GetActivity(ApplicationContext, notificationId, accept, PendingIntentFlags.UpdateCurrent | PendingIntentFlags.Mutable);
                 }
                 else
                 {
-                    acceptPendingIntent = PendingIntent.GetActivity(ApplicationContext, 1, accept, PendingIntentFlags.UpdateCurrent);
+                    acceptPendingIntent = PendingIntent.GetActivity(ApplicationContext, notificationId, accept, PendingIntentFlags.UpdateCurrent);
                 }
 
                 string contentTitle = null;
@@ -613,6 +611,7 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                             {
                                 try
                                 {
+                                    itemid = VideoCallManager.NotificationInteractionDict?.FirstOrDefault(x => x.Key == notificationId).Value?.Itemid ?? itemid;
                                     // Reads the action field when the timer fires, not when it was
                                     // scheduled. A command arriving within the minute changes
                                     // which branch runs.
@@ -664,6 +663,7 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                             {
                                 try
                                 {
+                                    itemid = VideoCallManager.NotificationInteractionDict?.FirstOrDefault(x => x.Key == notificationId).Value?.Itemid ?? itemid;
                                     if (action == VideoCallManager.LOCKSCREEN_CALL_NOTIFICATION ||
                                 action == VideoCallManager.NOTIFICAITON_TAPPED)
                                     {
@@ -708,6 +708,7 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                     {
                         try
                         {
+                            itemid = VideoCallManager.NotificationInteractionDict?.FirstOrDefault(x => x.Key == notificationId).Value?.Itemid ?? itemid;
                             if (action == VideoCallManager.LOCKSCREEN_CALL_NOTIFICATION ||
                                 action == VideoCallManager.NOTIFICAITON_TAPPED)
                             {
