@@ -18,14 +18,6 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
         private static object LOCK = new object();
         private static string TAG = "IncomingCallWorker";
         private static PowerManager.WakeLock sWakeLock;
-        private static string ItemId = string.Empty;
-        private static string openedConsultationId = string.Empty;
-
-        private static string ItemEntity;
-        private static string Content;
-        private static string notificationTapped;
-        private static string CallerName;
-        private static string consultationId;
 
         public IncomingCallWorker(Context context, WorkerParameters workerParams) : base(context, workerParams)
 
@@ -64,12 +56,12 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                 // falls through to a failure result.
                 if (InputData.GetBoolean("FromBroadcastIntent", fromBroadcastReceiver))
                 {
-                    ItemId = InputData.GetString("ItemId");
-                    ItemEntity = InputData.GetString("ItemEntity");
-                    Content = InputData.GetString("Content");
-                    openedConsultationId = InputData.GetString("openedConsultationId");
-                    consultationId = InputData.GetString("consultationId");
-                    CallerName = InputData.GetString("CallerName");
+                    string ItemId = InputData.GetString("ItemId");
+                    string ItemEntity = InputData.GetString("ItemEntity");
+                    string Content = InputData.GetString("Content");
+                    string openedConsultationId = InputData.GetString("openedConsultationId");
+                    string consultationId = InputData.GetString("consultationId");
+                    string CallerName = InputData.GetString("CallerName");
                     string SessionId = InputData.GetString("SessionId");
                     string Token = InputData.GetString("Token");
                     bool isOutgoingCall = InputData.GetBoolean("isOutgoingCall", false);
@@ -149,6 +141,19 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
                 // one.
                 WorkManager.GetInstance(ApplicationContext)?.CancelAllWorkByTag(VideoCallManager.NOTIFICATION_TAG);
                 return Result.InvokeFailure();
+            }
+            finally
+            {
+                if (Build.VERSION.SdkInt < BuildVersionCodes.O)
+                {
+                    lock (LOCK)
+                    {
+                        if (sWakeLock != null && sWakeLock.IsHeld)
+                        {
+                            sWakeLock.Release();
+                        }
+                    }
+                }
             }
 
             return Result.InvokeFailure();
