@@ -86,11 +86,15 @@ namespace Zaldazo.Droid.Core
                 // otherwise.
                 viewHolder.TxtIndicator.Text = Globalization.isArabic ? "\uF104" : "\uF105";
                 
-                // An image is loaded only when a URL is present. Otherwise a recycled holder keeps
-                // the image of its previous item.
+                // An image is loaded only when a URL is present. Otherwise the placeholder image
+                // is shown.
                 if (!string.IsNullOrWhiteSpace(dataModelList[position].MainImage))
                 {
                     ImageHelpers.LoadImage(dataModelList[position].MainImage, Resource.Drawable.empty_doctor, viewHolder.ImageView);
+                }
+                else
+                {
+                    viewHolder.ImageView.SetImageResource(Resource.Drawable.empty_doctor);
                 }
 
                 // Id -1 marks the "see all" entry. Its TitleText becomes the link label and the
@@ -138,9 +142,10 @@ namespace Zaldazo.Droid.Core
             viewHolder.ItemView.Click += (_, e) =>
             {
                 // The position is read when the click happens, since the holder may have been
-                // rebound to another item. NO_POSITION (-1) would throw here and would not be
-                // caught.
+                // rebound to another item.
                 int position = viewHolder.AdapterPosition;
+                if (position < 0)
+                    return;
                 DoctorBrowserHelpers.ExecuteClickAction(dataModelList[position], ctx, sectionModel, "", "");
             };
             return viewHolder;
