@@ -54,7 +54,7 @@ namespace Zaldazo.Droid.Core
                 {
                     titleTxtView.Text = itemVm.TitleText;
                 }
-                titleTxtView.Visibility = ViewStates.Gone;
+                titleTxtView.Visibility = ViewStates.Visible;
                 if (!string.IsNullOrWhiteSpace(itemVm.SubtitleText))
                 {
                     subtitleTxtView.Text = itemVm.SubtitleText;
