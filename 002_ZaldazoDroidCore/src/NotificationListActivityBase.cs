@@ -24,10 +24,13 @@ namespace Zaldazo.Droid.Core
             base.OnCreate(bundle);
 
             SetContentView(Resource.Layout.activity_with_fragment_default);
-            NotificationListFragmentBase defaultFragment = new NotificationListFragmentBase();
-            FragmentTransaction ft = SupportFragmentManager.BeginTransaction();
-            ft.Add(Resource.Id.activity_container, defaultFragment, "notificationlist_fragment");
-            ft.Commit();
+            if (bundle == null)
+            {
+                NotificationListFragmentBase defaultFragment = new NotificationListFragmentBase();
+                FragmentTransaction ft = SupportFragmentManager.BeginTransaction();
+                ft.Add(Resource.Id.activity_container, defaultFragment, "notificationlist_fragment");
+                ft.Commit();
+            }
 
         }
         protected override void OnResume()
