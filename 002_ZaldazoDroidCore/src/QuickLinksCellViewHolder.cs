@@ -36,11 +36,11 @@ namespace Zaldazo.Droid.Core {
 
         public void BindQuickLinksCellViewHolder(FeatureSimpleItemVM itemVM) {
             try {
-                   // Blank titles leave the previous text in place, so a recycled holder can still
-                   // show the title of the item it held before.
+                   titleTextView.Text = string.Empty;
                    if (!string.IsNullOrWhiteSpace(itemVM?.TitleText)) {
                        titleTextView.Text = itemVM?.TitleText;
                    }
+                mainImg.SetImageDrawable(null);
                 if(itemVM.Icon != Icon.NoIcon){
                     // Looks up a drawable id by reflection on the icon's enum name; a missing
                     // field yields null, and casting null to int throws, which the catch below
