@@ -69,10 +69,12 @@ namespace Zaldazo.Droid.Core
                 viewHolder.DoctorTitle.Text = itemModelList[position].TitleText;
                 viewHolder.DoctorSubTitle.Text = itemModelList[position].SubtitleText;
 
-                // With no info text, only the background is cleared and the old text is kept, so a
-                // recycled holder can still show text from an earlier item.
+                // With no info text, the background and any text from an earlier item are cleared.
                 if (string.IsNullOrEmpty(itemModelList[position].InfoText))
+                {
                     viewHolder.DoctorInfo.Background = null;
+                    viewHolder.DoctorInfo.Text = string.Empty;
+                }
                 else
                 {
                     viewHolder.DoctorInfo.Text = itemModelList[position].InfoText;
@@ -221,6 +223,8 @@ namespace Zaldazo.Droid.Core
                 };
                 viewHolder.ItemView.Click += (sender, e) => {
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
                     DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], context, sectionModel);
                 };
 
