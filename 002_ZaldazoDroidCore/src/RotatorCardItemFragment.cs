@@ -23,6 +23,10 @@ namespace Zaldazo.Droid.Core
         TextView subtitleTextView;
         SectionViewModel sectionModel;
 
+        public RotatorCardItemFragment()
+        {
+        }
+
         public RotatorCardItemFragment(CardItemVM cardItemVm, SectionViewModel sectionModel)
         {
             this.sectionModel = sectionModel;
