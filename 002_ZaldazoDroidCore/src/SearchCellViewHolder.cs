@@ -7,6 +7,7 @@ using AndroidX.RecyclerView.Widget;
 using Zaldazo.Mobile.Foundation.CommonModels;
 using ServiceStack.Text;
 using Color = Android.Graphics.Color;
+using SearchView = AndroidX.AppCompat.Widget.SearchView;
 
 namespace Zaldazo.Droid.Core
 {
