@@ -657,13 +657,14 @@ namespace Zaldazo.Droid.Core
                     if (filter.Key == SearchFilterOption.ServicesType.ToString() && criteria.SearchResultsLimiter != null)
                     {
                         // A remote list can still be null when the fetch failed, because the fetch
-                        // helpers return null on error. Unlike the later blocks, this one iterates
-                        // without a null check.
+                        // helpers return null on error. Like the later blocks, this one checks for
+                        // null before iterating.
                         if ((filter as CategoryFilterModel).SubFilter.Filters == null)
                         {
                             (filter as CategoryFilterModel).SubFilter.Filters = await GetAdvancedResultLimitorsAsync(filterContainer, null);
                         }
 
+                        if ((filter as CategoryFilterModel).SubFilter.Filters != null)
                         foreach (var item in (filter as CategoryFilterModel).SubFilter.Filters)
                         {
                             (item as SelectionFilterModel).IsSelected = criteria.SearchResultsLimiter.Contains(Enum.Parse<AdvancedSearchResultsLimiter>(item.Key));
