@@ -296,6 +296,7 @@ namespace Zaldazo.Droid.Core
         {
             try
             {
+                MainApplicationBase.App.OnTenantUpdated -= App_OnTenantUpdated;
                 Analytics.Flush();
                 base.OnDestroy();
             }
@@ -918,7 +919,7 @@ namespace Zaldazo.Droid.Core
                         // countries that allow it.
                         if (selectedOrDefaultCountry != null)
                         {
-                            insuranceFilterItem.SetVisible(searchType != SearchType.AdvancedSearch && selectedOrDefaultCountry.ShouldShowInsuranceFilter);
+                            insuranceFilterItem?.SetVisible(searchType != SearchType.AdvancedSearch && selectedOrDefaultCountry.ShouldShowInsuranceFilter);
                         }
                         // The resolved tenant is written back so later reads of preferences see
                         // the same country.
