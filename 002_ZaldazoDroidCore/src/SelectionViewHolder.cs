@@ -37,7 +37,7 @@ namespace Zaldazo.Droid.Core
                 // Removing a fresh lambda detaches nothing, so this handler stays attached for the
                 // holder's whole life.
                 ItemView.Click -= (s, e) => listener?.OnItemClick(Item);
-                ItemView.Click += (s, e) => listener?.OnItemClick(Item);
+                ItemView.Click += (s, e) => { if (Item != null) listener?.OnItemClick(Item); };
             }
             catch (Exception ex)
             {
@@ -50,6 +50,7 @@ namespace Zaldazo.Droid.Core
             try
             {
                 Item = item;
+                ItemView.Click -= OnPositionClick;
                 titleTextView.Text = item.Title;
 
                 if (item.AllowMultiSelect)
@@ -79,6 +80,7 @@ namespace Zaldazo.Droid.Core
         {
             try
             {
+                Item = null;
                 titleTextView.Text = title;
 
                 if (allowMultiSelect)
