@@ -181,7 +181,8 @@ namespace Zaldazo.Droid.Core
                                                 ThreadingHelper.ForceEnLocaleOnRunningThread();
 
                                                 AppPreferencesHelper.Put("UserName", q.UserName);
-                                                AppPreferencesHelper.Put("UserPassword", userPassword);
+                                                // Only the doctor app reads it back (BLL.GetDoctorLoginAuthCookies).
+                                                AppPreferencesHelper.Put("UserPassword", BLL.isUserApp ? string.Empty : userPassword);
                                                 AppPreferencesHelper.Put("UserId", q.UserId);
 
                                                 Microsoft.AppCenter.AppCenter.SetUserId(q.UserId);
@@ -230,7 +231,7 @@ namespace Zaldazo.Droid.Core
                                                 var errMsg = Logger.HandleExceptionAndGetErrorMsg(ex);
                                                 msg.SetMessage(errMsg);
                                                 msg.Show();
-                                                btnLogin.Enabled = true;
+                                                btnLogin.Clickable = true;
                                             }
                                         },
                                         onUiThread: true,
