@@ -21,8 +21,9 @@ namespace Zaldazo.Droid.Core
         {
             var v = inflater.Inflate(Resource.Layout.filters_sliding_sheet_layout, container, false);
             // SetMainFragment must be called before the view is created, because the main fragment
-            // is added here on every view creation.
-            ChildFragmentManager.BeginTransaction().Add(Resource.Id.drawer_root_layout, mainFragment).Commit();
+            // is added here on first creation; after a restore the child manager brings it back.
+            if (savedInstanceState == null)
+                ChildFragmentManager.BeginTransaction().Add(Resource.Id.drawer_root_layout, mainFragment).Commit();
             return v;
         }
 
