@@ -82,8 +82,8 @@ namespace Zaldazo.Droid.Core
                     var condensedItem = currentItem as CondensedItemVM;
                     condensedHolder.TitleTextView.Text = condensedItem.TitleText;
 
-                    // The Gone set on PriceInfoTextView below is never undone when a later row has
-                    // a price, so a recycled holder may keep it hidden.
+                    // The Gone set on PriceInfoTextView below is undone when a later row has a
+                    // price, so a recycled holder shows it again.
                     condensedHolder.RatingsStack.Visibility = ViewStates.Visible;
                     condensedHolder.SubtitleTextView.Text = condensedItem.SubtitleText;
                     condensedHolder.InfoTextView.Text = condensedItem.InfoText;
@@ -95,6 +95,7 @@ namespace Zaldazo.Droid.Core
                     }
                     else {
                         condensedHolder.PriceInfoTextView.Text = condensedItem.ProductPriceTitle;
+                        condensedHolder.PriceInfoTextView.Visibility = ViewStates.Visible;
                     }
 
                     if (string.IsNullOrEmpty(condensedItem.SubtitleText)) {
