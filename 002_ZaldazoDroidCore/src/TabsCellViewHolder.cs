@@ -29,6 +29,7 @@ namespace Zaldazo.Droid.Core
         public RecyclerView tabbedRecyclerView;
 
         SectionViewModel sectionData;
+        bool tabSelectedAttached;
 
         /// <summary>
         /// Fonts are applied once at creation; a failure is logged and leaves the remaining fields
@@ -91,13 +92,16 @@ namespace Zaldazo.Droid.Core
 
 
 
-                    // A new handler is added on every bind and none is removed, so after rebinding
-                    // one tap runs every attached handler, each with the list it was bound with.
-                    tagsTabbedLayout.TabSelected += (s, e) =>
+                    // The handler is attached once and reads the section from the latest bind.
+                    if (!tabSelectedAttached)
                     {
-                        SelectTab(e.Tab.Position, sectionData.ModelList, tabbedRecyclerView);
+                        tabSelectedAttached = true;
+                        tagsTabbedLayout.TabSelected += (s, e) =>
+                        {
+                            SelectTab(e.Tab.Position, this.sectionData.ModelList, tabbedRecyclerView);
 
-                    };
+                        };
+                    }
 
                     // Selecting the first tab is done by hand so the grid is filled before any
                     // tap; this throws on an empty list and the error is only logged.
