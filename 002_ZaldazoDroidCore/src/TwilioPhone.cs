@@ -600,7 +600,7 @@ namespace Zaldazo.Droid.Core
                 var eventParams = new Dictionary<string, object>
                 {
                     {"CallType", isTaskRouterTask ? "Task Router" : "Peer2Peer"},
-                    {"CallDurationSeconds", VoIPManager.SharedPhone.CallDuration.Seconds}
+                    {"CallDurationSeconds", (int)VoIPManager.SharedPhone.CallDuration.TotalSeconds}
                 };
                 if (!String.IsNullOrEmpty(errorMessage))
                 {
@@ -633,12 +633,11 @@ namespace Zaldazo.Droid.Core
 	        {
 		        if (HasPendingCall && !HasActiveCall)
 		        {
+			        isTaskRouterTask = false;
 			        if (!PendingIncomingConnection.Parameters.ContainsKey("Peer2Peer"))
 			        {
 				        isTaskRouterTask = true;
 			        }
-
-			        isTaskRouterTask = false;
 			        var args = new TwilioCallEventArgs()
 			        {
 				        Params = new Dictionary<string, object>()
