@@ -1415,6 +1415,11 @@ namespace Zaldazo.Droid.Core
                     session.Disconnect();
                     return;
                 }
+                if (mPublisher != null)
+                {
+                    mPublisherViewContainer.RemoveView(mPublisher.View);
+                    mPublisher.Destroy();
+                }
                 mPublisher = new Publisher(this, "publisher");
 
                 if (isVoiceCall)
@@ -1660,6 +1665,7 @@ namespace Zaldazo.Droid.Core
                             // skipped publish in OnConnected.
                             if (Build.VERSION.SdkInt == BuildVersionCodes.S)
                             {
+                                this.mPublisher.Destroy();
                                 mPublisher = new Publisher(this, "publisher");
                                 if (isVoiceCall)
                                 {
