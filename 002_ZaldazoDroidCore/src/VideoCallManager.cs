@@ -27,8 +27,8 @@ namespace Zaldazo.Droid.Core
     {
         static IList<LinearLayout> activeCallLayouts = null;
         /// <summary>
-        /// Starts at 0 and is used as the id of missed-call notifications. It advances only in the
-        /// branch where no notifications were active.
+        /// Starts at 0 and is used as the id of missed-call notifications. It advances each time a
+        /// missed-call notification is posted under it.
         /// </summary>
         public static int incrementnotificaitonID;
         private static OpenTokManager _Instance;
@@ -262,7 +262,7 @@ namespace Zaldazo.Droid.Core
                         var statusBarNotifications = mNotificationManager.GetActiveNotifications();
                         if (statusBarNotifications.Count() != 0)
                         {
-                            foreach (var notification in statusBarNotifications)
+                            var notification = statusBarNotifications.FirstOrDefault(n => n.Id == 101) ?? statusBarNotifications.First();
                             {
                                 // An active notification with id 101 is cancelled, and the missed
                                 // call is posted under id 102 instead.
@@ -288,7 +288,7 @@ namespace Zaldazo.Droid.Core
                                     builder = builder.SetAutoCancel(true);
                                     builder = builder.SetSound(null);
                                     builder.MActions.Clear();
-                                    mNotificationManager.Notify(incrementnotificaitonID, builder.Build());
+                                    mNotificationManager.Notify(incrementnotificaitonID++, builder.Build());
                                 }
                             }
                         }
@@ -327,6 +327,7 @@ namespace Zaldazo.Droid.Core
                     // keeps it on briefly once the lock is released.
                     var wakeLock = powerManager?.NewWakeLock(WakeLockFlags.Full | WakeLockFlags.AcquireCausesWakeup | WakeLockFlags.OnAfterRelease, ":alarmWake");
                     wakeLock?.Acquire();
+                    wakeLock?.Release();
                     return true;
                 }
                 else
