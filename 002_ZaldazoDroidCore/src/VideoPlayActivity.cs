@@ -44,7 +44,7 @@ namespace Zaldazo.Droid.Core
                 mediaController.SetMediaPlayer(videoView);
                 videoView.SetMediaController(mediaController);
                 mediaController.SetAnchorView(videoView);
-                BackgroundWorker.InvokeInBackgroundRunnable(() =>
+                RunOnUiThread(() =>
                 {
                     // Any path that contains "http" is treated as an online URL. Everything else
                     // is opened as a local file.
@@ -55,8 +55,7 @@ namespace Zaldazo.Droid.Core
                     }
                     else
                     {
-                        // A null or empty path reaches new File here and throws on the background
-                        // thread, where this method's catch does not cover it.
+                        // A null or empty path reaches new File here and throws.
                         Android.Net.Uri uri = Android.Net.Uri.FromFile(new File(LocalPath));
                         videoView.SetVideoURI(uri);
                     }
@@ -64,7 +63,7 @@ namespace Zaldazo.Droid.Core
                     videoView.Start();
                 });
                 videoView.Prepared += VideoView_Prepared;
-                // The progress dialog is shown after the background work has started. Prepared
+                // The progress dialog is shown after playback has been started. Prepared
                 // closes it, so if preparation never finishes, the dialog stays open.
                 dialog = ProgressHud.Show(this, null, Globalization.LocalizedString("Downloading"));
             }
