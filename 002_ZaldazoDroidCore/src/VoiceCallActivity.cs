@@ -670,7 +670,7 @@ namespace Zaldazo.Droid.Core
                     });
                 // The agent is made available again only after a call they had actually taken. A
                 // rejected reservation leaves the activity status untouched.
-                if (CallWasAccepted && isTaskRouterTask && VoIPManager.SharedPhone.isCurrentUserContactCenterAgent)
+                if ((CallWasAccepted || currentUserHangUp) && isTaskRouterTask && VoIPManager.SharedPhone.isCurrentUserContactCenterAgent)
                 {
                     BackgroundWorker.InvokeInBackgroundRunnable(() => {
                         var response = BLL.UpdateWorkerActivityStatus(ActivityStatus.Available, false, null, 0)
