@@ -70,10 +70,14 @@ namespace Zaldazo.Droid.Core
 
             // Every option comes from the intent extras. A missing string extra is null and a
             // missing bool extra is false.
-            fragment = new WebViewFragmentBase(Url, Title, RequestSignature, postHeaders, disablePullToRefresh,ShowProgressHudWhileLoadingResources, jsScriptToExecute, RequireSingleSignOn, IsReload);
-            var transaction = SupportFragmentManager.BeginTransaction();
-            transaction.Add(Resource.Id.activity_container, fragment, "doctorcategorylist_fragment");
-            transaction.Commit();
+            fragment = SupportFragmentManager.FindFragmentByTag("doctorcategorylist_fragment") as WebViewFragmentBase;
+            if (fragment == null)
+            {
+                fragment = new WebViewFragmentBase(Url, Title, RequestSignature, postHeaders, disablePullToRefresh,ShowProgressHudWhileLoadingResources, jsScriptToExecute, RequireSingleSignOn, IsReload);
+                var transaction = SupportFragmentManager.BeginTransaction();
+                transaction.Add(Resource.Id.activity_container, fragment, "doctorcategorylist_fragment");
+                transaction.Commit();
+            }
         }
         protected override void OnResume()
         {
@@ -125,9 +129,8 @@ namespace Zaldazo.Droid.Core
                 catch (Exception ex)
                 {
                     Logger.LogException(ex);
-                    // This rethrow happens inside an async lambda queued by Post, so it does not
-                    // reach the caller of RunJsFunction.
-                    throw ex;
+                    // This runs inside an async lambda queued by Post, so the error is logged here
+                    // and does not reach the caller of RunJsFunction.
                 }
             });
         }
