@@ -47,6 +47,11 @@ namespace Zaldazo.Droid.Core
                 view = inflater.Inflate(Resource.Layout.web_fragment_base, container, false);
             }
 
+            if (mWebView != null)
+            {
+                mWebView.Destroy();
+            }
+
             mWebView = view.FindViewById<WebView>(Resource.Id.webview);
             mIsWebViewAvailable = true;
             // PullToRefresh must be assigned before ConfigureSwipeRefresh runs.
