@@ -7,18 +7,19 @@ namespace Zaldazo.Backend.Service.ServiceModel
     public class BundleInfo
     {
         /// <summary>
-        /// Sets a static value, not an instance field, so the localized getters on every BundleInfo
-        /// follow whichever culture was passed to the most recently constructed instance. A call
-        /// with no argument resets it to "ar".
+        /// Stores the culture on this instance, so its localized getters follow the culture passed
+        /// here. A call with no argument uses "ar". The static value is also updated.
         /// </summary>
         public BundleInfo(String culture = "ar") //Default:ar
         {
             BundleInfo.CurrentLanguageCode = culture;
+            _languageCode = culture;
             
         }
+        private readonly String _languageCode;
         /// <summary>
-        /// Shared across all instances and threads. The comparisons below are exact and
-        /// case-sensitive, so "AR" or "ar-SA" falls through to English.
+        /// Shared across all instances and threads. The localized getters compare the instance
+        /// culture exactly and case-sensitively, so "AR" or "ar-SA" falls through to English.
         /// </summary>
         public static String CurrentLanguageCode { get; set; }
         public int BundleId { get; set; }
@@ -28,7 +29,7 @@ namespace Zaldazo.Backend.Service.ServiceModel
         public string BundleName_en { get; set; }
         public string BundleName_tr { get; set; }
         /// <summary>
-        /// Picks the name by CurrentLanguageCode: "ar" gives the Arabic name, "tr" gives Turkish,
+        /// Picks the name by the instance culture: "ar" gives the Arabic name, "tr" gives Turkish,
         /// and any other value, including null, gives English. The chosen field is returned as it
         /// is, so an empty localized name is not replaced by the English one.
         /// </summary>
@@ -36,9 +37,9 @@ namespace Zaldazo.Backend.Service.ServiceModel
         {
             get
             {
-                if (CurrentLanguageCode == "ar")
+                if (_languageCode == "ar")
                     return BundleName_ar;
-                else if (CurrentLanguageCode == "tr")
+                else if (_languageCode == "tr")
                 {
                     return BundleName_tr;
                 }
@@ -59,9 +60,9 @@ namespace Zaldazo.Backend.Service.ServiceModel
         {
             get
             {
-                if (CurrentLanguageCode == "ar")
+                if (_languageCode == "ar")
                     return BundleDescription_ar;
-                else if (CurrentLanguageCode == "tr")
+                else if (_languageCode == "tr")
                 {
                     return BundleDescription_tr;
                 }
@@ -81,9 +82,9 @@ namespace Zaldazo.Backend.Service.ServiceModel
         {
             get
             {
-                if (CurrentLanguageCode == "ar")
+                if (_languageCode == "ar")
                     return CurrencyCode_ar;
-                else if (CurrentLanguageCode == "tr")
+                else if (_languageCode == "tr")
                 {
                     return CurrencyCode_tr;
                 }
@@ -118,9 +119,9 @@ namespace Zaldazo.Backend.Service.ServiceModel
         {
             get
             {
-                if (CurrentLanguageCode == "ar")
+                if (_languageCode == "ar")
                     return MedicalCategoryTitle_ar;
-                else if (CurrentLanguageCode == "tr")
+                else if (_languageCode == "tr")
                 {
                     return MedicalCategoryTitle_tr;
                 }
@@ -144,9 +145,9 @@ namespace Zaldazo.Backend.Service.ServiceModel
         {
             get
             {
-                if (CurrentLanguageCode == "ar")
+                if (_languageCode == "ar")
                     return TermsAndConditions_ar;
-                else if (CurrentLanguageCode == "tr")
+                else if (_languageCode == "tr")
                 {
                     return TermsAndConditions_tr;
                 }
