@@ -8,7 +8,7 @@ namespace Zaldazo.Backend.Service.ServiceModel
     /// the two routes collide.
     /// </summary>
     [Route("/CreditCards/", "POST")]
-    public class DeleteCreditCardRequest : IReturn<DeleteCreditCardRequest>
+    public class DeleteCreditCardRequest : IReturn<DeleteCreditCardResponse>
     {
         /// <summary>
         /// Card to remove; it is expected to belong to UserId.
