@@ -109,7 +109,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.PaymentGateway
         public TabbyRefundRequest Tabby_Refund { get; set; }
     }
 
-    [Route("/tabby/{paymentId}/refunds/{refundId}", "Delete")]
+    [Route("/tabby/{Id}/refunds/{Refund_Id}", "Delete")]
     public class CancelRefundRequest
     {
         public string  Id { get; set; }
