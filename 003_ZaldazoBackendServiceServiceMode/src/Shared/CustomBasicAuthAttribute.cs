@@ -28,10 +28,18 @@ namespace Zaldazo.Backend.Service.ServiceModel.Shared
         public static bool IsAllowed(IRequest req)
         {
             var authorization = req.Headers["Authorization"];
-            if (!string.IsNullOrEmpty(authorization))
+            if (!string.IsNullOrEmpty(authorization) && authorization.Length >= "Basic ".Length)
             {
                 // Cuts by prefix length without checking the prefix text itself.
-                byte[] plainBytes = System.Convert.FromBase64String(authorization.Substring("Basic ".Length));
+                byte[] plainBytes;
+                try
+                {
+                    plainBytes = System.Convert.FromBase64String(authorization.Substring("Basic ".Length));
+                }
+                catch (FormatException)
+                {
+                    return false;
+                }
                 var u = new System.IO.StreamReader(new System.IO.MemoryStream(plainBytes)).ReadToEnd();
 
                 if (!string.IsNullOrEmpty(u))
