@@ -177,10 +177,18 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         public int LocationCountryId { get; set; }
 
         /// <summary>
-        /// This value is static and shared by every instance on every thread, so one request that
-        /// sets it changes the language seen by all the others. This class never sets it itself.
+        /// This value is static and shared by every instance on the same thread; each thread keeps
+        /// its own value, so a request on one thread does not change the language seen on others.
+        /// This class never sets it itself.
         /// </summary>
-        public static string CurrentLanguageCode { get; set; }
+        [ThreadStatic]
+        private static string _currentLanguageCode;
+
+        public static string CurrentLanguageCode
+        {
+            get { return _currentLanguageCode; }
+            set { _currentLanguageCode = value; }
+        }
 
         public bool? Verified { get; set; }
 
