@@ -4,14 +4,14 @@ using System.Collections.Generic;
 namespace Zaldazo.Backend.Service.ServiceModel.Types
 {
     /// <summary>
-    /// Bundle details together with its list of providers. The localized getters read the shared
-    /// static CurrentLanguageCode.
+    /// Bundle details together with its list of providers. The localized getters read the static
+    /// per-thread CurrentLanguageCode.
     /// </summary>
     public class BundleInfoDto
     {
         /// <summary>
-        /// This writes the shared static language, not a per-instance one, so it changes what every
-        /// BundleInfoDto and NewBundleInfo returns.
+        /// This writes the static per-thread language, not a per-instance one, so it changes what every
+        /// BundleInfoDto and NewBundleInfo returns on the current thread.
         /// </summary>
         public BundleInfoDto(string culture)
         {
@@ -19,7 +19,8 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         }
 
         /// <summary>
-        /// Leaves the static language as it is, so this instance reads whatever value was set last.
+        /// Leaves the static language as it is, so this instance reads whatever value was set last on
+        /// the reading thread.
         /// </summary>
         public BundleInfoDto()
         {
@@ -144,9 +145,16 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         public DateTime? Modified  { set; get; }
 
         /// <summary>
-        /// This value is static and shared by every instance and thread. It is set by the culture
+        /// This value is static and shared by every instance on the same thread. It is set by the culture
         /// constructor and by NewBundleInfo.
         /// </summary>
-        public static string CurrentLanguageCode { get; set; }
+        public static string CurrentLanguageCode
+        {
+            get { return currentLanguageCode; }
+            set { currentLanguageCode = value; }
+        }
+
+        [ThreadStatic]
+        private static string currentLanguageCode;
     }
 }

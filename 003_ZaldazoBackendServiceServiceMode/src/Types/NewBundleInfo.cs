@@ -10,9 +10,9 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         public NewBundleInfo()
             : base()
         {
-            // Overwrites the shared static language with the calling thread's UI culture, for
+            // Overwrites the static per-thread language with the calling thread's UI culture, for
             // example "AR" becomes "ar", so creating one instance changes the language for all
-            // bundle infos.
+            // bundle infos read on that thread.
             CurrentLanguageCode = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower();
         }
 
