@@ -89,22 +89,29 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         public int LocationCountryId { get; set; }
 
         /// <summary>
-        /// This value is static, so every BundleProviderDto uses the language that the most
-        /// recently constructed one set.
+        /// This value is static and per thread, so every BundleProviderDto read on a thread uses the
+        /// language that the most recently constructed one on that thread set.
         /// </summary>
-        public static string CurrentLanguageCode { get; set; }
+        public static string CurrentLanguageCode
+        {
+            get { return currentLanguageCode; }
+            set { currentLanguageCode = value; }
+        }
+
+        [ThreadStatic]
+        private static string currentLanguageCode;
 
         public BundleProviderDto()
         {
-            // Every default construction, deserialization included, resets the shared language to
-            // the current thread's UI culture.
+            // Every default construction, deserialization included, resets the thread's language
+            // to the current thread's UI culture.
             CurrentLanguageCode = System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName
                 .ToLower();
         }
 
         /// <summary>
-        /// This sets the shared static language for every instance. Pass the exact lowercase "ar"
-        /// or "tr", because any other value falls back to English.
+        /// This sets the static language for every instance read on the current thread. Pass the
+        /// exact lowercase "ar" or "tr", because any other value falls back to English.
         /// </summary>
         public BundleProviderDto(string culture)
         {
