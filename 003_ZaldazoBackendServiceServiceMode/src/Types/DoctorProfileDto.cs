@@ -6,17 +6,19 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
 
     /// <summary>
     /// Doctor profile; the computed localized properties choose Arabic, Turkish or English from
-    /// CurrentLanguageCode.
+    /// the language code captured when the instance is built.
     /// </summary>
     public class DoctorProfileDto
     {
+        private readonly string languageCode;
+
         public DoctorProfileDto()
         {
             this.Sections = new List<DoctorProfileSectionDTO>();
-            // Writes the static language code from the UI culture of the thread that builds this
-            // object. Every instance shares that value, so the last profile built decides the
-            // language for all.
-            CurrentLanguageCode = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower();
+            // Captures the language code from the UI culture of the thread that builds this
+            // object, and also writes it to the static language code.
+            this.languageCode = Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName.ToLower();
+            CurrentLanguageCode = this.languageCode;
         }
 
         public string SpecialtyTitle { get; set; }
@@ -25,7 +27,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         /// "ar" picks Arabic, "tr" picks Turkish, and any other code, including null, picks
         /// English.
         /// </summary>
-        public string Specialty_Title => CurrentLanguageCode == "ar" ? this.SpecialtyTitle_ar : CurrentLanguageCode == "tr" ? this.SpecialtyTitle_tr : this.SpecialtyTitle_en;
+        public string Specialty_Title => this.languageCode == "ar" ? this.SpecialtyTitle_ar : this.languageCode == "tr" ? this.SpecialtyTitle_tr : this.SpecialtyTitle_en;
         
         /// <summary>
         /// Separate from CountryName_en and _ar, which are the fields the CountryName property
@@ -41,7 +43,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
 
         public string CountryName_tr { get; set; }
 
-        public string CountryName => CurrentLanguageCode == "ar" ? this.CountryName_ar : CurrentLanguageCode == "tr" ? this.CountryName_tr : this.CountryName_en;
+        public string CountryName => this.languageCode == "ar" ? this.CountryName_ar : this.languageCode == "tr" ? this.CountryName_tr : this.CountryName_en;
 
         public string AvailabilityStatusTitleDoctor { get; set; }
 
@@ -53,7 +55,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
 
         public string CityCityName_tr { get; set; }
 
-        public string CityCityName => CurrentLanguageCode == "ar" ? this.CityCityName_ar : CurrentLanguageCode == "tr" ? this.CityCityName_tr : this.CityCityName_en;
+        public string CityCityName => this.languageCode == "ar" ? this.CityCityName_ar : this.languageCode == "tr" ? this.CityCityName_tr : this.CityCityName_en;
         
         public int Id { get; set; }
 
