@@ -54,7 +54,7 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         public string CountryName_tr { get; set; }
 
         /// <summary>
-        /// Picks the name by the shared static language code; "ar" and "tr" get their own fields
+        /// Picks the name by the language code captured when this instance was built; "ar" and "tr" get their own fields
         /// and any other code gets English.
         /// </summary>
         public string CountryName
@@ -65,13 +65,13 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
 
                 // An Arabic name that was never filled returns null here and does not fall back to
                 // English.
-                if (CurrentLanguageCode == "ar")
+                if (languageCode == "ar")
                 {
                     return CountryName_ar;
                 }
 
 
-                else if (CurrentLanguageCode == "tr")
+                else if (languageCode == "tr")
                 {
                     return CountryName_tr;
                 }
@@ -134,12 +134,15 @@ namespace Zaldazo.Backend.Service.ServiceModel.Types
         public string CountryCountryName_en { get; set; }
         public string CountryCountryName_ar { get; set; }
 
+        private readonly string languageCode;
+
         public UserProfileDto()
         {
             ProfileStats = new List<ProfileStatsDto>();
-            // Each new instance resets the shared language to the calling thread's UI culture,
-            // which changes CountryName for older instances too.
-            CurrentLanguageCode = System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+            // Each new instance keeps the calling thread's UI culture for its own CountryName,
+            // and also resets the shared language to it.
+            languageCode = System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName;
+            CurrentLanguageCode = languageCode;
         }
     }
 
