@@ -30,6 +30,7 @@ namespace Zaldazo.Mobile.Foundation
                         if (historyObject is List<object>)
                         {
                             string jsonResult = JsonConvert.SerializeObject((historyObject as List<object>)[0]);
+                            if (Callback != null) Callback();
                             // Once the result is set true, the following TrySetResult(false) has
                             // no effect.
                             taskCompletionSource.TrySetResult(true);
@@ -60,14 +61,14 @@ namespace Zaldazo.Mobile.Foundation
                 PubnubClient.Publish(channel, msg, false,
                     (result) =>
                     {
-                        // Invoked on both success and error; errorCallback is never called.
+                        // Invoked on success; errors go to errorCallback.
                         if (userCallback != null) userCallback();
 
                         taskCompletionSource.TrySetResult(true);
                     },
                     (error) =>
                     {
-                        if (userCallback != null) userCallback();
+                        if (errorCallback != null) errorCallback();
 
                         taskCompletionSource.TrySetResult(false);
 
@@ -100,9 +101,9 @@ namespace Zaldazo.Mobile.Foundation
                     },
                     (error) =>
                     {
-                        // Errors reach the same userCallback as messages, passed as the error
+                        // Errors reach errorCallback, passed as the error
                         // object.
-                        if (userCallback != null) userCallback(error);
+                        if (errorCallback != null) errorCallback(error);
 
                         taskCompletionSource.TrySetResult(false);
                     });
