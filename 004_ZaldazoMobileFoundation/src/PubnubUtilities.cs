@@ -8,9 +8,9 @@ namespace Zaldazo.Mobile.Foundation
         {
             DateTime origin = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             TimeSpan diff = (dt - origin);
-            // Counts 100-nanosecond ticks since the Unix epoch; multiplying then dividing by 100
-            // leaves the value unchanged. DateTime.MinValue gives a negative token.
-            return (diff.Ticks * 100) / 100;
+            // Counts 100-nanosecond ticks since the Unix epoch, returned as they are.
+            // DateTime.MinValue gives a negative token.
+            return diff.Ticks;
         }
     }
 }
