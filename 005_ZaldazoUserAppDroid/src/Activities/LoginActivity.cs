@@ -489,7 +489,7 @@ namespace Zaldazo.UserApp.Droid.Activities
                     try
                     {
                         AppPreferencesHelper.Put("UserName", q.UserName);
-                        AppPreferencesHelper.Put("UserPassword", UserPassword);
+                        AppPreferencesHelper.Put("UserPassword", string.Empty);
                         AppPreferencesHelper.Put("UserId", q.UserId);
                         Microsoft.AppCenter.AppCenter.SetUserId(q.UserId);
 
@@ -570,7 +570,7 @@ namespace Zaldazo.UserApp.Droid.Activities
                             return;
                         }
                         AppPreferencesHelper.Put("UserName", q.UserName);
-                        AppPreferencesHelper.Put("UserPassword", etPassword.Text);
+                        AppPreferencesHelper.Put("UserPassword", string.Empty);
                         AppPreferencesHelper.Put("UserId", q.UserId);
                         Microsoft.AppCenter.AppCenter.SetUserId(q.UserId);
 
