@@ -228,6 +228,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             // the default country.
             if (savedInstanceState != null)
             {
+                FromSaveInstance = true;
                 tvAreaCode.Text = savedInstanceState.GetString("countryCode");
                 SelectedISOCode = savedInstanceState.GetString("ISOCode");
                 SelectedInternationalDialCode = savedInstanceState.GetString("SelectedInternationalDialCode");
@@ -1084,12 +1085,12 @@ namespace Zaldazo.UserApp.Droid.Activities
             }
         }
         /// <summary>
-        /// Asks the server for the default country only when none is set yet. Either way the
+        /// Asks the server for the default country unless the state was restored. Either way the
         /// loading dialog from OnCreate is dismissed.
         /// </summary>
         private void PrepareDefaultValues()
         {
-            if (String.IsNullOrEmpty(SelectedISOCode))
+            if (!FromSaveInstance)
             {
                 BLL.GetDefaultCountry(new DefaultCountryRequest()).Success(res =>
                 {
