@@ -215,6 +215,7 @@ namespace Zaldazo.UserApp.Droid.Activities
             // in OnRestoreInstanceState.
             if (savedInstanceState != null)
             {
+                FromSaveInstance = true;
                 tvAreaCode.Text = savedInstanceState.GetString("countryCode");
                 SelectedISOCode = savedInstanceState.GetString("ISOCode");
                 SelectedInternationalDialCode = savedInstanceState.GetString("SelectedInternationalDialCode");
@@ -1171,9 +1172,9 @@ namespace Zaldazo.UserApp.Droid.Activities
 
         private void PrepareDefaultValues()
         {
-            // The server default is fetched only when no country is set yet. After a restore, the
+            // The server default is fetched only on a fresh start. After a restore, the
             // saved selection is kept and only the screen view is tracked.
-            if (string.IsNullOrEmpty(SelectedISOCode))
+            if (!FromSaveInstance || string.IsNullOrEmpty(SelectedISOCode))
             {
                 BLL.GetDefaultCountry(new DefaultCountryRequest()).Success(q =>
                 {
