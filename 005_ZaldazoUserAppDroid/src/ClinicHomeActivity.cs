@@ -19,13 +19,16 @@ namespace Zaldazo.UserApp.Droid
 			base.OnCreate(bundle);
 			SetContentView(Resource.Layout.ClinicHomeActivity);
 
-			// The fragment is added on every OnCreate, including a re-creation from saved state,
-			// so the tag lookup is not used to reuse an existing instance.
+			// The fragment is added only on a fresh OnCreate; on re-creation from saved state
+			// the fragment manager restores the existing instance.
+			if (bundle == null)
+			{
 			ClinicHomeListFragment ClinicHomeListActivityfrag = new ClinicHomeListFragment();
 			AndroidX.Fragment.App.FragmentTransaction transaction = SupportFragmentManager.BeginTransaction();
 			transaction.Add(Resource.Id.clinic_home_container, ClinicHomeListActivityfrag, "ClinicHomeListActivity_fragment");
 
 			transaction.Commit();
+			}
 
 
 
