@@ -45,6 +45,13 @@ namespace Zaldazo.UserApp.Droid
             var fragment = new ClinicHomeListFragment(DocId);
 
             var transaction = SupportFragmentManager.BeginTransaction();
+            // A fragment restored from saved state has lost its DocId, so the new one takes its
+            // place instead of being added over it.
+            var restored = SupportFragmentManager.FindFragmentByTag("ClinicHomeListActivity_fragment");
+            if (restored != null)
+            {
+                transaction.Remove(restored);
+            }
             transaction.Add(Resource.Id.flFragmentContainer, fragment, "ClinicHomeListActivity_fragment");
             transaction.Commit();    
         }
