@@ -221,10 +221,13 @@ namespace Zaldazo.UserApp.Droid
             })
             .Error(ex =>
             {
-                dialog?.Dismiss();
+                RunOnUiThread(() =>
+                {
+                    dialog?.Dismiss();
 
-                var errorMsg = Logger.HandleExceptionAndGetErrorMsg(ex);
-                DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("Error"), errorMsg);
+                    var errorMsg = Logger.HandleExceptionAndGetErrorMsg(ex);
+                    DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("Error"), errorMsg);
+                });
             });
         }
 
