@@ -47,10 +47,11 @@ namespace Zaldazo.UserApp.Droid
         public string culture;
         bool changeradiobuttonstate = true;
         /// <summary>
-        /// This is static, so the last helper constructed decides which callback every instance
-        /// fires on selection.
+        /// This is static, so it holds the callback of the last helper constructed. Each instance
+        /// fires its own callback on selection.
         /// </summary>
         public static Action<string, string, string, int> onCountrySelected;
+        private Action<string, string, string, int> instanceOnCountrySelected;
 
         BottomSheetHelperMethods bottomSheetHelperMethods = new BottomSheetHelperMethods();
 
@@ -64,6 +65,7 @@ namespace Zaldazo.UserApp.Droid
             ctx = _ctx;
             RegisterUIElements();
             onCountrySelected = callbackonCountrySelected;
+            instanceOnCountrySelected = callbackonCountrySelected;
             defaultCountry = country;
 
             bottomSheetHelperMethods.PopulateList(ctx, callbackonCountrySelected, country_code_listview, defaultCountry);
@@ -144,10 +146,10 @@ namespace Zaldazo.UserApp.Droid
                     // other value, null included, falls back to English.
                     _listener.OnSelectCountry(culture == "ar" ? country.Name_ar : (culture == "tr" ? country.Name_tr : country.Name_en), country.Code, country.DialCode, country.Flag);
                 }
-                // The static callback is called with no null check. If no callback was given, the
+                // This instance's callback is called with no null check. If no callback was given, the
                 // NullReferenceException is caught and logged, so the selection is lost without
                 // any message.
-                onCountrySelected(culture == "ar" ? country.Name_ar : (culture == "tr" ? country.Name_tr : country.Name_en), country.Code, country.DialCode, country.Flag);
+                instanceOnCountrySelected(culture == "ar" ? country.Name_ar : (culture == "tr" ? country.Name_tr : country.Name_en), country.Code, country.DialCode, country.Flag);
             }
             catch(Exception ex)
             {
