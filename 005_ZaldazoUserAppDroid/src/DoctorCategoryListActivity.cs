@@ -32,6 +32,13 @@ namespace Zaldazo.UserApp.Droid
             DoctorCategoryListFragment fragment = new DoctorCategoryListFragment(categoryId, categoryTitle, countryId, fromDeepLink);
 
             var ft = SupportFragmentManager.BeginTransaction();
+            // A fragment restored from saved state has lost the category it was built with, so the
+            // new one takes its place instead of being added over it.
+            var restored = SupportFragmentManager.FindFragmentByTag("doctorcategorylist_fragment");
+            if (restored != null)
+            {
+                ft.Remove(restored);
+            }
             ft.Add(Resource.Id.container, fragment, "doctorcategorylist_fragment");
             ft.Commit();
             
