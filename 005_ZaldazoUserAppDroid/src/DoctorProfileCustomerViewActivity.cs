@@ -46,17 +46,23 @@ namespace Zaldazo.UserApp.Droid
             BottomSheetContainer = FindViewById<LinearLayout>(Resource.Id.standard_bottom_sheetnew);
             overlay = FindViewById<FrameLayout>(Resource.Id.overlay);
             mainLayout = FindViewById<CoordinatorLayout>(Resource.Id.fragcontainer);
-            // The fragment gets its doctor id and name by direct assignment rather than arguments,
-            // so a fragment recreated by the system after process death starts without them.
-            fragment = new DoctorProfileCustomerViewFragment();
+            // The fragment gets its doctor id and name by direct assignment rather than arguments;
+            // one the system restored is found by its tag and given them again here.
             fragmentManager = SupportFragmentManager;
+            fragment = fragmentManager.FindFragmentByTag("doctorprofile_fragment") as DoctorProfileCustomerViewFragment;
+            bool isNewFragment = fragment == null;
+            if (isNewFragment)
+                fragment = new DoctorProfileCustomerViewFragment();
             var transaction = fragmentManager.BeginTransaction();
 
             fragment.DocId = DocId;
             fragment.DocName = DocName;
 
-            transaction.Add(Resource.Id.frame_container, fragment, "doctorprofile_fragment");
-            transaction.Commit();
+            if (isNewFragment)
+            {
+                transaction.Add(Resource.Id.frame_container, fragment, "doctorprofile_fragment");
+                transaction.Commit();
+            }
             // Removing before adding keeps exactly one subscription even if this handler is
             // attached again.
             fragment.EditProfileEvent -= EditProfileEventHandler;
