@@ -471,6 +471,12 @@ namespace Zaldazo.UserApp.Droid
                     // sent as "Female".
                     gender = gender == "GenderItemMale".LocalizedString() ? "Male" : "Female";
 
+                    if (ViewModel == null)
+                    {
+                        sender.Enabled = true;
+                        return;
+                    }
+
                     var dialog = ProgressHud.Show(this, message: "Loading".LocalizedString());
 
                     ViewModel.FirstName = firstName;
