@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Android.Views;
 using AndroidX.Fragment.App;
 using Java.Lang;
 
@@ -23,6 +24,18 @@ namespace Zaldazo.Droid.Core
         public override Fragment GetItem(int position)
         {
             return position < mFragmentList.Count ? mFragmentList[position] : null;
+        }
+
+        /// <summary>
+        /// Keeps the list on the fragment the pager shows: after a restore the manager hands back
+        /// its own instance under the page's tag instead of the one added here.
+        /// </summary>
+        public override Java.Lang.Object InstantiateItem(ViewGroup container, int position)
+        {
+            var shown = base.InstantiateItem(container, position);
+            if (shown is T fragment && position < mFragmentList.Count)
+                mFragmentList[position] = fragment;
+            return shown;
         }
 
         /// <summary>

@@ -161,14 +161,15 @@ namespace Zaldazo.UserApp.Droid
             adapter.AddFragment(notificationFragment, 3, new Java.Lang.String(Globalization.LocalizedString(Resource.String.notifications)));
             adapter.AddFragment(new AccountFragment(), 4, new Java.Lang.String(Globalization.LocalizedString(Resource.String.account)));
 
-            // A fresh adapter is attached only when the pager has none. Otherwise only the pager's
-            // current adapter is notified.
+            // A fresh adapter is attached only when the pager has none. Otherwise the pager's
+            // current adapter is kept as the adapter field and notified.
             if (viewPager.Adapter == null)
             {
                 viewPager.Adapter = adapter;
             }
             else
             {
+                adapter = viewPager.Adapter as ViewPagerAdapter<Fragment> ?? adapter;
                 viewPager.Adapter.NotifyDataSetChanged();
             }
         }
