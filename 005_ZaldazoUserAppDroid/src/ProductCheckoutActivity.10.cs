@@ -87,9 +87,8 @@ namespace Zaldazo.UserApp.Droid
             // prepaid flag picks between the prepaid and normal paths.
             if (!string.IsNullOrEmpty(qitafMessage) && !IsPrepaid)
             {
-                // Closing this alert delivers the consultation instead of running the fallback
-                // action, so the Finish path is not taken here.
-                DialogHelper.ShowAlert(this, qitafMessageTitle, qitafMessage, () => DeliverConsultationProduct(response.ConsultationProduct));
+                // Closing this alert runs the chosen next action.
+                DialogHelper.ShowAlert(this, qitafMessageTitle, qitafMessage, () => activePaymentMethodNextActinon());
             }
             else if (!string.IsNullOrEmpty(qitafMessage) && IsPrepaid)
             {
