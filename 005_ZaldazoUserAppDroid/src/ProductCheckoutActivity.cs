@@ -625,8 +625,8 @@ namespace Zaldazo.UserApp.Droid
                 totalPrice = ProductInfoViewModel.ProductInfo.ProductFinalPrice;
                 vatValue = ProductInfoViewModel.ProductInfo.TenantInfo.VATValue;
                 vatPercentage = ProductInfoViewModel.ProductInfo.TenantInfo.VATPercentage;
-                creditBalance = ProductInfoViewModel.UserPaymentMethods.ZaldazoBalance.ZaldazoCreditBalance;
-                ZaldazoCreditCurrencyShortName = ProductInfoViewModel.UserPaymentMethods.ZaldazoBalance.ZaldazoBalanceInCurrencyShortName;
+                creditBalance = ProductInfoViewModel.UserPaymentMethods.ZaldazoBalance?.ZaldazoCreditBalance ?? 0;
+                ZaldazoCreditCurrencyShortName = ProductInfoViewModel.UserPaymentMethods.ZaldazoBalance?.ZaldazoBalanceInCurrencyShortName;
 
                 isSubscription = ProductInfoViewModel.ProductInfo.isSubscriptionProudct;
                 EnableSubscriptionFreeTrial = ProductInfoViewModel.ProductInfo.EnableSubscriptionFreeTrial;
