@@ -108,7 +108,7 @@ namespace Zaldazo.UserApp.Droid
 					float finalPrice = ProductInfoViewModel.ProductInfo.ProductFinalPrice;
 					float discountPercentage = ProductInfoViewModel.ProductInfo.PromotionDiscountPercentage;
 					var discountAvailable = ProductInfoViewModel.ProductInfo.ProductInPromotion;
-					var currencyName = ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyLongName;
+					var currencyName = ProductInfoViewModel.ProductInfo.TenantInfo?.PresentationCurrencyLongName;
 					// A free trial is offered only to users who have never used one and only when
 					// the product enables it; the button text and the price block both depend on
 					// this flag.
@@ -265,8 +265,8 @@ namespace Zaldazo.UserApp.Droid
 		{		
 			var eventName = "Continued to Checkout";
 			var eventAttributes = new Dictionary<string, object> { 
-						{ "Doctor Tenant", ProductInfoViewModel.ProductInfo.TenantInfo?.SellerTenant},
-						{ "Doctor Country", ProductInfoViewModel.ProductInfo.TenantInfo?.SellerCountry}
+						{ "Doctor Tenant", ProductInfoViewModel?.ProductInfo?.TenantInfo?.SellerTenant},
+						{ "Doctor Country", ProductInfoViewModel?.ProductInfo?.TenantInfo?.SellerCountry}
 					};
 			Analytics.Track(eventName, eventAttributes);
 			
@@ -279,10 +279,13 @@ namespace Zaldazo.UserApp.Droid
 			intent.PutExtra("DocName", DocName);
 			intent.PutExtra("DocSpecialty", DocSpecialty);
         	intent.PutExtra("DocSpecialtyId", DocSpecialtyId);
-        	intent.PutExtra("PresentationCurrencyShortName", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyShortName);
-        	intent.PutExtra("PresentationCurrencyLongName", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyLongName);
-        	intent.PutExtra("ProductCountryID", ProductInfoViewModel.ProductInfo.TenantInfo.ProductCountryID);
-        	intent.PutExtra("ProductPriceShownInCurrencyID", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyID);
+			if (ProductInfoViewModel?.ProductInfo?.TenantInfo != null)
+			{
+        		intent.PutExtra("PresentationCurrencyShortName", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyShortName);
+        		intent.PutExtra("PresentationCurrencyLongName", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyLongName);
+        		intent.PutExtra("ProductCountryID", ProductInfoViewModel.ProductInfo.TenantInfo.ProductCountryID);
+        		intent.PutExtra("ProductPriceShownInCurrencyID", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyID);
+			}
 			StartActivity(intent);
 
 			// This screen closes after starting checkout, so going back from checkout skips the
