@@ -25,6 +25,7 @@ namespace Zaldazo.UserApp.Droid
         Activity _activity;
         List<FeatureList> _featureList;
         LayoutInflater inflater;
+        int? titleBaseWidth;
 
         public MarketingTypeEnum MarketingType { get; set; }
 
@@ -90,6 +91,15 @@ namespace Zaldazo.UserApp.Droid
             var screenSize = new Point();
             _activity.WindowManager.DefaultDisplay.GetSize(screenSize);
 
+            // Every row starts from the title width the layout was inflated with.
+            var titleParams = titleLabel.LayoutParameters;
+            if (titleBaseWidth == null)
+            {
+                titleBaseWidth = titleParams.Width;
+            }
+            titleParams.Width = titleBaseWidth.Value;
+            titleLabel.LayoutParameters = titleParams;
+
             // Narrow screens (width under 580 pixels) break titles longer than two words after the
             // second word and shrink the label by 180 pixels; "Plan for whole family" becomes
             // "Plan for" and "whole family".
@@ -101,9 +111,11 @@ namespace Zaldazo.UserApp.Droid
                 {
                     string secondLine = string.Join(" ", words.Skip(2));
                     var layoutParams = titleLabel.LayoutParameters;
-                    // This changes the shared layout params on each bind, so a recycled row is
-                    // shrunk again every time it shows a long title on a narrow screen.
-                    layoutParams.Width -= 180;
+                    // The shrink starts from the inflated width; match/wrap parent widths are kept.
+                    if (layoutParams.Width >= 0)
+                    {
+                        layoutParams.Width -= 180;
+                    }
                     titleLabel.LayoutParameters = layoutParams;
                     titleLabel.Text = title.Insert(title.LastIndexOf(secondLine, StringComparison.Ordinal), System.Environment.NewLine);
                 }
