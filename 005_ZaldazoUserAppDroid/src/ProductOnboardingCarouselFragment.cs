@@ -24,13 +24,22 @@ namespace Zaldazo.UserApp.Droid
         public ProductOnboardingCarouselFragment(ProductOnboardingDto productonboarding)
         {
             _productonboarding = productonboarding;
+            if (productonboarding?.ImageLink != null)
+            {
+                Arguments = new Bundle();
+                Arguments.PutInt("image_resource", (int)productonboarding.ImageLink);
+            }
         }
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             var rootView = (ViewGroup)inflater.Inflate(Resource.Layout.view_pager_item, container, false);
             productImage = rootView.FindViewById<ImageView>(Resource.Id.ivImage);
-            // With no slide, the cast of a null value throws before the view is returned.
-            productImage.SetImageResource((int)(_productonboarding?.ImageLink));
+            // With no slide, the image is taken from the arguments, or left empty.
+            int? imageResource = (int?)(_productonboarding?.ImageLink);
+            if (imageResource == null && Arguments != null && Arguments.ContainsKey("image_resource"))
+                imageResource = Arguments.GetInt("image_resource");
+            if (imageResource != null)
+                productImage.SetImageResource((int)imageResource);
             return rootView;
         }
 
