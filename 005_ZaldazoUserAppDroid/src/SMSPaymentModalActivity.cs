@@ -331,7 +331,7 @@ namespace Zaldazo.UserApp.Droid
                 {
                     UserAuthId = CurrentUser.UserId,
                     MSISDN = MobileNumber,
-                    ProductPriceID = ProductPricingID.IsNullOrEmpty() ? (int?)null : Convert.ToInt16(ProductPricingID),
+                    ProductPriceID = ProductPricingID.IsNullOrEmpty() ? (int?)null : Convert.ToInt32(ProductPricingID),
                     ProductId = Zaldazo_ProductId,
                     CurrencyId = selectedOperator.CurrencyId,
                     ChargingDescription = Zaldazo_ProductName,
