@@ -177,10 +177,16 @@ namespace Zaldazo.UserApp.Droid
                 // Prepare filters views based on search response
 
                 ProgressHud.Show(ctx);
-                // If this await throws, Dismiss is skipped and the progress overlay stays on
-                // screen.
-                appliedFilters = await SearchFiltersHelper.SelectAdvancedSearchOptions(appliedFilters, searchModel);
-                ProgressHud.Dismiss();
+                // If this await throws, the progress overlay is still dismissed before the
+                // exception reaches the catch.
+                try
+                {
+                    appliedFilters = await SearchFiltersHelper.SelectAdvancedSearchOptions(appliedFilters, searchModel);
+                }
+                finally
+                {
+                    ProgressHud.Dismiss();
+                }
 
                 // Prepare model for the next server request
                 advancedSearchDataRequest = SearchFiltersHelper.GetRequestModel(this.searchDataModel.SearchString, appliedFilters, this.searchDataModel, this.searchDataModel != null ? SearchFiltersHelper.CopyRequest(this.searchDataModel.Request) : null, out appliedFiltersCount);
