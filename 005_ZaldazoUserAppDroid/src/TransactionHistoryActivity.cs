@@ -26,14 +26,16 @@ namespace Zaldazo.UserApp.Droid
             SupportActionBar.SetDisplayHomeAsUpEnabled(true);
             SetContentView(Resource.Layout.FragmentContainer_View);
 
-            //Create the fragment and assign it.
-            var fragment = new TransactionHistoryFragment();
+            if (SupportFragmentManager.FindFragmentByTag("transacitonhistory_fragment") == null)
+            {
+                //Create the fragment and assign it.
+                var fragment = new TransactionHistoryFragment();
 
-            var transaction = SupportFragmentManager.BeginTransaction();
-            // A new fragment is added on every OnCreate, with no check for one already restored
-            // under this tag.
-            transaction.Add(Resource.Id.flFragmentContainer, fragment, "transacitonhistory_fragment");
-            transaction.Commit();
+                var transaction = SupportFragmentManager.BeginTransaction();
+                // A new fragment is added only when none has been restored under this tag.
+                transaction.Add(Resource.Id.flFragmentContainer, fragment, "transacitonhistory_fragment");
+                transaction.Commit();
+            }
         }
         
 
