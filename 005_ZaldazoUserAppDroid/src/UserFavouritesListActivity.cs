@@ -25,11 +25,14 @@ namespace Zaldazo.UserApp.Droid
             Title = Zaldazo.Droid.Core.Globalization.LocalizedString("FavouriteNavTitle");
 
             SetContentView(Resource.Layout.BaseListFragmentLayout);
-            UserFavouritesListFragment fragment = new UserFavouritesListFragment();
+            if (bundle == null)
+            {
+                UserFavouritesListFragment fragment = new UserFavouritesListFragment();
 
-            var ft = SupportFragmentManager.BeginTransaction();
-            ft.Add(Resource.Id.container, fragment, "UserFavouritesListActivity_fragment");
-            ft.Commit();
+                var ft = SupportFragmentManager.BeginTransaction();
+                ft.Add(Resource.Id.container, fragment, "UserFavouritesListActivity_fragment");
+                ft.Commit();
+            }
             
         }
 
