@@ -62,6 +62,8 @@ namespace Zaldazo.UserApp.Droid
         /// </summary>
         public static Action<OTPVerificationOption> onVerificationOptionSelected;
 
+        private readonly Action<OTPVerificationOption> ownVerificationOptionSelected;
+
         ImageView radioImageView1;
         ImageView radioImageView2;
 
@@ -76,6 +78,7 @@ namespace Zaldazo.UserApp.Droid
         {
             ctx = _ctx;
             onVerificationOptionSelected = verificationOptionSelected;
+            ownVerificationOptionSelected = verificationOptionSelected;
             RegisterUIElements();
         }
        
@@ -140,7 +143,7 @@ namespace Zaldazo.UserApp.Droid
                     // reuses the last choice.
                     emailradiobutton.Checked = false;
                     mobileradiobutton.Checked = false;
-                    onVerificationOptionSelected(selectedverificationoption);
+                    ownVerificationOptionSelected(selectedverificationoption);
                 }
             }
             catch (Exception ex)
