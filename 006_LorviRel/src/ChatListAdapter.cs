@@ -720,9 +720,9 @@ namespace LorviRel
 
 
             // GetRules holds one slot per LayoutRules value, indexed by the rule's ordinal. That
-            // is why the index is cast straight back to LayoutRules. A positive slot is either an
-            // anchor view id or the platform's "true" for a boolean rule. Zero means the rule is
-            // unset, so only positive slots are copied.
+            // is why the index is cast straight back to LayoutRules. A positive slot is an anchor
+            // view id, and -1 is the platform's "true" for a boolean rule. Zero means the rule is
+            // unset, so only non-zero slots are copied.
             var rules = source.GetRules();
             for (var i = 0; i < rules.Length; i++)
             {
@@ -734,14 +734,13 @@ namespace LorviRel
                 {
                     ruleType = (LayoutRules)i;
                     rule = rules[i];
-                    // Any positive value goes through AddRule with that value, boolean rules
-                    // included, because a value of 1 passes this test first. The branch below that
-                    // tests for exactly 1 can never be reached.
+                    // A positive value is an anchor id and goes through AddRule with that value.
+                    // A boolean rule, stored as -1, is added by the branch below.
                     if (rule > 0)
                     {
                         p.AddRule(ruleType, rule);
                     }
-                    else if (rule == 1)
+                    else if (rule == -1)
                     {
                         p.AddRule(ruleType);
                     }
