@@ -26,12 +26,11 @@ namespace LorviRel
         }
 
         /// <summary>
-        /// Hides the base Handle and always returns IntPtr.Zero, so this object exposes no Java
-        /// peer through this property.
+        /// Hides the base Handle and returns the base Java peer handle.
         /// </summary>
         public new IntPtr Handle
         {
-            get { return IntPtr.Zero; }
+            get { return base.Handle; }
         }
 
         public void Run()
@@ -40,14 +39,14 @@ namespace LorviRel
             ChatMessageBubble incomingMessage = new ChatMessageBubble();
             incomingMessage.Status = DeliveryStatusType.Sent;
             incomingMessage.Text = messageText;
-            incomingMessage.Destination = DestinationType.Outgoing;
+            incomingMessage.Destination = DestinationType.Incoming;
             incomingMessage.Date = DateTime.Now;
-            // The list is changed off the UI thread; the adapter is told only afterwards, through
-            // RunOnUiThread.
-            outerInstance.Messages.Add(incomingMessage);
+            // The list is changed on the UI thread, through RunOnUiThread, and the adapter is told
+            // right afterwards.
 
             outerInstance.RunOnUiThread(() =>
             {
+                outerInstance.Messages.Add(incomingMessage);
                 outerInstance.listAdapter.NotifyDataSetChanged();
             });
         }
