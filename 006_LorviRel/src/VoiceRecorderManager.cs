@@ -176,6 +176,7 @@ namespace LorviRel
         float downY;
         // keep a constant CANCEL_Y value all a time.
         IScheduledFuture mTimer;
+        IScheduledExecutorService mTimerPool;
         int remainSeconds;
         bool finished;
 
@@ -320,7 +321,13 @@ namespace LorviRel
             // now synchronously start recording we'll 
             // need to start timer for the user indication 
             // on max seconds and updating the time recorded
-            mAudioRecorder.StartRecording(mVoiceFilePath, Constants.MAX_CHAT_VOICE_LENGTH);
+            if (!mAudioRecorder.StartRecording(mVoiceFilePath, Constants.MAX_CHAT_VOICE_LENGTH))
+            {
+                mIsVoiceDown = false;
+                // Ends the recording state shown above as a cancelled note, so nothing is sent.
+                mRecordVoiceListener?.OnAudioRecordingFinish(ParentActivity, mVoiceFilePath, true);
+                return;
+            }
 
             // Reset before the first tick, which fires after 1 s plus the 500 ms post delay.
             remainSeconds = Constants.MAX_CHAT_VOICE_SECONDS;
@@ -328,6 +335,7 @@ namespace LorviRel
             // that is based off of wall clock time. In our case we fire the event 
             // every second until we reach the time limit and then we remove the future.
             var stpe = Executors.NewScheduledThreadPool(1);
+            mTimerPool = stpe;
             // The tick runs on a pool thread and posts its work to the UI handler, so all state
             // changes below happen on the UI thread.
             mTimer = stpe.ScheduleAtFixedRate(new Runnable(() =>
@@ -344,6 +352,7 @@ namespace LorviRel
                         mIsVoiceDown = false;
 
                         mTimer.Cancel(false);
+                        stpe.Shutdown();
                         if (mVoiceStopDelayTimes < 2)
                         {
                             return;
@@ -376,6 +385,8 @@ namespace LorviRel
                     if (remainSeconds == 0)
                     {
                         mTimer.Cancel(false);
+                        stpe.Shutdown();
+                        mIsVoiceDown = false;
                         finished = true;
                     }
                 }, 500);
@@ -467,6 +478,7 @@ namespace LorviRel
                     }
 
                     mIsVoiceStopNotify = true;
+                    mAudioRecorder.StopRecording();
 
                     ypos = Converter.px2dp(v.Context, e.GetY());
                     if (mRecordVoiceListener != null && finished == false)
@@ -509,6 +521,7 @@ namespace LorviRel
 
             mAudioRecorder.StopRecording();
             mTimer?.Cancel(false);
+            mTimerPool?.Shutdown();
             mIsVoiceDown = false;
             finished = true;
         }
