@@ -1135,12 +1135,14 @@ namespace Android.Graphics.Pdf
     public sealed class PdfRenderer : Java.Lang.Object
     {
         readonly int _pageCount;
+        readonly Android.OS.ParcelFileDescriptor _input;
         Page _openPage;
 
         public PdfRenderer(Android.OS.ParcelFileDescriptor input)
         {
             if (input == null)
                 throw new Java.Lang.NullPointerException("input cannot be null");
+            _input = input;
             _pageCount = CountPages(input);
         }
 
@@ -1173,6 +1175,7 @@ namespace Android.Graphics.Pdf
 
         public void Close()
         {
+            _input.Close();
         }
 
         [Register("android/graphics/pdf/PdfRenderer$Page", DoNotGenerateAcw = true)]

@@ -320,6 +320,8 @@ namespace Android.OS
         }
         public int Fd => (int)stream.SafeFileHandle.DangerousGetHandle();
 
+        public void Close() => Dispose();
+
         protected override void Dispose(bool disposing)
         {
             if (disposing) stream.Dispose();

@@ -326,10 +326,12 @@ namespace AndroidMediaPicker.Helpers
         {
             try
             {
-                var inputStream = context.ContentResolver.OpenInputStream(uri);
-                string fileName = GetFileName(context, uri);
-                var byteData = GetByteFromStream(inputStream);
-                return SaveByteData(context, byteData, fileName);
+                using (var inputStream = context.ContentResolver.OpenInputStream(uri))
+                {
+                    string fileName = GetFileName(context, uri);
+                    var byteData = GetByteFromStream(inputStream);
+                    return SaveByteData(context, byteData, fileName);
+                }
             }
             catch (Exception ex)
             {
@@ -383,23 +385,33 @@ namespace AndroidMediaPicker.Helpers
         public static Bitmap GetPdfThumbnailImage(string filePath)
         {
             Bitmap bitmap = null;
+            ParcelFileDescriptor fd = null;
+            PdfRenderer renderer = null;
+            PdfRenderer.Page pdfPage = null;
             try
             {
-                var renderer = new PdfRenderer(GetSeekableFileDescriptor(filePath));
+                fd = GetSeekableFileDescriptor(filePath);
+                renderer = new PdfRenderer(fd);
                 if (renderer != null && renderer.PageCount > 0)
                 {
-                    PdfRenderer.Page pdfPage = renderer.OpenPage(0);
+                    pdfPage = renderer.OpenPage(0);
 
                     bitmap = Android.Graphics.Bitmap.CreateBitmap(pdfPage.Width, pdfPage.Height,
                                                  Android.Graphics.Bitmap.Config.Argb8888);
                     pdfPage.Render(bitmap, null, null, PdfRenderMode.ForDisplay);
-                    pdfPage.Close();
                 }
                 return bitmap;
             }
             catch (Exception ex)
             {
                 return null;
+            }
+            finally
+            {
+                // The page is closed first: a renderer with an open page refuses to close.
+                pdfPage?.Close();
+                if (renderer != null) renderer.Close();
+                else if (fd != null) fd.Close();
             }
         }
 
