@@ -114,7 +114,7 @@ namespace AndroidMediaPicker
 
                         // Counts the kept entries plus the selected items that could still be
                         // added, so the toast below can warn when the total goes past 10.
-                        int ActualMediaCount = MediaPickerHelper.MediaDataList.Count() + (SelectedMediaList.Where(x => MediaPickerHelper.MediaDataList.Any(y => y.Path != x.Path && y.IsImageEdited)).Count());
+                        int ActualMediaCount = MediaPickerHelper.MediaDataList.Count() + (SelectedMediaList.Where(x => !MediaPickerHelper.MediaDataList.Any(y => y.Path == x.Path)).Count());
                        
                         foreach (var image in SelectedMediaList)
                         {
