@@ -46,6 +46,7 @@ namespace AndroidMediaPicker
         private RecyclerView EditRecyclerView;
         private PreviewImageAdapter previewImageAdapter;
         private EditText CaptionText;
+        private EventHandler<Bitmap> pendingImageEdited;
         /// <summary>
         /// Cropped images are written under a hidden ".tmp" folder in the app cache; CreateTempFile
         /// makes the folder on first use.
@@ -221,6 +222,8 @@ namespace AndroidMediaPicker
         {
             base.OnDestroy();
             UnregisterEventHandlers();
+            EditActivity.EditFinished -= pendingImageEdited;
+            pendingImageEdited = null;
         }
         private void CaptionText_TextChanged(object sender, Android.Text.TextChangedEventArgs e)
         {
@@ -319,6 +322,8 @@ namespace AndroidMediaPicker
             EventHandler<Bitmap> ImageEdited;
             try
             {
+                EditActivity.EditFinished -= pendingImageEdited;
+                pendingImageEdited = null;
                 Intent newIntent = new Intent(this, typeof(EditActivity));
                 int pos = MainViewPager.CurrentItem;
 
@@ -364,6 +369,7 @@ namespace AndroidMediaPicker
                 // though each tap builds a new one.
                 EditActivity.EditFinished -= ImageEdited;
                 EditActivity.EditFinished+= ImageEdited;
+                pendingImageEdited = ImageEdited;
             }
             catch (Exception ex)
             {
@@ -466,6 +472,7 @@ namespace AndroidMediaPicker
                     // last item was removed, the pager clamps to the new last index.
                     SetViewPagerAdapter(currentPosition);
                     previewImageAdapter.SetSelected(MainViewPager.CurrentItem);
+                    MainViewPager_PageSelected(MainViewPager, new ViewPager.PageSelectedEventArgs(MainViewPager.CurrentItem));
 
                 }
 
