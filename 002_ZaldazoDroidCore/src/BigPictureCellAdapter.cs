@@ -76,6 +76,8 @@ namespace Zaldazo.Droid.Core
                     viewHolder.ItemView.Click += delegate
                     {
                         int position = viewHolder.AdapterPosition;
+                        if (position < 0)
+                            return;
 
                         DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], context, sectionModel);
 

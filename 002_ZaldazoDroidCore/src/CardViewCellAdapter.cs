@@ -91,6 +91,8 @@ namespace Zaldazo.Droid.Core
                 };
                 viewHolder.ItemView.Click += (sender, e) => {
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
                     DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], context, sectionModel);
                 };
                 

@@ -74,6 +74,8 @@ namespace Zaldazo.Droid.Core
 					// The position is read when the click happens, so it reflects the holder's
 					// current binding.
 					var position = viewHolder.AdapterPosition;
+					if (position < 0)
+						return;
 
 					DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], this.context, this.sectionModel);
 				};

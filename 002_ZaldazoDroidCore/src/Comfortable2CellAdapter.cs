@@ -77,6 +77,8 @@ namespace Zaldazo.Droid.Core
                     // Reading AdapterPosition at tap time keeps recycled holders on their current
                     // item.
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
                     var itemModel = itemModelList[position];
                     DoctorBrowserHelpers.ExecuteClickAction(itemModel, context, sectionModel);
                 };

@@ -116,6 +116,8 @@ namespace Zaldazo.Droid.Core
                     // AdapterPosition is read at click time, not captured at creation, because the
                     // holder is recycled for other rows.
                     var position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
                     DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], context, sectionModel);
                 };
                 return viewHolder;

@@ -155,6 +155,8 @@ namespace Zaldazo.Droid.Core
 				viewHolder.ItemView.Click += delegate
 				{
 					var position = viewHolder.AdapterPosition;
+					if (position < 0)
+						return;
 
 					DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], this.context, this.sectionModel);
 				};

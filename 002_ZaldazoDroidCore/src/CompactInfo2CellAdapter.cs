@@ -116,6 +116,8 @@ namespace Zaldazo.Droid.Core
 					// The position is read at click time and not captured at creation, so a
 					// recycled holder opens the item it currently shows.
 					int position = viewHolder.AdapterPosition;
+					if (position < 0)
+						return;
 					DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], context, sectionModel);
 				};
 

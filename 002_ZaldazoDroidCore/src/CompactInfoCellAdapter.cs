@@ -112,6 +112,8 @@ namespace Zaldazo.Droid.Core
                     // Position is read at tap time, not captured at creation, because recycled
                     // holders are rebound to other items.
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
                     var itemModel = itemModelList[position];
                     DoctorBrowserHelpers.ExecuteClickAction(itemModel, context, sectionModel);
                 };

@@ -173,6 +173,8 @@ namespace Zaldazo.Droid.Core
                 viewHolder.ItemView.Click += delegate
                 {
                     int adapterPosition = viewHolder.AdapterPosition;
+                    if (adapterPosition < 0)
+                        return;
                     DoctorBrowserHelpers.ExecuteClickAction(itemModelList[adapterPosition], context, sectionModel);
                 };
                 return viewHolder;

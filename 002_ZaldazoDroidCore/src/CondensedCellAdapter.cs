@@ -114,6 +114,8 @@ namespace Zaldazo.Droid.Core
                 {
                     // Position is read at tap time so recycled holders act on their current item.
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
                     CondensedItemVM itemModel = itemList[position];
 
                     DoctorBrowserHelpers.ExecuteClickAction(itemModel, context, sectionViewModel);

@@ -170,6 +170,8 @@ public class DeepLinkRecyclerViewAdapter : RecyclerView.Adapter
                 EventHandler itemClick = (sender, e) =>
                 {
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
                     DoctorBrowserHelpers.ExecuteClickAction(sortedItemsList[position], context, sectionViewModel, "", "");
 
                     #region Mixpanel

@@ -111,6 +111,8 @@ namespace Zaldazo.Droid.Core
                     // Position is looked up when tapped, because holders are recycled across
                     // positions.
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
                     var itemModel = itemModelList[position];
                     DoctorBrowserHelpers.ExecuteClickAction(itemModel, context, sectionModel);
                 };

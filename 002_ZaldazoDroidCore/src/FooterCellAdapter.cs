@@ -69,6 +69,8 @@ namespace Zaldazo.Droid.Core
                 {
                     // Read at click time so a recycled holder acts on its current row.
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
                     DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], context, sectionModel);
                 };
                 return viewHolder;

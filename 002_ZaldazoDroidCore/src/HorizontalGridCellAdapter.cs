@@ -97,6 +97,8 @@ namespace Zaldazo.Droid.Core {
 
 				viewHolder.ItemView.Click += (s, e) => {
 					var pos = viewHolder.AdapterPosition;
+					if (pos < 0)
+						return;
 					DoctorBrowserHelpers.ExecuteClickAction<Comfortable2ItemVM>(itemModelList[pos], context ,sectionModel);
 				};
 

@@ -210,6 +210,8 @@ namespace Zaldazo.Droid.Core
                 // AdapterPosition is read at click time rather than captured at bind time, so the
                 // index stays correct after items shift.
                 var pos = viewHolder.AdapterPosition;
+                if (pos < 0)
+                    return;
 				DoctorBrowserHelpers.ExecuteClickAction(itemModelList[pos], context, sectionModel);
 			}
 		}

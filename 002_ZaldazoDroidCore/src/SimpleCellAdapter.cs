@@ -85,6 +85,8 @@ namespace Zaldazo.Droid.Core
                     // Position is read at tap time, not captured at creation, so the handler
                     // follows the holder as it is rebound to other items.
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
                     DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], context, sectionModel);
                 };
 

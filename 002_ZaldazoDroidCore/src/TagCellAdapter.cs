@@ -84,6 +84,8 @@ namespace Zaldazo.Droid.Core
                 {
                     // Taken at click time so a recycled holder opens the item it currently shows.
                     int position = viewHolder.AdapterPosition;
+                    if (position < 0)
+                        return;
 
                     DoctorBrowserHelpers.ExecuteClickAction(itemModelList[position], context, sectionModel);
 
