@@ -177,7 +177,7 @@ namespace Zaldazo.Droid.Core
         {
             var utcDateTime = dt;
             var orginEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            var pubnubTimeToken = (long)((utcDateTime - orginEpoch).Ticks * 100L / 100L);
+            var pubnubTimeToken = (utcDateTime - orginEpoch).Ticks;
             Logger.Log("GetPubNubTimeToken :" + pubnubTimeToken.ToString());
 
             return pubnubTimeToken;
