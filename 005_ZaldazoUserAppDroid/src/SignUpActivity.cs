@@ -94,7 +94,7 @@ namespace Zaldazo.UserApp.Droid
                         {
                             dialog?.Dismiss();
                             AppPreferencesHelper.Put("UserName", q.UserName);
-                            AppPreferencesHelper.Put("UserPassword", password);
+                            AppPreferencesHelper.Put("UserPassword", string.Empty);
                             AppPreferencesHelper.Put("UserId", q.UserId);
                             CurrentUser.Init(q.Meta ?? CurrentUser.Meta);
                             TriggerRefreshUserMeta();

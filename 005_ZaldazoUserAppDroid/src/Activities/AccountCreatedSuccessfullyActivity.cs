@@ -188,7 +188,7 @@ namespace Zaldazo.UserApp.Droid.Activities
                     UserName = accountRegisterationResponse.Result.UserName;
                     UserId = accountRegisterationResponse.Result.UserId;
                     AppPreferencesHelper.Put("UserName", UserName);
-                    AppPreferencesHelper.Put("UserPassword", UserPassword);
+                    AppPreferencesHelper.Put("UserPassword", string.Empty);
                     AppPreferencesHelper.Put("UserId", UserId);
                     CurrentUser.Init(accountRegisterationResponse.Result.Meta ?? CurrentUser.Meta);
                     var organizationId = long.Parse(accountRegisterationResponse.Result.OrganizationId);
