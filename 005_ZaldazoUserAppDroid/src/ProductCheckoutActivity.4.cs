@@ -217,10 +217,8 @@ namespace Zaldazo.UserApp.Droid
                 request.UseMadaPayment = false;
                 request.UseCreditCard3DSecurePayment = false;
                 request.UseSTCPayPayment = false;
-                // This reads the balance without null checks. The credit path assumes
-                // UserPaymentMethods and ZaldazoBalance are loaded whenever credit is used or the
-                // section is hidden.
-                request.ZaldazoCreditBalance = ProductInfoViewModel.UserPaymentMethods.ZaldazoBalance.ZaldazoCreditBalance;
+                // A reply without a balance entry counts as a zero balance, as on the screen.
+                request.ZaldazoCreditBalance = ProductInfoViewModel.UserPaymentMethods.ZaldazoBalance?.ZaldazoCreditBalance ?? 0;
                 request.isSubscription = isSubscription;
             }
             else if (useCreditCard)
