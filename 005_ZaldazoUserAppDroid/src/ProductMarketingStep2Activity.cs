@@ -633,10 +633,13 @@ namespace Zaldazo.UserApp.Droid
                     checkoutIntent.PutExtra("DocName", DocName);
                     checkoutIntent.PutExtra("DocSpecialty", DocSpecialty);
                     checkoutIntent.PutExtra("DocSpecialtyId", DocSpecialtyId);
-                    checkoutIntent.PutExtra("PresentationCurrencyShortName", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyShortName);
-                    checkoutIntent.PutExtra("PresentationCurrencyLongName", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyLongName);
-                    checkoutIntent.PutExtra("ProductCountryID", ProductInfoViewModel.ProductInfo.TenantInfo.ProductCountryID);
-                    checkoutIntent.PutExtra("ProductPriceShownInCurrencyID", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyID);
+                    if (ProductInfoViewModel?.ProductInfo?.TenantInfo != null)
+                    {
+                        checkoutIntent.PutExtra("PresentationCurrencyShortName", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyShortName);
+                        checkoutIntent.PutExtra("PresentationCurrencyLongName", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyLongName);
+                        checkoutIntent.PutExtra("ProductCountryID", ProductInfoViewModel.ProductInfo.TenantInfo.ProductCountryID);
+                        checkoutIntent.PutExtra("ProductPriceShownInCurrencyID", ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyID);
+                    }
                     StartActivity(checkoutIntent);
 
                     Analytics.Track("Continued to Checkout",

@@ -387,12 +387,15 @@ namespace Zaldazo.UserApp.Droid
                     intent.PutExtra("DocSpecialty", DocSpecialty);
                     intent.PutExtra("DocSpecialtyId", DocSpecialtyId);
                     // This runs only from the success callback of GetProductInfo, after
-                    // ProductInfoViewModel has been set. Its TenantInfo must not be null, because
-                    // these lines dereference it without a null check.
-                    intent.PutExtra("PresentationCurrencyShortName", this.ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyShortName);
-                    intent.PutExtra("PresentationCurrencyLongName", this.ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyLongName);
-                    intent.PutExtra("ProductCountryID", this.ProductInfoViewModel.ProductInfo.TenantInfo.ProductCountryID);
-                    intent.PutExtra("ProductPriceShownInCurrencyID", this.ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyID);
+                    // ProductInfoViewModel has been set. Without TenantInfo the currency extras
+                    // are left out.
+                    if (this.ProductInfoViewModel?.ProductInfo?.TenantInfo != null)
+                    {
+                        intent.PutExtra("PresentationCurrencyShortName", this.ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyShortName);
+                        intent.PutExtra("PresentationCurrencyLongName", this.ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyLongName);
+                        intent.PutExtra("ProductCountryID", this.ProductInfoViewModel.ProductInfo.TenantInfo.ProductCountryID);
+                        intent.PutExtra("ProductPriceShownInCurrencyID", this.ProductInfoViewModel.ProductInfo.TenantInfo.PresentationCurrencyID);
+                    }
                     StartActivity(intent);
                     Analytics.Track("Continued to Checkout", new Dictionary<string, object> {
                         { "Doctor Id", ProductSellerId },
