@@ -122,10 +122,9 @@ namespace Zaldazo.Droid.Core
         }
 
         /// <summary>
-        /// async void means OnHandleWork returns before the token is registered, so the work can
-        /// outlive the job and the wake lock, and failures surface only through the catch here.
+        /// Blocks until the token is registered, so the job and the wake lock outlive the work.
         /// </summary>
-        async void HandleRegistration(Intent intent)
+        void HandleRegistration(Intent intent)
         {
             try
             {
@@ -141,10 +140,10 @@ namespace Zaldazo.Droid.Core
 
                 if (string.IsNullOrEmpty(error))
                 {
-                    await AmazonSNSHelper.RegisterTokenWithSNS(
+                    System.Threading.Tasks.Task.Run(() => AmazonSNSHelper.RegisterTokenWithSNS(
                             registrationId, PushTokenType.DeviceToken,
                             MainApplicationBase.App.SNSPlatformApplicationArn, null,
-                            MainApplicationBase.App.PushNotificationChannels);
+                            MainApplicationBase.App.PushNotificationChannels)).GetAwaiter().GetResult();
                 }
                 else
                 {
