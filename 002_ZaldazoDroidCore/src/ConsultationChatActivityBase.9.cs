@@ -172,11 +172,11 @@ namespace Zaldazo.Droid.Core
                     long mediaItem = 0;
                     try
                     {
-                        // The AMR duration is divided by 10000 to compare it with
-                        // MIN_CHAT_VOICE_SECONDS. For example, a raw value of 35000 gives 3. The
+                        // The AMR duration in milliseconds is divided by 1000 to compare it with
+                        // MIN_CHAT_VOICE_SECONDS. For example, a raw value of 35000 gives 35. The
                         // division is integer division, so any fractional part is dropped before
                         // the check.
-                        mediaItem = ((MediaUtil.getAmrDuration(item.FileDevicePath) / 10000));
+                        mediaItem = ((MediaUtil.getAmrDuration(item.FileDevicePath) / 1000));
                         if (mediaItem < Constants.MIN_CHAT_VOICE_SECONDS)
                         { RunOnUiThread(() => { Toast.MakeText(this, Globalization.LocalizedString("valVoiceNoteLengthError"), ToastLength.Short).Show(); }); continue; }
 
