@@ -237,8 +237,11 @@ namespace Zaldazo.Tests.Jobs
                 // The user holds the record button for a second and a half, then lets go.
                 app.Hold("emojiButton", 1500);
 
-                var key = KeyOf(doctor.Received(app, MessageType.Audio, 6000));
+                var sent = doctor.Received(app, MessageType.Audio, 6000);
+                var key = KeyOf(sent);
                 Assert.StartsWith("consultation_9131/", key);
+                // Its length goes with it in whole seconds (the press itself takes a moment).
+                Assert.InRange(sent.MediaDurationInSeconds, 1, 4);
                 // What went up is the recorder's file.
                 var recorded = new System.IO.DirectoryInfo(LorviRel.StorageUtils.TempDir).GetFiles("voice_temp_*.m4a").OrderBy(f => f.LastWriteTimeUtc).Last();
                 var uploaded = FromBucket(key);
