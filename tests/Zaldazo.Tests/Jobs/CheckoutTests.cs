@@ -25,6 +25,13 @@ namespace Zaldazo.Tests.Jobs
                 app.Kill();
                 app = host.StartApp();
             }
+            SignInOnWalkthrough(host, app, mobileDigits);
+            return app;
+        }
+
+        /// <summary>On the walkthrough: Get started, the mobile number, then the texted code, to the home screen.</summary>
+        internal static void SignInOnWalkthrough(Host host, AppLauncher app, string mobileDigits)
+        {
             // The app starts in Arabic unless the user chose another language: the walkthrough's toggle picks English,
             // which the checks of prices and names below read.
             Host.PickEnglish(app);
@@ -33,7 +40,6 @@ namespace Zaldazo.Tests.Jobs
             app.Tap("btnSendVerificationPin");
             app.TypeText("pinEntry", host.LastCode(mobileDigits));
             Assert.Equal("HomeTabBarActivity", app.CurrentActivity.GetType().Name);
-            return app;
         }
 
         /// <summary>From the home screen: Internal Medicine, its first doctor (Dr. Sami Haddad, 101, consultation product 1), then <see cref="Consult"/>.</summary>

@@ -59,6 +59,17 @@ namespace Zaldazo.Tests.Jobs
             return view;
         }
 
+        /// <summary>A share of <paramref name="count"/> photos, as a gallery sends it; the files are the caller's to delete.</summary>
+        static Intent SharePhotos(int count, out List<string> files)
+        {
+            files = Enumerable.Range(0, count).Select(i => Path.Combine(Path.GetTempPath(), "share-" + Guid.NewGuid().ToString("N") + ".jpg")).ToList();
+            foreach (var f in files) File.WriteAllBytes(f, new byte[] { 0xFF, 0xD8, 0xFF, 0xD9 });
+            var send = new Intent(Intent.ActionSendMultiple);
+            send.SetType("image/jpeg");
+            send.PutParcelableArrayListExtra(Intent.ExtraStream, files.Select(f => (Android.OS.IParcelable)Android.Net.Uri.FromFile(new Java.IO.File(f))).ToList());
+            return send;
+        }
+
         // zaldazo:// starts the app on the linked doctor; the messaging SDK's link to a category opens it over the home tabs;
         // search and tag links list the doctors found.
         [Fact]
@@ -120,6 +131,44 @@ namespace Zaldazo.Tests.Jobs
                 Assert.Equal(tick, Status());
             }
             finally { SignOut(app); File.Delete(file); }
+        }
+
+        // Signed out, a share of more files than the app takes opens the walkthrough; once the user signs in, the home tabs
+        // say why none was kept.
+        [Fact]
+        public void A_share_of_more_than_ten_files_while_signed_out_opens_the_walkthrough_and_is_refused_after_sign_in()
+        {
+            // As a fresh install: an earlier test's stored sign-in is cleared first.
+            SignOut(host.StartApp());
+            var app = Start(SharePhotos(11, out var files));
+            try
+            {
+                Assert.Equal("ProductOnboardingCarouselActivity", app.CurrentActivity.GetType().Name);
+                CheckoutTests.SignInOnWalkthrough(host, app, MobileDigits);
+                Assert.Contains(Globalization.LocalizedString("FileSelectionRestriction"), app.ScreenText());
+            }
+            finally { SignOut(app); files.ForEach(File.Delete); }
+        }
+
+        // Signed out and in again while the app runs, a share of more files than the app takes is refused on the home tabs
+        // the user is on.
+        [Fact]
+        public void After_signing_out_and_in_again_a_share_of_more_than_ten_files_is_refused_on_the_home_tabs()
+        {
+            var app = SignedIn(host);
+            var send = SharePhotos(11, out var files);
+            try
+            {
+                app.Row("tabs", 4);
+                app.Tap("rowSettings");
+                app.Tap("tvLogOut");
+                app.Tap("button1");
+                CheckoutTests.SignInOnWalkthrough(host, app, MobileDigits);
+                app.Deliver(send);
+                Assert.Equal("HomeTabBarActivity", app.CurrentActivity.GetType().Name);
+                Assert.Contains(Globalization.LocalizedString("FileSelectionRestriction"), app.ScreenText());
+            }
+            finally { SignOut(app); files.ForEach(File.Delete); }
         }
 
         // A new token is stored and registered with SNS (the endpoint the server made for it); an app push shows the notification the app builds, whose tap opens the pushed chat.
