@@ -312,7 +312,7 @@ namespace Zaldazo.UserApp.Droid
                     {
                         var state = LastConsultationState.PreviousStates[i];
 
-                        //Bug 28442 - [iOS][Doctor App][UserApp]-Issue with End and Extend Button
+                        // The End and Extend buttons: a close by the user stops the session ending by itself, a later extension allows it again.
                         if (state.LastState == ConsultationState.UserClosedSession.ToFriendlyString())
                         {
                             shouldCallEndSessionBySystemUserConsumeAllExtensions = false;

@@ -15,8 +15,8 @@ namespace Zaldazo.Tests.Jobs
     /// <summary>
     /// The Account tab and what it opens: settings and its rows, language, logout, account deletion, saved cards,
     /// transaction history and profile editing, each through the app's own screens. Users of their own in seed.json
-    /// (Layla 1501; Fahad 1510 signs out; Mona 1511 deletes her account; Omar 1512 deletes his card; Rana 1514 redeems the
-    /// J15 vouchers and buys from credit) keep the other tests' seeded users as they are.
+    /// (Layla 1501; Fahad 1510 signs out; Mona 1511 deletes her account; Omar 1512 deletes his card; Rana 1514 redeems two
+    /// gift vouchers and buys from credit) keep the other tests' seeded users as they are.
     /// </summary>
     [Collection("App")]
     public class AccountTests

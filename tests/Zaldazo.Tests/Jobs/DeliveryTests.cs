@@ -105,7 +105,7 @@ namespace Zaldazo.Tests.Jobs
         public void A_shared_file_reaches_the_chosen_consultation()
         {
             SignIn(host, "500001414");
-            var file = Path.Combine(Path.GetTempPath(), "j14-xray-" + Guid.NewGuid().ToString("N") + ".jpg");
+            var file = Path.Combine(Path.GetTempPath(), "xray-" + Guid.NewGuid().ToString("N") + ".jpg");
             File.WriteAllBytes(file, new byte[] { 0xFF, 0xD8, 0xFF, 0xE0, 0, 0x10, 0x4A, 0x46, 0x49, 0x46, 0, 1, 0xFF, 0xD9 });
             var send = new Intent(Intent.ActionSend);
             send.SetType("image/jpeg");
@@ -179,8 +179,8 @@ namespace Zaldazo.Tests.Jobs
             try
             {
                 var before = app.Notifications.Select(n => n.Id).ToList();
-                app.NewToken("token-j14");
-                Assert.Equal("token-j14", AppPreferencesHelper.Get("DeviceToken"));
+                app.NewToken("fcm-token");
+                Assert.Equal("fcm-token", AppPreferencesHelper.Get("DeviceToken"));
                 Assert.StartsWith(MainApplicationBase.App.SNSPlatformApplicationArn + "/endpoint/", AppPreferencesHelper.Get(AmazonSNSHelper.EndPointArnKey));
                 app.Push(new Dictionary<string, string>
                 {
@@ -299,9 +299,9 @@ namespace Zaldazo.Tests.Jobs
             {
                 var registration = new Intent("com.google.android.c2dm.intent.REGISTRATION");
                 registration.AddCategory("com.cyrovo.zaldazo.userapp.droid");
-                registration.PutExtra("registration_id", "gcm-token-j14");
+                registration.PutExtra("registration_id", "gcm-token");
                 app.Broadcast(registration);
-                Assert.Equal("gcm-token-j14", AppPreferencesHelper.Get("DeviceToken"));
+                Assert.Equal("gcm-token", AppPreferencesHelper.Get("DeviceToken"));
                 var message = new Intent("com.google.android.c2dm.intent.RECEIVE");
                 message.AddCategory("com.cyrovo.zaldazo.userapp.droid");
                 message.PutExtra("message", "Your lab results are ready");

@@ -29,13 +29,13 @@ namespace Zaldazo.Tests.Libraries
             try
             {
                 JniCallLog.Clear();
-                app.NewToken("token-j16");
+                app.NewToken("fcm-token");
 
                 var call = Assert.Single(JniCallLog.Calls, c => c.Name == "passPushToken");
                 Assert.Equal("com/syrelin/firebase/MoEFireBaseHelper", call.JniType);
                 Assert.Equal("(Landroid/content/Context;Ljava/lang/String;)V", call.Signature);
                 Assert.NotNull(call.Arguments[0]);
-                Assert.Equal("token-j16", call.Arguments[1]);
+                Assert.Equal("fcm-token", call.Arguments[1]);
                 Assert.Empty(app.Crashes);
             }
             finally { app.Kill(); }

@@ -61,7 +61,7 @@ namespace Zaldazo.Tests.Rules
         public void Shared_files_are_refused_past_ten_or_of_an_unsupported_type(int count, string extension, string alertKey)
         {
             DeliveryTests.SignIn(host);
-            var files = Enumerable.Range(0, count).Select(i => Path.Combine(Path.GetTempPath(), "j14-" + Guid.NewGuid().ToString("N") + extension)).ToList();
+            var files = Enumerable.Range(0, count).Select(i => Path.Combine(Path.GetTempPath(), "share-" + Guid.NewGuid().ToString("N") + extension)).ToList();
             foreach (var f in files) File.WriteAllBytes(f, new byte[] { 1, 2, 3 });
             var send = new Intent(Intent.ActionSendMultiple);
             send.SetType("application/zip");
@@ -98,7 +98,7 @@ namespace Zaldazo.Tests.Rules
         public void Ten_shared_files_are_kept()
         {
             DeliveryTests.SignIn(host);
-            var files = Enumerable.Range(0, 10).Select(i => Path.Combine(Path.GetTempPath(), "j14-" + Guid.NewGuid().ToString("N") + ".pdf")).ToList();
+            var files = Enumerable.Range(0, 10).Select(i => Path.Combine(Path.GetTempPath(), "share-" + Guid.NewGuid().ToString("N") + ".pdf")).ToList();
             foreach (var f in files) File.WriteAllBytes(f, new byte[] { 0x25, 0x50, 0x44, 0x46 });
             var send = new Intent(Intent.ActionSendMultiple);
             send.SetType("application/pdf");
