@@ -866,7 +866,7 @@ namespace Zaldazo.Droid.Core
             }
             else if (ProgressWeight == TimerProgressWeights.PhotoMessage)
             {
-                progress += (int)50;
+                progress += 50;
             }
             else if (ProgressWeight == TimerProgressWeights.VideoMessge)
             {

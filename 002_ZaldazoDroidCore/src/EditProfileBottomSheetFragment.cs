@@ -54,7 +54,7 @@ namespace Zaldazo.Droid.Core
             try
             {
                 // The style must be set in OnCreate, before the dialog is built, to take effect.
-                SetStyle((int)AndroidX.Fragment.App.DialogFragment.StyleNormal, Resource.Style.AppBottomSheetDialogTheme);
+                SetStyle(AndroidX.Fragment.App.DialogFragment.StyleNormal, Resource.Style.AppBottomSheetDialogTheme);
             }
             catch (Exception ex)
             {

@@ -14,7 +14,7 @@ namespace Zaldazo.Droid.Core
         {
             Paint paint = new Paint();
             Color color1 = color;
-            Bitmap bitmap = Bitmap.CreateBitmap((int)width, (int)height, Bitmap.Config.Argb8888);
+            Bitmap bitmap = Bitmap.CreateBitmap(width, height, Bitmap.Config.Argb8888);
             Canvas canvas = new Canvas(bitmap);
             PorterDuffColorFilter filter = new PorterDuffColorFilter(color1, PorterDuff.Mode.Overlay);
             paint.SetColorFilter(filter);

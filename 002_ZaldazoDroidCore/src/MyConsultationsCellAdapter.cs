@@ -129,7 +129,7 @@ namespace Zaldazo.Droid.Core
             ViewGroup.LayoutParams layoutParams = viewHolder.ContentCell.LayoutParameters;
             // Each cell is 45% of the screen width, for example 486 px on a 1080 px display, so
             // about two cells show at once.
-            layoutParams.Width = (int)(metrics.WidthPixels * 45) / 100;
+            layoutParams.Width = (metrics.WidthPixels * 45) / 100;
             viewHolder.ContentCell.LayoutParameters = layoutParams;
 
             // This removal never matches the lambda added below and has no effect. The click

@@ -79,7 +79,7 @@ namespace Zaldazo.Droid.Core
                     DisplayMetrics displayMetrics = context.Resources.DisplayMetrics;
                     ViewGroup.LayoutParams layoutParams = viewHolder.ContainerView.LayoutParameters;
                     layoutParams.Width = (int)(displayMetrics.WidthPixels * 0.4);
-                    layoutParams.Height = (int)ViewGroup.LayoutParams.MatchParent;
+                    layoutParams.Height = ViewGroup.LayoutParams.MatchParent;
                     viewHolder.ContainerView.LayoutParameters = layoutParams;
                 }
 

@@ -155,7 +155,7 @@ namespace Zaldazo.Droid.Core
                                         // the RatingFilter enum names. Enum.Parse accepts the
                                         // numeric string form, so each id is taken as that numeric
                                         // enum value.
-                                        request.DoctorAdvancedSearch.DoctorRate = Array.ConvertAll<IFilterModel, RatingFilter>(appliedRatings, value => (RatingFilter)Enum.Parse<RatingFilter>(value.Key));
+                                        request.DoctorAdvancedSearch.DoctorRate = Array.ConvertAll<IFilterModel, RatingFilter>(appliedRatings, value => Enum.Parse<RatingFilter>(value.Key));
                                     }
                                 }
                             }
@@ -257,7 +257,7 @@ namespace Zaldazo.Droid.Core
                                         appliedFiltersCount += 1;
                                         var test = appliedLanguages[0];
 
-                                        request.DoctorAdvancedSearch.DoctorLanguages = Array.ConvertAll<IFilterModel, LanguagesBrowserFilter>(appliedLanguages, value => (LanguagesBrowserFilter)Enum.Parse<LanguagesBrowserFilter>(value.Key));
+                                        request.DoctorAdvancedSearch.DoctorLanguages = Array.ConvertAll<IFilterModel, LanguagesBrowserFilter>(appliedLanguages, value => Enum.Parse<LanguagesBrowserFilter>(value.Key));
                                     }
                                 }
                             }

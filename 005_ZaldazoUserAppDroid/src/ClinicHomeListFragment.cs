@@ -170,7 +170,7 @@ namespace Zaldazo.UserApp.Droid
                            convertView.FindViewById<TextView>(Resource.Id.doctor_address).Text = Globalization.isArabic ? $"{Model.DoctorCountryName_ar}" : (Globalization.isTurkish ? $"{Model.DoctorCountryName_tr}" : $"{Model.DoctorCountryName_en}");
                            var image = convertView.FindViewById<ImageView>(Resource.Id.doctorimage);
                            RemoteImageHelper.Display(contextAccess, Model.DoctorProfilePicThumbnail, image, Resource.Drawable.ic_thumbnail_placeholder);
-                           var followUpSection = (LinearLayout)convertView.FindViewById<LinearLayout>(Resource.Id.followUpBtnsSection);
+                           var followUpSection = convertView.FindViewById<LinearLayout>(Resource.Id.followUpBtnsSection);
                            var followUpBtn = followUpSection.FindViewById<Button>(Resource.Id.followUpBtn);
                            // A LastFollowupId other than zero marks the consultation as extended
                            // before; this changes both the badge and the action-required rule.

@@ -27,7 +27,7 @@ namespace Zaldazo.UserApp.Droid
             if (productonboarding?.ImageLink != null)
             {
                 Arguments = new Bundle();
-                Arguments.PutInt("image_resource", (int)productonboarding.ImageLink);
+                Arguments.PutInt("image_resource", productonboarding.ImageLink);
             }
         }
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
@@ -35,7 +35,7 @@ namespace Zaldazo.UserApp.Droid
             var rootView = (ViewGroup)inflater.Inflate(Resource.Layout.view_pager_item, container, false);
             productImage = rootView.FindViewById<ImageView>(Resource.Id.ivImage);
             // With no slide, the image is taken from the arguments, or left empty.
-            int? imageResource = (int?)(_productonboarding?.ImageLink);
+            int? imageResource = _productonboarding?.ImageLink;
             if (imageResource == null && Arguments != null && Arguments.ContainsKey("image_resource"))
                 imageResource = Arguments.GetInt("image_resource");
             if (imageResource != null)

@@ -202,7 +202,7 @@ namespace Zaldazo.UserApp.Droid
                     list.Adapter = mAdapter;
                 }
                 else{
-                    ((GenericAdapter<DoctorListingDto>)mAdapter).Items = this.tableItems;
+                    mAdapter.Items = this.tableItems;
                     mAdapter.NotifyDataSetChanged();
                 }
 

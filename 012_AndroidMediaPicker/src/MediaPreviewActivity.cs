@@ -448,7 +448,7 @@ namespace AndroidMediaPicker
                     // Starting uCrop from this activity makes the result come back to
                     // OnActivityResult here.
                     UCrop.Of(MediaPickerHelper.MediaDataList[position].MediaUri, destinationUri)
-                            .WithOptions(options).Start((MediaPreviewActivity)this);
+                            .WithOptions(options).Start(this);
 
                 }
             }

@@ -289,7 +289,7 @@ namespace Zaldazo.Droid.Core.Common
             {
                 // AdapterPosition is -1 while an update is pending. The index error is caught and
                 // logged, and the tap is dropped.
-                Contactlistener((RecipientConsultation)Contacts[this.AdapterPosition]);
+                Contactlistener(Contacts[this.AdapterPosition]);
             }
             catch (System.Exception ex)
             {

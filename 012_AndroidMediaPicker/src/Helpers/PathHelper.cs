@@ -288,7 +288,7 @@ namespace AndroidMediaPicker.Helpers
                 try
                 {
                     string path = uri.Path;
-                    int startPos = path.LastIndexOf((System.Char)'/');
+                    int startPos = path.LastIndexOf('/');
                     if (startPos != -1)
                     {
                         fileName = path?.Substring(startPos + 1);
