@@ -762,7 +762,7 @@ namespace Zaldazo.Droid.Core
                     }
 
                 }
-                else if (requestCode == 6 && grantResults.Length > 0) //Voice_Recording_Code
+                else if (requestCode == VoiceRecorderManager.MIC_PERMISSION_REQUEST_CODE && grantResults.Length > 0) //Voice_Recording_Code
                 {
                     if (grantResults.Cast<int>().Any(res => res == (int)Android.Content.PM.Permission.Denied))
                     {

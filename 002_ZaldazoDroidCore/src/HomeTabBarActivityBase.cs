@@ -490,7 +490,7 @@ namespace Zaldazo.Droid.Core
                         }
                     }
                 }
-                else if (requestCode == 12 && grantResults.Length > 0)
+                else if (requestCode == RecipientConsultationBaseActivity.Camera_Storage_PERMISSION_REQUEST_CODE && grantResults.Length > 0)
                 {
                     if (grantResults.Cast<int>().Any(res => res == ((int)Permission.Denied)))
                     {

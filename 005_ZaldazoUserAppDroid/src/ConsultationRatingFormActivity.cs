@@ -305,7 +305,7 @@ namespace Zaldazo.UserApp.Droid
 
             // Request code 1001 closes this screen and then asks for an in-app review; a failure
             // there is only logged.
-            if (requestCode == 1001)
+            if (requestCode == ShareSocialMediaPostHelper.ShareIntentRequestCode)
            {
                 this.Finish();
 
