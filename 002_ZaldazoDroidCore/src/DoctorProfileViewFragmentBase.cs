@@ -151,15 +151,15 @@ namespace Zaldazo.Droid.Core
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container,
                  Bundle savedInstanceState)
         {
-            amt = inflater.Inflate(Resource.Layout.doctor_profile_fragment, container, false);
-            PullToRefresh = amt.FindViewById<AndroidX.SwipeRefreshLayout.Widget.SwipeRefreshLayout>(Resource.Id.swipeRefreshLayout);
+            rootView = inflater.Inflate(Resource.Layout.doctor_profile_fragment, container, false);
+            PullToRefresh = rootView.FindViewById<AndroidX.SwipeRefreshLayout.Widget.SwipeRefreshLayout>(Resource.Id.swipeRefreshLayout);
             ConfigureSwipeRefresh();
             HeaderView = inflater.Inflate(Resource.Layout.doctor_profile_base_header, null);
             ActionBarStub = HeaderView.FindViewById<ViewStub>(Resource.Id.actionbar_stub);
-            list = amt.FindViewById<ListView>(Resource.Id.list);
+            list = rootView.FindViewById<ListView>(Resource.Id.list);
             // The header is added before any adapter is set, so it stays the first list row.
             list.AddHeaderView(HeaderView);
-            return amt;
+            return rootView;
         }
 
         public override void OnActivityCreated(Bundle savedInstanceState)

@@ -14,7 +14,7 @@ namespace Zaldazo.Droid.Core
     {
         public SwipeRefreshLayout PullToRefresh;
         protected LinearLayout mContentContainer;
-        protected View amt;
+        protected View rootView;
 
         public RefreshableFragmentBase() { }
 

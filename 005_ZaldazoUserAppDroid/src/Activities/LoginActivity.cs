@@ -374,10 +374,10 @@ namespace Zaldazo.UserApp.Droid.Activities
                     SpannableString mobileabsencetext = new SpannableString(mobilenumberchangetext);
                     changemobilenumber.OnClickAction -= Changemobilenumber_OnClickAction;
                     changemobilenumber.OnClickAction += Changemobilenumber_OnClickAction;
-                    Color ccc = Color.ParseColor("#05879B");
+                    Color teal = Color.ParseColor("#05879B");
                     int start = mobilenumberchangetext.IndexOf(mobilenumberchangestring);
                     mobileabsencetext.SetSpan(changemobilenumber, start, start + mobilenumberchangestring.Length, SpanTypes.ExclusiveExclusive);
-                    mobileabsencetext.SetSpan(new ForegroundColorSpan(ccc), start, start + mobilenumberchangestring.Length, SpanTypes.ExclusiveExclusive);
+                    mobileabsencetext.SetSpan(new ForegroundColorSpan(teal), start, start + mobilenumberchangestring.Length, SpanTypes.ExclusiveExclusive);
                     tvMobileNoChange.SetText(mobileabsencetext, TextView.BufferType.Spannable);
                     tvMobileNoChange.MovementMethod = new Android.Text.Method.LinkMovementMethod();
                 }
