@@ -175,9 +175,8 @@ namespace Zaldazo.Droid.Core
 
         protected long GetPubNubTimeToken(DateTime dt)
         {
-            var utcDateTime = dt;
             var orginEpoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
-            var pubnubTimeToken = (utcDateTime - orginEpoch).Ticks;
+            var pubnubTimeToken = (dt - orginEpoch).Ticks;
             Logger.Log("GetPubNubTimeToken :" + pubnubTimeToken.ToString());
 
             return pubnubTimeToken;

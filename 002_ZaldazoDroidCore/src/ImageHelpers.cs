@@ -13,10 +13,9 @@ namespace Zaldazo.Droid.Core
         public static Bitmap ImageFromColor(int width, int height, Color color)
         {
             Paint paint = new Paint();
-            Color color1 = color;
             Bitmap bitmap = Bitmap.CreateBitmap(width, height, Bitmap.Config.Argb8888);
             Canvas canvas = new Canvas(bitmap);
-            PorterDuffColorFilter filter = new PorterDuffColorFilter(color1, PorterDuff.Mode.Overlay);
+            PorterDuffColorFilter filter = new PorterDuffColorFilter(color, PorterDuff.Mode.Overlay);
             paint.SetColorFilter(filter);
             canvas.DrawBitmap(bitmap, 0, 0, paint);
             return bitmap;

@@ -339,7 +339,6 @@ namespace AndroidMediaPicker
                 ImageEdited = null;
                 ImageEdited = (s, bitmap) =>
                 {
-                    Bitmap bt = bitmap;
                     // The index is read when the edit finishes, not when Edit was tapped; if the
                     // page changed in between, another item gets the result.
                     int index = MainViewPager.CurrentItem;
@@ -349,8 +348,8 @@ namespace AndroidMediaPicker
                     {
                         if (MediaPickerHelper.MediaDataList != null && MediaPickerHelper.MediaDataList[index] != null)
                         {
-                            MediaPickerHelper.MediaDataList[index].ImageBitmap = bt;
-                            MediaPickerHelper.MediaDataList[index].ThumbImageBitmap = bt;
+                            MediaPickerHelper.MediaDataList[index].ImageBitmap = bitmap;
+                            MediaPickerHelper.MediaDataList[index].ThumbImageBitmap = bitmap;
                             MediaPickerHelper.MediaDataList[index].IsImageEdited = true;
                             // The edited bitmap is saved to a file so that MediaUri and Path point
                             // at the edited image, not the original.

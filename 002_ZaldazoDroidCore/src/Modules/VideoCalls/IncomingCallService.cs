@@ -770,10 +770,9 @@ namespace Zaldazo.Droid.Core.Modules.VideoCalls
             {
                 {
 
-                    var b = CallerDisplayName;
                     // The localized format receives the caller name as argument 0 and itemid as
                     // argument 1.
-                    var text2 = new Java.Lang.String(string.Format(Globalization.LocalizedString("MissedCallText"), b, itemid));
+                    var text2 = new Java.Lang.String(string.Format(Globalization.LocalizedString("MissedCallText"), CallerDisplayName, itemid));
 
                     string contentTitle = null;
                     
