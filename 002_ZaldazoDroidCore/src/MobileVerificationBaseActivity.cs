@@ -108,22 +108,37 @@ namespace Zaldazo.Droid.Core
         public void RaiseAllPinDigitsFilled(string pin)
         {
             PinCode = pin;
-            if (PinCodeResponse != PinCode)
+            // The server checks the pin against the code it sent for this request id.
+            BLL.VerifyRegisterationPinCode(new RegisterationPinCodeVerification
             {
+                PinCode = PinCode,
+                RequestId = _serverSideRequestId
+            }).Success(result =>
+            {
+                if (!result.IsVerified)
+                {
+                    RunOnUiThread(delegate ()
+                    {
+                        DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("Error"), Globalization.LocalizedString("SignupVerificationSMSVal"));
+                    });
+                    return;
+                }
+
+                //Callback to instantiate user creation step.
+                if (OnAuthenticatedCallback != null && !MobileNumber.IsNullOrEmpty())
+                {
+                    OnAuthenticatedCallback(true, MobileNumber, LocaitonCountryId);
+                }
+
+                Finish();
+            }).Error(ex =>
+            {
+                string errorMsg = Logger.HandleExceptionAndGetErrorMsg(ex);
                 RunOnUiThread(delegate ()
                 {
-                    DialogHelper.ShowErrorAlert(this, Globalization.LocalizedString("Error"), Globalization.LocalizedString("SignupVerificationSMSVal"));
+                    DialogHelper.ShowErrorAlert(this, errorMsg, null);
                 });
-                return;
-            }
-
-            //Callback to instantiate user creation step.
-            if (OnAuthenticatedCallback != null && !MobileNumber.IsNullOrEmpty())
-            {
-                OnAuthenticatedCallback(true, MobileNumber, LocaitonCountryId);
-            }
-
-            Finish();
+            });
         }
 
         //This function is also hooked to an XML element. Don't mess with it!
