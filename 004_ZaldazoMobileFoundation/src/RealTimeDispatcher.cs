@@ -72,11 +72,11 @@ namespace Zaldazo.Mobile.Foundation
                     if (msg is List<object>)
                     {
                         string jsonResult = JsonConvert.SerializeObject((msg as List<object>)[0]);
-                        // Every payload is tried as a real-time event first, and chat parsing is
-                        // reached only when that yields null, which a JSON object rarely does.
+                        // Every payload is tried as a real-time event first; one that names no
+                        // entity type is not an event and is parsed as a chat message.
                         var eventDto = JsonConvert.DeserializeObject<RealTimeEventDto>(jsonResult);
 
-                        if (eventDto != null)
+                        if (eventDto?.EntityType != null)
                         {
                             OnRealTimeMessageReceived(new GenericRealTimeMessageReceivedEventArgs() { Message = eventDto });
                         }
