@@ -34,6 +34,7 @@ namespace LorviRel
         public string ClickHereText = "Click Here";
         protected bool isHyperLinkEnabled;
         public AudioWife.AudioWife AudioWifeLastPlayedInstance;
+        readonly Dictionary<ChatAudioMediaItem, AudioWife.AudioWife> audioWifeByItem = new Dictionary<ChatAudioMediaItem, AudioWife.AudioWife>();
         protected ViewStub MediaItemStub;
         public ChatListAdapter(List<ChatMessageBubbleBase> chatMessages, ChatBaseActivity activity, string clickheretext = "Click Here", bool isHyperLinkEnabled = false)
         {
@@ -400,14 +401,18 @@ namespace LorviRel
                             holder.HideLoadingIndicators();
                             holder.mediaItemAudioBarContainer.Visibility = ViewStates.Visible;
 
-                            // A new player is made for each bind. Tapping play pauses whichever
-                            // instance played last, so only one clip plays at a time.
+                            // A new player is made for each bind and the one of the row's previous
+                            // bind is released. Tapping play pauses whichever instance played last,
+                            // so only one clip plays at a time.
+                            if (audioWifeByItem.TryGetValue(audioItem, out var previousAudioWife))
+                                previousAudioWife.Release();
                             var audioWife = new AudioWife.AudioWife().Init(context, audioItem.FileURL)
                                .SetPlayView(holder.mPlayMedia)
                                .SetPauseView(holder.mPauseMedia)
                                .SetSeekBar(holder.mMediaSeekBar)
                                .SetRuntimeView(holder.mRunTime)
                                .SetTotalTimeView(holder.mRunTime);
+                            audioWifeByItem[audioItem] = audioWife;
                             // AudioWifeLastPlayedInstance is shared across all rows, so switching
                             // clips works even between different messages.
                             audioWife.AddOnPlayClickListener(new AudioPlayClickListener()
