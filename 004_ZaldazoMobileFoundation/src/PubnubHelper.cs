@@ -91,13 +91,14 @@ namespace Zaldazo.Mobile.Foundation
                     {
                         if (userCallback != null) userCallback(subscribeLiveMsg);
 
-                        // Completes on the first live message, so the returned task waits until
-                        // something arrives; later messages still reach userCallback.
+                        // Completes at the latest on the first live message; later messages
+                        // still reach userCallback.
                         taskCompletionSource.TrySetResult(true);
                     },
                     (connectObj) => 
                     {
-
+                        // Subscribed: the returned task completes without waiting for traffic.
+                        taskCompletionSource.TrySetResult(true);
                     },
                     (error) =>
                     {
