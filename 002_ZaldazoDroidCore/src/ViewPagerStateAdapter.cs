@@ -41,13 +41,12 @@ namespace Zaldazo.Droid.Core
         public void AddFragment(Fragment fragment, String title = null)
         {
             mFragmentList.Add(fragment);
-            if (title != null)
-                mFragmentTitleList.Add(title);
+            mFragmentTitleList.Add(title);
         }
 
         /// <summary>
-        /// Titles come from their own list by position, and that list only grows when AddFragment
-        /// is given a non-null title.
+        /// Titles come from their own list by position; AddFragment adds one for each fragment,
+        /// null when it is given none.
         /// </summary>
         public override ICharSequence GetPageTitleFormatted(int position)
         {
@@ -56,7 +55,7 @@ namespace Zaldazo.Droid.Core
 
         /// <summary>
         /// Each fragment is removed in its own transaction. CommitAllowingStateLoss lets this run
-        /// even after the activity has saved its state. The list is emptied only after the manager
+        /// even after the activity has saved its state. The lists are emptied only after the manager
         /// has been told.
         /// </summary>
         public void ClearFragments()
@@ -66,6 +65,7 @@ namespace Zaldazo.Droid.Core
                 mFragmentManager.BeginTransaction().Remove(mFragmentList[i]).CommitAllowingStateLoss();
             }
             mFragmentList.Clear();
+            mFragmentTitleList.Clear();
         }
     }
 }
